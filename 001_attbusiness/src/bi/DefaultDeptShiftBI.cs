@@ -1,0 +1,31 @@
+using HOB;
+using etier.business.common;
+using att.business.dataset;
+using System.Windows.Forms;
+using System.Drawing.Printing;
+using HRBusiness;
+using System.Media;
+
+using ErrLogSys;
+
+namespace att.business.bi
+{
+	/// <summary>
+    /// DefaultDeptShiftBI Interface ,DefaultDeptShift 对象定义接口。
+    /// 模块编号：01010110 
+	/// </summary>
+    public interface DefaultDeptShiftBI : etier.business.BusinessInterface, BaseBI
+	{
+		#region properties
+		//属性：
+
+		//排班id
+		string DEPTSHIFTID {get;set;}
+
+		//班次id
+		string SHIFTID {get;set;}
+
+		#endregion
+
+    }
+}

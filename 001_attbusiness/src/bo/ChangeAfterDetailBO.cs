@@ -1,0 +1,105 @@
+namespace att.business.bo{
+    public class ChangeAfterDetailBO:DefaultChangeAfterDetailBO,att.business.bi.ChangeAfterDetailBI
+    {
+        /// <summary>
+        /// 检索满足按某种条件排序的数据集。
+        /// </summary>
+        /// <param name="strWhere"></param>
+        /// <returns></returns>
+        public override System.Data.DataView QueryByCondition(string strWhere)
+        {
+            System.Data.DataView dataView = null;
+            try
+            {
+                //先创建where语句
+                //再创建sql语句
+                string sql = @"SELECT changeafterdetailid,attchangebillid,startdate,enddate,attclassid,attclassname,countovertime,description,checkintime,checkouttime FROM v_changeafterdetail";
+                if(strWhere!=null&&strWhere.Length>0)
+                {
+                    sql += " WHERE "+strWhere;
+                }
+                sql +=" order by startdate,checkintime";
+
+
+                //再创建dbAccess并查询
+                etier.db.DBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
+
+                dataView = dbAccess.QueryDataView(sql,"v_changeafterdetail") ;
+
+                if (this.IsShowChineseColumnName)
+                {
+                    dataView.Table.Columns["changeafterdetailid"].Caption="明细编号";
+                    dataView.Table.Columns["attchangebillid"].Caption="调班登记编号";
+                    dataView.Table.Columns["startdate"].Caption="开始日期";
+                    dataView.Table.Columns["enddate"].Caption="结束日期";
+                    dataView.Table.Columns["attclassid"].Caption="时段编号";
+                    dataView.Table.Columns["countovertime"].Caption="加班分数";
+                    dataView.Table.Columns["description"].Caption="备注";
+                    dataView.Table.Columns["attclassname"].Caption="时段名称";
+                    dataView.Table.Columns["checkintime"].Caption="上班时间";
+                    dataView.Table.Columns["checkouttime"].Caption="下班时间";
+                }
+            }
+            catch (System.Exception ex)
+            {
+                ProcessException("检索数据集失败",ex.Message);
+            }
+            return dataView;
+        }
+
+        /// <summary>
+        /// Turns change details into one row per start date, with each period laid out in numbered
+        /// columns: 时段n, 上班n, 下班n.
+        /// </summary>
+        public System.Data.DataView QueryShiftDetailByChangeBillID(string changebillid)
+        {
+            att.business.dataset.DSShiftDetail dsShiftDetail=new att.business.dataset.DSShiftDetail();
+            if(changebillid==null||changebillid.Length==0)
+            return dsShiftDetail.ShiftDetailTable.DefaultView;
+
+            System.Data.DataView dataView=this.QueryByCondition("attchangebillid="+System.Int32.Parse(changebillid));
+            string prestartdate=null;
+            int i=1;
+            att.business.dataset.DSShiftDetail.ShiftDetailTableRow row=null;
+            for(int j=0;j<dataView.Count;j++)
+            {
+                // The method depends on the order by startdate in QueryByCondition: rows for one
+                // date must be next to each other, or that date gets split into several rows.
+                if(dataView[j]["startdate"].ToString()!=prestartdate)
+                {
+                    row=dsShiftDetail.ShiftDetailTable.NewShiftDetailTableRow();
+                    row.名称=dataView[j]["startdate"].ToString();
+                    // 天号 holds the first detail id of the date, not a day number.
+                    row.天号=(int)dataView[j]["changeafterdetailid"];
+                    dsShiftDetail.ShiftDetailTable.AddShiftDetailTableRow(row);
+                    prestartdate=dataView[j]["startdate"].ToString();
+                    i=1;
+                }
+                else
+                {
+                    i++;
+                }
+
+                string strOverTime="";
+                if(dataView[j]["countovertime"].ToString().Length>0)
+                {
+                    // A positive countovertime marks overtime, a negative one marks overtime
+                    // allowed, and zero or empty adds no mark.
+                    if((int)dataView[j]["countovertime"]>0)
+                    strOverTime="(加班)";
+                    else if((int)dataView[j]["countovertime"]<0)
+                        strOverTime="(允许加班)";
+                }
+                // A date with more periods than the table has numbered columns makes this indexer
+                // throw.
+                row["时段"+i.ToString()]=dataView[j]["attclassname"]+strOverTime;
+                row["上班"+i.ToString()]=dataView[j]["checkintime"];
+                row["下班"+i.ToString()]=dataView[j]["checkouttime"];
+                row.EndEdit();
+            }
+            dsShiftDetail.ShiftDetailTable.Columns["名称"].Caption="日期";
+            return dsShiftDetail.ShiftDetailTable.DefaultView;
+        }
+
+    }
+}

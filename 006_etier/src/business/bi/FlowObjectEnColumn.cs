@@ -1,0 +1,15 @@
+namespace etier.business.bi
+{
+	/// <summary>
+	/// 所有业务接口FlowObject实体类的属性的英文列名
+	/// </summary>
+	public struct FlowObjectEnColumn
+	{
+		public const string FLOWOBJECTID = "flowobjectid";
+		public const string FLOWID = "flowid";
+		public const string FLOWOBJECTKEY = "flowobjectkey";
+		public const string STATUS = "status";
+		public const string DESCRIPTION = "description";
+		public static readonly string[] Columns = new string[]{ FLOWOBJECTID, FLOWID, FLOWOBJECTKEY, STATUS, DESCRIPTION };
+	}
+}

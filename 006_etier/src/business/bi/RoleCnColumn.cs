@@ -1,0 +1,13 @@
+namespace etier.business.bi
+{
+	/// <summary>
+	/// 所有业务接口Role实体类的属性的中文列名
+	/// </summary>
+	public struct RoleCnColumn
+	{
+		public const string ROLEID = "角色编号";
+		public const string ROLENAME = "角色名称";
+		public const string DESCRIPTION = "备注";
+		public static readonly string[] Columns = new string[]{ ROLEID, ROLENAME, DESCRIPTION };
+	}
+}

@@ -1,0 +1,18 @@
+namespace etier.business.bi
+{
+	/// <summary>
+	/// 所有业务接口Type实体类的属性的中文列名
+	/// </summary>
+	public struct TypeCnColumn
+	{
+		public const string TYPEID = "小类编号";
+		public const string TYPENAME = "小类名称";
+		public const string KINDID = "大类编号";
+		public const string PARENTTYPEID = "上级小类编号";
+		public const string ATTR1 = "自定义属性一";
+		public const string ATTR2 = "自定义属性二";
+		public const string ATTR3 = "自定义属性三";
+		public const string DESCRIPTION = "描述";
+		public static readonly string[] Columns = new string[]{ TYPEID, TYPENAME, KINDID, PARENTTYPEID, ATTR1, ATTR2, ATTR3, DESCRIPTION };
+	}
+}

@@ -1,0 +1,545 @@
+using System;
+using System.Data;
+using etier.util;
+using etier.db;
+
+namespace etier.business.bo
+{
+	//MainTable:u_module ,Prokey:MODULEID
+	//ClassName:DefaultModuleBO
+	public class DefaultModuleBO : etier.business.bi.DefaultModuleBI, BusinessInterface
+	{
+		#region ●定义的私有字段
+		private string moduleid;
+		private string parentmoduleid;
+		private string enmodulename;
+		private string modulename;
+		private string url;
+		private string ordercolumn;
+		private string description;
+		private string newid = null;
+		#endregion ●定义的私有字段
+		#region ●提供错误事件的声明
+		public event BusinessErrorEventHandler FireBusinessError;
+		#endregion ●提供错误事件的声明
+		#region ●私有属性的声明
+		private bool bChinese = true;
+		#endregion ●私有属性的声明
+		public DefaultModuleBO()
+		{		
+			//添加错误处理的函数
+			FireBusinessError += new BusinessErrorEventHandler(OnFireBusinessError);	
+		}
+
+		protected void ProcessException(string strOperateInfo, string strErrMsg)
+		{
+			//触发事件,供业务层的界面程序接口 和 业务逻辑组件的调用程序接收
+			this.FireBusinessError(this, new BusinessErrorEventArgs(strErrMsg, strOperateInfo));			
+		}
+		
+		protected void OnFireBusinessError(object sender, BusinessErrorEventArgs e)
+		{
+			etier.util.Log.AddLog(e.ErrMsg);
+		}		
+		#region ●属性的声明
+		public string MODULEID
+		{
+			get{return moduleid;}
+			set{moduleid = value;}
+		}
+		public string PARENTMODULEID
+		{
+			get{return parentmoduleid;}
+			set{parentmoduleid = value;}
+		}
+		public string ENMODULENAME
+		{
+			get{return enmodulename;}
+			set{enmodulename = value;}
+		}
+		public string MODULENAME
+		{
+			get{return modulename;}
+			set{modulename = value;}
+		}
+		public string URL
+		{
+			get{return url;}
+			set{url = value;}
+		}
+		public string ORDERCOLUMN
+		{
+			get{return ordercolumn;}
+			set{ordercolumn = value;}
+		}
+		public string DESCRIPTION
+		{
+			get{return description;}
+			set{description = value;}
+		}
+		public bool IsShowChineseColumnName
+		{
+			get{return bChinese;}
+			set{bChinese = value;}
+		}		
+		#endregion ●属性的声明
+		#region ●BusinessInterface 成员
+		public string IDValue
+		{
+			get
+			{
+				return moduleid;
+			}
+			set
+			{
+				moduleid = value;
+			}
+		}
+		public string NewID
+		{
+			get
+			{
+				if(newid == null)
+				{
+					return DBAccessFactory.GetDBAccess().GetNewId("u_module");
+				}
+				else
+				{
+					string rtnid = newid;
+					newid = null;
+					return rtnid;
+				}				
+			}
+			set { newid = value; }
+		}		
+		#endregion
+		#region ●检索函数,返回DataView数据集合
+
+		public virtual DataView QueryByCondition(string strWhere)
+		{
+			DataView rtn = null;
+			try
+			{
+				string strSql = "SELECT moduleid,parentmoduleid,enmodulename,modulename,url,ordercolumn,description FROM u_module";
+				if(strWhere != null && strWhere.Length > 0)
+				{
+					strSql = strSql + " WHERE " + strWhere;
+				}
+				rtn = DBAccessFactory.GetDBAccess().QueryDataView(strSql,"u_module");
+				if(IsShowChineseColumnName)
+				{ 
+					rtn.Table.Columns["moduleid"].Caption = "模块编号";
+					rtn.Table.Columns["parentmoduleid"].Caption = "父模块编号";
+					rtn.Table.Columns["enmodulename"].Caption = "英文模块名";
+					rtn.Table.Columns["modulename"].Caption = "中文模块名";
+					rtn.Table.Columns["url"].Caption = "网址";
+					rtn.Table.Columns["ordercolumn"].Caption = "排序列";
+					rtn.Table.Columns["description"].Caption = "描述";
+				}
+			}
+			catch (Exception ex)
+			{
+				ProcessException("检索数据集失败", ex.Message);				
+			}
+			return rtn;
+		}
+		#endregion ●检索函数,返回DataView数据集合
+		#region ●检索单条记录函数
+
+		public virtual bool Retrieve()
+		{ 
+			bool Retrieved = false;
+			try
+			{
+				string strSql = "SELECT moduleid,parentmoduleid,enmodulename,modulename,url,ordercolumn,description FROM u_module WHERE moduleid='" + StringConvert.ToSqlString(MODULEID) + "'";
+				object[] arrFields = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql);
+				if(arrFields != null)
+				{ 
+					MODULEID = arrFields[0].ToString();			
+					PARENTMODULEID = arrFields[1].ToString();			
+					ENMODULENAME = arrFields[2].ToString();			
+					MODULENAME = arrFields[3].ToString();			
+					URL = arrFields[4].ToString();			
+					ORDERCOLUMN = arrFields[5].ToString();			
+					DESCRIPTION = arrFields[6].ToString();			
+					Retrieved = true;
+				}
+			}
+			catch(Exception ex)
+			{
+				ProcessException("检索单条记录失败", ex.Message);
+			}
+			return Retrieved;
+		}
+		#endregion ●检索单条记录函数
+		#region ●据条件记录函数,返回记录条数
+
+		public virtual int GetCountByCondition(string strWhere)
+		{ 
+			try
+			{
+				string strSql = "SELECT COUNT(*) FROM u_module";
+				if(strWhere != null && strWhere.Length > 0)
+				{
+					strSql = strSql + " WHERE " + strWhere ;
+				}
+				object[] arrFields = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql);
+				if(arrFields != null)
+				{							
+					return Convert.ToInt32(arrFields[0].ToString());
+				}					
+			}
+			catch(Exception ex)
+			{
+				ProcessException("根据条件删除记录失败", ex.Message);
+			}
+			return -1;
+		}
+		#endregion ●据条件记录函数,返回记录条数
+
+		#region ●删除记录
+
+		public virtual bool Delete()
+		{ 
+			bool Deleted = false;
+			if(MODULEID != null && MODULEID.Length > 0)
+			{ 
+				try
+				{
+					string strSql = "DELETE FROM u_module WHERE moduleid='" + StringConvert.ToSqlString(MODULEID) + "'";
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+					Deleted = true;
+				}
+				catch(Exception ex)
+				{
+					ProcessException("删除记录失败", ex.Message);				
+				}
+			}
+			return Deleted;
+		}
+		#endregion ●删除记录
+
+		#region ●根据条件删除记录
+
+		public virtual bool DeleteByCondition(string strWhere)
+		{
+			bool DeletedByCondition = false;
+			try
+			{
+				string strSql = "DELETE FROM u_module";
+				if(strWhere != null && strWhere.Length > 0)
+				{ 
+					strSql = strSql + " WHERE " + strWhere;
+				}
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+				DeletedByCondition = true;
+			}
+			catch(Exception ex)
+			{
+				ProcessException("根据条件删除记录失败", ex.Message);				
+			}
+			return DeletedByCondition;
+		}
+		#endregion ●根据条件删除记录
+		#region ●更新记录
+
+		public virtual bool Update()
+		{
+			bool Updated = false;
+			if(MODULEID != null && MODULEID.Trim().Length > 0)
+			{ 
+				string strSql = "UPDATE u_module SET ";
+				if(MODULEID != null)
+				{
+					strSql = strSql + "moduleid='" + StringConvert.ToSqlString(MODULEID) + "'";
+				}
+				if(PARENTMODULEID != null)
+				{ 
+					strSql += ",";
+					strSql = strSql + "parentmoduleid='" + StringConvert.ToSqlString(PARENTMODULEID) + "'";
+				}
+				if(ENMODULENAME != null)
+				{ 
+					strSql += ",";
+					strSql = strSql + "enmodulename='" + StringConvert.ToSqlString(ENMODULENAME) + "'";
+				}
+				if(MODULENAME != null)
+				{ 
+					strSql += ",";
+					strSql = strSql + "modulename='" + StringConvert.ToSqlString(MODULENAME) + "'";
+				}
+				if(URL != null)
+				{ 
+					strSql += ",";
+					strSql = strSql + "url='" + StringConvert.ToSqlString(URL) + "'";
+				}
+				if(ORDERCOLUMN != null && ORDERCOLUMN.Trim().Length > 0)
+				{ 
+					strSql += ",";
+					strSql = strSql + "ordercolumn='" + StringConvert.ToSqlString(ORDERCOLUMN) + "'";
+				}
+				if(DESCRIPTION != null)
+				{ 
+					strSql += ",";
+					strSql = strSql + "description='" + StringConvert.ToSqlString(DESCRIPTION) + "'";
+				}
+				strSql = strSql + " WHERE moduleid='" + StringConvert.ToSqlString(MODULEID) + "'";
+				try
+				{
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+					Updated = true;
+				}
+				catch(Exception ex)
+				{
+					ProcessException("更新记录失败", ex.Message);				
+				}
+			}
+			else
+			{
+				Updated = Insert();
+			}
+			return Updated;
+		}
+		#endregion ●更新记录
+
+		#region ●遍历DataView,更新多条记录
+
+		public virtual bool UpdateRows(DataView dv)
+		{
+			bool RowsUpdated = false;
+			try
+			{
+				//得到数据库中该表可以提交的字段名
+				System.Collections.ArrayList AcceptFields = new System.Collections.ArrayList();
+				for(int i = 0; i < etier.business.bi.ModuleEnColumn.Columns.Length; i++)
+				{				
+					//仅获得在绑定的DataView中存在的字段
+					if(dv.Table.Columns[etier.business.bi.ModuleEnColumn.Columns[i]] != null)
+					{
+						AcceptFields.Add(etier.business.bi.ModuleEnColumn.Columns[i]);
+					}
+				}
+
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				
+				//修改
+				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
+				for(int i = 0; i < dv.Count; i++)
+				{
+					if(dv[i]["moduleid"].ToString().Trim().Length > 0)
+					{
+						string strSql = "UPDATE u_module SET ";
+						for(int j = 0; j < AcceptFields.Count; j++)
+						{
+							if(j > 0)
+							{
+								strSql = strSql + ",";
+							}
+							//将值为空的字符串转化为null提交
+							if(dv[i][AcceptFields[j].ToString()].ToString().Trim().Length == 0)
+							{
+								strSql = strSql + AcceptFields[j] + "=null";
+							}
+							else
+							{
+								strSql = strSql + AcceptFields[j] + "='" +
+									StringConvert.ToSqlString(dv[i][AcceptFields[j].ToString()].ToString().Trim()) + "'";
+							}
+						}
+						strSql = strSql + " WHERE moduleid='" + StringConvert.ToSqlString(dv[i]["moduleid"].ToString()) + "'";
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+					}
+				}
+				//新增
+				dv.RowStateFilter = DataViewRowState.Added;
+				for(int i = 0; i < dv.Count; i++)
+				{
+					string strSql = "INSERT INTO u_module (";
+					for(int j = 0; j < AcceptFields.Count; j++)
+					{
+						if(j > 0)
+						{
+							strSql = strSql + ",";
+						}
+						strSql = strSql + AcceptFields[j];
+					}
+					strSql = strSql + ") VALUES (";
+					//新增时主键如果为空则生成新编号赋值给主键
+					if(dv[i]["moduleid"].ToString().Length == 0)
+					{
+						dv[i]["moduleid"] = NewID;
+					}
+					for(int j = 0; j < AcceptFields.Count; j++)
+					{ 
+						if(j > 0)
+						{
+							strSql = strSql + ",";
+						}	
+						//将值为空的字符串转化为null提交
+						if(dv[i][AcceptFields[j].ToString()].ToString().Trim().Length == 0)
+						{
+							strSql = strSql + "null";
+						}
+						else
+						{ 	strSql = strSql + "'" + StringConvert.ToSqlString(dv[i][AcceptFields[j].ToString()].ToString()) + "'";
+						}				
+					}
+					strSql = strSql + ")";
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+				}
+				//删除
+				dv.RowStateFilter = DataViewRowState.Deleted;
+				for(int i = 0; i < dv.Count; i++)
+				{					
+					IDValue = dv[i]["moduleid"].ToString();				
+					Delete();
+				}				
+				
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				RowsUpdated = true;
+			}
+			catch(Exception ex)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);				
+				ProcessException("更新多条记录失败", ex.Message);				
+			}
+			dv.RowStateFilter = DataViewRowState.CurrentRows;						
+			return RowsUpdated;			
+		}
+		#endregion ●遍历DataView,更新多条记录
+		#region ●新增记录
+
+		public virtual bool Insert()
+		{
+			bool Inserted = false;
+			MODULEID = NewID;
+			string strSql = "INSERT INTO u_module(";
+			string strSql2 = ") VALUES (";
+			if(MODULEID != null)
+			{
+				strSql = strSql + "moduleid"; 
+				strSql2 = strSql2 + "'" + StringConvert.ToSqlString(MODULEID) + "'";
+			}
+			if(PARENTMODULEID != null)
+			{
+				strSql = strSql + ","; 
+				strSql2 = strSql2 + ","; 
+				strSql = strSql + "parentmoduleid"; 
+				strSql2 = strSql2 + "'" + StringConvert.ToSqlString(PARENTMODULEID) + "'";
+			}
+			if(ENMODULENAME != null)
+			{
+				strSql = strSql + ","; 
+				strSql2 = strSql2 + ","; 
+				strSql = strSql + "enmodulename"; 
+				strSql2 = strSql2 + "'" + StringConvert.ToSqlString(ENMODULENAME) + "'";
+			}
+			if(MODULENAME != null)
+			{
+				strSql = strSql + ","; 
+				strSql2 = strSql2 + ","; 
+				strSql = strSql + "modulename"; 
+				strSql2 = strSql2 + "'" + StringConvert.ToSqlString(MODULENAME) + "'";
+			}
+			if(URL != null)
+			{
+				strSql = strSql + ","; 
+				strSql2 = strSql2 + ","; 
+				strSql = strSql + "url"; 
+				strSql2 = strSql2 + "'" + StringConvert.ToSqlString(URL) + "'";
+			}
+			if(ORDERCOLUMN != null && ORDERCOLUMN.Trim().Length > 0)
+			{
+				strSql = strSql + ","; 
+				strSql2 = strSql2 + ","; 
+				strSql = strSql + "ordercolumn"; 
+				strSql2 = strSql2 + "'" + StringConvert.ToSqlString(ORDERCOLUMN) + "'";
+			}
+			if(DESCRIPTION != null)
+			{
+				strSql = strSql + ","; 
+				strSql2 = strSql2 + ","; 
+				strSql = strSql + "description"; 
+				strSql2 = strSql2 + "'" + StringConvert.ToSqlString(DESCRIPTION) + "'";
+			}
+			strSql = strSql + strSql2 + ")";
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+				Inserted = true;
+			}
+			catch(Exception ex)
+			{
+				ProcessException("插入记录失败", ex.Message);
+			}
+			return Inserted;
+		}
+		#endregion ●新增记录
+		#region ●遍历DataView,批量新增记录
+
+		public virtual bool InsertRows(DataView dv)
+		{
+			bool RowsInserted = false;
+			try
+			{
+				//得到数据库中该表可以提交的字段名
+				System.Collections.ArrayList AcceptFields = new System.Collections.ArrayList();
+				for(int i = 0; i < etier.business.bi.ModuleEnColumn.Columns.Length; i++)
+				{				
+					//仅获得在绑定的DataView中存在的字段
+					if(dv.Table.Columns[etier.business.bi.ModuleEnColumn.Columns[i]] != null)
+					{
+						AcceptFields.Add(etier.business.bi.ModuleEnColumn.Columns[i]);
+					}
+				}
+
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				
+				for(int i = 0; i < dv.Count; i++)
+				{ 
+					string strSql = "INSERT INTO u_module (";				
+					for(int j = 0; j < AcceptFields.Count; j++)
+					{
+						if(j > 0)
+						{
+							strSql = strSql + ",";
+						}
+						strSql = strSql + AcceptFields[j];
+					}
+					strSql = strSql + ") VALUES (";
+					//新增时主键如果为空则生成新编号赋值给主键
+					if(dv[i]["moduleid"] == null || dv[i]["moduleid"].ToString().Length == 0)
+					{
+						dv[i]["moduleid"] = NewID;
+					}
+					for(int j = 0; j < AcceptFields.Count; j++)
+					{ 
+						if(j > 0)
+						{
+							strSql = strSql + ",";
+						}	
+						//将值为空的字符串转化为null提交
+						if(dv[i][AcceptFields[j].ToString()].ToString().Trim().Length == 0)
+						{
+							strSql = strSql + "null";
+						}
+						else
+						{ 	strSql = strSql + "'" + StringConvert.ToSqlString(dv[i][AcceptFields[j].ToString()].ToString()) + "'";
+						}				
+					}
+					strSql = strSql + ")";
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+				}
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				RowsInserted = true;
+			}
+			catch(Exception ex)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("新增多条记录失败", ex.Message);				
+			}
+			return RowsInserted;			
+		}
+		#endregion ●遍历DataView,批量新增记录
+	}
+}

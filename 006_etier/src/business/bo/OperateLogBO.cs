@@ -1,0 +1,9 @@
+namespace etier.business.bo
+{
+	public class OperateLogBO:DefaultOperateLogBO
+	{
+		public OperateLogBO()
+		{
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace etier.util.tools
+{
+	/// <summary>
+	/// Receives the error message text for an expression that is not valid.
+	/// </summary>
+	public delegate void InvalidExpressionEventHandler(object sender, string error);
+}

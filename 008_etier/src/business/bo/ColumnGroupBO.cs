@@ -1,0 +1,7 @@
+namespace etier.business.bo{
+	using ABusinessFactory=util.CSharpBusiness;
+	using etier.db;
+	using etier.business.bi;
+	using etier.business.util;
+public class ColumnGroupBO: DefaultColumnGroupBO, etier.business.bi.ColumnGroupBI{
+}}

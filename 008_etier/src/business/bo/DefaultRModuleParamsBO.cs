@@ -1,0 +1,510 @@
+using System;
+using System.Data;
+using System.Collections;
+
+using etier.bi;
+using etier.db;
+using etier.util;
+using etier.business.bi;
+using etier.business.common;
+
+namespace etier.business.bo
+{
+	/// <summary>
+	/// Business object for table u_rmoduleparams
+	/// </summary>
+	public class DefaultRModuleParamsBO:DefaultRModuleParamsBI,BusinessInterface,BaseBI
+	{
+       private string rmoduleparamsid;
+       private string reportmoduleid;
+       private string paramname;
+       private string displayname;
+       private string datatype;
+       private string description;
+		private string newid;
+
+        public event BusinessErrorEventHandler FireBusinessError;
+		private bool bChinese=true;
+		public DefaultRModuleParamsBO()
+		{
+			FireBusinessError+=new BusinessErrorEventHandler(OnFireBusinessError);
+		}
+		protected void ProcessException(string strOperateInfo,string strErrMsg)
+        {
+           FireBusinessError(this,new BusinessErrorEventArgs(strErrMsg,strOperateInfo)); 
+        }
+		protected void OnFireBusinessError(object sender,BusinessErrorEventArgs e)
+		{
+			Log.AddLog(e.ErrMsg);
+		}
+		#region 属性定义		
+		public string RMODULEPARAMSID
+		{
+			get{return rmoduleparamsid;}
+			set{rmoduleparamsid=value;}
+		}
+		public string REPORTMODULEID
+		{
+			get{return reportmoduleid;}
+			set{reportmoduleid=value;}
+		}
+		public string PARAMNAME
+		{
+			get{return paramname;}
+			set{paramname=value;}
+		}
+		public string DISPLAYNAME
+		{
+			get{return displayname;}
+			set{displayname=value;}
+		}
+		public string DATATYPE
+		{
+			get{return datatype;}
+			set{datatype=value;}
+		}
+		public string DESCRIPTION
+		{
+			get{return description;}
+			set{description=value;}
+		}
+		public bool IsShowChineseColumnName
+		{
+			get{return bChinese;}
+			set{bChinese=value;}
+		}
+		public string IDValue
+		{
+			get{return rmoduleparamsid;}
+			set{rmoduleparamsid=value;}
+		}
+		public virtual string NewID
+		{
+			get
+			{
+				if (newid == null)
+					return DBAccessFactory.GetDBAccess().GetNewId("u_rmoduleparams");
+				string result = newid;
+				newid = null;
+				return result;
+			}
+			set
+			{
+				newid = value;
+			}
+		}
+		#endregion
+
+		#region 检索用户信息
+		/// <summary>
+		/// 根据条件检索记录
+		/// </summary>
+		/// <param name="strWhere">传入的条件字符串</param>
+		/// <returns>检索后讯息</returns>
+		public virtual DataView QueryByCondition(string strWhere)
+		{
+			DataView dv=null;
+			try
+			{
+				string strSql="SELECT rmoduleparamsid,reportmoduleid,paramname,displayname,datatype,description FROM u_rmoduleparams";
+				if(strWhere!=null && strWhere.Length>0)
+				{
+					strSql=strSql+" WHERE "+strWhere;
+				}
+											
+				dv=DBAccessFactory.GetDBAccess().QueryDataView(strSql,"u_rmoduleparams");
+				if(IsShowChineseColumnName)
+				{
+					dv.Table.Columns["rmoduleparamsid"].Caption="参数编号";
+					dv.Table.Columns["reportmoduleid"].Caption="报表模块编号";
+					dv.Table.Columns["paramname"].Caption="参数名称";
+					dv.Table.Columns["displayname"].Caption="显示名称";
+					dv.Table.Columns["datatype"].Caption="数据类型";
+					dv.Table.Columns["description"].Caption="备注";
+				}
+			}
+			catch(Exception e)
+			{
+				ProcessException("检索数据集失败",e.Message);				
+			}
+			return dv;								  
+		}	        
+
+		/// <summary>
+		/// 检索数据库，并且绑定数据。客户端三层先调用这个方法来绑定当前业务实体的属性
+		/// </summary>
+		/// <returns>true:检索成功；false:检索失败</returns>
+		public virtual bool Retrieve() 
+		{
+			bool result=false;
+			try
+			{
+				string strSql="SELECT rmoduleparamsid,reportmoduleid,paramname,displayname,datatype,description FROM u_rmoduleparams WHERE rmoduleparamsid='"+StringConvert.ToSqlString(RMODULEPARAMSID)+"'";
+						
+				object[] objs=DBAccessFactory.GetDBAccess().QueryOneRecord(strSql);
+				if(objs!=null)
+				{
+					RMODULEPARAMSID=objs[0].ToString();
+                    REPORTMODULEID=objs[1].ToString();
+                    PARAMNAME=objs[2].ToString();
+                    DISPLAYNAME=objs[3].ToString();
+                    DATATYPE=objs[4].ToString();
+                    DESCRIPTION=objs[5].ToString();
+					result=true;
+				}
+			}
+			catch(Exception e)
+			{
+				ProcessException("检索单条记录失败",e.Message);				
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// 根据条件查询数据记录数
+		/// </summary>
+		/// <param name="strWhere">条件</param>
+		/// <returns>返回int型的记录数，-1表示出错</returns>
+		public virtual int GetCountByCondition(string strWhere)
+		{	
+			try
+			{
+				string strSql="SELECT COUNT(*) FROM u_rmoduleparams";
+				if(strWhere!=null && strWhere.Length>0)
+				{
+					strSql=strSql+" WHERE "+strWhere;
+				}
+				object[] objs=DBAccessFactory.GetDBAccess().QueryOneRecord(strSql);
+				if(objs!=null)
+				{
+					return Convert.ToInt32(objs[0].ToString());
+				}
+			}
+			catch(Exception e)
+			{
+				ProcessException("根据条件查询记录数失败",e.Message);
+			}
+			return -1;
+		}
+
+		#endregion
+		#region 更新用户信息
+		/// <summary>
+		/// 根据rmoduleparamsid从u_rmoduleparams数据表中删除当前对象对应的数据
+		/// </summary>
+		/// <returns>操作的结果</returns>
+		public virtual bool Delete()
+		{
+			bool result=false;
+			if(RMODULEPARAMSID!=null && RMODULEPARAMSID.Length>0)
+			{
+				try
+				{
+					string strSql="DELETE FROM u_rmoduleparams WHERE rmoduleparamsid='"+StringConvert.ToSqlString(RMODULEPARAMSID)+"'";                   
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+					result=true;
+				}
+				catch(Exception e)
+				{
+					ProcessException("删除记录失败",e.Message);
+				}
+			}
+			return result;
+		}
+		
+		/// <summary>
+		/// 根据条件删除表中记录
+		/// </summary>
+		/// <param name="strWhere">传入的条件字符串</param>
+		/// <returns>操作的结果</returns>
+		public virtual bool DeleteByCondition(string strWhere)
+		{
+			bool result=false;
+			try
+			{
+				string strSql="DELETE FROM u_rmoduleparams";
+				if(strWhere!=null && strWhere.Length>0)
+				{
+					strSql=strSql+" WHERE "+strWhere;
+				}
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+				result=true;
+			}
+			catch(Exception e)
+			{
+				ProcessException("根据条件删除记录失败",e.Message);
+			}
+			return result;
+		}
+
+
+		/// <summary>
+		/// 当业务对象已经赋值,表u_rmoduleparam已经一条记录与业务对象对应时,调用此方法,更新相应数据
+		/// 否则,将插入一条记录
+		/// </summary>
+		/// <returns>操作的结果</returns>
+		public virtual bool Update() 
+		{
+			bool result=false;
+            if(RMODULEPARAMSID!=null && RMODULEPARAMSID.Trim().Length>0)
+			{				
+				string strSql="UPDATE u_rmoduleparams SET ";
+                if(RMODULEPARAMSID!=null && RMODULEPARAMSID.Trim().Length>0)
+                {
+                  strSql=strSql+"rmoduleparamsid='"+StringConvert.ToSqlString(RMODULEPARAMSID)+"'";                
+                }
+                if(REPORTMODULEID!=null && REPORTMODULEID.Trim().Length>0)
+			    {
+				    strSql=strSql+","+"reportmoduleid='"+StringConvert.ToSqlString(REPORTMODULEID)+"'";
+                }               
+                if(PARAMNAME!=null)
+			    {
+				    strSql=strSql+","+"paramname='"+StringConvert.ToSqlString(PARAMNAME)+"'";
+			    }
+                if(DISPLAYNAME!=null)
+			    {
+				    strSql=strSql+","+"displayname='"+StringConvert.ToSqlString(DISPLAYNAME)+"'";
+			    }
+                if(DATATYPE!=null)
+			    {
+				    strSql=strSql+","+"datatype='"+StringConvert.ToSqlString(DATATYPE)+"'";
+			    }
+                if(DESCRIPTION!=null)
+			    {
+				    strSql=strSql+","+"description='"+StringConvert.ToSqlString(DESCRIPTION)+"'";
+			    }
+				strSql=strSql+" WHERE rmoduleparamsid='"+StringConvert.ToSqlString(RMODULEPARAMSID)+"'";
+				try
+				{                    
+                    DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+					result=true;
+				}
+				catch(Exception e)
+				{
+					ProcessException("更新记录失败",e.Message);
+				}
+			}
+			else
+			{
+				result=Insert();
+			}                    
+			return result;			
+		}
+
+		/// <summary>
+		/// 批量更新传入的多条记录
+		/// </summary>
+		/// <param name="dv">要更新的数据集</param>
+		/// <returns>操作的结果</returns>
+		public virtual bool UpdateRows(DataView dv)
+		{
+			bool result=false;
+			try
+			{
+				ArrayList cols=new ArrayList();
+				//此处判断客户端传过来的dv中,哪些列是合法的. 客户端传过来的dv中列没有和服务器交互过,因此他的列可以是任意数据库合法/非合法的
+				for(int i=0;i<RModuleParamsEnColumn.Columns.Length;i++)
+				{					
+					//主键不再插入/更新的表中,因此先将其跳过
+					if(RModuleParamsEnColumn.Columns[i]=="rmoduleparamsid")
+						continue;
+					if(dv.Table.Columns[RModuleParamsEnColumn.Columns[i]]!=null)
+						cols.Add(RModuleParamsEnColumn.Columns[i]);
+				}
+
+				//数据库操作:此处需要考虑修改几条记录+插入几条记录+删除几条记录,因此,放在事务中
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+
+				//首先修改源数据集中已经变更的内容,用该方式描述数据集中需要修改的数据
+				dv.RowStateFilter=DataViewRowState.ModifiedCurrent;				
+				for(int i=0;i<dv.Count;i++)
+				{
+                    if(dv[i]["rmoduleparamsid"].ToString().Trim().Length>0)
+					{
+						string strSql="UPDATE u_rmoduleparams SET ";
+						for(int m=0;m<cols.Count;m++)
+						{
+							if(m>0)
+								strSql=strSql+",";
+							if(dv[i][cols[m].ToString()].ToString().Trim().Length==0)
+								strSql=strSql+""+cols[m]+"=null";
+							else
+								strSql=strSql+""+cols[m]+"='"+StringConvert.ToSqlString(dv[i][cols[m].ToString()].ToString().Trim())+"'";
+						}
+						strSql=strSql+" WHERE rmoduleparamsid='"+StringConvert.ToSqlString(dv[i]["rmoduleparamsid"].ToString())+"'";
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+					}		
+				}
+							
+				//插入数据行
+				dv.RowStateFilter=DataViewRowState.Added;
+				if(dv.Count>0)
+				{
+					string[] ids=DBAccessFactory.GetDBAccess().GetNewIds("u_rmoduleparams",dv.Count);
+					for(int i=0;i<dv.Count;i++)
+					{
+						string strSql="INSERT INTO u_rmoduleparams (rmoduleparamsid";
+						for(int m=0;m<cols.Count;m++)
+						{
+							strSql=strSql+","+cols[m];
+						}
+						if(dv[i]["rmoduleparamsid"].ToString().Length==0)
+							dv[i]["rmoduleparamsid"]=ids[i];
+						strSql=strSql+") VALUES ('"+StringConvert.ToSqlString(dv[i]["rmoduleparamsid"].ToString())+"'";
+						for(int m=0;m<cols.Count;m++)
+						{
+							strSql=strSql+",";
+							if(dv[i][cols[m].ToString()].ToString().Trim().Length==0)
+								strSql=strSql+"null";
+							else
+								strSql=strSql+"'"+StringConvert.ToSqlString(dv[i][cols[m].ToString()].ToString())+"'";
+						}						
+						strSql=strSql+")";
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+					}
+				}
+				
+
+				//删除
+				dv.RowStateFilter=DataViewRowState.Deleted;
+				for(int i=0;i<dv.Count;i++)
+				{
+                    IDValue=dv[i]["rmoduleparamsid"].ToString();
+					Delete();
+				}
+
+                DBAccessFactory.GetDBAccess().EndTransaction(true);
+                dv.Table.AcceptChanges();
+				result=true;
+			}
+			catch(Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("更新多条记录失败",e.Message);
+			}
+			dv.RowStateFilter=DataViewRowState.OriginalRows|DataViewRowState.CurrentRows;
+			return result;
+		}
+		#endregion
+		#region 插入用户信息
+		/// <summary>
+		/// 将当前对象属性值对应的一条记录插入到u_rmoduleparams数据表中
+		/// </summary>
+		/// <returns>插入的结果</returns>
+		public virtual bool Insert()
+		{
+			bool result=false;
+			RMODULEPARAMSID=NewID;
+
+			string strSql="INSERT INTO u_rmoduleparams(";
+			string strValues=") VALUES (";
+            if(RMODULEPARAMSID!=null && RMODULEPARAMSID.Trim().Length>0)
+            {
+              strSql=strSql+"rmoduleparamsid";
+              strValues=strValues+"'"+StringConvert.ToSqlString(RMODULEPARAMSID)+"'";
+            }
+            if(REPORTMODULEID!=null && REPORTMODULEID.Trim().Length>0)
+			{
+				strSql=strSql+","+"reportmoduleid";
+				strValues=strValues+","+"'"+StringConvert.ToSqlString(REPORTMODULEID)+"'";
+            }
+            if(PARAMNAME!=null)
+			{
+				strSql=strSql+","+"paramname";
+				strValues=strValues+","+"'"+StringConvert.ToSqlString(PARAMNAME)+"'";
+			}
+            if(DISPLAYNAME!=null)
+			{
+				strSql=strSql+","+"displayname";
+				strValues=strValues+","+"'"+StringConvert.ToSqlString(DISPLAYNAME)+"'";
+			}
+            if(DATATYPE!=null)
+			{
+				strSql=strSql+","+"datatype";
+				strValues=strValues+","+"'"+StringConvert.ToSqlString(DATATYPE)+"'";
+			}
+            if(DESCRIPTION!=null)
+			{
+				strSql=strSql+","+"description";
+				strValues=strValues+","+"'"+StringConvert.ToSqlString(DESCRIPTION)+"'";
+			}
+			
+			strSql=strSql+strValues+")";
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+				result=true;
+			}
+			catch(Exception e)
+			{
+				ProcessException("插入记录失败",e.Message);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// 将一个数据集插入到u_rmoduleparams数据表中
+		/// </summary>
+		/// <param name="dv">要插入的数据集</param>
+		/// <returns>插入的结果</returns>
+		public virtual bool InsertRows(DataView dv)
+		{
+			bool result=false;
+			if(dv==null || dv.Count==0)
+				return false;
+			try
+			{
+				ArrayList cols=new ArrayList();
+				string[] newids=DBAccessFactory.GetDBAccess().GetNewIds("u_rmoduleparams",dv.Count);
+				for(int i=0;i<RModuleParamsEnColumn.Columns.Length;i++)
+				{					
+					if(dv.Table.Columns[RModuleParamsEnColumn.Columns[i]]!=null)
+						cols.Add(RModuleParamsEnColumn.Columns[i]);
+				}
+
+				//数据库操作:此处需要考虑插入几条记录的方式,因此,暂时放在事务中
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+							
+				//插入数据行
+				if(dv.Count>0)
+				{
+					for(int i=0;i<dv.Count;i++)
+					{
+						string strSql="INSERT INTO u_rmoduleparams (";
+						for(int m=0;m<cols.Count;m++)
+						{
+							if(m>0)
+								strSql=strSql+",";
+							strSql=strSql+cols[m];
+						}
+						strSql=strSql+") VALUES (";
+						if(dv[i]["rmoduleparamsid"]==null || dv[i]["rmoduleparamsid"].ToString().Length==0)
+							dv[i]["rmoduleparamsid"]=newids[i];
+						for(int m=0;m<cols.Count;m++)
+						{
+							if(m>0)
+								strSql=strSql+",";
+							if(dv[i][cols[m].ToString()].ToString().Trim().Length==0)
+								strSql=strSql+"null";
+							else
+								strSql=strSql+"'"+StringConvert.ToSqlString(dv[i][cols[m].ToString()].ToString())+"'";
+						}						
+						strSql=strSql+")";
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+					}
+				}
+
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+                dv.Table.AcceptChanges();
+				result=true;
+			}
+			catch(Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("新增多条记录失败",e.Message);
+			}
+			return result;
+		}
+		#endregion	
+	}
+}

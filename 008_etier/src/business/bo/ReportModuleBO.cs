@@ -1,0 +1,14 @@
+using etier.db.connection;
+using etier.db;
+using etier.business.bi;
+using etier.business.common;
+
+namespace etier.business.bo
+{
+	/// <summary>
+	/// ReportModuleBO 的摘要说明。
+	/// </summary>
+	public class ReportModuleBO:DefaultReportModuleBO,ReportModuleBI,BusinessInterface
+	{
+	}
+}

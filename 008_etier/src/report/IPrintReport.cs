@@ -1,0 +1,18 @@
+using System.Collections;
+
+using etier.windows;
+using etier.db;
+using etier.business.bi;
+using etier.business.util;
+using etier.report.winform;
+
+namespace etier.report
+{
+    public interface IPrintReport
+    {
+        /// <summary>
+        /// htParams maps parameter names to values for the template.
+        /// </summary>
+        void Print(string reporttempid,Hashtable htParams);
+    }
+}

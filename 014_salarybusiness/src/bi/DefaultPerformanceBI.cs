@@ -1,0 +1,124 @@
+using etier.business;
+
+namespace salary.business.bi 
+{
+	/// <summary>
+	/// Interface for BusinessInterface named DefaultPerformance.
+	/// </summary>
+	public interface DefaultPerformanceBI : BusinessInterface, etier.business.common.BaseBI
+	{
+		string PERFORMANCEID{get;set;}
+		string EMPLOYEEID{get;set;}
+		string PERULEID{get;set;}
+		string PERFORMANCEDATE{get;set;}
+		/// <summary>
+		/// The hundred item values run from PEITEM00 to PEITEM99 with two-digit suffixes, so code
+		/// that builds a property name from an index must pad the number to two digits.
+		/// </summary>
+		string PEITEM00{get;set;}
+		string PEITEM01{get;set;}
+		string PEITEM02{get;set;}
+		string PEITEM03{get;set;}
+		string PEITEM04{get;set;}
+		string PEITEM05{get;set;}
+		string PEITEM06{get;set;}
+		string PEITEM07{get;set;}
+		string PEITEM08{get;set;}
+		string PEITEM09{get;set;}
+		string PEITEM10{get;set;}
+		string PEITEM11{get;set;}
+		string PEITEM12{get;set;}
+		string PEITEM13{get;set;}
+		string PEITEM14{get;set;}
+		string PEITEM15{get;set;}
+		string PEITEM16{get;set;}
+		string PEITEM17{get;set;}
+		string PEITEM18{get;set;}
+		string PEITEM19{get;set;}
+		string PEITEM20{get;set;}
+		string PEITEM21{get;set;}
+		string PEITEM22{get;set;}
+		string PEITEM23{get;set;}
+		string PEITEM24{get;set;}
+		string PEITEM25{get;set;}
+		string PEITEM26{get;set;}
+		string PEITEM27{get;set;}
+		string PEITEM28{get;set;}
+		string PEITEM29{get;set;}
+		string PEITEM30{get;set;}
+		string PEITEM31{get;set;}
+		string PEITEM32{get;set;}
+		string PEITEM33{get;set;}
+		string PEITEM34{get;set;}
+		string PEITEM35{get;set;}
+		string PEITEM36{get;set;}
+		string PEITEM37{get;set;}
+		string PEITEM38{get;set;}
+		string PEITEM39{get;set;}
+		string PEITEM40{get;set;}
+		string PEITEM41{get;set;}
+		string PEITEM42{get;set;}
+		string PEITEM43{get;set;}
+		string PEITEM44{get;set;}
+		string PEITEM45{get;set;}
+		string PEITEM46{get;set;}
+		string PEITEM47{get;set;}
+		string PEITEM48{get;set;}
+		string PEITEM49{get;set;}
+		string PEITEM50{get;set;}
+		string PEITEM51{get;set;}
+		string PEITEM52{get;set;}
+		string PEITEM53{get;set;}
+		string PEITEM54{get;set;}
+		string PEITEM55{get;set;}
+		string PEITEM56{get;set;}
+		string PEITEM57{get;set;}
+		string PEITEM58{get;set;}
+		string PEITEM59{get;set;}
+		string PEITEM60{get;set;}
+		string PEITEM61{get;set;}
+		string PEITEM62{get;set;}
+		string PEITEM63{get;set;}
+		string PEITEM64{get;set;}
+		string PEITEM65{get;set;}
+		string PEITEM66{get;set;}
+		string PEITEM67{get;set;}
+		string PEITEM68{get;set;}
+		string PEITEM69{get;set;}
+		string PEITEM70{get;set;}
+		string PEITEM71{get;set;}
+		string PEITEM72{get;set;}
+		string PEITEM73{get;set;}
+		string PEITEM74{get;set;}
+		string PEITEM75{get;set;}
+		string PEITEM76{get;set;}
+		string PEITEM77{get;set;}
+		string PEITEM78{get;set;}
+		string PEITEM79{get;set;}
+		string PEITEM80{get;set;}
+		string PEITEM81{get;set;}
+		string PEITEM82{get;set;}
+		string PEITEM83{get;set;}
+		string PEITEM84{get;set;}
+		string PEITEM85{get;set;}
+		string PEITEM86{get;set;}
+		string PEITEM87{get;set;}
+		string PEITEM88{get;set;}
+		string PEITEM89{get;set;}
+		string PEITEM90{get;set;}
+		string PEITEM91{get;set;}
+		string PEITEM92{get;set;}
+		string PEITEM93{get;set;}
+		string PEITEM94{get;set;}
+		string PEITEM95{get;set;}
+		string PEITEM96{get;set;}
+		string PEITEM97{get;set;}
+		string PEITEM98{get;set;}
+		string PEITEM99{get;set;}
+		/// <summary>
+		/// Each performance row belongs to one employee under one rule on one date.
+		/// </summary>
+		string DESCRIPTION{get;set;}
+	}
+
+}

@@ -1,0 +1,141 @@
+using etier.business;
+
+namespace salary.business.bi 
+{
+	/// <summary>
+	/// Interface for BusinessInterface named DefaultSalary.
+	/// </summary>
+	public interface DefaultSalaryBI : BusinessInterface, etier.business.common.BaseBI
+	{
+		string SALARYID{get;set;}
+		string EMPLOYEEID{get;set;}
+		string ACCOUNTID{get;set;}
+		string SALARYDATE{get;set;}
+		/// <summary>
+		/// COL00 to COL99 are generic pay columns with two-digit suffixes, and which item each one
+		/// holds is set outside this contract.
+		/// </summary>
+		string COL00{get;set;}
+		string COL01{get;set;}
+		string COL02{get;set;}
+		string COL03{get;set;}
+		string COL04{get;set;}
+		string COL05{get;set;}
+		string COL06{get;set;}
+		string COL07{get;set;}
+		string COL08{get;set;}
+		string COL09{get;set;}
+		string COL10{get;set;}
+		string COL11{get;set;}
+		string COL12{get;set;}
+		string COL13{get;set;}
+		string COL14{get;set;}
+		string COL15{get;set;}
+		string COL16{get;set;}
+		string COL17{get;set;}
+		string COL18{get;set;}
+		string COL19{get;set;}
+		string COL20{get;set;}
+		string COL21{get;set;}
+		string COL22{get;set;}
+		string COL23{get;set;}
+		string COL24{get;set;}
+		string COL25{get;set;}
+		string COL26{get;set;}
+		string COL27{get;set;}
+		string COL28{get;set;}
+		string COL29{get;set;}
+		string COL30{get;set;}
+		string COL31{get;set;}
+		string COL32{get;set;}
+		string COL33{get;set;}
+		string COL34{get;set;}
+		string COL35{get;set;}
+		string COL36{get;set;}
+		string COL37{get;set;}
+		string COL38{get;set;}
+		string COL39{get;set;}
+		string COL40{get;set;}
+		string COL41{get;set;}
+		string COL42{get;set;}
+		string COL43{get;set;}
+		string COL44{get;set;}
+		string COL45{get;set;}
+		string COL46{get;set;}
+		string COL47{get;set;}
+		string COL48{get;set;}
+		string COL49{get;set;}
+		string COL50{get;set;}
+		string COL51{get;set;}
+		string COL52{get;set;}
+		string COL53{get;set;}
+		string COL54{get;set;}
+		string COL55{get;set;}
+		string COL56{get;set;}
+		string COL57{get;set;}
+		string COL58{get;set;}
+		string COL59{get;set;}
+		string COL60{get;set;}
+		string COL61{get;set;}
+		string COL62{get;set;}
+		string COL63{get;set;}
+		string COL64{get;set;}
+		string COL65{get;set;}
+		string COL66{get;set;}
+		string COL67{get;set;}
+		string COL68{get;set;}
+		string COL69{get;set;}
+		string COL70{get;set;}
+		string COL71{get;set;}
+		string COL72{get;set;}
+		string COL73{get;set;}
+		string COL74{get;set;}
+		string COL75{get;set;}
+		string COL76{get;set;}
+		string COL77{get;set;}
+		string COL78{get;set;}
+		string COL79{get;set;}
+		string COL80{get;set;}
+		string COL81{get;set;}
+		string COL82{get;set;}
+		string COL83{get;set;}
+		string COL84{get;set;}
+		string COL85{get;set;}
+		string COL86{get;set;}
+		string COL87{get;set;}
+		string COL88{get;set;}
+		string COL89{get;set;}
+		string COL90{get;set;}
+		string COL91{get;set;}
+		string COL92{get;set;}
+		string COL93{get;set;}
+		string COL94{get;set;}
+		string COL95{get;set;}
+		string COL96{get;set;}
+		string COL97{get;set;}
+		string COL98{get;set;}
+		string COL99{get;set;}
+		/// <summary>
+		/// TOTAL is kept as a separate field, so it can drift from the sum of the COL columns
+		/// unless the code that writes it keeps them in step.
+		/// </summary>
+		string TOTAL{get;set;}
+		string STATUS{get;set;}
+		string DESCRIPTION{get;set;}
+		string DEPTID{get;set;}
+		/// <summary>
+		/// SALARYTEXT00 to SALARYTEXT09 hold ten free-text values beside the pay columns.
+		/// </summary>
+		string SALARYTEXT00{get;set;}
+		string SALARYTEXT01{get;set;}
+		string SALARYTEXT02{get;set;}
+		string SALARYTEXT03{get;set;}
+		string SALARYTEXT04{get;set;}
+		string SALARYTEXT05{get;set;}
+		string SALARYTEXT06{get;set;}
+		string SALARYTEXT07{get;set;}
+		string SALARYTEXT08{get;set;}
+		string SALARYTEXT09{get;set;}
+	}
+
+}

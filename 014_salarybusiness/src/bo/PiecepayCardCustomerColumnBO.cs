@@ -1,0 +1,478 @@
+using System;
+using System.Data;
+using System.Collections;
+using etier.util;
+using etier.db;
+using etier.business.common;
+using etier.business;
+using humanresource.business.bi;
+using humanresource.business.ABusinessFactory;
+namespace salary.business.bo
+{
+	/// <summary>
+	/// 计件卡自定义属性的业务对象。
+	/// </summary>
+	public class PiecepayCardCustomerColumnBO : CustomerColumnBI
+	{
+		public event BusinessErrorEventHandler FireBusinessError;
+
+		private ColumnDefinitionBI _dbcolumnbi = BusinessFactory.CreateColumnDefinitionBI();
+		public PiecepayCardCustomerColumnBO()
+		{
+			this.FireBusinessError+=new BusinessErrorEventHandler(this.OnFireBusinessError);
+		}
+
+		public void ProcessException(string strOperateInfo,string strErrMsg) 
+		{
+			if(FireBusinessError!=null)
+			{
+				FireBusinessError(this, new BusinessErrorEventArgs(strErrMsg,strOperateInfo));
+			}
+		}
+		protected void OnFireBusinessError(object sender, BusinessErrorEventArgs e)
+		{
+			Log.AddLog(e.ErrMsg);
+		}
+		private static string QuoteName(string name)
+		{
+			if (name == null)
+			{
+				throw new ArgumentNullException("name");
+			}
+			return "[" + name.Replace("]", "]]") + "]";
+		}
+		#region IPiecepayCardCustomerColumnBO 成员
+		public string TableName
+		{
+			get
+			{
+				return "t_customercolumn_piecepaycard";
+			}
+		}
+        public bool ADDColumn(string colnames, string defaultvalue)
+        {
+            return this.ADDColumn(colnames, null, defaultvalue);
+        }
+		public bool ADDColumn(string colnames,string etierdatatype, string defaultvalue)
+		{
+			bool flag = false;
+			try
+			{
+                //EtierDataType
+                string realetierdatatype = "varchar(1000)";
+                if (etierdatatype == "数字类型")
+                {
+                    realetierdatatype = "decimal(18,2)";
+                }
+                else if (etierdatatype == "整数类型")
+                {
+                    realetierdatatype = "int";
+                }
+                else if (etierdatatype == "长文本")
+                {
+                    realetierdatatype = "varchar(5000)";
+                }
+
+                string strSQL = string.Empty;
+                if (defaultvalue != null && defaultvalue.Length > 0)
+                {
+                    strSQL = " alter table t_customercolumn_piecepaycard add " +
+                        QuoteName(colnames) + " " + realetierdatatype + " null CONSTRAINT " + QuoteName(colnames + "Dflt") + " DEFAULT " +
+                        defaultvalue + " WITH VALUES";
+                }
+                else
+                {
+                    strSQL = "  alter table t_customercolumn_piecepaycard add " +
+                        QuoteName(colnames) + " " + realetierdatatype + " null ";
+                }
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
+				flag = true;
+			}
+			catch(Exception e)
+			{
+				ProcessException("添加自定义属性失败",e.Message);
+			}
+			return flag;
+
+		}
+
+		public bool RenameColumn(string oldName, string newName)
+		{
+			bool flag = false;
+			try
+			{
+				flag = ((SqlServerAccess)DBAccessFactory.GetDBAccess()).RenameColumn("t_customercolumn_piecepaycard",oldName,newName);
+			}
+			catch(Exception e)
+			{
+				ProcessException("修改自定义属性名称",e.Message);
+			}
+			return flag;
+		}
+		#endregion
+
+		#region ICustomerColumnBO 成员
+
+
+		public bool DeleteColumn(string colnames)
+		{
+			bool flag = false;
+			try
+			{
+				string strSQL = " alter table t_customercolumn_piecepaycard drop column " + QuoteName(colnames);
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
+				flag = true;
+			}
+			catch(Exception e)
+			{
+				ProcessException("删除自定义属性失败 ",e.Message);
+			}
+			return flag;
+		
+		}
+
+		public bool ChangeColumnType(string columnname, string etierdatatype)
+		{
+			bool flag = false;
+			try
+			{
+                //EtierDataType
+                string realetierdatatype = "varchar(1000)";
+                if (etierdatatype == "数字类型")
+                {
+                    realetierdatatype = "decimal(18,2)";
+                }
+                else if (etierdatatype == "整数类型")
+                {
+                    realetierdatatype = "int";
+                }
+                else if (etierdatatype == "长文本")
+                {
+                    realetierdatatype = "varchar(5000)";
+                }
+
+				string strSQL = string.Empty;
+				strSQL = "  alter table t_customercolumn_piecepaycard alter column " + 
+					QuoteName(columnname) + " " + realetierdatatype;
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
+				flag = true;
+			}
+			catch(Exception e)
+			{
+				ProcessException("修改字段类型失败 ",e.Message);
+			}
+			return flag;
+
+		}
+
+		public bool DeleteByIDs(string[] ids)
+		{
+			bool flag = true;
+			try
+			{
+				int num = ids.Length / 100;
+				if (ids.Length % 100 != 0) {
+					num++;
+				}
+				
+				int num2 = 0;
+				for (int i = 1; i <= num; i++) {
+					string text = "";
+					for (int j = 0; j < 100; j++) {
+						if (num2 < ids.Length) {
+							text = text + "'" + StringConvert.ToSqlString(ids[num2]) + "',";
+							num2++;
+						}
+					}
+					text = text.Remove(text.Length - 1, 1).ToString();//去掉最后一个逗号
+					string strSQL = "delete from t_customercolumn_piecepaycard where customercolumn_piecepaycardid in (" + text + ")";
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
+				}
+			}
+			catch(Exception e)
+			{
+				ProcessException("删除自定义属性失败",e.Message);
+				flag = false;
+			}
+			return flag;
+		}
+
+		public bool UpdateValue(DataView dv)
+		{
+			bool flag = false;
+			try
+			{
+				if (dv == null || dv.Count == 0) {
+					this.ProcessException("更新值失败 ","更新的记录为空!");
+					return false;
+				}
+				if (dv[0]["customercolumn_piecepaycardid"].ToString().Length == 0) {
+					this.ProcessException("更新值失败 ","培训编号不能为空!");
+					return false;
+				}
+				string strSQL;
+				string text3;
+				string strSQL2;
+				if (dv.Table.Rows[0].RowState == System.Data.DataRowState.Modified) 
+				{
+					strSQL = "update t_customercolumn_piecepaycard set  ";
+					
+					for (int k = 0; k < dv.Table.Columns.Count; k++) {
+						text3 = "";
+						if (dv[0][k].ToString().Trim().Length == 0) {
+							text3 = "null";
+						}
+						else {
+							text3 = "'" + StringConvert.ToSqlString(dv[0][k].ToString()) + "'";
+						}
+						strSQL = strSQL + dv.Table.Columns[k] + "=" + text3 + ",";
+					}
+					strSQL = strSQL.Remove(strSQL.Length - 1, 1);
+					strSQL = strSQL + " where customercolumn_piecepaycardid='" + StringConvert.ToSqlString(dv[0]["customercolumn_piecepaycardid"].ToString()) + "'";
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
+				}
+				else if (dv.Table.Rows[0].RowState == System.Data.DataRowState.Added) {
+					strSQL2 = "insert into t_customercolumn_piecepaycard (";
+					for (int l = 0; l < dv.Table.Columns.Count; l++) {
+						if (l > 0) {
+							strSQL2 += ",";
+						}
+						strSQL2 += dv.Table.Columns[l];
+					}
+					strSQL2 += ") VALUES (";
+					for (int m = 0; m < dv.Table.Columns.Count; m++) {
+						if (m > 0) {
+							strSQL2 += ",";
+						}
+						if (dv[0][m].ToString().Trim().Length == 0) {
+							strSQL2 += "null";
+						}
+						else {
+							strSQL2 = strSQL2 + "'" + StringConvert.ToSqlString(dv[0][m].ToString()) + "'";
+						}
+					}
+					strSQL2 += ")";
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL2);
+				}
+				dv.Table.AcceptChanges();
+				this.RecalculateByCondition("customercolumn_piecepaycardid='" + StringConvert.ToSqlString(dv[0]["customercolumn_piecepaycardid"].ToString()) + "'");
+				return true;
+			}
+			catch(Exception e)
+			{
+				ProcessException("更新值失败 ",e.Message);
+			}
+			return flag;
+		}
+		public DataView GatTableStructure()
+		{
+			DataView dv = this._dbcolumnbi.QueryByDBObjectname("t_customercolumn_piecepaycard");
+			return dv;
+		}
+		public DataView GetTableValue(string idvalue)
+		{
+			DataView dv = null;
+			try
+			{
+				string text = "select * from t_customercolumn_piecepaycard ";
+				if (idvalue != null && idvalue.Length > 0) {
+					text = text + " where customercolumn_piecepaycardid='" + StringConvert.ToSqlString(idvalue) + "'";
+				}
+				else {
+					text += " where 1=2";
+				}
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(text, "t_customercolumn_piecepaycard");
+				if (dv != null) {
+					if (dv.Count == 0) {
+						DataRowView newRow = dv.AddNew();
+						if (idvalue != null && idvalue.Length > 0) {
+							newRow["customercolumn_piecepaycardid"] = idvalue;
+						}
+						newRow.EndEdit();
+					}
+				}
+			}
+			catch(Exception e)
+			{
+				ProcessException("得到表记录失败 ",e.Message);
+			}
+			return dv;
+		}
+
+		public bool InsertRows(DataView dv)
+		{
+			int num = 0;
+			bool flag = false;
+			try
+			{
+				DataView dataView = DBAccessFactory.GetDBAccess().QueryFieldDataView("t_customercolumn_piecepaycard");
+				ArrayList arrayList = new ArrayList();
+				for (int i = 0; i < dataView.Count; i++) {
+					if (dv.Table.Columns[dataView[i]["ColumnName"].ToString()] != null) {
+						arrayList.Add(dataView[i]["ColumnName"].ToString());
+					}
+				}
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				for (num = 0; num < dv.Count; num++) {
+					string text = "INSERT INTO t_customercolumn_piecepaycard (";
+					for (int j = 0; j < arrayList.Count; j++) {
+						if (j > 0) {
+							text += ",";
+						}
+						text += arrayList[j];
+					}
+					text += ") VALUES (";
+					
+					if (dv[num]["customercolumn_piecepaycardid"] == null || dv[num]["customercolumn_piecepaycardid"].ToString().Length == 0) {
+						throw new Exception("插入自定义属性时，培训编号不能为空！");
+					}
+					for (int k = 0; k < arrayList.Count; k++) {
+						if (k > 0) {
+							text += ",";
+						}
+						if (dv[num][arrayList[k].ToString()].ToString().Trim().Length == 0) {
+							text += "null";
+						}
+						else {
+							text = text + "'" + StringConvert.ToSqlString(dv[num][arrayList[k].ToString()].ToString()) + "'";
+						}
+					}
+					text += ")";
+					DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+				}
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				flag = true;
+			}
+			catch(Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				flag = false;
+				ProcessException("插入多行失败",e.Message + ":第" + num + "条记录");
+			}
+			return flag;
+		}
+		public bool UpdateRows(DataView dv)
+		{
+			int num = 0;
+			bool flag = false;
+			try
+			{
+                this.FillCustomColumn();
+				DataView dataView = DBAccessFactory.GetDBAccess().QueryFieldDataView("t_customercolumn_piecepaycard");
+				ArrayList arrayList = new ArrayList();
+				for (int i = 0; i < dataView.Count; i++) 
+				{
+					if (dv.Table.Columns[dataView[i]["ColumnName"].ToString()] != null) 
+					{
+						arrayList.Add(dataView[i]["ColumnName"].ToString());
+					}
+				}
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				for (num = 0; num < dv.Count; num++) 
+				{
+					if (dv[num]["customercolumn_piecepaycardid"].ToString().Trim().Length != 0) 
+					{
+						string text = "UPDATE t_customercolumn_piecepaycard SET ";
+						for (int j = 0; j < arrayList.Count; j++) 
+						{
+							if (j > 0) 
+							{
+								text += ",";
+							}
+							if (dv[num][arrayList[j].ToString()].ToString().Trim().Length == 0) 
+							{
+								text = text + arrayList[j] + "=null";
+							}
+							else 
+							{
+								text = text + arrayList[j] + "='" + StringConvert.ToSqlString(dv[num][arrayList[j].ToString()].ToString().Trim()) + "'";
+							}
+						}
+						text = text + " WHERE customercolumn_piecepaycardid='" + StringConvert.ToSqlString(dv[num]["customercolumn_piecepaycardid"].ToString()) + "'";
+						DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+					}
+				}
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				flag = true;
+			}
+			catch(Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				flag = false;
+				ProcessException("插入多行失败",e.Message + ":第" + num + "条记录");
+			}
+			return flag;
+		}
+		public bool UpdateSalaryView()
+		{
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile 't_customercolumn_piecepaycard'");
+				return true;
+			}
+			catch(Exception e)
+			{
+				FireBusinessError(this,new BusinessErrorEventArgs(e.Message,"更新视图失败"));
+				return false;
+			}
+		}
+
+        /// <summary>
+        /// 把计价卡表里面的记录同步一下，主要是把新记录加进来
+        /// </summary>
+        public void FillCustomColumn()
+        {
+            DataView dv = null;
+            try
+            {
+                string strSQL = "SELECT piecepaycardid as customercolumn_piecepaycardid FROM t_piecepaycard where piecepaycardid not in" +
+                    "(select customercolumn_piecepaycardid from t_customercolumn_piecepaycard)";
+                dv = DBAccessFactory.GetDBAccess().QueryDataView(strSQL, "t_customercolumn_piecepaycard");
+                if (dv != null && dv.Count > 0)
+                {
+                    this.InsertRows(dv);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// 执行默认公式
+        /// </summary>
+        /// <param name="condition"></param>
+        public bool RecalculateByCondition(string condition)
+        {
+            bool flag = false;
+            try
+            {
+                DataView dataView = this.GatTableStructure();
+                this.FillCustomColumn();
+                for (int i = 0; i < dataView.Count; i++)
+                {
+                    string text = dataView[i]["defaultvalue"].ToString();
+                    if (text.Length > 0)
+                    {
+                        text = "update t_customercolumn_piecepaycard set " + dataView[i]["dbcolumnname"].ToString() + "=(" + text + ")";
+                        if (condition != null && condition.Length > 0)
+                        {
+                            text = text + " where " + condition;
+                        }
+                        DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+                    }
+                }
+                flag = true;
+            }
+            catch (Exception e)
+            {
+                ProcessException("重新计算失败 ", e.Message);
+            }
+            return flag;
+
+        }
+		#endregion
+
+
+	}
+}

@@ -1,0 +1,76 @@
+#region
+using System;
+using System.Windows.Forms;
+
+using dortabex.data;
+using dortabex.configuration;
+using etier.db;
+using salary.business.bi;
+using etier.business.business;
+using etier.business.common;
+using System.Data;
+using salary.business.common;
+#endregion
+namespace salary.business.bo
+{
+	/// <summary>
+	/// WorkTaskBO 的摘要说明。
+	/// </summary>
+	public class WorkTaskBO:DefaultWorkTaskBO, WorkTaskBI
+	{
+		
+
+        public virtual DataView QueryPiecePayByCondition(string strWhere)
+        {
+            DataView dataView = null;
+            try
+            {
+
+                string sql = "SELECT worktaskid," +
+                   "employeeid,"+
+                   "endtime," +
+                   "employeeno," +
+                   "employeename," +
+                   "productno," +
+                   "productname," +
+                   "workprocedureno," +
+                   "workprocedurename," +
+                   "quantity," +
+                   "unitprice," +
+                   "amount "
+                + " FROM v_worktask" ;
+                if (strWhere != null && strWhere.Length > 0)
+                {
+                    sql += " WHERE " + strWhere;
+                }
+
+                dataView = DBAccessFactory.GetDBAccess(null).QueryDataView(sql,"v_worktask");
+                if (IsShowChineseColumnName)
+                {
+                    dataView.Table.Columns["worktaskid"].Caption = "计件任务编号";
+                    dataView.Table.Columns["productno"].Caption = "产品代码";
+                    dataView.Table.Columns["productname"].Caption = "产品名称";
+                    dataView.Table.Columns["workprocedureno"].Caption = "工序代码";
+                    dataView.Table.Columns["workprocedurename"].Caption = "工序名称";
+                    dataView.Table.Columns["employeeid"].Caption = "员工编号";
+                    dataView.Table.Columns["quantity"].Caption = "数量";
+                    dataView.Table.Columns["unitprice"].Caption = "计件单价";
+                    dataView.Table.Columns["amount"].Caption = "金额";
+                    dataView.Table.Columns["endtime"].Caption = "计件日期";                    
+                    dataView.Table.Columns["employeeno"].Caption = "员工工号";
+                    dataView.Table.Columns["employeename"].Caption = "员工姓名";
+                    }
+            }
+            catch (Exception exception)
+            {
+                // Show the error
+                ProcessException("检索数据集失败", exception.Message);
+            }
+            return dataView;
+        }
+
+
+
+      
+    }
+}

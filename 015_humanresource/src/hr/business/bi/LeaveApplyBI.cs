@@ -1,0 +1,17 @@
+using etier.business;
+using etier.data;
+using etier.business.common;
+
+namespace hr.business.bi
+{
+    /// <summary>
+    /// BusinessInterface for LeaveApply
+    /// </summary>
+    public interface LeaveApplyBI : DefaultLeaveApplyBI, etier.business.BusinessInterface, etier.business.common.BaseBI
+    {
+        /// <summary>
+        /// Same role as Accept on the other apply contracts.
+        /// </summary>
+        bool Accept();
+    }
+}

@@ -1,0 +1,6 @@
+namespace hr.business.bo
+{
+	public class PositionFactorRefBO : DefaultPositionFactorRefBO, hr.business.bi.PositionFactorRefBI
+	{
+	}
+}

@@ -1,0 +1,19 @@
+using hr.util;
+using etier.cache;
+using etier.util;
+using etier.reflection;
+using etier.business.common;
+using etier.businessrule;
+using humanresource.business.bo;
+using humanresource.business;
+using etier.db;
+
+namespace hr.business.bo
+{
+	/// <summary>
+	/// 年度部门用人计划明细的业务对象
+	/// </summary>
+	public class RecruitPlanDetailBO : DefaultRecruitPlanDetailBO, hr.business.bi.RecruitPlanDetailBI,hr.business.bi.DefaultRecruitPlanDetailBI
+	{
+	}
+}

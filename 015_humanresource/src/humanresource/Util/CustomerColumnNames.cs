@@ -1,0 +1,7 @@
+namespace HumanResource.Util
+{
+	public class CustomerColumnNames
+	{
+		public const string TRYOUTENDDATE = "转正日期"; 
+	}
+}

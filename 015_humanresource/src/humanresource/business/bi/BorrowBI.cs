@@ -1,0 +1,19 @@
+using System.Data;
+using etier.business;
+using etier.data;
+
+namespace humanresource.business.bi
+{
+	/// <summary>
+	/// BusinessInterface for Borrow
+	/// </summary>
+    public interface BorrowBI : DefaultBorrowBI, etier.business.BusinessInterface, etier.business.common.BaseBI
+	{
+		DataView GetAllWareHouseMen();
+        /// <summary>
+        /// Records the auditor name; UnAudit takes no name.
+        /// </summary>
+        bool Audit( string auditor );
+        bool UnAudit();
+	}
+}

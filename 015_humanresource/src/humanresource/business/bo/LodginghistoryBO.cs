@@ -1,0 +1,6 @@
+namespace humanresource.business.bo
+{
+	public class LodgingHistoryBO : DefaultLodginghistoryBO, humanresource.business.bi.LodgingHistoryBI
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace humanresource.business.util
+{
+	public struct HRParams
+	{
+		public static string LIMITEDNUMBER=null;
+	}
+}
