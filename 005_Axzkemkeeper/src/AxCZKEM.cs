@@ -17,8 +17,8 @@ namespace Axzkemkeeper
 	public class AxCZKEM : AxHost
 	{
 		/// <summary>
-		/// Assigned only in AttachInterfaces. It stays null until the ActiveX object is created,
-		/// and all members guard against that state.
+		/// Assigned only in AttachInterfaces, which the constructor calls; all members guard
+		/// against a null device.
 		/// </summary>
 		private zkemkeeper.IZKEM ocx;
 
@@ -76,6 +76,8 @@ namespace Axzkemkeeper
 		/// </summary>
 		public AxCZKEM() : base("00853a19-bd51-419b-9269-2dabe57eb61f")
 		{
+			// No ActiveX runs under Mono, so AxHost never calls AttachInterfaces: attach the device here.
+			this.AttachInterfaces();
 		}
 
 		/// <summary>
@@ -2500,6 +2502,17 @@ namespace Axzkemkeeper
 		}
 
 		/// <summary>
+		/// Mono's AxHost throws on making or showing an ActiveX window; the stand-in device has none.
+		/// </summary>
+		protected override void CreateHandle()
+		{
+		}
+
+		protected override void SetVisibleCore(bool value)
+		{
+		}
+
+		/// <summary>
 		/// Called by AxHost once the control exists, so the event bridge is hooked up before any
 		/// terminal event can fire. Relies on AttachInterfaces having set ocx first; if ocx is null
 		/// the cookie constructor fails, the exception is swallowed, and the events of this class
@@ -2546,9 +2559,9 @@ namespace Axzkemkeeper
 		{
 			try
 			{
-				// GetOcx returns the underlying ActiveX object. This wrapper works only through
-				// the IZKEM interface, so the object must implement it.
-				this.ocx = (zkemkeeper.IZKEM)base.GetOcx();
+				// The device is the zkemkeeper stand-in, created directly (AxHost has no ActiveX
+				// under Mono). This wrapper works only through the IZKEM interface.
+				this.ocx = new zkemkeeper.CZKEM();
 			}
 			catch (Exception)
 			{

@@ -14,6 +14,12 @@ namespace SBXPCLib
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface _DSBXPC
     {
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
+        int CommPort { get; set; }
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        int Baudrate { get; set; }
+        [System.Runtime.InteropServices.DispIdAttribute(3)]
+        bool ReadMark { get; set; }
 
         /// <summary>
         /// PreserveSig means failures come back as the return value, not as exceptions. Callers

@@ -29,10 +29,8 @@ namespace SBXPCLib
     /// Handler shape matches OnReceiveEvent's parameters.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _DSBXPCEvents_OnReceiveEventEventHandler(int M_No, int evType, int evData);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _DSBXPCEvents_OnReceiveEventXMLEventHandler([MarshalAs(UnmanagedType.BStr)] string lpszEventXML);
 }

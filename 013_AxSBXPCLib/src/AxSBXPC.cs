@@ -30,6 +30,8 @@ namespace AxSBXPCLib
             // Registers AboutBox so that AxHost can offer it from the designer. Calling it before
             // the control exists throws, like every other member here.
             this.SetAboutBoxDelegate(new AboutBoxDelegate(this.AboutBox));
+            // No ActiveX runs under Mono, so AxHost never calls AttachInterfaces: attach the device here.
+            this.AttachInterfaces();
         }
 
         /// <summary>
@@ -1173,6 +1175,17 @@ namespace AxSBXPCLib
             return this.ocx.SetMachineType(lpszMachineType);
         }
 
+        /// <summary>
+        /// Mono's AxHost throws on making or showing an ActiveX window; the stand-in device has none.
+        /// </summary>
+        protected override void CreateHandle()
+        {
+        }
+
+        protected override void SetVisibleCore(bool value)
+        {
+        }
+
         // Create the ActiveX control event multicaster.
         AxSBXPCEventMulticaster eventMulticaster;
         /// <summary>
@@ -1223,11 +1236,10 @@ namespace AxSBXPCLib
         {
             try
             {
-                // Runs when AxHost has created the ActiveX instance. Every member below checks
-                // this field for null and throws InvalidActiveXStateException while it is unset.
-                // If the cast fails, only a debug assertion fires and the field stays null, so
-                // each later call throws instead of reaching the control.
-                ocx = (SBXPCLib._DSBXPC)this.GetOcx();
+                // Runs from the constructor. The device is the SBXPC stand-in, created directly
+                // (AxHost has no ActiveX under Mono). Every member below checks this field for
+                // null and throws InvalidActiveXStateException while it is unset.
+                ocx = new SBXPCLib.SBXPCClass();
             }
             catch (Exception)
             {

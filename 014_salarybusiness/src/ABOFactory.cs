@@ -1,5 +1,3 @@
-using etier.business.business;
-using dortabex.configuration;
 using salary.business;
 using salary.business.bi;
 using salary.business.bo;
@@ -35,7 +33,7 @@ namespace salary.business
 		public abstract EmployeeAccountBI GetEmployeeAccountBI(); 
 		public abstract PiecepayCardBI GetPiecepayCardBI(); 
 		public abstract PiecepayDetailBI GetPiecepayDetailBI();
-		public abstract ProductProcedureBI GetProductProcedureBI();
+		public abstract salary.business.bi.ProductProcedureBI GetProductProcedureBI();
 		public abstract AdjustPriceBI GetAdjustPriceBI(); 
 		public abstract SalaryBI GetSalaryBI(); 
         public abstract PEItemBI GetPEItemBI();

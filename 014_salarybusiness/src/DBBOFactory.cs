@@ -32,7 +32,7 @@ namespace salary.business
             return new ExtendPiecepayDetailBO();
         }
 
-	    public override ProductProcedureBI GetProductProcedureBI()
+	    public override salary.business.bi.ProductProcedureBI GetProductProcedureBI()
 	    {
 		    return new ProductProcedureBO();
 	    }

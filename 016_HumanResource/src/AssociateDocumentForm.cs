@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using humanresource.business.bi;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using HumanResource.Util;
 using etier.util.system;
 using System.IO;

@@ -3,15 +3,12 @@ using System.Data;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using humanresource.util;
 using humanresource.business;
 using humanresource.business.bi;
 using etier.business;
 using etier.windows.ui;
 using etier.util.system;
-using etier.util.export;
 using etier.privilege;
-using etier.dao;
 using HumanResource.common;
 
 namespace HumanResource
@@ -437,7 +434,7 @@ namespace HumanResource
 			}
 		}
 		#region 窗口初始化
-		private humanresource.business.bi.DocumentBI documentBI = ABusinessFactory.BusinessFactory.DocumentBI;
+		private humanresource.business.bi.DocumentBI documentBI = humanresource.business.ABusinessFactory.BusinessFactory.DocumentBI;
 
 		private void DormitoryQueryMainUI_Load(object sender, System.EventArgs e)
 		{

@@ -4,9 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using humanresource.business.bi;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using etier.business;
-using etier.business.webservice;
 namespace HumanResource
 {
 	/// <summary>

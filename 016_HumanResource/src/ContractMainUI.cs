@@ -63,9 +63,9 @@ namespace HumanResource
         /// <summary>
         /// Business objects are taken from the factory once, when the form is created.
         /// </summary>
-        ContractBI   contractBI =ABusinessFactory.BusinessFactory.ContractBI;
-        EmployeeBI   _employeeBI = ABusinessFactory.BusinessFactory.EmployeeBI;
-        PrivilegeBI _privilegebi = ABusinessFactory.BusinessFactory.CreatePrivilegeBI();
+        ContractBI   contractBI =humanresource.business.ABusinessFactory.BusinessFactory.ContractBI;
+        EmployeeBI   _employeeBI = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
+        PrivilegeBI _privilegebi = humanresource.business.ABusinessFactory.BusinessFactory.CreatePrivilegeBI();
         public ContractMainUI()
         {
             InitializeComponent();

@@ -9,10 +9,8 @@ namespace HumanResource
     using humanresource.business;
     using etier.business.bi;
     using humanresource.business.bi;
-    using etier.database;
     using Janus.Windows.GridEX;
     using Janus.Windows.CalendarCombo;
-    using etier.database.Interface;
     using HumanResource.report;
     using etier.windows.ui;
     using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using etier.business;
 using etier.business.bi;
 using etier.windows;
-using HumanResource.module;
 using System;
 using System.Data;
 using System.Diagnostics;

@@ -4,10 +4,9 @@ using System.Windows.Forms;
 
 using Janus.Windows.GridEX;
 using etier.business;
-using etier.business.DBAccess;
 using etier.privilege;
 using etier.util.system;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 namespace HumanResource
 {

@@ -6,7 +6,7 @@ using System.Data;
 using etier.windows.ui.janus;
 using etier.business;
 using etier.db;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 namespace HumanResource
 {

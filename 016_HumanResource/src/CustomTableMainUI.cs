@@ -6,13 +6,10 @@ using etier.windows.ui;
 using etier.privilege;
 using etier.util.system;
 using etier.business;
-using etier.business.ABusinessFactory;
-using etier.windows.ui.util;
+using static etier.business.ABusinessFactory;
 using Janus.Windows.GridEX;
-using humanresource.business.abstracts;
 using humanresource.business.bi;
-using humanresource.business.ABusinessFactory;
-using humanresource.common ;
+using static humanresource.business.ABusinessFactory;
 
 namespace HumanResource
 {

@@ -5,11 +5,8 @@ using System.Windows.Forms;
 using etier.db;
 using etier.windows.ui.janus;
 using Janus.Windows.GridEX;
-using etier.windows.ui.util;
 using humanresource.business.bi;
-using humanresource.business.entity;
-using humanresource.resource;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace HumanResource
 {

@@ -14,8 +14,9 @@ using System.ServiceProcess;
 using System.Data.SqlClient;
 using humanresource.business;
 using HumanResource.Util;
-using humanresource.business.ABusinessFactory;
-using humanresource.business.ABusinessParams;
+using ConnectInfo = HumanResource.Util.ConnectInfo;
+using static humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessParams;
 
 namespace HumanResource
 {
@@ -164,8 +165,8 @@ namespace HumanResource
 						MessageBoxButtons.OK,MessageBoxIcon.Information);
 					return;
 				}
-				BusinessParams.DBType=db.DBType;
-				BusinessParams.ConnectionString=con;
+				ABusinessParams.BusinessParams.DBType=db.DBType;
+				ABusinessParams.BusinessParams.ConnectionString=con;
 				if(cmbAtt.SelectedIndex>0)
 				{
 					if(CheckBeldeViaInput()==false)
@@ -187,11 +188,11 @@ namespace HumanResource
 						return;
 					}
 					ConnectInfo.CreateERConnectInfo(erCon);
-					BusinessParams.BeldeViaDBAccess=db.GetDBAccess();
+					ABusinessParams.BusinessParams.BeldeViaDBAccess=db.GetDBAccess();
 				}
 				ConnectInfo.CreateConnectInfo(con);
 				ConnectInfo.CreateAttType(cmbAtt.Text);
-				BusinessParams.AttType=cmbAtt.Text;
+				ABusinessParams.BusinessParams.AttType=cmbAtt.Text;
 				this.DialogResult=DialogResult.OK;
 			}
 			catch(Exception ex)
@@ -422,7 +423,6 @@ namespace HumanResource
 			this.cmbAtt = new System.Windows.Forms.ComboBox();
 			this.btnlok = new System.Windows.Forms.Button();
 			this.btncancel = new System.Windows.Forms.Button();
-			this.oleDbConnection1 = new System.Data.OleDb.OleDbConnection();
 			this.label10 = new System.Windows.Forms.Label();
 			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
 			this.chbTrusted = new System.Windows.Forms.CheckBox();
@@ -776,10 +776,6 @@ namespace HumanResource
 			this.btncancel.TabIndex = 4;
 			this.btncancel.Text = "取消";
 			this.btncancel.Click += new System.EventHandler(this.btncancel_Click);
-			// 
-			// oleDbConnection1
-			// 
-			this.oleDbConnection1.ConnectionString = "Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Jet OLEDB:Database Password=;Data Source=\"C:\\Documents and Settings\\Administrator\\桌面\\humanresource.mdb\";Password=;Jet OLEDB:Engine Type=5;Jet OLEDB:Global Bulk Transactions=1;Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;Extended Properties=;Mode=Share Deny None;Jet OLEDB:New Database Password=;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;User ID=Admin;Jet OLEDB:Encrypt Database=False";
 			// 
 			// label10
 			// 

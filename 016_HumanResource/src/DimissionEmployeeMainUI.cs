@@ -9,7 +9,7 @@ using etier.windows.ui.janus;
 using etier.util.system;
 
 using humanresource.business.bi;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace HumanResource
 {

@@ -7,7 +7,6 @@ using System.Data;
 using etier.business;
 
 using humanresource.business.bi;
-using exlib.common;
 
 namespace HumanResource
 {

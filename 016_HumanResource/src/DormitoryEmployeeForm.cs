@@ -5,10 +5,8 @@ using System.Data;
 using System.Windows.Forms;
 using humanresource.business.bi;
 using HumanResource.common;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using etier.util;
-using etier.db.action;
-using etier.util.data;
 using System.Drawing.Printing;
 
 namespace HumanResource

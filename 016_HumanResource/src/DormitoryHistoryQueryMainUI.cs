@@ -6,8 +6,7 @@ using etier.business;
 using humanresource.business.bi;
 using etier.business.common;
 using etier.util.system;
-using humanresource.business.ABusinessFactory;
-using HumanResource.receptionistmanage;
+using static humanresource.business.ABusinessFactory;
 
 namespace HumanResource
 {

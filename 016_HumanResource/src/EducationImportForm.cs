@@ -4,15 +4,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using etier.windows;
-using etier.exception;
-using etier.windows.ui.control;
 using etier.windows.ui.janus;
 using humanresource.business.bi;
-using etier.log;
 using HumanResource.common;
 using etier.db;
 using etier.report;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace HumanResource
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using etier.util.controler;
 using etier.util.system;
 using etier.windows.ui;
 using etier.windows.ui.janus;

@@ -9,7 +9,7 @@ using etier.business;
 using etier.business.common;
 using etier.windows.ui;
 
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 
 namespace HumanResource

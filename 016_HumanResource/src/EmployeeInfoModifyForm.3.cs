@@ -4,14 +4,10 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using humanresource.business;
-using HumanResource.SalaryInput;
 using HumanResource.common;
 using humanresource.business.bi;
-using etierexcel;
-using SOLVAVAN.DIYSms.LIB;
 using etier.business;
 using etier.util;
-using etier.util.common;
 using etier.util.system;
 
 namespace HumanResource
@@ -442,7 +438,7 @@ namespace HumanResource
                        {
                            // The amount is unboxed straight to decimal, so the amount column must
                            // be of type decimal.
-                           ABusinessFactory.BusinessFactory.CreateResBI().ReturnRes(dvbrowdetail[this.dgBorrow.CurrentRowIndex]["resid"].ToString(),(decimal)dvbrowdetail[this.dgBorrow.CurrentRowIndex]["amount"]);
+                           humanresource.business.ABusinessFactory.BusinessFactory.CreateResBI().ReturnRes(dvbrowdetail[this.dgBorrow.CurrentRowIndex]["resid"].ToString(),(decimal)dvbrowdetail[this.dgBorrow.CurrentRowIndex]["amount"]);
                        }
                        System.Windows.Forms.MessageBox.Show("更新成功!", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                    }

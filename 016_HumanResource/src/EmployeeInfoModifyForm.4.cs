@@ -9,15 +9,11 @@ using System.Data;
 using System.Management;
 using System.IO;
 using etier.util.tools;
-using HumanResource.Salary;
 using System.Drawing.Printing;
 using etier.util.system;
 using etier.windows;
 using humanresource.business.util;
 using HumanResource.report;
-using Excel = Microsoft.Office.Interop.Excel;
-using HumanResource.printform;
-using HumanResource.Custom;
 
 
 namespace HumanResource

@@ -13,26 +13,16 @@ using Microsoft.Win32;
 
 using etier.util;
 using etier.util.tools;
-using etier.exception;
-using etier.config;
 using etier.business;
 using etier.business.bi;
 using etier.windows.ui;
-using exgrid;
-using exdb;
 using humanresource.business;
-using humanresource.business.boa;
-using humanresource.business.bia;
 using humanresource.business.bi;
-using stk = salary.ABundle;
-using hrutil = HumanResource.util;
 
-using HumanResource.util;
 using HumanResource.common;
 using HumanResource.report;
 using HumanResource.employee;
 
-using FlowChart.NET;
 
 using Janus.Windows.GridEX;
 
@@ -501,7 +491,7 @@ namespace HumanResource
         /// </summary>
         private void chkDateType_CheckedChanged(object sender, EventArgs e)
         {
-            IDCardParserBI cardparser = ABusinessFactory.BusinessFactory.IDCardParserBI;
+            IDCardParserBI cardparser = humanresource.business.ABusinessFactory.BusinessFactory.IDCardParserBI;
             cardparser.IDCardNo = this.txtIdCardNo.Text;
             // Nothing changes unless the ID number parses and yields a birthday.
             if (cardparser.Parse() && cardparser.Birthday != null)

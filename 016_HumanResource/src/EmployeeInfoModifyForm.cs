@@ -6,14 +6,9 @@ using Janus.Windows.GridEX;
 using etier.windows;
 using etier.windows.ui;
 using etier.windows.ui.janus;
-using etier.windows.report;
-using Fileoperated;
 using HumanResource.common;
-using ExLib;
 using System.Management;
 using Microsoft.Win32;
-using Janus.Windows.UI.CommandBars;
-using DataAccess;
 
 namespace HumanResource  
 {

@@ -9,20 +9,18 @@ using etier.windows.ui;
 using etier.db;
 using etier.util;
 using etier.privilege;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 
 using humanresource.business.bi;
 
 using salary.business.bi;
-using salary.business.ABOFactory;
+using static salary.business.ABOFactory;
 
-using etier.security;
 using etier.util.system;
 
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using HumanResource.common;
 using HumanResource.report;
-using HumanResource.report.UI;
 using System.Threading;
 using System.Data;
 

@@ -3,11 +3,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using etier.util;
-using etier.log;
 using etier.privilege;
 using etier.util.system;
-using etier.businessobject;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 
 namespace HumanResource

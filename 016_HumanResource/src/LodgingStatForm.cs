@@ -1,4 +1,4 @@
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 
 using System;

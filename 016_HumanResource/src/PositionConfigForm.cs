@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using etier.business;
 using etier.business.bi;
 
-using etier.windows.form;
-using etier.windows.manager;
 using etier.windows.ui;
 
 namespace HumanResource 

@@ -5,7 +5,6 @@ namespace HumanResource
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using etier.data;
 	using etier.windows.ui;
 	using etier.business;
 	using etier.business.bi;

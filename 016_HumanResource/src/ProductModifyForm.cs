@@ -6,7 +6,7 @@ using System.Data;
 using etier.windows.ui;
 using humanresource.business.bi;
 using etier.business;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 namespace HumanResource
 {
     /// <summary>

@@ -9,8 +9,8 @@ using humanresource.business.bo;
 using etier.util.system;
 using etier.privilege;
 using Janus.Windows.GridEX;
-using humanresource.business.ABusinessFactory;
-using humanresource.business.ABusinessParams;
+using static humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessParams;
 using etier.windows.ui.janus;
 
 namespace HumanResource

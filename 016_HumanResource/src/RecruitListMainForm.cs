@@ -6,7 +6,6 @@ using System.Drawing;
 using humanresource.business;
 
 using hr.business.bi;
-using hr.business.entity;
 using etier.windows.ui;
 using etier.windows.ui.janus;
 using etier.util.system;

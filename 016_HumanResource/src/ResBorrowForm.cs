@@ -5,8 +5,7 @@ using System.Windows.Forms;
 
 using etier.business;
 using humanresource.business;
-using humanresource.business.ABusinessFactory;
-using humanresource.business.AObject;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 namespace HumanResource
 {

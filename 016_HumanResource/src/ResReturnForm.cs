@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel; 
 using System.Windows.Forms; 
 using System.Data; 
-using humanresource.business.ABusinessFactory; 
+using static humanresource.business.ABusinessFactory; 
 using humanresource.business.bi; 
 using humanresource.business.bo; 
 

@@ -10,17 +10,15 @@ using etier.util.system;
 using etier.business;
 using etier.business.common;
 using etier.windows.ui;
-using etier.windows.ui.common;
 using etier.privilege;
 
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 using humanresource.business.util;
 using humanresource.business.bo;
 
 using renrelio.business.bi;
-using renrelio.business.ABOFactory;
-using renrelio.ui;
+using static renrelio.business.ABOFactory;
 
 namespace HumanResource
 {

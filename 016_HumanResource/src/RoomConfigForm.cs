@@ -1,4 +1,3 @@
-using etier.business.exceptions;
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -7,8 +6,7 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using etier.business;
 using humanresource.business.bi;
-using humanresource.business.ABusinessFactory;
-using etier.windows.helper;
+using static humanresource.business.ABusinessFactory;
 using HumanResource;
 
 namespace HumanResource

@@ -15,7 +15,6 @@ using etier.business.common;
 
 using etier.windows;
 using etier.windows.ui;
-using etier.windows.classConvert;
 using etier.windows.ui.janus;
 
 namespace HumanResource

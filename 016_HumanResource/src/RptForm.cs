@@ -7,7 +7,7 @@ using System.IO;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 using etier.business.bi;
 using etier.db;
 using etier.util.system;

@@ -6,34 +6,22 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 
-using etier.business.ABusinessFactory;
-using etier.security;
-using etier.security.opermgr;
-using etier.security.rolemgr;
+using static etier.business.ABusinessFactory;
 using etier.util.system;
 using etier.business;
-using etier.common.util.log;
 using etier.windows.ui;
 using etier.windows.ui.janus;
 using etier.business.bi;
 using etier.business.common;
-using etier.util.express;
-using etier.utility;
-using etier.util.system.config;
-using etier.security.group;
-using etier.security.login;
-using etier.business.common.locking;
 
 
 using HumanResource;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
-using humanresource.business.common;
 using HumanResource.common;
 
 using etier.privilege;
 
-using exportexcelhelper;
 #endregion
 
 namespace HumanResource

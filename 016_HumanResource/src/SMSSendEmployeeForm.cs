@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Text;
-using humanresource.dto;
 using humanresource.business;
-using etier.dto;
 
 namespace HumanResource
 {

@@ -564,9 +564,9 @@ namespace HumanResource
 		private void btnWater_Click(object sender, System.EventArgs e)
 		{
 			// 水电费用
-			RoomFeesForm waterBill = new RoomFeesForm();
+			RoomFeesEditForm waterBill = new RoomFeesEditForm();
 			waterBill.RoomID = roomid;
-			waterBill.RoomNO = roomno;
+			waterBill.RoomName = roomno;
 			waterBill.DormName = this._dormitoryname;
 			waterBill.ShowDialog();
 		}

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 using HumanResource.Util;
 
 

@@ -4,11 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using etier.business;
 using etier.business.bi;
-using etier.business.objs;
 using humanresource.business.bi;
 using etier.privilege;
 using etier.util.system;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using HumanResource.common;
 using System.Data;
 

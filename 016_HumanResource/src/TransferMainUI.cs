@@ -4,10 +4,10 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using HumanResource.common;
 using humanresource.business.bi;
-using humanresource.business.ABusinessParams;
+using static humanresource.business.ABusinessParams;
 
 namespace HumanResource
 {

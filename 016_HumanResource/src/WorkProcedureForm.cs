@@ -6,7 +6,7 @@ namespace HumanResource
 	using System.ComponentModel;
 	using System.Data;
 
-	using humanresource.business.ABusinessFactory;
+	using static humanresource.business.ABusinessFactory;
 	using etier.windows.ui;
 
 	public class WorkProcedureForm : System.Windows.Forms.Form

@@ -1,14 +1,11 @@
 using System;
 
-using HOB;
 using etier.business.common;
 using att.business.dataset;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using HRBusiness;
 using System.Media;
 
-using ErrLogSys;
 
 namespace att.business.bi
 {

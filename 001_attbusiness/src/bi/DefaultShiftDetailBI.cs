@@ -1,12 +1,9 @@
-using HOB;
 using etier.business.common;
 using att.business.dataset;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using HRBusiness;
 using System.Media;
 
-using ErrLogSys;
 
 namespace att.business.bi
 {

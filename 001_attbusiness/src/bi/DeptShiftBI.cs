@@ -31,4 +31,10 @@ namespace att.business.bi
 			};
 	}
 
+	/// <summary>
+	/// DeptShiftBI Interface：DeptShift 对象的业务接口，即 DefaultDeptShiftBI 的全部成员。
+	/// </summary>
+	public interface DeptShiftBI : DefaultDeptShiftBI
+	{
+	}
 }

@@ -1,12 +1,9 @@
 using System;
 using System.Data;
 
-using HOB;
 using etier.business.common;
 using att.business.dataset;
 
-using ErrLogSys;
-using HRBusiness;
 using etier.business;
 using att.business.function;
 

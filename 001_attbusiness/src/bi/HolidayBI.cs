@@ -55,4 +55,10 @@ namespace att.business.bi
 			};
 	}
 
+	/// <summary>
+	/// HolidayBI Interface：Holiday 对象的业务接口，即 DefaultHolidayBI 的全部成员。
+	/// </summary>
+	public interface HolidayBI : DefaultHolidayBI
+	{
+	}
 }

@@ -73,4 +73,10 @@ namespace att.business.bi
 			};
 	}
 
+	/// <summary>
+	/// IssueMachineBI Interface：IssueMachine 对象的业务接口，即 DefaultIssueMachineBI 的全部成员。
+	/// </summary>
+	public interface IssueMachineBI : DefaultIssueMachineBI
+	{
+	}
 }

@@ -67,4 +67,10 @@ namespace att.business.bi
 			};
 	}
 
+	/// <summary>
+	/// LostCardBI Interface：LostCard 对象的业务接口，即 DefaultLostCardBI 的全部成员。
+	/// </summary>
+	public interface LostCardBI : DefaultLostCardBI
+	{
+	}
 }

@@ -49,4 +49,10 @@ namespace att.business.bi
 			};
 	}
 
+	/// <summary>
+	/// MonthConfigBI Interface：MonthConfig 对象的业务接口，即 DefaultMonthConfigBI 的全部成员。
+	/// </summary>
+	public interface MonthConfigBI : DefaultMonthConfigBI
+	{
+	}
 }

@@ -1,11 +1,8 @@
 using System.Data;
 
-using HOB;
 using etier.business.common;
 using att.business.dataset;
 
-using ErrLogSys;
-using HRBusiness;
 
 namespace att.business.bi
 {

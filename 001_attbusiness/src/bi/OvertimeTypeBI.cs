@@ -43,4 +43,10 @@ namespace att.business.bi
 			};
 	}
 
+	/// <summary>
+	/// OvertimeTypeBI Interface：OvertimeType 对象的业务接口，即 DefaultOvertimeTypeBI 的全部成员。
+	/// </summary>
+	public interface OvertimeTypeBI : DefaultOvertimeTypeBI
+	{
+	}
 }

@@ -55,4 +55,10 @@ namespace att.business.bi
 			};
 	}
 
+	/// <summary>
+	/// ShiftDetailBI Interface：ShiftDetail 对象的业务接口，即 DefaultShiftDetailBI 的全部成员。
+	/// </summary>
+	public interface ShiftDetailBI : DefaultShiftDetailBI
+	{
+	}
 }

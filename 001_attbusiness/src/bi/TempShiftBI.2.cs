@@ -1,11 +1,8 @@
 using System;
 
-using HOB;
 using etier.business.common;
 using att.business.dataset;
 
-using ErrLogSys;
-using HRBusiness;
 using etier.business;
 using att.business.function;
 

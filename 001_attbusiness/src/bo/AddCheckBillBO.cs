@@ -1,6 +1,6 @@
 using System;
 using att.business.bi;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 using etier.db;
 
 

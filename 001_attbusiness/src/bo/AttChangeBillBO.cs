@@ -1,5 +1,4 @@
 using System;
-using etier.business.ABusinessFactory;
 using System.Data;
 
 namespace att.business.bo

@@ -1,5 +1,4 @@
 using att.business.bi;
-using etier.business.ABusinessFactory;
 using etier.db;
 
 namespace att.business.bo

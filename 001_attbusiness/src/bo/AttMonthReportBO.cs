@@ -4,9 +4,7 @@ using System.Collections;
 
 using hr;
 using etier.business;
-using etier.bom;
 using att.business.bi;
-using att.business.bm;
 using humanresource.business.bo;
 using humanresource.business.bi;
 

@@ -196,5 +196,36 @@ namespace att.business.bo
 			}
 			return dv;
 		}
+			#region 审核
+		/// <summary>
+		/// 审核该加班单：记下审核人，状态改为已审核
+		/// </summary>
+		public bool Audit(string auditor)
+		{
+			if(Retrieve())
+			{
+				AUDITOR=auditor;
+				STATUS="已审核";
+				return Update();
+			}
+			ProcessException("审核失败","找不到指定的加班单！");
+			return false;
+		}
+
+		/// <summary>
+		/// 反审核：状态改回未审核
+		/// </summary>
+		public bool UnAudit()
+		{
+			if(Retrieve())
+			{
+				STATUS="未审核";
+				AUDITOR="";
+				return Update();
+			}
+			ProcessException("反审核失败","找不到指定的加班单！");
+			return false;
+		}
+		#endregion
 	}
 }

@@ -79,7 +79,7 @@ namespace att.business.bo{
                 string sql = @"SELECT attparamid,paramtype,paramname,paramvalue,description FROM t_attparam WHERE " + where;
 
                 //再创建dbAccess并查询
-                etier.db.DBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
+                etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
                 // Only the first matching row is read, so a duplicate parameter name yields
                 // whichever row the database returns first.
                 object[] objs = dbAccess.QueryOneRecord(sql);

@@ -23,7 +23,7 @@ namespace att.business.bo{
                 // are stored as formatted text.
                 sql +=" order by checkdate,checktime";
                 //再创建dbAccess并查询
-                etier.db.DBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
+                etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
 
                 // The view is named t_attrecord even though it reads v_attrecord, so callers can
                 // use the table name.
@@ -90,7 +90,7 @@ namespace att.business.bo{
 
                 sql +=" order by checkdate,checktime";
                 //再创建dbAccess并查询
-                etier.db.DBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
+                etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
 
                 dataView = dbAccess.QueryDataView(sql,"t_attrecord") ;
 
@@ -443,7 +443,7 @@ namespace att.business.bo{
                 //再创建sql语句
                 string sql = "SELECT max(checkdate+' '+checktime) FROM t_attrecord where attmachineid="+System.Int32.Parse(machineid);
                 //再创建dbAccess并查询
-                etier.db.DBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
+                etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
 
                 object[] values = dbAccess.QueryOneRecord(sql);
                 // When the device has no records this returns the string form of DBNull, not null.

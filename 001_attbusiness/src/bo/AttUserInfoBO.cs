@@ -17,7 +17,7 @@ namespace att.business.bo{
                 string sql = @"SELECT attuserinfoid,employeeid,enrollno,cardno,amount,password,privilege,description,cardstatus FROM t_attuserinfo WHERE enrollno='"+(enrollno==null?null:enrollno.Replace("'","''"))+"'";
 
                 //再创建dbAccess并查询
-                etier.db.DBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
+                etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
                 object[] objs = dbAccess.QueryOneRecord(sql);
                 if (objs != null)
                 {
@@ -61,7 +61,7 @@ namespace att.business.bo{
             {
                 //先创建where语句
                 //再创建sql语句
-                string sql = "SELECT * FROM (SELECT attuserinfoid,employeeid,v_attuserinfo.deptid,{0} employeeno,employeename,status,startdate,outdate,enrollno,cardno,amount,password,privilege,description,cardstatus,(select count(*) from t_attfingerprint where employeeid=v_attuserinfo.employeeid) as 指纹数,b.* FROM v_attuserinfo LEFT JOIN dbo.t_customercolumn b ON  v_attuserinfo.employeeid = b.empid LEFT JOIN u_parentdepts on v_attuserinfo.deptid=u_parentdepts.deptid) a";
+                string sql = "SELECT * FROM (SELECT attuserinfoid,employeeid,v_attuserinfo.deptid,{0} employeeno,employeename,status,startdate,outdate,enrollno,cardno,amount,password,privilege,description,cardstatus,(select count(*) from t_attfingerprint where employeeid=v_attuserinfo.employeeid) as 指纹数,b.* FROM v_attuserinfo LEFT JOIN t_customercolumn b ON  v_attuserinfo.employeeid = b.empid LEFT JOIN u_parentdepts on v_attuserinfo.deptid=u_parentdepts.deptid) a";
                 etier.business.bi.OrgLevelBI orgLevelBI =etier.business.ABusinessFactory.BusinessFactory.CreateOrgLevelBI();
                 System.Data.DataView orgLevelDataView=orgLevelBI.QueryByCondition(null);
                 if(orgLevelDataView==null||orgLevelDataView.Count==0)
@@ -81,7 +81,7 @@ namespace att.business.bo{
                 }
 
                 //再创建dbAccess并查询
-                etier.db.DBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
+                etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
 
                 dataView = dbAccess.QueryDataView(sql,"v_attuserinfo") ;
 

@@ -22,7 +22,7 @@ namespace att.business.bo{
 
 
                 //再创建dbAccess并查询
-                etier.db.DBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
+                etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
 
                 dataView = dbAccess.QueryDataView(sql,"v_changeafterdetail") ;
 

@@ -2086,13 +2086,13 @@ namespace att.business.bo
 					IDValue = dv[n]["attdailyreportid"].ToString();
 					Delete();
 				}
-				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(bSuccess: true);
+				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
 				result = true;
 			}
 			catch (Exception ex)
 			{
-				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(bSuccess: false);
+				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(false);
 				ProcessException("更新多条记录失败", ex.Message);
 			}
 			dv.RowStateFilter = DataViewRowState.CurrentRows;
@@ -2771,13 +2771,13 @@ namespace att.business.bo
 					text += ")";
 					etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(text);
 				}
-				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(bSuccess: true);
+				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
 				result = true;
 			}
 			catch (Exception ex)
 			{
-				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(bSuccess: false);
+				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(false);
 				ProcessException("新增多条记录失败", ex.Message);
 			}
 			return result;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using etier.exception;
 using etier.business.common;
 using etier.business;
 using etier.db;

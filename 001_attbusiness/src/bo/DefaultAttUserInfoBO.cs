@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 using etier.business;
-using etier.exception;
 using etier.db;
 using etier.util;
 using etier.business.common;

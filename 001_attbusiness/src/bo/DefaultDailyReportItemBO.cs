@@ -160,7 +160,7 @@ namespace att.business.bo
 			{
 				if(newid == null)
 				{
-					IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+					IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 					return dbAccess.GetNewId("t_dailyreportitem");
 				}
 				else
@@ -189,7 +189,7 @@ namespace att.business.bo
 				{
 					strSQL=strSQL+" WHERE "+strWhere;
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dataview=dbAccess.QueryDataView(strSQL,"t_dailyreportitem");
 				
 				if(IsShowChineseColumnName)
@@ -223,7 +223,7 @@ namespace att.business.bo
 			try 
 			{
 				string strSQL="SELECT dayreportitemid,itemname,displayformular,dbformular,description,orderid,digit,itemtype,hascolor,comparation,comparevalue FROM t_dailyreportitem WHERE dayreportitemid='"+StringConvert.ToSqlString(DAYREPORTITEMID)+"'";
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 
 				object[] objResult = dbAccess.QueryOneRecord(strSQL);
 				if(objResult!=null)
@@ -263,7 +263,7 @@ namespace att.business.bo
 				{
 					strSQL=strSQL+" WHERE "+strWhere;
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				object[] objResult = dbAccess.QueryOneRecord(strSQL);
 				if(objResult!=null)
 				{
@@ -288,7 +288,7 @@ namespace att.business.bo
 				try 
 				{
 					string strSQL="DELETE FROM t_dailyreportitem WHERE dayreportitemid='"+StringConvert.ToSqlString(DAYREPORTITEMID)+"'";
-					IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+					IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 					dbAccess.ExecNonQuery(strSQL);
 					bReturn=true;
 				}
@@ -314,7 +314,7 @@ namespace att.business.bo
 				{
 					strSQL=strSQL+" WHERE "+strWhere;
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dbAccess.ExecNonQuery(strSQL);
 				bReturn = true;
 			}
@@ -393,7 +393,7 @@ namespace att.business.bo
 				strSQL=strSQL+" WHERE dayreportitemid='"+StringConvert.ToSqlString(DAYREPORTITEMID)+"'";
 				try
 				{
-					IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+					IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 					dbAccess.ExecNonQuery(strSQL);
 					bReturn = true;
 				}
@@ -428,7 +428,7 @@ namespace att.business.bo
 						al.Add(DailyReportItemEnColumn.Columns[i]);
 					}
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dbAccess.BeginTransaction();
 				string strSQL;
 				dv.RowStateFilter=  DataViewRowState.ModifiedCurrent;
@@ -600,7 +600,7 @@ namespace att.business.bo
 
 			try
 			{
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dbAccess.ExecNonQuery(strSQL);
 				bReturn = true;
 			}
@@ -629,7 +629,7 @@ namespace att.business.bo
 						al.Add(DailyReportItemEnColumn.Columns[i]);
 					}
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dbAccess.BeginTransaction();
 				string strSQL;
 				for(int i=0;i<dv.Count;i++)

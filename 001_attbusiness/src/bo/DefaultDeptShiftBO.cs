@@ -90,7 +90,7 @@ namespace att.business.bo
 			{
 				if(newid == null)
 				{
-					IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+					IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 					return dbAccess.GetNewId("t_deptshift");
 				}
 				else
@@ -119,7 +119,7 @@ namespace att.business.bo
 				{
 					strSQL=strSQL+" WHERE "+strWhere;
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dataview=dbAccess.QueryDataView(strSQL,"t_deptshift");
 				
 				if(IsShowChineseColumnName)
@@ -144,7 +144,7 @@ namespace att.business.bo
 			try 
 			{
 				string strSQL="SELECT deptshiftid,shiftid FROM t_deptshift WHERE deptshiftid='"+StringConvert.ToSqlString(DEPTSHIFTID)+"'";
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 
 				object[] objResult = dbAccess.QueryOneRecord(strSQL);
 				if(objResult!=null)
@@ -175,7 +175,7 @@ namespace att.business.bo
 				{
 					strSQL=strSQL+" WHERE "+strWhere;
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				object[] objResult = dbAccess.QueryOneRecord(strSQL);
 				if(objResult!=null)
 				{
@@ -200,7 +200,7 @@ namespace att.business.bo
 				try 
 				{
 					string strSQL="DELETE FROM t_deptshift WHERE deptshiftid='"+StringConvert.ToSqlString(DEPTSHIFTID)+"'";
-					IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+					IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 					dbAccess.ExecNonQuery(strSQL);
 					bReturn=true;
 				}
@@ -226,7 +226,7 @@ namespace att.business.bo
 				{
 					strSQL=strSQL+" WHERE "+strWhere;
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dbAccess.ExecNonQuery(strSQL);
 				bReturn = true;
 			}
@@ -260,7 +260,7 @@ namespace att.business.bo
 				strSQL=strSQL+" WHERE deptshiftid='"+StringConvert.ToSqlString(DEPTSHIFTID)+"'";
 				try
 				{
-					IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+					IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 					dbAccess.ExecNonQuery(strSQL);
 					bReturn = true;
 				}
@@ -295,7 +295,7 @@ namespace att.business.bo
 						al.Add(DeptShiftEnColumn.Columns[i]);
 					}
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dbAccess.BeginTransaction();
 				string strSQL;
 				dv.RowStateFilter=  DataViewRowState.ModifiedCurrent;
@@ -409,7 +409,7 @@ namespace att.business.bo
 
 			try
 			{
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dbAccess.ExecNonQuery(strSQL);
 				bReturn = true;
 			}
@@ -447,7 +447,7 @@ namespace att.business.bo
 						al.Add(DeptShiftEnColumn.Columns[i]);
 					}
 				}
-				IDbAccess dbAccess = DBAccessFactory.GetDBAccess();
+				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dbAccess.BeginTransaction();
 				string strSQL;
 				for(int i=0;i<dv.Count;i++)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using etier.db;
 using etier.util;
 using etier.business;
-using etier.gui;
 using att.business.bi;
 namespace att.business.bo
 {

@@ -72,7 +72,7 @@ namespace att.business.bo
 			{
 				DateTime tempdate=startdate.AddDays(i);
 				string tempdatestr = tempdate.ToString("yyyy-MM-dd");
-				sql+=@",(select (case when(count(*)>1)then('临时排班')when(count(*)=1)then(case when(max(attclassid)=-1)then('休息')else(max(attclassname))end)else(select top 1 shiftname from v_employeeshift f where f.employeeid=c.employeeid and startdate<='"+tempdatestr+@"' and enddate>='"+tempdatestr+@"')end) from v_tempshift d where d.employeeid=c.employeeid and d.startdate='"+tempdatestr+@"') as col" + i;
+				sql+=@",(select (case when(count(*)>1)then('临时排班')when(count(*)=1)then(case when(max(attclassid)=-1)then('休息')else(max(attclassname))end)else(select shiftname from v_employeeshift f where f.employeeid=c.employeeid and startdate<='"+tempdatestr+@"' and enddate>='"+tempdatestr+@"' limit 1)end) from v_tempshift d where d.employeeid=c.employeeid and d.startdate='"+tempdatestr+@"') as col" + i;
 			}
 			sql+=@" from v_attuserinfo c";
 			if(condition!=null&&condition.Length>0)

@@ -3,9 +3,7 @@ using System.Collections;
 using System.Data;
 using etier.business;
 using etier.business.bi;
-using etier.business.function;
 using etier.db;
-using att.business.dao;
 using att.business.function;
 namespace att.business.bo
 {

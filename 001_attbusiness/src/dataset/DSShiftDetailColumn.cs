@@ -1,8 +1,5 @@
 using System.Data.SqlClient;
 
-using HOB;
-using HOB.DBUtility;
-using ErrLogSys;
 
 namespace att.business.dataset
 {

@@ -9,9 +9,7 @@ using etier.business;
 using etier.business.common;
 using att.business.dataset;
 using System.IO;
-using att.business.proxy;
 using System.Net.Sockets;
-using HRBusiness.Util;
 
 namespace att.business.function
 {

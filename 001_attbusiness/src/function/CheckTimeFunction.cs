@@ -1,9 +1,7 @@
 using System;
 
 using etier.business;
-using etier.business.function;
 using att.business;
-using att.business.dao;
 
 namespace att.business.function
 {

@@ -3,12 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using HOB;
 
-using HRBusiness;
 
-using hrds.business.bi;
-using ErrLogSys;
 
 
 using etier.business;

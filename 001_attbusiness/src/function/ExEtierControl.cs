@@ -6,7 +6,6 @@ namespace att.business.function
     using System.Text;
     using att.business;
     using att.business.dataset;
-    using att.business.parameter;
     using System.Data;
     using System.IO;
     using etier.business;

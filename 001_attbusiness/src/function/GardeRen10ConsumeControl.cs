@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using etier.business;
-using att.business.common;
 using etier.business.common;
 using System.Windows.Forms;
 
@@ -15,7 +14,7 @@ namespace att.business.function
     public class GardeRen10ConsumeControl : BaseBI, IConsumeControl
     {
         public event BusinessErrorEventHandler FireBusinessError;
-        public event att.business.common.RecieveCheckEventHandler OnReceiveCheckRecord;
+        public event RecieveCheckEventHandler OnReceiveCheckRecord;
 
         protected ZK10MachineControl _attmachinecontrol = new ZK10MachineControl();
 

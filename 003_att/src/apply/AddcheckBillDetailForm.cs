@@ -7,9 +7,9 @@ using System.Data ;
 using etier.util;
 using etier.util.system ;
 using att.business.bi;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using humanresource.business.bi;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using HumanResource;
 
 namespace att.apply

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 using att.business;
 using att.business.bi;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using etier.util.system;
 using humanresource.business.bi;
 using humanresource.business;

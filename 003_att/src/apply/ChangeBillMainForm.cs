@@ -4,9 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using etier.windows;
 using etier.util.system;
-using etier.config;
 using etier.privilege;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.bi;
 using att.common;
 

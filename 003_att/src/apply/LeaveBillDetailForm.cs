@@ -6,7 +6,7 @@ namespace att.apply
 	using System.Windows.Forms; 
 	using System.Data; 
 	using att.business.bi; 
-	using att.business.ABOFactory; 
+	using static att.business.ABOFactory; 
 	using etier.business;
 	using etier.business.common; 
 

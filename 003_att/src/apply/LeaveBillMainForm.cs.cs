@@ -5,13 +5,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using etier.business;
 using etier.business.common;
-using etier.business.depts;
 using etier.windows.ui;
 using att.business;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.bi;
 using etier.flow;
-using etier.windows.ui.adapter;
 using hr;
 
 namespace att.apply
@@ -561,7 +559,7 @@ namespace att.apply
             this._flowhelper.FireBusinessError += new etier.business.BusinessErrorEventHandler(this.OnFireBusinessError);
             // _iflow is the same object as _attleavebillbi. Setting IDValue and calling Retrieve
             // in AuditBill therefore loads the record the flow acts on.
-            this._iflow = this._attleavebillbi;
+            this._iflow = (etier.flow.IFlow)this._attleavebillbi;
             this.dtpstartdate.Text = att.common.GlobalParam.S_STARTDATE;
             this.dtpenddate.Text = att.common.GlobalParam.S_ENDDATE;
         }

@@ -6,9 +6,8 @@ using System.Drawing.Printing;
 using System.Data;
 
 using att.business.bi;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.function;
-using etier.windows.ui.datagridhelper;
 
 namespace att.config
 {

@@ -6,8 +6,7 @@ using System.Drawing.Printing;
 using System.Data;
 
 using att.business.bi;
-using att.business.ABOFactory;
-using etier.windows.ui.datagridhelper;
+using static att.business.ABOFactory;
 
 namespace att.config
 {

@@ -9,14 +9,13 @@ using System.Windows.Forms;
 using att.business;
 using att.business.bi;
 using att.common;
-using att.model;
 using etier.business;
 using etier.business.bi;
 using etier.business.common;
 using etier.util;
 using etier.windows;
 using etier.windows.ui;
-using eTierFactory = att.business.ABOFactory.BOFactory;
+using eTierFactory = att.business.ABOFactory;
 #endregion
 namespace att.config
 {
@@ -83,7 +82,7 @@ namespace att.config
             }
         }
 
-        private AttRecordBI _attrecordbi = eTierFactory.GetAttRecordBI();
+        private AttRecordBI _attrecordbi = eTierFactory.BOFactory.GetAttRecordBI();
 
         private SystemParamBI _systemparambi = etier.business.ABusinessFactory.BusinessFactory.CreateSystemParamBI();
         private AttMachineBI _attmachinebi = ABOFactory.BOFactory.GetAttMachineBI();

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.bi;
 using att.business.function;
 using att.data;
@@ -2187,7 +2187,7 @@ namespace att.config
 				int bellcount = 0;
 				string[] bellstrings = null;
 				bool[] bellstatus = null;
-				if (ac.GetBellTime(out bellcount,out bellstrings,out bellstatus))
+				if (ac.GetBellTime(ref bellcount,ref bellstrings,ref bellstatus))
 				{
 					txtbellcount.Text = bellcount.ToString();
 					if(bellstrings != null && bellstrings.Length>0)
@@ -2398,8 +2398,8 @@ namespace att.config
             {
                 if (_machinecontrol.SavePhotoTo(lbphotos.SelectedValue.ToString(), Application.StartupPath))
                 {
-                    string filephoto = Application.StartupPath + "\\" + lbphotos.SelectedValue.ToString() + ".jpg";
-                    string namephoto = Application.StartupPath + "\\logphoto.jpg";
+                    string filephoto = Application.StartupPath + System.IO.Path.DirectorySeparatorChar + lbphotos.SelectedValue.ToString() + ".jpg";
+                    string namephoto = System.IO.Path.Combine(Application.StartupPath, "logphoto.jpg");
                     File.Copy(filephoto, namephoto, true);
                     File.Delete(filephoto);
                     Process pview = Process.Start(namephoto);

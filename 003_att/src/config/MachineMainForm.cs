@@ -5,14 +5,13 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Data;
 using etier.windows.ui.janus;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.bi;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 using etier.business;
 using etier.util.system;
 using att.business.function;
 using att.common;
-using att.util.file;
 using Janus.Windows.GridEX;
 using etier.privilege;
 

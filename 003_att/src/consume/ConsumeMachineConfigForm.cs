@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using att.business.bi;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.function;
 using att.business;
 

@@ -8,13 +8,9 @@ using etier.business;
 using att.business;
 using att.business.bi;
 using att.business.bo;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.util;
-using etier.markdao;
-using etier.entity;
 using etier.privilege;
-using etier.tools;
-using etier.markdao.dao.sql;
 using etier.util.system;
 
 namespace att.consume

@@ -5,12 +5,10 @@ using System.Data;
 using System.Windows.Forms;
 using etier.business;
 using etier.business.common;
-using att.business.common;
 using att.business.bi;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.function;
 using att.common;
-using att.access;
 using att.business;
 using att.business.dataset;
 

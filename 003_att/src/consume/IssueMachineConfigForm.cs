@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 
-using att.ui;
 using att.business.function;
 using att.business.bi;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using etier.windows.ui;
-using etier.category;
 using att.util;
 using System.Windows.Forms.Design;
 

@@ -8,7 +8,7 @@ using etier.business;
 using etier.windows.ui;
 using att.business.function;
 using att.business.bi;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 
 namespace att.consume
 {

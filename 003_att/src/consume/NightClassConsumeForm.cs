@@ -7,13 +7,11 @@ namespace att.consume
 	using System.Data;
 
 	using etier.business;
-	using etier.business.ABusinessFactory;
-	using etier.windows.excep;
-	using etier.windows.dialog;
+	using static etier.business.ABusinessFactory;
 	using etier.windows;
 		
 	using att.business.bi;
-	using att.business.ABOFactory;
+	using static att.business.ABOFactory;
 
 	/// <summary>
 	/// 夜餐人员管理主画面：主要用于临时上传人员，管理夜宵人员的界面

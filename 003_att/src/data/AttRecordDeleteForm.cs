@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using att.common;
 using att.business.bo;
 using att.business.bi;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using etier.business;
 using humanresource.business;
 

@@ -1,6 +1,6 @@
 namespace att.data
 {
-    using att.business.ABOFactory;
+    using static att.business.ABOFactory;
     using att.business.bi;
     using etier.business;
     using etier.business.bi;
@@ -9,7 +9,7 @@ namespace att.data
     using etier.db;
     using etier.report;
     using etier.windows.ui.janus;
-    using humanresource.business.ABusinessParams;
+    using static humanresource.business.ABusinessParams;
     using HumanResource.common;
     using System;
     using System.ComponentModel;
@@ -83,7 +83,7 @@ namespace att.data
                     if (reportPath.ToLower().IndexOf(".txt") > 0)
                     {
                         excelAccess = DBAccessFactory.GetExcelAccess(reportPath);
-                        reportPath = reportPath.Substring(reportPath.LastIndexOf(@"\") + 1);
+                        reportPath = reportPath.Substring(reportPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     }
                     else if (reportPath.ToLower().IndexOf(".xls") > 0)
                     {
@@ -104,7 +104,7 @@ namespace att.data
                         reportPath = destFileName;
                         this.txtReportPath.Text = destFileName;
                         excelAccess = DBAccessFactory.GetExcelAccess(reportPath);
-                        reportPath = reportPath.Substring(reportPath.LastIndexOf(@"\") + 1);
+                        reportPath = reportPath.Substring(reportPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     }
                     DataView view = excelAccess.QueryTables();
                     this.cmbTable.Items.Clear();
@@ -196,7 +196,7 @@ namespace att.data
                         // A text file is never queried directly. The query reads the
                         // comma-separated copy written to the startup directory, under its table
                         // name with '#' in place of '.'.
-                        source = Application.StartupPath + @"\tempimportfile.txt";
+                        source = Path.Combine(Application.StartupPath, "tempimportfile.txt");
                         tableName = "tempimportfile#txt";
                     }
                     IExcelAccess excelAccess = DBAccessFactory.GetExcelAccess(source);
@@ -401,7 +401,7 @@ namespace att.data
                     StreamReader reader = new StreamReader(path, encoding);
                     string contents = reader.ReadToEnd();
                     contents = contents.Replace('\t', ',');
-                    path = Application.StartupPath + @"\tempimportfile.txt";
+                    path = Path.Combine(Application.StartupPath, "tempimportfile.txt");
                     StreamWriter writer = new StreamWriter(path, false, Encoding.Default);
                     writer.Write(contents);
                     writer.Flush();
@@ -539,7 +539,7 @@ namespace att.data
                     {
                         if (!this.cmbTable.Enabled)
                         {
-                            source = Application.StartupPath + @"\tempimportfile.txt";
+                            source = Path.Combine(Application.StartupPath, "tempimportfile.txt");
                             tableName = "tempimportfile#txt";
                         }
                         IExcelAccess excelAccess = DBAccessFactory.GetExcelAccess(source);

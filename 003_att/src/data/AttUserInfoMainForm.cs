@@ -5,7 +5,7 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.bi;
 using att.common;
 using att.config;

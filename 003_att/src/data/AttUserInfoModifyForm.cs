@@ -6,11 +6,10 @@ using System.Windows.Forms;
 
 using etier.util;
 using etier.business.common;
-using etier.windows.common;
 
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.bi;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 using att.business.function;
 using att.util;
@@ -1215,7 +1214,7 @@ namespace att.data
 					decimal decAmount = 0;
 					// Only the card number from the read is used. The other values read back are
 					// ignored.
-					if (machine.ReadCard(out strEmployeeID, out strCardno, out strEmployeeName, out decAmount))
+					if (machine.ReadCard(ref strEmployeeID, ref strCardno, ref strEmployeeName, ref decAmount))
 					{
 						txtcardno.Text = strCardno;
 					}					

@@ -4,13 +4,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using etier.IndentityObject;
-using etier.security;
 using att.data;
 using etier.util;
-using etier.FormBase;
 using att.util;
-using att.globinfo;
 
 using att.business;
 using etier.business;

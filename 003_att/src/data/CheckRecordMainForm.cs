@@ -12,9 +12,7 @@ using att.business;
 using att.business.bo;
 using att.business.bi;
 
-using att.exchange;
 
-using etier.data;
 using etier.windows.ui;
 using etier.windows.ui.janus;
 using etier.business;

@@ -8,7 +8,6 @@ using att.business.bi;
 using etier.business.bi;
 using etier.business;
 using etier.windows.ui;
-using etier.windows.ui.property;
 using etier.util.system;
 using Janus.Windows.GridEX;
 

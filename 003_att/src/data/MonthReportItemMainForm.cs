@@ -1,6 +1,6 @@
 namespace att.data
 {
-    using att.business.ABOFactory;
+    using static att.business.ABOFactory;
     using att.business.bi;
     using att.util;
     using etier.business;

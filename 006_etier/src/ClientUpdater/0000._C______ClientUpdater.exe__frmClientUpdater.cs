@@ -252,7 +252,7 @@ namespace ClientUpdater
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
 			//获取服务端客户程序更新地址
-			XPathDocument xmldoc = new XPathDocument (Application.StartupPath + "\\program\\Program\\Setting.xml");
+			XPathDocument xmldoc = new XPathDocument (Application.StartupPath + "/Program/Program/Setting.xml");
 			XPathNavigator  nav = xmldoc.CreateNavigator(); 
 			nav.MoveToRoot();
 			nav.MoveToFirstChild();
@@ -285,8 +285,8 @@ namespace ClientUpdater
 			//创建一个存放暂时更新数据的临时目录
 			try
 			{
-				zip = new SharpZip.ZipReader( p_base_dir + "\\client\\Program\\Files.zip" ) ;
-				dir_temp = new System.IO.DirectoryInfo (p_base_dir + "\\client\\temp" );
+				zip = new SharpZip.ZipReader( p_base_dir + "/client/temp/Files.zip" ) ;
+				dir_temp = new System.IO.DirectoryInfo (p_base_dir + "/client/temp" );
 				if (dir_temp.Exists)
 				{
 					dir_temp.Delete(true);
@@ -324,7 +324,7 @@ namespace ClientUpdater
 			{
 
 				//删除Client换成Program程序成功，更改版本文件名
-				System.IO.DirectoryInfo clent = new System.IO.DirectoryInfo(p_base_dir + "\\client");
+				System.IO.DirectoryInfo clent = new System.IO.DirectoryInfo(p_base_dir + "/client");
 				if (clent.Exists)
 				{
 					clent.Delete(true) ;
@@ -337,7 +337,7 @@ namespace ClientUpdater
 
 				try
 				{
-					System.Diagnostics.Process.Start( System.Windows.Forms.Application.StartupPath + "\\Program\\Program.exe" );
+					System.Diagnostics.Process.Start( System.Windows.Forms.Application.StartupPath + "/Program/Program.exe" );
 				}
 				catch( Exception er )
 				{
@@ -362,7 +362,7 @@ namespace ClientUpdater
 			//采用http下载文件后临时存放在本地程序中的Temp目录中
 
 			//获取升级必备的临时目录和下载文件放置的目标目录
-			string loc_temp_path = p_base_dir + "\\client\\temp\\" ;
+			string loc_temp_path = p_base_dir + "/client/temp/" ;
 			//获取服务器URL地址，用于下载更新文件
 			string down_files_path = p_url + "Files.zip" ;
 			//设置第一级下载进度提示

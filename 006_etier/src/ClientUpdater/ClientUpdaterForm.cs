@@ -161,8 +161,13 @@ namespace ClientUpdater
 		/// 应用程序的主入口点。
 		/// </summary>
 		[STAThread]
-		static void Main() 
+		static void Main(string[] args) 
 		{
+			if (args.Length > 0 && args[0] == "-http")
+			{
+				Application.Run(new frmClientUpdater());
+				return;
+			}
 			Application.Run(new ClientUpdaterForm());
 		}
 		private void DownloadFiles()
@@ -206,7 +211,7 @@ namespace ClientUpdater
 
             etier.util.system.GlobalParams.applicationName = etier.util.VersionFile.GetSoftwareName();
             etier.util.system.GlobalParams.dbConnectionString = etier.db.ConnectInfo.GetConnectInfo(etier.util.system.GlobalParams.applicationName);
-            etier.util.system.GlobalParams.dbType = 1;
+            etier.util.system.GlobalParams.dbType = etier.db.ConnectInfo.GetDBType(etier.util.system.GlobalParams.applicationName);
 
             string maxversionno = _versionbi.GetMaxVersionNO(soft, versionno);
 			txtNewVersion.Text = maxversionno;

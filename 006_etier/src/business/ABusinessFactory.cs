@@ -61,6 +61,14 @@ namespace etier.business
 		public abstract etier.business.bi.VersionBI CreateVersionBI();
 		public abstract etier.business.bi.SoftBI CreateSoftBI();
         public abstract etier.business.bi.UpdateFileBI CreateUpdateFileBI();
+		public abstract etier.business.bi.OperateLogBI CreateOperateLogBI();
+		public abstract etier.business.bi.DBLogBI CreateDBLogBI();
+		public abstract etier.business.bi.UserParamBI CreateUserParamBI();
+		public abstract etier.business.bi.ReportModuleBI CreateReportModuleBI();
+		public abstract etier.business.bi.ReportTemplateBI CreateReportTemplateBI();
+		public abstract etier.business.bi.RModuleParamsBI CreateRModuleParamsBI();
+		public abstract etier.business.bi.RTempParamsBI CreateRTempParamsBI();
+		public abstract etier.business.bi.ColumnGroupBI CreateColumnGroupBI();
 
 	}
 }

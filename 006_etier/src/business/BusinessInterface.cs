@@ -9,10 +9,9 @@ namespace etier.business
   /// <summary>
   /// 定义业务类都应拥有的事件及方法
   /// </summary>
-  public interface BusinessInterface
+  public interface BusinessInterface : etier.business.common.BaseBI
 	{
-		//Properties and Events
-		event BusinessErrorEventHandler FireBusinessError;
+		//Properties and Events (FireBusinessError comes from BaseBI)
 		bool IsShowChineseColumnName
 		{
 			get;

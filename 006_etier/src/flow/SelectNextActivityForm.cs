@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using etier.business;
 using etier.business.Base;
 using etier.business.bi;
-using etier.business.vo;
 
 namespace etier.flow
 {

@@ -1,7 +1,6 @@
 using etier.business;
 using etier.business.bi;
 using etier.business.Base;
-using etier.business.vo;
 
 
 namespace etier.privilege

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using etier.io;
 using System.Data.OleDb;
 
 namespace etier.db

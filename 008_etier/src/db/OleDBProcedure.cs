@@ -1,6 +1,5 @@
 using System.Data;
 using System.Data.OleDb;
-using etier.io;
 
 namespace etier.db
 {

@@ -2,7 +2,6 @@ using System;
 
 using etier.business.bi;
 using etier.business.bo;
-using etier.business.vo;
 using etier.util.system;
 using System.Data;
 using etier.business;

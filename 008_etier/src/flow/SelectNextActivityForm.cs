@@ -3,8 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using etier.business.bi;
-using etier.business.data;
-using etier.util.info;
 using etier.business;
 
 namespace etier.flow

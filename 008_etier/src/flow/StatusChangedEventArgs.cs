@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using etier.business.data;
 using etier.business;
-using etier.util.info;
 
 namespace etier.flow
 {

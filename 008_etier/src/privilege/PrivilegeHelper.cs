@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using etier.business.data;
 using etier.business.bi;
 using etier.business;
-using etier.util.info;
 using etier.util.system;
 
 namespace etier.privilege

@@ -4,7 +4,6 @@ using etier.windows;
 using etier.db;
 using etier.business.bi;
 using etier.business.util;
-using etier.report.winform;
 
 namespace etier.report
 {

@@ -16,7 +16,7 @@ namespace etier.report
 		protected override void DoBeginPrint(Graphics g)
 		{}
 
-		protected override ReportSection.SectionSizeValues DoCalcSize(ReportDocument reportDocument, Graphics g, ReportSection.Bounds bounds)
+		protected override ReportSection.SectionSizeValues DoCalcSize(ReportDocument reportDocument, Graphics g, Bounds bounds)
 		{
 			ReportSection.SectionSizeValues calculatedSizeValues = new ReportSection.SectionSizeValues();
 

@@ -1,4 +1,3 @@
-using dortabex.data;
 using etier.business.common;
 using System.Data;
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Data;
-using dortabex.data;
 using etier.business.common;
 namespace salary.business.bi
 {

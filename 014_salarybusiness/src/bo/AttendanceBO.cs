@@ -18,10 +18,10 @@ namespace salary.business.bo
 	public class AttendanceBO:DefaultAttendanceBO,AttendanceBI
 	{
 		protected AttendanceItemBI _attendanceitembi=ABOFactory.BOFactory.GetAttendanceItemBI();
-        private EmployeeBI _employeebi = ABusinessFactory.BusinessFactory.EmployeeBI;
-        private SystemParamBI _systemparambi=ABusinessFactory.BusinessFactory.CreateSystemParamBI();
+        private EmployeeBI _employeebi = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
+        private SystemParamBI _systemparambi=etier.business.ABusinessFactory.BusinessFactory.CreateSystemParamBI();
         private TempSalaryBI _tempsalarybi = ABOFactory.BOFactory.GetTempSalaryBI();
-        private OrgLevelBI _orglevelbi = ABusinessFactory.BusinessFactory.CreateOrgLevelBI();
+        private OrgLevelBI _orglevelbi = etier.business.ABusinessFactory.BusinessFactory.CreateOrgLevelBI();
 
 		/// <summary>
 		/// 转义SQL字符串中的单引号。

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using etier.dbconfig;
 using etier.business;
 using etier.db;
 using etier.util;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using etier.business;
 using etier.util;
-using etier.util.logger;
 using salary.business.bi;
 using etier.db;
 using etier.business.common;

@@ -377,7 +377,7 @@ namespace salary.business.bo
 				try
 				{
 					string strSql= "DELETE FROM t_insuranceregister WHERE insuranceregisterid='"+StringConvert.ToSqlString(INSURANCEREGISTERID)+"'";
-					int iReturn= DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 					bReturn= true;
 				}
 				catch(Exception e)
@@ -400,7 +400,7 @@ namespace salary.business.bo
 				{
 					strSql+=" WHERE "+strWhere;
 				}
-				int iReturn=DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 				bReturn=true;
 			}
 			catch(Exception e)
@@ -527,7 +527,7 @@ namespace salary.business.bo
 				strSql+=" WHERE insuranceregisterid='"+StringConvert.ToSqlString(this.INSURANCEREGISTERID)+"'";
 				try
 				{
-					int iReturn= DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 					bReturn= true;
 				}
 				catch(Exception e)
@@ -754,7 +754,7 @@ namespace salary.business.bo
 			strSql=strSql+strSqlValues+")";
 			try
 			{
-				int iReturn= DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 				bReturn= true;
 			}
 			catch(Exception e)

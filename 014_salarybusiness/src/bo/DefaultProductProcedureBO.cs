@@ -3,7 +3,6 @@ using System.Data;
 using salary.business.bi;
 using etier.db;
 using etier.business;
-using etier.parameter;
 using etier.util;
 
 namespace salary.business.bo

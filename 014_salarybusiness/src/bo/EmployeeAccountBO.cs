@@ -33,7 +33,7 @@ namespace salary.business.bo
 			DataView dvData=null;
 			try
 			{
-                string strSql = "SELECT employeeaccountid,deptid,employeeid,accountid,deptname,employeeno,employeename,employeetype,positiontype,startdate,b.*,accountname FROM v_employeeaccount LEFT OUTER JOIN dbo.t_customercolumn b ON " +
+                string strSql = "SELECT employeeaccountid,deptid,employeeid,accountid,deptname,employeeno,employeename,employeetype,positiontype,startdate,b.*,accountname FROM v_employeeaccount LEFT OUTER JOIN t_customercolumn b ON " +
                                    " v_employeeaccount.employeeid = b.empid";
 				if (strWhere!=null&&strWhere.Length!=0)
 				{
@@ -82,7 +82,7 @@ namespace salary.business.bo
             try
             {
                 string strSql = "select * from (SELECT employeeaccountid,deptid,t_employeeaccount.employeeid,accountid FROM t_employeeaccount " +
-                                   " LEFT JOIN dbo.t_employee b ON t_employeeaccount.employeeid = b.employeeid ) a";
+                                   " LEFT JOIN t_employee b ON t_employeeaccount.employeeid = b.employeeid ) a";
                 if (strWhere != null && strWhere.Length != 0)
                 {
                     strSql = strSql + " WHERE " + strWhere;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using etier.common;
 using etier.db;
 using etier.util;
 namespace salary.business.bo 

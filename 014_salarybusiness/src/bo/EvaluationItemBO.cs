@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using etier.common;
 using etier.db;
 using etier.util;
 

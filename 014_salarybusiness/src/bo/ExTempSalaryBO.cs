@@ -10,7 +10,7 @@ namespace salary.business.bo
 			System.Data.DataView returnValue=null;
 			try
 			{
-				string sqlText="SELECT v_tempsalary.tempsalaryid,v_tempsalary.deptid,v_tempsalary.employeeid,v_tempsalary.accountid,v_tempsalary.deptname,v_tempsalary.employeeno,v_tempsalary.employeename,b.accountname FROM v_tempsalary LEFT OUTER JOIN dbo.t_account b ON  v_tempsalary.accountid = b.accountid";
+				string sqlText="SELECT v_tempsalary.tempsalaryid,v_tempsalary.deptid,v_tempsalary.employeeid,v_tempsalary.accountid,v_tempsalary.deptname,v_tempsalary.employeeno,v_tempsalary.employeename,b.accountname FROM v_tempsalary LEFT OUTER JOIN t_account b ON  v_tempsalary.accountid = b.accountid";
 				if (strWhere!=null && strWhere.Length>0)
 				{
 					sqlText=sqlText+" WHERE "+strWhere;

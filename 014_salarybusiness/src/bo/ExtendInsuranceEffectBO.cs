@@ -1,5 +1,5 @@
 using System;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 using System.Windows.Forms;
 using System.Data;
 

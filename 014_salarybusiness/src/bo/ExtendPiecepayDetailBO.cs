@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 using System.Data;
 
 namespace salary.business.bo

@@ -6,10 +6,9 @@ using etier.db;
 using etier.util;
 
 using humanresource.business;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 
-using salary.business.vo;
  
 namespace salary.business.bo
 {

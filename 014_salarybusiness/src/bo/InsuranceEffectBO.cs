@@ -3,7 +3,6 @@ using System;
 using etier.business;
 using etier.db;
 using salary.business.bi;
-using salary.business.vo;
 
 namespace salary.business.bo
 {

@@ -20,7 +20,7 @@ namespace salary.business.bo
             DataView dv = null;
             try
             {
-                string sql = @"SELECT insuranceregisterid,registerdate,employeeid,employeeno,employeename,idcardno,insurancename,insuranceno,periods,defaultamount,personalamount,companyamount,lasteffectdate,expirationdate,description,iscancel,canceldate,cancelcause,b.* FROM v_insuranceregister LEFT OUTER JOIN dbo.t_customercolumn_insurance b ON  v_insuranceregister.insuranceregisterid = b.customercolumn_insuranceid";
+                string sql = @"SELECT insuranceregisterid,registerdate,employeeid,employeeno,employeename,idcardno,insurancename,insuranceno,periods,defaultamount,personalamount,companyamount,lasteffectdate,expirationdate,description,iscancel,canceldate,cancelcause,b.* FROM v_insuranceregister LEFT OUTER JOIN t_customercolumn_insurance b ON  v_insuranceregister.insuranceregisterid = b.customercolumn_insuranceid";
                 if (strWhere != null && strWhere.Length != 0)
                 {
                     sql = sql + " WHERE " + strWhere;

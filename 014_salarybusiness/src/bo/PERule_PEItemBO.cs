@@ -5,7 +5,7 @@ using etier.db;
 using etier.business;
 using etier.business.common;
 using salary.business.bi;
-using ABOFactory;
+using static salary.business.ABOFactory;
 namespace salary.business.bo
 {
 	/// <summary>

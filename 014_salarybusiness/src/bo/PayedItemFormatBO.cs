@@ -3,7 +3,7 @@ using etier.db;
 using etier.util;
 using etier.business.common;
 using salary.business.bi;
-using salary.business.ABOFactory;
+using static salary.business.ABOFactory;
 
 namespace salary.business.bo
 {

@@ -6,7 +6,7 @@ using etier.db;
 using etier.business.common;
 using etier.business;
 using humanresource.business.bi;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 namespace salary.business.bo
 {
 	/// <summary>

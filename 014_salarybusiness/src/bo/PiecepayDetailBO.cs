@@ -3,7 +3,6 @@ using System.Data;
 using etier.util;
 using etier.business.common;
 using etier.db;
-using salary.db;
 using salary.business.bi;
 
 namespace salary.business.bo

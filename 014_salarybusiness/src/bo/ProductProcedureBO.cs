@@ -3,7 +3,6 @@ using etier.db;
 using etier.business.common;
 using etier.util;
 using salary.business.bi;
-using salary.db;
 
 namespace salary.business.bo
 {

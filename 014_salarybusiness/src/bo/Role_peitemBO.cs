@@ -5,7 +5,6 @@ namespace salary.business.bo
 	using etier.util;
 	using etier.business.common;
 	using etier.db;
-	using salary.db;
 	/// <summary>
 	/// Business object class for entity [Role_peitemBO].
 	/// </summary>

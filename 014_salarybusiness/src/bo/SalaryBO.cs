@@ -6,9 +6,9 @@ using System.Text;
 using salary.business.bi;
 using etier.db;
 using etier.util;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 using etier.business.bi;
 
 namespace salary.business.bo
@@ -246,7 +246,7 @@ namespace salary.business.bo
 		{
 			try
 			{
-				object[] values=DBAccessFactory.GetDBAccess().QueryOneRecord("select (case when(sid>hid) then sid else hid end) from (select (select isnull(max(salaryid),0) from t_salary) as sid,(select isnull(max(salaryid),0) from t_salaryhistory) as hid) a");
+				object[] values=DBAccessFactory.GetDBAccess().QueryOneRecord("select (case when(sid>hid) then sid else hid end) from (select (select ifnull(max(salaryid),0) from t_salary) as sid,(select ifnull(max(salaryid),0) from t_salaryhistory) as hid) a");
 				int nStart=(int)values[0]+1;
 				string[] ids=new string[nNum];
 				for(int i=0;i<nNum;i++)
@@ -1424,7 +1424,7 @@ namespace salary.business.bo
 							string formular=dv[i]["dbformular"].ToString();
 							if(formular.Length!=0)
 							{
-								string sql="update v_salary set {0}=isnull(({1}),0) where {2}";
+								string sql="update v_salary set {0}=ifnull(({1}),0) where {2}";
 								sql=sql.Replace("{0}",columnname);
 								sql=sql.Replace("{1}",formular);
 								sql=sql.Replace("{2}",where);
@@ -1550,7 +1550,7 @@ namespace salary.business.bo
 									else
 									{
 										//查询该员工最近的记录
-										DataView lastrow=etier.db.DBAccessFactory.GetDBAccess().QueryDataView("select top 1 * from t_salaryhistory where employeeid='"+StringConvert.ToSqlString(employeeid)+"' order by salarydate desc","t_salaryhistory");
+										DataView lastrow=etier.db.DBAccessFactory.GetDBAccess().QueryDataView("select * from t_salaryhistory where employeeid='"+StringConvert.ToSqlString(employeeid)+"' order by salarydate desc limit 1","t_salaryhistory");
 										if(lastrow!=null && lastrow.Count==1)
 										{
 											string formular=dv[i]["dbformular"].ToString();
@@ -1860,6 +1860,53 @@ namespace salary.business.bo
 			}
 		}
 		#endregion
+		/// <summary>
+		/// 按分组统计开放月份的工资(人数、实发合计)
+		/// </summary>
+		/// <param name="condition">条件</param>
+		/// <param name="groups">分组字段</param>
+		/// <param name="groupnames">分组字段的中文名，与groups按位置对应</param>
+		/// <returns>统计结果集</returns>
+		public DataView GetSalaryStatistics(string condition,string[] groups,string[] groupnames)
+		{
+			return GetStatistics("v_salary",condition,groups,groupnames);
+		}
+
+		/// <summary>
+		/// 按分组统计已结算月份的工资(人数、实发合计)
+		/// </summary>
+		public DataView GetSalaryHistoryStatistics(string condition,string[] groups,string[] groupnames)
+		{
+			return GetStatistics("v_salaryhistory",condition,groups,groupnames);
+		}
+
+		private DataView GetStatistics(string view,string condition,string[] groups,string[] groupnames)
+		{
+			try
+			{
+				string cols=string.Join(",",groups);
+				string sql="SELECT "+cols+",COUNT(*) employeecount,SUM(total) total FROM "+view;
+				if(condition!=null && condition.Length!=0)
+				{
+					sql+=" WHERE "+condition;
+				}
+				sql+=" GROUP BY "+cols+" ORDER BY "+cols;
+				DataView dv=DBAccessFactory.GetDBAccess().QueryDataView(sql,view);
+				for(int i=0;i<groups.Length && i<groupnames.Length;i++)
+				{
+					dv.Table.Columns[groups[i]].Caption=groupnames[i];
+				}
+				dv.Table.Columns["employeecount"].Caption="人数";
+				dv.Table.Columns["total"].Caption="实发合计";
+				return dv;
+			}
+			catch(Exception e)
+			{
+				ProcessException("统计工资失败",e.Message);
+				return null;
+			}
+		}
+
 		#region 取相应数据集
 
 		/// <summary>

@@ -1,14 +1,10 @@
 #region
 using System;
 using System.Windows.Forms;
-using dortabex.data;
-using dortabex.configuration;
 using etier.db;
 using salary.business.bi;
-using etier.business.business;
 using etier.business.common;
 using System.Data;
-using salary.business.common;
 #endregion
 namespace salary.business.bo
 {

@@ -179,7 +179,7 @@ namespace salary.business.bo
 								
 								if (formular.Length>0)
 								{
-									string updateString="update v_tempsalary set {0}=isnull(({1}),0) where {2}";
+									string updateString="update v_tempsalary set {0}=ifnull(({1}),0) where {2}";
 									updateString=updateString.Replace("{0}",colname);
 									updateString=updateString.Replace("{1}",formular.Replace("v_salary","v_tempsalary"));
 									updateString=updateString.Replace("{2}",temptable_condition);

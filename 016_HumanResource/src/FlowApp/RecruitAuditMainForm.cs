@@ -9,7 +9,7 @@ using etier.privilege;
 using etier.windows.ui;
 using hr.business.bi;
 using humanresource.business;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using hr;
 using etier.business;
 using etier.flow;
@@ -667,7 +667,7 @@ namespace FlowApp
 			this._flowhelper.FireBusinessError+=new BusinessErrorEventHandler(bi_FireBusinessError);
 			// _iflow and _applybi are one object, so every DoActivity call below is preceded by
 			// setting IDValue and calling Retrieve on it for the row being advanced.
-			this._iflow=this._applybi;
+			this._iflow=(etier.flow.IFlow)this._applybi;
 			this._iflow.OnBeforeActivity+=new etier.flow.BeforeActivityEventHandler(_iflow_FireBeforeActivity);
 			this._iflow.OnStatusChanged+=new etier.flow.StatusChangedEventHandler(_iflow_FireStatusChanged);		
 

@@ -4,7 +4,7 @@ namespace HumanResource.common
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using humanresource.business.ABusinessFactory;
+	using static humanresource.business.ABusinessFactory;
 	using humanresource.business.bi;
 
 	/// <summary>

@@ -8,8 +8,8 @@ namespace HumanResource.common
 	using humanresource.business;
 	using humanresource.business.bi;
 	using etier.business.bi;
-	using humanresource.business.ABusinessFactory;
-    using etier.business.ABusinessFactory; 
+	using static humanresource.business.ABusinessFactory;
+    using static etier.business.ABusinessFactory; 
 
 	public class PrivilegeAllDeptTreeView : etier.windows.ui.eTierDeptTreeView
 	{

@@ -6,8 +6,8 @@ namespace HumanResource.common {
     using humanresource.business;
     using humanresource.business.bi;
     using etier.business.bi;
-    using humanresource.business.ABusinessFactory;
-    using etier.business.ABusinessFactory; 
+    using static humanresource.business.ABusinessFactory;
+    using static etier.business.ABusinessFactory; 
 
     public class PrivilegeDeptTreeView : etier.windows.ui.eTierDeptTreeView {
         private System.Windows.Forms.ImageList ilDept;
@@ -77,6 +77,12 @@ namespace HumanResource.common {
 
         }
         #endregion
+
+        /// <summary>Shows the check boxes the query dialogs select a department with.</summary>
+        public bool SelectVisible {
+            get { return this.CheckBoxes; }
+            set { this.CheckBoxes = value; }
+        }
 
         public bool IsInitializing {
             set { _bInitializing = value; }

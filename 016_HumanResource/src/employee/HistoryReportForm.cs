@@ -8,7 +8,7 @@ using etier.business.bi;
 using etier.windows.ui;
 using HumanResource.Util;
 using HumanResource.common;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace HumanResource.employee
 {

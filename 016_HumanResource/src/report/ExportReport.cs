@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using humanresource.business;
 using humanresource.business.bi;
-using humanresource.common;
 using System.Diagnostics;
 using System.Reflection;
 

@@ -6,7 +6,7 @@ using System.IO;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 using etier.business.bi;
 
 namespace HumanResource.report

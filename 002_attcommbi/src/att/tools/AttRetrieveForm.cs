@@ -13,7 +13,6 @@ using etier.business;
 using etier.report;
 using att.business;
 using att.business.function;
-using att.business.data;
 using att.business.bo;
 using att.business.bi;
 using att.business.dataset;
@@ -1062,7 +1061,7 @@ namespace att.tools
 			else
 			{
 				etier.db.DBConnection dbConnection = new etier.db.DBConnection(etier.util.system.GlobalParams.dbConnectionString); 
-				etier.util.system.GlobalParams.dbType = dbConnection.DBType;
+				etier.util.system.GlobalParams.dbType = etier.db.ConnectInfo.GetDBType("hr") >= 0 ? etier.db.ConnectInfo.GetDBType("hr") : dbConnection.DBType;
 			}
 
 			if (!System.IO.File.Exists("log.txt"))
@@ -1126,7 +1125,7 @@ namespace att.tools
 		private void InitializeData()
 		{
 			//初始化配置
-			string xmlpath = Application.StartupPath + @"\attretrieve.xml";
+			string xmlpath = Application.StartupPath + "/attretrieve.xml";
 			if (File.Exists(xmlpath))
 			{
 				try
@@ -1844,7 +1843,7 @@ namespace att.tools
 					dssetting.Parameters.AddParametersRow("选中考勤机", machines);
 				}
 
-				string xmlpath = Application.StartupPath + @"\attretrieve.xml";
+				string xmlpath = Application.StartupPath + "/attretrieve.xml";
 				dssetting.WriteXml(xmlpath);
 
 				if (DialogResult.OK ==MessageBox.Show("信息保存成功,是否最小化窗口!","提示信息",MessageBoxButtons.OKCancel,MessageBoxIcon.Information))
@@ -2067,7 +2066,7 @@ namespace att.tools
 				string sFileText = sReader.ReadToEnd();
 				sFileText = sFileText.Replace('\t',',');
 
-				filepath = Application.StartupPath + @"\tempimportfile.txt";
+				filepath = Application.StartupPath + "/tempimportfile.txt";
 				StreamWriter sWriter = new StreamWriter(filepath,false,System.Text.Encoding.Default);
 				sWriter.Write(sFileText);
 				sWriter.Flush();
@@ -2155,7 +2154,7 @@ namespace att.tools
 				string sFileText = sReader.ReadToEnd();
 				sFileText = sFileText.Replace('\t',',');
 
-				filepath = Application.StartupPath + @"\tempimportfile.txt";
+				filepath = Application.StartupPath + "/tempimportfile.txt";
 				StreamWriter sWriter = new StreamWriter(filepath,false,System.Text.Encoding.Default);
 				sWriter.Write(sFileText);
 				sWriter.Flush();

@@ -28,7 +28,7 @@ namespace attcommbi.bo
 				strSQL +="  t_serveremployee ON v_addcheckbill.employeeno = t_serveremployee.employeeno "; 
 				if(MaxDate!=null && MaxDate.Length>0)
 				{
-					strSQL+=" and ((checkdate + ' ' + checktime1 )> '" + StringConvert.ToSqlString(MaxDate) +"')";
+					strSQL+=" and ((concat(checkdate, ' ', checktime1) )> '" + StringConvert.ToSqlString(MaxDate) +"')";
 				}
 
 				DBAccessFactory.GetDBAccess().FillDataSet(returnDataSet, strSQL, "t_addcheckbill");

@@ -28,7 +28,7 @@ namespace attcommbi.bo
 				strSQL +=" t_serveremployee ON v_attrecord.employeeno = t_serveremployee.employeeno";
 				if(MaxDate!=null && MaxDate.Length>0)
 				{
-					strSQL+=" and ((checkdate + ' ' + checktime )> '" + StringConvert.ToSqlString(MaxDate) +"')";
+					strSQL+=" and ((concat(checkdate, ' ', checktime) )> '" + StringConvert.ToSqlString(MaxDate) +"')";
 				}
 
 				DBAccessFactory.GetDBAccess().FillDataSet(returnDataSet, strSQL, "v_attrecord");

@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using etier.business;
-using etier.data;
 using etier.util;
 using att.business.bo;
 using att.business.bi;
-using att.business.po;
 using etier.db;
-using humanresource.business.po;
 using attcommbi.bi;
-using att.business.ABOFactory;
 using humanresource.business.bi;
 using attcommbi.bo;
 namespace attcommbi.bo
@@ -34,7 +30,7 @@ namespace attcommbi.bo
             try
             {
                 strSql = "SELECT employeeno FROM t_employee";
-                DBAccess accessObj = DBAccessFactory.GetDBAccess();
+                IDBAccess accessObj = DBAccessFactory.GetDBAccess();
                 accessObj.FillDataSet(returnDataSet,strSql,"AllEmployeeNo");
                 
             }
@@ -59,7 +55,7 @@ namespace attcommbi.bo
                 // The list is parsed and quoted again before it reaches the SQL. A malformed list
                 // throws ArgumentException, which the catch below hands to ProcessException.
                 strSql=@"SELECT * FROM t_employee where employeeno in("+QuoteEmployeeNoList(strEmployeeNo)+")";
-                DBAccess accessObj = DBAccessFactory.GetDBAccess();
+                IDBAccess accessObj = DBAccessFactory.GetDBAccess();
                 accessObj.FillDataSet(returnDataSet,strSql,"Employee");
                 // The stored ids are dropped. The column is added back empty at the end of the
                 // column order, so every returned row has no employeeid value.

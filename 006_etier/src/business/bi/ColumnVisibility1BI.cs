@@ -37,6 +37,9 @@ namespace etier.business.bi
 		void SetWidth(int nIndex,int nWidth);
 		int GetPosition(int nIndex);
 		void SetPosition(int nIndex,int nPosition);
+		System.Data.DataView GetPositionDV();
+		string GetAggregateFun(int nIndex);
+		void SetAggregateFun(int nIndex,string aggfun);
 
 	}
 }

@@ -41,5 +41,10 @@ namespace etier.business.bi
 			get;
 			set;
 		}
+		string DESCRIPTION
+		{
+			get;
+			set;
+		}
 	}
 }

@@ -16,6 +16,8 @@ namespace etier.business.bi
 		public const string CANSELECTGROUP = "能否分组";
 		public const string CANSELECTCONDITION = "能否查询条件";
 		public const string ISGROUP = "是否分组";
-		public static readonly string[] Columns = new string[]{ STATITEMID, STATISTICSID, STATITEMNAME, FIELDNAME, STATSQL, DESCRIPTION, ISNUMBER, CANSELECTFUNCTION, CANSELECTGROUP, CANSELECTCONDITION, ISGROUP };
+		public const string STATNAME = "统计名称";
+		public const string TABLENAME = "表名";
+		public static readonly string[] Columns = new string[]{ STATITEMID, STATISTICSID, STATITEMNAME, FIELDNAME, STATSQL, DESCRIPTION, ISNUMBER, CANSELECTFUNCTION, CANSELECTGROUP, CANSELECTCONDITION, ISGROUP, STATNAME, TABLENAME };
 	}
 }

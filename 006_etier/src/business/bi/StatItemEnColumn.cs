@@ -16,6 +16,8 @@ namespace etier.business.bi
 		public const string CANSELECTGROUP = "canselectgroup";
 		public const string CANSELECTCONDITION = "canselectcondition";
 		public const string ISGROUP = "isgroup";
-		public static readonly string[] Columns = new string[]{ STATITEMID, STATISTICSID, STATITEMNAME, FIELDNAME, STATSQL, DESCRIPTION, ISNUMBER, CANSELECTFUNCTION, CANSELECTGROUP, CANSELECTCONDITION, ISGROUP };
+		public const string STATNAME = "statname";
+		public const string TABLENAME = "tablename";
+		public static readonly string[] Columns = new string[]{ STATITEMID, STATISTICSID, STATITEMNAME, FIELDNAME, STATSQL, DESCRIPTION, ISNUMBER, CANSELECTFUNCTION, CANSELECTGROUP, CANSELECTCONDITION, ISGROUP, STATNAME, TABLENAME };
 	}
 }

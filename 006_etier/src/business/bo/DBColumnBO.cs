@@ -1,6 +1,5 @@
 using System.Data;
 using etier.business.bi;
-using etier.core;
 
 namespace etier.business.bo
 {

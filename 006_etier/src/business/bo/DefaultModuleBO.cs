@@ -39,7 +39,7 @@ namespace etier.business.bo
 		
 		protected void OnFireBusinessError(object sender, BusinessErrorEventArgs e)
 		{
-			etier.util.Log.AddLog(e.ErrMsg);
+			etier.business.Log.AddLog(e.ErrMsg);
 		}		
 		#region ●属性的声明
 		public string MODULEID

@@ -181,7 +181,7 @@ namespace etier.business.bo{
 				{
 					//construct sql string here
                 	string strSql = "DELETE FROM u_process WHERE processid='"+StringConvert.ToSqlString(this.PROCESSID)+"'";
-                	int intReturn = DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+                	DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 					flag=true;
 				}
 				catch (Exception e)
@@ -203,7 +203,7 @@ namespace etier.business.bo{
 				{
 					strSql = strSql +" WHERE "+strWhere;
 				}
-				int intReturn=DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 				flag=true;
 			}
 			catch (Exception e)
@@ -241,7 +241,7 @@ namespace etier.business.bo{
 				sql=sql+" WHERE processid='"+StringConvert.ToSqlString(this.PROCESSID)+"'";
 				try
 				{
-					int intReturn = DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
+					DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 					flag=true;
 				}
 				catch (Exception e)
@@ -384,7 +384,7 @@ namespace etier.business.bo{
             sql1=sql1+sql2+")";
             try
             {
-                int intReturn = DBAccessFactory.GetDBAccess().ExecNonQuery(sql1);
+                DBAccessFactory.GetDBAccess().ExecNonQuery(sql1);
                 flag=true;
             }
             catch (Exception e)

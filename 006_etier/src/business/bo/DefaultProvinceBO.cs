@@ -157,7 +157,7 @@ namespace etier.business.bo{
 				{
 					//construct sql string here
                 	string strSql = "DELETE FROM d_province WHERE provinceid='"+StringConvert.ToSqlString(this.PROVINCEID)+"'";
-                	int intReturn = DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+                	DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 					flag=true;
 				}
 				catch (Exception e)
@@ -179,7 +179,7 @@ namespace etier.business.bo{
 				{
 					strSql = strSql +" WHERE "+strWhere;
 				}
-				int intReturn=DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 				flag=true;
 			}
 			catch (Exception e)
@@ -207,7 +207,7 @@ namespace etier.business.bo{
 				sql=sql+" WHERE provinceid='"+StringConvert.ToSqlString(this.PROVINCEID)+"'";
 				try
 				{
-					int intReturn = DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
+					DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 					flag=true;
 				}
 				catch (Exception e)
@@ -336,7 +336,7 @@ namespace etier.business.bo{
             sql1=sql1+sql2+")";
             try
             {
-                int intReturn = DBAccessFactory.GetDBAccess().ExecNonQuery(sql1);
+                DBAccessFactory.GetDBAccess().ExecNonQuery(sql1);
                 flag=true;
             }
             catch (Exception e)

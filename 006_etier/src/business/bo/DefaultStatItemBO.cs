@@ -56,6 +56,14 @@ namespace etier.business.bo
 		/// 是否分组
 		/// </summary>
 		private string isgroup;
+		/// <summary>
+		/// 统计名称
+		/// </summary>
+		private string statname;
+		/// <summary>
+		/// 表名
+		/// </summary>
+		private string tablename;
 
 		private string newid=null;
 
@@ -253,6 +261,34 @@ namespace etier.business.bo
 		}
 
 		/// <summary>
+		/// 统计名称
+		/// </summary>
+		public string STATNAME
+		{
+			set
+			{
+				statname= value;
+			}
+			get
+			{
+				return statname;
+			}
+		}
+		/// <summary>
+		/// 表名
+		/// </summary>
+		public string TABLENAME
+		{
+			set
+			{
+				tablename= value;
+			}
+			get
+			{
+				return tablename;
+			}
+		}
+		/// <summary>
 		/// Is show chinese column name. When BO return DataView,whether show chinese column Caption or not.
 		/// default is show
 		/// </summary>
@@ -314,7 +350,7 @@ namespace etier.business.bo
 			DataView dv=null;
 			try
 			{
-				string strSQL="SELECT statitemid,statisticsid,statitemname,fieldname,statsql,description,isnumber,canselectfunction,canselectgroup,canselectcondition,isgroup FROM u_statitem";
+				string strSQL="SELECT statitemid,statisticsid,statitemname,fieldname,statsql,description,isnumber,canselectfunction,canselectgroup,canselectcondition,isgroup,statname,tablename FROM u_statitem";
 				if(strWhere!=null && strWhere.Length>0)strSQL+=" WHERE "+strWhere;
 
 				dv=DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"u_statitem");
@@ -331,6 +367,8 @@ namespace etier.business.bo
 					dv.Table.Columns["canselectgroup"].Caption="能否分组";
 					dv.Table.Columns["canselectcondition"].Caption="能否查询条件";
 					dv.Table.Columns["isgroup"].Caption="是否分组";
+					dv.Table.Columns["statname"].Caption="统计名称";
+					dv.Table.Columns["tablename"].Caption="表名";
 				}
 			}
 			catch(Exception e)
@@ -350,7 +388,7 @@ namespace etier.business.bo
 			bool bRet=false;
 			try
 			{
-				string strSQL="SELECT statitemid,statisticsid,statitemname,fieldname,statsql,description,isnumber,canselectfunction,canselectgroup,canselectcondition,isgroup FROM u_statitem WHERE statitemid="+SqlId(this.STATITEMID);
+				string strSQL="SELECT statitemid,statisticsid,statitemname,fieldname,statsql,description,isnumber,canselectfunction,canselectgroup,canselectcondition,isgroup,statname,tablename FROM u_statitem WHERE statitemid="+SqlId(this.STATITEMID);
 				object[] obj=DBAccessFactory.GetDBAccess().QueryOneRecord(strSQL);
 				if (obj!=null)				{					
 					this.STATITEMID=obj[0].ToString();
@@ -364,6 +402,8 @@ namespace etier.business.bo
 					this.CANSELECTGROUP=obj[8].ToString();
 					this.CANSELECTCONDITION=obj[9].ToString();
 					this.ISGROUP=obj[10].ToString();
+					this.STATNAME=obj[11].ToString();
+					this.TABLENAME=obj[12].ToString();
 					bRet=true;
 				}
 			}
@@ -466,6 +506,8 @@ namespace etier.business.bo
 			if (this.CANSELECTGROUP!=null) {strSQL+=",";strSQL+="canselectgroup='"+StringConvert.ToSqlString(this.CANSELECTGROUP)+"'";};
 			if (this.CANSELECTCONDITION!=null) {strSQL+=",";strSQL+="canselectcondition='"+StringConvert.ToSqlString(this.CANSELECTCONDITION)+"'";};
 			if (this.ISGROUP!=null) {strSQL+=",";strSQL+="isgroup='"+StringConvert.ToSqlString(this.ISGROUP)+"'";};
+			if (this.STATNAME!=null) {strSQL+=",";strSQL+="statname='"+StringConvert.ToSqlString(this.STATNAME)+"'";};
+			if (this.TABLENAME!=null) {strSQL+=",";strSQL+="tablename='"+StringConvert.ToSqlString(this.TABLENAME)+"'";};
 			strSQL+=" WHERE statitemid="+SqlId(this.STATITEMID);
 
 			try
@@ -654,6 +696,18 @@ namespace etier.business.bo
 				strSQL+=",";values+=",";
 				strSQL+="isgroup";
 				values+="'"+StringConvert.ToSqlString(this.ISGROUP)+"'";
+			}
+			if (this.STATNAME!=null)
+			{
+				strSQL+=",";values+=",";
+				strSQL+="statname";
+				values+="'"+StringConvert.ToSqlString(this.STATNAME)+"'";
+			}
+			if (this.TABLENAME!=null)
+			{
+				strSQL+=",";values+=",";
+				strSQL+="tablename";
+				values+="'"+StringConvert.ToSqlString(this.TABLENAME)+"'";
 			}
 			strSQL+=values+")";
 

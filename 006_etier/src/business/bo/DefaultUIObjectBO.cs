@@ -26,7 +26,7 @@ namespace etier.business.bo
 		private string newid = null;	//主键的类成员
 
 		//错误处理事件
-		public event etier.business.bi.BusinessErrorEventHandler FireBusinessError;
+		public event etier.business.BusinessErrorEventHandler FireBusinessError;
 		private bool bChinese = true;//是否显示中文字段
 
 		public DefaultUIObjectBO()//默认构造函数 

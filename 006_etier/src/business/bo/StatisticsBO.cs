@@ -1,5 +1,4 @@
 using etier.business.bi;
-using etier.core;
 using etier.db;
 
 namespace etier.business.bo

@@ -10,7 +10,7 @@ namespace etier.business.bo
 	/// <summary>
 	/// UpdateFileBO 的摘要说明。
 	/// </summary>
-	public class UpdateFileBO : DefaultUpdateFileBO
+	public class UpdateFileBO : DefaultUpdateFileBO, UpdateFileBI
 	{
 		#region 服务端代码
 
@@ -129,7 +129,7 @@ namespace etier.business.bo
 							return false;
 						}
 					
-						string savefilename=strFolder+"\\"+filename;
+						string savefilename=Path.Combine(strFolder,filename);
 						if(!IsInsideFolder(strFolder,savefilename))
 						{
 							this.ProcessException("打开关联文件失败","关联文件名称无效！");

@@ -43,5 +43,6 @@ namespace etier.business.bi
 		/// Writes every file for versionno into strFolder.
 		/// </summary>
 		bool DownloadFilesByVersionNo(string versionno, string strFolder);
+		bool UpdateServerVersionNo(string versionno,string[] filenames);
 	}
 }

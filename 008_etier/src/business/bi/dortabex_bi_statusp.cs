@@ -1,5 +1,5 @@
 namespace etier.business.bi{
-	using ABusinessFactory=etier.business.util.CSharpBusiness;
+	using ABusinessFactory=etier.business.ABusinessFactory;
 	using etier.business.util;
 	public struct StatusEnColumn{
 		public   const string STATUSID="statusid" ;

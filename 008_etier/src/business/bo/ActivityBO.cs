@@ -1,6 +1,6 @@
 using System;
 namespace etier.business.bo{
-	using ABusinessFactory=util.CSharpBusiness;
+	using ABusinessFactory=etier.business.ABusinessFactory;
 	using etier.db;
 	using System.Data;
 	using etier.business.bi;

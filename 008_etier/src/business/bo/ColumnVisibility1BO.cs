@@ -131,6 +131,20 @@ namespace etier.business.bo
             columnStatusBO.UpdateRows(dv);
         }
 
+        //恢复默认
+        public void Reset()
+        {
+            if (dv == null)
+                return;
+
+            for (int i = 0; i < dv.Count; i++)
+            {
+                dv[i]["columnstatus"] = 1;
+                dv[i].EndEdit();
+            }
+            Save();
+        }
+
         //设置列隐藏属性
         public void SetVisible(int nCol, bool bVisible)
         {

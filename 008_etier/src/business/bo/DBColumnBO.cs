@@ -1,5 +1,5 @@
 namespace etier.business.bo{
-	using ABusinessFactory=util.CSharpBusiness;
+	using ABusinessFactory=etier.business.ABusinessFactory;
 	using etier.db;
 	using System.Data;
 	using etier.business.bi;

@@ -60,7 +60,7 @@ namespace etier.business.bo
 		}
 		protected void OnFireBusinessError(object sender, BusinessErrorEventArgs e)
 		{
-			etier.Log.AddLog(e.ErrMsg);
+			etier.business.Log.AddLog(e.ErrMsg);
 		}
 		/// <summary>
 		/// 取得 数据库日志编号 的值

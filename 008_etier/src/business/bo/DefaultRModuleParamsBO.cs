@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 
-using etier.bi;
 using etier.db;
 using etier.util;
 using etier.business.bi;

@@ -38,7 +38,7 @@ namespace etier.business.bo
 					fs.Close();
 					
 					string strConnectionString = etier.util.system.GlobalParams.dbConnectionString;
-					System.Data.IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(System.Data.DbType.AnsiString);
+					System.Data.IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
 					param.ParameterName = "@sourcefile";
 					param.Value = fileimage;
 					string sql = "update u_file set PHYSICALNAME='"+SqlText.Escape(PHYSICALNAME)+"', sourcefile=@sourcefile where fileid=" + FILEID;

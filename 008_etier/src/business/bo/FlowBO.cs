@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using etier.db.connection;
 using etier.db;
 using etier.business.bi;
 using etier.business.common;

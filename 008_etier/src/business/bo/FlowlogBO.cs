@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using etier.db.connection;
 using etier.business.bi;
 using etier.business.common;
 using etier.db;

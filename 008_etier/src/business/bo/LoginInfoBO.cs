@@ -1,7 +1,6 @@
 using System;
 
 using etier.util.system;
-using etier.db.connection;
 using etier.db;
 using etier.business.bi;
 using etier.business.common;

@@ -1,4 +1,3 @@
-using etier.db.connection;
 using etier.db;
 using etier.business.bi;
 using etier.business.common;

@@ -1,6 +1,5 @@
 using System.Data;
 
-using etier.db.connection;
 using etier.db;
 using etier.business.bi;
 using etier.business.common;

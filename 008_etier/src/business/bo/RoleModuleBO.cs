@@ -3,7 +3,6 @@ using System.Data;
 using etier.business.bi;
 using etier.business.common;
 using etier.db;
-using etier.db.connection;
 
 namespace etier.business.bo
 {

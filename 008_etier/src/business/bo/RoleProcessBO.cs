@@ -4,7 +4,6 @@ using etier.db;
 using etier.business.common;
 using etier.business.bi;
 using etier.util.system;
-using etier.util.bean;
 
 namespace etier.business.bo
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using etier.db;
-using etier.util.bean;
 using etier.util.system;
 using etier.business.common;
 using etier.business.bi;

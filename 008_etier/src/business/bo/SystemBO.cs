@@ -1,5 +1,4 @@
 using etier.db;
-using etier.util.bean;
 using etier.business.common;
 using etier.business.bi;
 

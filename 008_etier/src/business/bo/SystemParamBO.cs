@@ -2,7 +2,6 @@ using System;
 using etier.db;
 using etier.business.common;
 using etier.business.bi;
-using etier.util.bean;
 
 namespace etier.business.bo
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using etier.db;
 using etier.util.system;
-using etier.util.bean;
 using etier.business.common;
 using etier.business.bi;
 

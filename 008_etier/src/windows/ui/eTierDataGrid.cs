@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using etier.windows.ui.data;
 using System.Drawing.Printing;
 using System.Drawing;
 using System.IO;
@@ -13,7 +12,6 @@ using System.ComponentModel;
 using System.Collections;
 using etier.business.bo;
 using etier.business.bi;
-using etier.windows.ui.windowsxp;
 using DataGridTableStyle = System.Windows.Forms.DataGridTableStyle;
 
 namespace etier.windows.ui

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Data;
 
 using etier.business.bi ;
-using etier.business.ABusinessFactory ;
+using static etier.business.ABusinessFactory;
 
 namespace etier.windows.ui
 {

@@ -30,6 +30,7 @@ namespace etier.windows.ui
 			//
 			container.Add(this);
 			InitializeComponent();
+			FillMissingImages();
 		}
 		public eTierSplitter()
 		{
@@ -37,8 +38,19 @@ namespace etier.windows.ui
 			// Required for Windows.Forms Class Composition Designer support
 			//
 			InitializeComponent();
+			FillMissingImages();
 
 			arrowBox.Image = imageList.Images[0];
+		}
+
+		/// <summary>
+		/// The arrow pictures of imageList.ImageStream are not in the resources: blank
+		/// placeholders keep the eight image indices the splitter uses.
+		/// </summary>
+		private void FillMissingImages()
+		{
+			for (int i = imageList.Images.Count; i < 8; i++)
+				imageList.Images.Add(new Bitmap(imageList.ImageSize.Width, imageList.ImageSize.Height));
 		}
 
 		/// <summary>

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 using etier.business.bi;
 
 namespace etier.windows.ui

@@ -2,7 +2,6 @@ using etier.business;
 using etier.business.bi;
 using humanresource.business.bi;
 using etier.db;
-using etier.salary.bi;
 using System.Windows.Forms;
 using etier.util.system;
 namespace humanresource.business

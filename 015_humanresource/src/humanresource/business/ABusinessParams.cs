@@ -3,7 +3,6 @@ using etier.util.system;
 using etier.db;
 using humanresource.business;
 using humanresource.business.bi;
-using etier.util.query;
 using etier.business.bi;
 namespace humanresource.business
 {

@@ -1,5 +1,4 @@
 using etier.business;
-using etier.data;
 
 namespace humanresource.business
 {

@@ -4,7 +4,6 @@ using etier.db;
 using humanresource.business;
 using humanresource.business.bi;
 using etier.business.bi;
-using etier.util.ids;
 using System.IO;
 namespace humanresource.business
 {

@@ -1,4 +1,3 @@
-using etier.util.database;
 using etier.util.system;
 using etier.business;
 using etier.business.bi;

@@ -6,8 +6,6 @@ using etier.business.bo;
 using etier.business.bi;
 using etier.business.common;
 using etier.db;
-using FormDesign;
-using etier.exportdata;
 using etier.util;
 using System.Windows.Forms;
 using System.Management;

@@ -3,7 +3,7 @@ using renrelio.business.bi;
 using renrelio.business.bo;
 using etier.business;
 using etier.util;
-using etier.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
 
 namespace renrelio.business
 {

@@ -17,4 +17,16 @@ namespace att.business.bi{
 		public const string EMPLOYEENO ="employeeno";   //employeeno
 		public static readonly string[] Columns = {SERVEREMPLOYEEID,EMPLOYEENO};
 	}
+
+	/// <summary>
+	/// DefaultServerEmployeeBI Interface ,DefaultServerEmployee 对象定义接口（表 t_serveremployee）。
+	/// </summary>
+	public interface DefaultServerEmployeeBI : etier.business.BusinessInterface, etier.business.common.BaseBI
+	{
+		//主键
+		string SERVEREMPLOYEEID {get;set;}
+
+		//员工编号
+		string EMPLOYEENO {get;set;}
+	}
 }

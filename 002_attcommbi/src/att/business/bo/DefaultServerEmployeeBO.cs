@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using etier.business;
 using etier.db;
 using etier.util;
+using att.business.bi;
 
 namespace att.business.bo
 {

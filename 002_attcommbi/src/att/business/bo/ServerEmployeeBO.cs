@@ -1,9 +1,6 @@
 using etier.business;
 using etier.util;
 using att.business.bi;
-using att.business.ABOFactory;
-using att.business.po;
-using att.business.optimax;
 
 namespace att.business.bo
 {

@@ -6,17 +6,14 @@ using etier.business.common;
 using etier.business.bi;
 using etier.business.bo;
 using etier.business.util;
-using etier.data;
 using etier.business;
 using etier.db;
 using attcommbi.bi;
 using attcommbi.bo;
-using att.business.ABOFactory;
+using static att.business.ABOFactory;
 using att.business.bi;
 using att.business.bo;
-using att.business.po;
 using humanresource.business.bi;
-using HR.business.ABOFactory;
 
 namespace att.tools.common
 {
@@ -34,12 +31,12 @@ namespace att.tools.common
         private ExtendEmployeeBI _extendemployeebi = new ExtendEmployeeBO();
         private ExtendAttOverTimeBillBI _extendattovertimebillbi = new ExtendAttOverTimeBillBO();
         private ExtendAttAddCheckBillBI _extendattaddcheckbillbi = new ExtendAttAddCheckBillBO();
-        private ExtendAttLeaveBillBI _extendattleavebillbi = new ExtendAttLeaveBillBO();
+        private ExtendAttLeaveBillBI _extendattleavebillbi = new attcommbi.bo.ExtendAttLeaveBillBO();
         private ExtendAttRecordBI _extendattrecordbi = new ExtendAttRecordBO();
         private ExtendAttChangeBillBI _extendattchangebillbi = new ExtendAttChangeBillBO();
         private ExtendAttFingerPrintBI _extendattfingerprintbi = new ExtendAttFingerPrintBO();
-        private ExtendAttDailyReportBI _extendattdailyreportbi = new ExtendAttDailyReportBO();
-        private ExtendAttMonthReportBI _extendattmonthreportbi = new ExtendAttMonthReportBO();
+        private ExtendAttDailyReportBI _extendattdailyreportbi = new attcommbi.bo.ExtendAttDailyReportBO();
+        private ExtendAttMonthReportBI _extendattmonthreportbi = new attcommbi.bo.ExtendAttMonthReportBO();
         private ServerEmployeeBI _serveremployeebi = new ServerEmployeeBO();
         private AttParamBI _attparambi = new AttParamBO();
         private DailyReportItemBI _dailyreportitembi = new DailyReportItemBO();
@@ -72,7 +69,7 @@ namespace att.tools.common
             DataSet ds =new DataSet ();
             string sql = "SELECT description FROM u_department where (description<>'') AND (description IS NOT NULL)";
             string cstr=null;
-            DBAccess _access = DBAccessFactory.GetDBAccess();
+            IDBAccess _access = DBAccessFactory.GetDBAccess();
             _access.FillDataSet(ds, sql, "u_department");
             if (ds != null && ds.Tables[0].Rows.Count > 0)
             {

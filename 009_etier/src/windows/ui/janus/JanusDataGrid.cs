@@ -573,7 +573,7 @@ namespace etier.windows.ui.janus
 			this.HeaderFormatStyle.BackColor = Color.AliceBlue;
 			this.HeaderFormatStyle.Font = new Font("Tahoma", 8F);
 			this.HeaderFormatStyle.ForeColor = Color.Black;
-			this.BorderStyle = BorderStyle.Flat;
+			this.BorderStyle = Janus.Windows.GridEX.BorderStyle.Flat;
 			this.Cursor = Cursors.Default;
 			this.Font = new Font("Tahoma", 8F);
 			this.GridLineColor = Color.MidnightBlue;
@@ -585,7 +585,7 @@ namespace etier.windows.ui.janus
 			this.RecordNavigatorText = "记录:|到";
 			this.RecordNavigator = true;
 			this.RowHeaders = InheritableBoolean.True;
-			this.SelectionMode = SelectionMode.MultipleSelection;
+			this.SelectionMode = Janus.Windows.GridEX.SelectionMode.MultipleSelection;
 			this.ThemedAreas = ThemedArea.None;
 			this.EmptyRows = false;
 			this.CardColumnHeaderFormatStyle.FontBold = TriState.True;

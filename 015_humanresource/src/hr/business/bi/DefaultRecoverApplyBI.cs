@@ -1,5 +1,4 @@
 using etier.business;
-using etier.data;
 using etier.business.common;
 
 namespace hr.business.bi

@@ -1,4 +1,3 @@
-using etier.data;
 using etier.business;
 using etier.business.common;
 

@@ -1,7 +1,7 @@
 namespace hr.business.bi
 {
 	/// <summary> 离职申请 resid:LeaveApply </summary>
-	public interface LeaveApplyBI
+	public partial interface LeaveApplyBI
 	{
 	}
 	/// <summary> 离职申请(英文字段名) LeaveApplyEnColumn </summary>

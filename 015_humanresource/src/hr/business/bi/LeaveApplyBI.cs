@@ -1,5 +1,4 @@
 using etier.business;
-using etier.data;
 using etier.business.common;
 
 namespace hr.business.bi
@@ -7,7 +6,7 @@ namespace hr.business.bi
     /// <summary>
     /// BusinessInterface for LeaveApply
     /// </summary>
-    public interface LeaveApplyBI : DefaultLeaveApplyBI, etier.business.BusinessInterface, etier.business.common.BaseBI
+    public partial interface LeaveApplyBI : DefaultLeaveApplyBI, etier.business.BusinessInterface, etier.business.common.BaseBI
     {
         /// <summary>
         /// Same role as Accept on the other apply contracts.

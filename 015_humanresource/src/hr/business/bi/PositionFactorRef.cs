@@ -1,7 +1,7 @@
 namespace hr.business.bi
 {
 	/// <summary> 岗位薪资系数参照 resid:PositionFactorRef </summary>
-	public interface PositionFactorRefBI
+	public interface PositionFactorRefBI : DefaultPositionFactorRefBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 岗位薪资系数参照(英文字段名) PositionFactorRefEnColumn </summary>

@@ -1,7 +1,7 @@
 namespace hr.business.bi
 {
 	/// <summary> 复职申请 resid:RecoverApply </summary>
-	public interface RecoverApplyBI
+	public interface RecoverApplyBI : DefaultRecoverApplyBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 复职申请(英文字段名) RecoverApplyEnColumn </summary>

@@ -1,7 +1,7 @@
 namespace hr.business.bi
 {
 	/// <summary> 招人申请 resid:RecruitApply </summary>
-	public interface RecruitApplyBI
+	public interface RecruitApplyBI : DefaultRecruitApplyBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 招人申请(英文字段名) RecruitApplyEnColumn </summary>

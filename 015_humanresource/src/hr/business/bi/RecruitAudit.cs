@@ -1,7 +1,7 @@
 namespace hr.business.bi
 {
 	/// <summary> 招聘考评 resid:RecruitAudit </summary>
-	public interface RecruitAuditBI
+	public interface RecruitAuditBI : DefaultRecruitAuditBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 招聘考评(英文字段名) RecruitAuditEnColumn </summary>

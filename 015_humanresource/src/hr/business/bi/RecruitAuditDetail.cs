@@ -1,7 +1,7 @@
 namespace hr.business.bi
 {
 	/// <summary> 考评明细 resid:RecruitAuditDetail </summary>
-	public interface RecruitAuditDetailBI
+	public interface RecruitAuditDetailBI : DefaultRecruitAuditDetailBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 考评明细(英文字段名) RecruitAuditDetailEnColumn </summary>

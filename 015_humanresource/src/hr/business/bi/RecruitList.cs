@@ -1,7 +1,7 @@
 namespace hr.business.bi
 {
 	/// <summary> 招聘需求 resid:RecruitList </summary>
-	public interface RecruitListBI
+	public partial interface RecruitListBI
 	{
 	}
 	/// <summary> 招聘需求(英文字段名) RecruitListEnColumn </summary>

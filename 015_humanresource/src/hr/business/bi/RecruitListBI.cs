@@ -1,5 +1,4 @@
 using etier.business;
-using etier.data;
 using etier.business.common;
 using humanresource.business.bi;
 
@@ -8,7 +7,7 @@ namespace hr.business.bi
     /// <summary>
     /// BusinessInterface for RecruitList
     /// </summary>
-    public interface RecruitListBI : DefaultRecruitListBI, etier.business.BusinessInterface, etier.business.common.BaseBI
+    public partial interface RecruitListBI : DefaultRecruitListBI, etier.business.BusinessInterface, etier.business.common.BaseBI
     {
         /// <summary>
         /// Gives the custom-column table that goes with this recruitment list.

@@ -1,7 +1,7 @@
 namespace hr.business.bi
 {
 	/// <summary> 年度用人计划 resid:RecruitPlan </summary>
-	public interface RecruitPlanBI
+	public interface RecruitPlanBI : DefaultRecruitPlanBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 年度用人计划(英文字段名) RecruitPlanEnColumn </summary>

@@ -1,7 +1,7 @@
 namespace hr.business.bi
 {
 	/// <summary> 招聘计划明细 resid:RecruitPlanDetail </summary>
-	public interface RecruitPlanDetailBI
+	public interface RecruitPlanDetailBI : DefaultRecruitPlanDetailBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 招聘计划明细(英文字段名) RecruitPlanDetailEnColumn </summary>

@@ -1,6 +1,5 @@
 using System.Data;
 using etier.business;
-using etier.data;
 using etier.business.common;
 
 namespace hr.business.bi

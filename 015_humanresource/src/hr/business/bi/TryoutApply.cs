@@ -1,8 +1,5 @@
 using System.Data.SqlClient;
 
-using etier.dataaccess;
-using etier.netutil;
-using hr.dataaccess;
 
 namespace hr.business.bi
 {	

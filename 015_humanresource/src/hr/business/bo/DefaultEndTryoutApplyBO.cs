@@ -4,9 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using etier.util ;
-using etier.security ;
 using etier.business ;
-using etier.workflow;
 
 using hr.business.bi ;
 

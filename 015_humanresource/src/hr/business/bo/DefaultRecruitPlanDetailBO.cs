@@ -6,7 +6,6 @@ using etier;
 using etier.db;
 using etier.business;
 using hr.business.bi;
-using hr.business.utility;
 using etier.util;
 using etier.business.common;
 namespace hr.business.bo

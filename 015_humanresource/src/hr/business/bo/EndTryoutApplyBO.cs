@@ -7,10 +7,8 @@ using etier.business.bi;
 using etier.flow ;
 
 using hr.business.bi;
-using humanresource.util ;
 using humanresource.business;
 using humanresource.business.bi;
-using humanresource.business.common;
 
 namespace hr.business.bo
 {

@@ -9,8 +9,6 @@ using etier.flow;
 using hr.business.bi ;
 using humanresource.business;
 using humanresource.business.bi;
-using humanresource.business.common;
-using humanresource.util;
 
 namespace hr.business.bo
 {

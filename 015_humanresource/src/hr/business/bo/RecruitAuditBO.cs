@@ -1,12 +1,8 @@
 using System;
 
-using hr.util;
-using etier.cache;
 using etier.util;
-using etier.reflection;
 using etier.business.common;
 using etier.flow;
-using etier.businessrule;
 using humanresource.business;
 using etier.db;
 using humanresource.business.bo;

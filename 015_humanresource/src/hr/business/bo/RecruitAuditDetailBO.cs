@@ -1,9 +1,5 @@
-using hr.util;
-using etier.cache;
 using etier.util;
-using etier.reflection;
 using etier.business.common;
-using etier.businessrule;
 using humanresource.business.bo;
 using humanresource.business;
 using etier.db;

@@ -1,11 +1,6 @@
 using System;
-using humanresource.business.fi;
-using etier.cache;
 using etier.util;
-using etier.reflection;
 using etier.business.common;
-using etier.businessrule;
-using etier.datainterface;
 using humanresource.business;
 using humanresource.business.bo;
 using etier.db;

@@ -311,8 +311,8 @@ namespace hr.business.bo
 				string str = "";
 				for(int i=0;i<items.Length;i++)
 				{
-					str += ", (select top 1 beforevalue from t_transferapplydetail where t_transferapplydetail.transferapplyid=v_transferapply.transferapplyid and t_transferapplydetail.transferitem='"+SqlText(items[i])+"') as [异动前"+SqlName(items[i])+"]";
-					str += ", (select top 1 aftervalue from t_transferapplydetail where t_transferapplydetail.transferapplyid=v_transferapply.transferapplyid and t_transferapplydetail.transferitem='"+SqlText(items[i])+"') as [异动后"+SqlName(items[i])+"]";
+					str += ", (select beforevalue from t_transferapplydetail where t_transferapplydetail.transferapplyid=v_transferapply.transferapplyid and t_transferapplydetail.transferitem='"+SqlText(items[i])+"' limit 1) as [异动前"+SqlName(items[i])+"]";
+					str += ", (select aftervalue from t_transferapplydetail where t_transferapplydetail.transferapplyid=v_transferapply.transferapplyid and t_transferapplydetail.transferitem='"+SqlText(items[i])+"' limit 1) as [异动后"+SqlName(items[i])+"]";
 				}
 
 				SQL = SQL.Replace("{0}",str);

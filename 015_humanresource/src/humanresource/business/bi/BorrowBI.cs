@@ -1,6 +1,5 @@
 using System.Data;
 using etier.business;
-using etier.data;
 
 namespace humanresource.business.bi
 {

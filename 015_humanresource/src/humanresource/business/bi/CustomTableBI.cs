@@ -1,7 +1,7 @@
 using System.Data;
 using etier.business.common;
 namespace humanresource.business.bi{
-	public interface CustomTableBI : BaseBI{
+	public partial interface CustomTableBI : BaseBI{
 		/// <summary>
 		/// 自定义表名
 		/// </summary>

@@ -72,3 +72,13 @@ namespace humanresource.business.bi
 		};
 	}	
 }
+
+namespace humanresource.business.bi
+{
+	/// <summary>
+	/// BusinessInterface for EquCard: 设备卡
+	/// </summary>
+	public interface EquCardBI : DefaultEquCardBI, etier.business.BusinessInterface, etier.business.common.BaseBI
+	{
+	}
+}

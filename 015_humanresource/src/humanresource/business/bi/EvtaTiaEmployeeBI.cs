@@ -1,6 +1,5 @@
 using etier.business;
 using etier.business.common;
-using humanresource.vo;
 namespace humanresource.business.bi
 {
 	/// <summary>

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 家庭成员 resid:FamilyMember </summary>
-	public interface FamilyMemberBI
+	public partial interface FamilyMemberBI
 	{
 	}
 	/// <summary> 家庭成员(英文字段名) FamilyMemberEnColumn </summary>

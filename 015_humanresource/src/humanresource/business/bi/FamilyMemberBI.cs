@@ -7,7 +7,7 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// Family members of an employee.
 	/// </summary>
-	public interface FamilyMemberBI : DefaultFamilyMemberBI , BusinessInterface, BaseBI 
+	public partial interface FamilyMemberBI : DefaultFamilyMemberBI , BusinessInterface, BaseBI 
 	{
 		#region functions
 		DataView QueryByEmployeeID (string employeeid);

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 婚育信息 resid:Marry </summary>
-	public interface MarryBI
+	public partial interface MarryBI
 	{
 	}
 	/// <summary> 婚育信息(英文字段名) MarryEnColumn </summary>

@@ -1,4 +1,3 @@
-using humanresource.data;
 using etier.business;
 using System.Data;
 
@@ -7,7 +6,7 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// 员工婚姻
 	/// </summary>
-	public interface MarryBI : humanresource.business.bi.DefaultMarryBI
+	public partial interface MarryBI : humanresource.business.bi.DefaultMarryBI
 	{
 		/// <summary>
 		/// Returns the marriage records of one employee as a DataView.

@@ -1,4 +1,3 @@
-using humanresource.data;
 using etier.business.common;
 namespace humanresource.business.bi
 {

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 兼职 resid:Parttimejob </summary>
-	public interface ParttimejobBI
+	public interface ParttimejobBI : DefaultParttimejobBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 兼职(英文字段名) ParttimejobEnColumn </summary>

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 岗级 resid:PositionLevel </summary>
-	public interface PositionLevelBI
+	public interface PositionLevelBI : DefaultPositionLevelBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 岗级(英文字段名) PositionLevelEnColumn </summary>

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 职务业务员 resid:Position_salesman </summary>
-	public interface Position_salesmanBI
+	public partial interface Position_salesmanBI
 	{
 	}
 	/// <summary> 职务业务员(英文字段名) Position_salesmanEnColumn </summary>

@@ -1,4 +1,3 @@
-using humanresource.data;
 using etier.business;
 using System.Data;
 
@@ -7,7 +6,7 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// 岗位业务员
 	/// </summary>
-	public interface Position_salesmanBI : humanresource.business.bi.DefaultPosition_salesmanBI
+	public partial interface Position_salesmanBI : humanresource.business.bi.DefaultPosition_salesmanBI
 	{
 		DataView QueryEmployeesByPosition(string deptpositionid);
 

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 职务对象 resid:Privilege </summary>
-	public interface PrivilegeBI
+	public partial interface PrivilegeBI
 	{
 	}
 	/// <summary> 职务对象(英文字段名) PrivilegeEnColumn </summary>

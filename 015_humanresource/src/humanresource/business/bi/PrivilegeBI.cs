@@ -1,4 +1,3 @@
-using humanresource.data;
 using etier.business;
 using System.Data;
 
@@ -7,7 +6,7 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// 权限
 	/// </summary>
-	public interface PrivilegeBI : DefaultPrivilegeBI
+	public partial interface PrivilegeBI : DefaultPrivilegeBI
 	{
 		/// <summary>
 		/// 用户是否可以访问该部门的信息

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 产品 resid:Product </summary>
-	public interface ProductBI
+	public partial interface ProductBI
 	{
 	}
 	/// <summary> 产品(英文字段名) ProductEnColumn </summary>

@@ -1,4 +1,3 @@
-using humanresource.data;
 using etier.business;
 using System.Data;
 
@@ -7,7 +6,7 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// 产品
 	/// </summary>
-	public interface ProductBI : BusinessInterface
+	public partial interface ProductBI : BusinessInterface
 	{
 		/// <summary>
 		/// Every field is a string, including the two types and two units, so any conversion

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 内部推荐 resid:Recommend </summary>
-	public interface RecommendBI
+	public interface RecommendBI : DefaultRecommendBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 内部推荐(英文字段名) RecommendEnColumn </summary>

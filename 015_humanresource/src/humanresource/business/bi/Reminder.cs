@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 事件提醒 resid:Reminder </summary>
-	public interface ReminderBI
+	public partial interface ReminderBI
 	{
 	}
 	/// <summary> 事件提醒(英文字段名) ReminderEnColumn </summary>

@@ -1,5 +1,4 @@
 using System;
-using humanresource.data;
 using etier.business.common;
 using etier.business;
 using System.Data;
@@ -9,7 +8,7 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// 提醒
 	/// </summary>
-	public interface ReminderBI : humanresource.business.bi.DefaultReminderBI
+	public partial interface ReminderBI : humanresource.business.bi.DefaultReminderBI
 	{
 		bool CancelAlert();
 		DataView GetAllAlerts();

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 员工物品 resid:Res </summary>
-	public interface ResBI
+	public partial interface ResBI
 	{
 	}
 	/// <summary> 员工物品(英文字段名) ResEnColumn </summary>

@@ -1,4 +1,3 @@
-using humanresource.data;
 using etier.business;
 
 namespace humanresource.business.bi
@@ -6,7 +5,7 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// 资源
 	/// </summary>
-	public interface ResBI : humanresource.business.bi.DefaultResBI
+	public partial interface ResBI : humanresource.business.bi.DefaultResBI
 	{
 		/// <summary>
 		/// 借资源

@@ -1,7 +1,7 @@
 namespace humanresource.business.bi
 {
 	/// <summary> 简历详细 resid:ResumeDetail </summary>
-	public interface ResumeDetailBI
+	public interface ResumeDetailBI : DefaultResumeDetailBI, etier.business.BusinessInterface, etier.business.common.BaseBI
 	{
 	}
 	/// <summary> 简历详细(英文字段名) ResumeDetailEnColumn </summary>

@@ -1,5 +1,4 @@
 using System.Data;
-using humanresource.data;
 using etier.business;
 using etier.util;
 

@@ -1,8 +1,5 @@
 using System.Data.SqlClient;
 
-using etier.dataaccess;
-using etier.netutil;
-using humanresource.dataaccess;
 
 namespace humanresource.business.bi
 {	

@@ -1,5 +1,4 @@
 using humanresource.business;
-using humanresource.data;
 
 namespace humanresource.business.bi
 {

@@ -1,5 +1,4 @@
 using humanresource.business;
-using humanresource.data;
 using etier.business;
 using System.Data;
 

@@ -1,4 +1,3 @@
-using humanresource.data;
 using etier.business;
 using System.Data;
 

@@ -18,8 +18,8 @@ namespace humanresource.business.bo
 			
 			try
 			{
-                String strSQL = "select * from (SELECT contractid,v_contract.deptid,{0} employeeid,employeeno,employeename, contractname,contracttype,fileno,signdate,startdate,diffnumber,hasenddate,enddate,description,status,b.* FROM v_contract left join u_parentdepts on v_contract.deptid=u_parentdepts.deptid LEFT OUTER JOIN dbo.t_customercolumn_contract b ON  v_contract.contractid = b.customercolumn_contractid) a";
-                OrgLevelBI orglevel = ABusinessFactory.BusinessFactory.CreateOrgLevelBI();
+                String strSQL = "select * from (SELECT contractid,v_contract.deptid,{0} employeeid,employeeno,employeename, contractname,contracttype,fileno,signdate,startdate,diffnumber,hasenddate,enddate,description,status,b.* FROM v_contract left join u_parentdepts on v_contract.deptid=u_parentdepts.deptid LEFT OUTER JOIN t_customercolumn_contract b ON  v_contract.contractid = b.customercolumn_contractid) a";
+                OrgLevelBI orglevel = etier.business.ABusinessFactory.BusinessFactory.CreateOrgLevelBI();
                 DataView dvorg = orglevel.QueryByCondition(null);
                 if (dvorg == null || dvorg.Count == 0)
                 {

@@ -7,7 +7,6 @@ using etier.business;
 using etier.util;
 using etier.db;
 using etier.business.common;
-using humanresource.business.vo;
 
 namespace humanresource.business.bo
 {

@@ -4,6 +4,7 @@ namespace humanresource.business.bo {
 	using System.Data;
 	using System.Data.Common;
 	using etier.db;
+	using DBAccess = etier.db.IDBAccess;
 	using etier.util;
 
 

@@ -1,7 +1,6 @@
 using System;
 using etier;
 using etier.db;
-using etier.data;
 using etier.business;
 using etier.util;
 using System.Data;

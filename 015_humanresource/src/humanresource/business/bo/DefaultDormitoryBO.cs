@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using etier.db;
 using etier.util;
-using etier.business.exception;
 using etier.business;
 using humanresource.business.bi;
 

@@ -6,10 +6,10 @@ using etier.business;
 using etier.util;
 using humanresource.business;
 using humanresource.business.bi;
-using BusinessParams = ABusinessParams.BusinessParams;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
     public class DefaultEREmployeeBO : humanresource.business.bi.DefaultEREmployeeBI
     {
         /// <summary>

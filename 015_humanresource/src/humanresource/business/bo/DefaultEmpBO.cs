@@ -1,19 +1,16 @@
 using System;
 using System.Data;
 using System.Collections;
-using ABusinessParams;
 using etier.business.common;
 using etier.business;
-using etier.exception;
 using etier.db;
-using etier.sql;
 using etier.util;
-using etier.util.ngen;
 using humanresource.business.bi;
 
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	/*
 	 * 数据表t_emp的操作对象 
 	 */

@@ -1,4 +1,5 @@
 namespace humanresource.business.bo {
+	using static humanresource.business.ABusinessParams;
 	using System;
 	using System.Data;
 	using System.Collections;
@@ -6,8 +7,6 @@ namespace humanresource.business.bo {
 	using etier.business;
 	using etier.business.common;
 	using etier.util;
-	using etier.dba;
-	using ABusinessParams;
 	using humanresource.business.bi;
 
 	public class DefaultHRDeptBO : DefaultHRDeptBI, BusinessInterface, BaseBI

@@ -4,13 +4,13 @@ using System.Data;
 using System.Data.SqlClient;
 
 using etier.business;
-using ABusinessParams;
 
 using humanresource.business.bi;
 using etier.util;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	public class DefaultHREmployeeBO : DefaultHREmployeeBI 
 	{
 		string emplid;

@@ -1,12 +1,9 @@
 using System;
 using System.Data;
 
-using etier.support;
 using etier.db;
 using etier.business;
 using etier.business.common;
-using etier.business.support;
-using etier.business.metadata;
 using etier.util;
 
 

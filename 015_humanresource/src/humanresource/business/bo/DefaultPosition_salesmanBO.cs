@@ -3,6 +3,7 @@ using System.Data;
 using System.Collections;
 using etier.business;
 using etier.db;
+using DBAccess = etier.db.IDBAccess;
 using etier.util;
 using etier.business.common;
 using humanresource.business.bi;

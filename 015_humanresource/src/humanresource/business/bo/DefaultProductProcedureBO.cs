@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Globalization;
 using etier.db;
-using etier.investment.tools;
 using etier.util;
 namespace humanresource.business.bo
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 using etier.db;
-using etier.investment.tools;
 using etier.util;
 namespace humanresource.business.bo
 {

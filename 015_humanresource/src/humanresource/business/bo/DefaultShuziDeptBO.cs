@@ -5,10 +5,10 @@ using etier.db;
 using etier.util;
 using etier.business;
 using humanresource.business.bi;
-using ABusinessParams;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
     #region Comments
     /// <summary>
     /// 业务逻辑类DefaultShuziDeptBO（实名：部门基本信息）的默认实现。 Model class for ShuziDept

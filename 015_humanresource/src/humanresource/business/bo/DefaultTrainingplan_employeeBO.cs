@@ -5,6 +5,7 @@ using etier;
 using etier.business;
 using etier.business.common;
 using etier.db;
+using DBAccess = etier.db.IDBAccess;
 using etier.util;
 using humanresource.business.bi;
 

@@ -10,9 +10,7 @@ using etier.db;
 
 using etier.business;
 
-using etier.data;
 
-using etier.exception;
 
 using etier.util;
 

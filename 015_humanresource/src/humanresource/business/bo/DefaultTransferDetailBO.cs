@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using humanresource.business.dao;
 using humanresource.business.bi;
 using etier.util;
 using etier.db;

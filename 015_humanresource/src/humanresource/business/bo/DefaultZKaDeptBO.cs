@@ -6,10 +6,10 @@ using etier.util;
 using etier.business;
 using etier.business.common;
 using humanresource.business.bi;
-using ABusinessParams;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	/// <summary>
 	/// 说明：ZKaDeptBO的默认实现类。在实际应用中，基本上大多数情况下均可采用此默认实现类完成持久化操作。
 	/// 当然，对于ZKaDeptBI有特殊的持久化需求时(如：需通过复杂的存储过程或DataAdapter来获取数据或更新数据时)，

@@ -5,10 +5,10 @@ using humanresource.business.bi;
 using etier.business;
 using etier.util;
 using humanresource.business;
-using BusinessParams = ABusinessParams.BusinessParams;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
     public class DepartsBO : DefaultDepartsBO, DepartsBI
     {
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using humanresource.business.bi;
+using etier.business;
 using etier.business.common;
 using etier.business.bo;
 using etier.business.bi;

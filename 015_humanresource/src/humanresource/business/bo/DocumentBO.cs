@@ -6,7 +6,6 @@ using etier;
 using etier.db;
 using etier.business;
 using humanresource.business.bi;
-using humanresource.business.exceptions;
 #endregion
 
 namespace humanresource.business.bo
@@ -178,7 +177,7 @@ namespace humanresource.business.bo
 						SqlText(DOCUMENTID)+"'";
 
 					IDataParameter param = DBAccessFactory.GetDBAccess(null).CreateParameter(
-						DataProviderType.BINARY);
+						0);
 					param.ParameterName = "@sourcefile";
 					param.Value = byteArray;
 					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL, new IDataParameter[]{param});
@@ -532,7 +531,7 @@ namespace humanresource.business.bo
 			try
 			{
 				string strSQL="update t_document set sourcefile=@photo where documentid='"+SqlText(DOCUMENTID)+"'";
-				IDataParameter param = DBAccessFactory.GetDBAccess(null).CreateParameter(DataProviderType.BINARY);
+				IDataParameter param = DBAccessFactory.GetDBAccess(null).CreateParameter(0);
 				param.ParameterName = "@photo";
 				if (imgarray!=null)
 				{

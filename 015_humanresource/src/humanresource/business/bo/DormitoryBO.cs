@@ -4,7 +4,6 @@ using etier;
 using etier.db;
 using etier.business;
 using humanresource.business.bi;
-using humanresource.business.exceptions;
 
 #endregion
 

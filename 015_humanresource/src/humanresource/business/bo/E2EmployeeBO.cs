@@ -5,13 +5,12 @@ using etier.business;
 using humanresource.business.bi;
 using etier.db;
 using humanresource.business;
-using ABusinessParams;
-using etier.utilities;
 
 
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	/// <summary>
 	/// 考勤机关联的员工信息。
 	/// </summary>

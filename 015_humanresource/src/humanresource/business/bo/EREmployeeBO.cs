@@ -1,10 +1,10 @@
 using System;
 using etier.business;
 using etier.business.common;
-using ABusinessParams;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	/// <summary>
 	/// BOEREmployeeBO with an implementation for CRUD
 	/// </summary>

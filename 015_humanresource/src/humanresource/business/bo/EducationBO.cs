@@ -6,7 +6,6 @@ using etier;
 using etier.db;
 using etier.business;
 using humanresource.business.bi;
-using humanresource.business.exceptions;
 #endregion
 
 namespace humanresource.business.bo
@@ -31,7 +30,7 @@ namespace humanresource.business.bo
 
 			try
 			{
-				string strSql = "select * from (SELECT educationid,v_education.deptid,{0}employeeid,employeeno,employeename,startdate,enddate,degree,shoolname,major,description,b.* FROM v_education left join u_parentdepts on v_education.deptid=u_parentdepts.deptid LEFT OUTER JOIN dbo.t_customercolumn_education b ON  v_education.educationid = b.customercolumn_educationid) a";
+				string strSql = "select * from (SELECT educationid,v_education.deptid,{0}employeeid,employeeno,employeename,startdate,enddate,degree,shoolname,major,description,b.* FROM v_education left join u_parentdepts on v_education.deptid=u_parentdepts.deptid LEFT OUTER JOIN t_customercolumn_education b ON  v_education.educationid = b.customercolumn_educationid) a";
                 etier.business.bi.OrgLevelBI orgLevelBO = etier.business.ABusinessFactory.BusinessFactory.CreateOrgLevelBI();
                 DataView dataViewOrgLevel = orgLevelBO.QueryByCondition(null);
                 if (dataViewOrgLevel == null || dataViewOrgLevel.Count == 0)
@@ -92,7 +91,7 @@ namespace humanresource.business.bo
 			}
 			try
 			{
-				string strSql="SELECT educationid,employeeid,startdate,enddate,degree,shoolname,major,description,b.* FROM t_education LEFT OUTER JOIN dbo.t_customercolumn_education b ON  t_education.educationid = b.customercolumn_educationid";
+				string strSql="SELECT educationid,employeeid,startdate,enddate,degree,shoolname,major,description,b.* FROM t_education LEFT OUTER JOIN t_customercolumn_education b ON  t_education.educationid = b.customercolumn_educationid";
 				strSql += " WHERE employeeid='"+employeeid.Replace("'", "''")+"'";
 				DataView dataViewResult = DBAccessFactory.GetDBAccess(null).QueryDataView(strSql, "t_education");
 

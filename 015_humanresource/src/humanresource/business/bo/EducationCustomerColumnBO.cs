@@ -6,7 +6,6 @@ using etier.business;
 using etier.business.common;
 using humanresource.business;
 using humanresource.business.bi;
-using humanresource.util;
 using System.Collections;
 
 namespace humanresource.business.bo

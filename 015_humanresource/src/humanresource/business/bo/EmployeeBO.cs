@@ -3,20 +3,17 @@ using System.Collections.Generic;
 using System.Text;
 using etier.db;
 using etier.business;
-using etier.data;
 using System.Data;
 using System.Globalization;
 using etier.util;
 using etier.business.common;
 using etier.business.bi;
-using etier.business.ABusinessFactory;
-using humanresource.business.ABusinessFactory;
+using static etier.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using System.Windows.Forms;
-using humanresource.business.AData;
 using humanresource.business.bi;
 using humanresource.business.util;
-using humanresource.business.ABusinessParams;
-using humanresource.business.exception;
+using static humanresource.business.ABusinessParams;
 using etier.util.tools;
 
 namespace humanresource.business.bo
@@ -67,7 +64,7 @@ namespace humanresource.business.bo
         {
             try
             {
-                string strSql = "SELECT COUNT(*) FROM v_employeex a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid";
+                string strSql = "SELECT COUNT(*) FROM v_employeex a LEFT OUTER JOIN t_customercolumn b ON  a.employeeid = b.empid";
 
                 if (strWhere != null && strWhere.Length > 0)
                 {
@@ -609,7 +606,7 @@ namespace humanresource.business.bo
 
             try
             {
-                string strSql = "SELECT a.employeeid,a.deptname, a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.outdate,a.leavetype,a.leavecause,a.description FROM v_employeeall a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN dbo.t_bankaccount c ON a.employeeid = c.employeeid";
+                string strSql = "SELECT a.employeeid,a.deptname, a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.outdate,a.leavetype,a.leavecause,a.description FROM v_employeeall a LEFT OUTER JOIN t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN t_bankaccount c ON a.employeeid = c.employeeid";
 
                 if (strWhere != null && strWhere.Length > 0)
                 {
@@ -683,7 +680,7 @@ namespace humanresource.business.bo
 
             try
             {
-                string strSql = "SELECT a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.年龄,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.详细工龄,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.description FROM v_employeex a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN dbo.t_bankaccount c ON a.employeeid = c.employeeid";
+                string strSql = "SELECT a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.年龄,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.详细工龄,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.description FROM v_employeex a LEFT OUTER JOIN t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN t_bankaccount c ON a.employeeid = c.employeeid";
 
                 orglevelview = _orglevelbi.QueryByCondition(null);
 
@@ -759,7 +756,7 @@ namespace humanresource.business.bo
                     //assume that this is caused by convert birthday to datetime wrongly
                     try
                     {
-                        string strSql = "SELECT a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.年龄,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.详细工龄,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.description FROM v_employeex a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN dbo.t_bankaccount c ON a.employeeid = c.employeeid";
+                        string strSql = "SELECT a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.年龄,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.详细工龄,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.description FROM v_employeex a LEFT OUTER JOIN t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN t_bankaccount c ON a.employeeid = c.employeeid";
 
                         if (orglevelview == null || orglevelview.Count == 0)
                         {
@@ -945,7 +942,7 @@ namespace humanresource.business.bo
 
             try
             {
-                string strSql = "SELECT top 100 a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.年龄,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.详细工龄,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.description FROM v_employeex a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN dbo.t_bankaccount c ON a.employeeid = c.employeeid";
+                string strSql = "SELECT a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.年龄,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.详细工龄,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.description FROM v_employeex a LEFT OUTER JOIN t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN t_bankaccount c ON a.employeeid = c.employeeid";
 
                 orglevelview = _orglevelbi.QueryByCondition(null);
 
@@ -970,7 +967,7 @@ namespace humanresource.business.bo
                     strSql = strSql + " WHERE " + strWhere;
                 }
 
-                strSql += " order by ordernumber,oid,employeeno";
+                strSql += " order by ordernumber,oid,employeeno limit 100";
 
                 dv = DBAccessFactory.GetDBAccess().QueryDataView(strSql, "v_employeewithmultidept");
 
@@ -1018,7 +1015,7 @@ namespace humanresource.business.bo
                 ProcessException("警告", "发现异常，可能是生日格式错误！");
                 try
                 {
-                    string strSql = "SELECT top 100 a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.description FROM v_employee a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN dbo.t_bankaccount c ON a.employeeid = c.employeeid";
+                    string strSql = "SELECT a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,a.tempidcardno,c.accountno, a.birthday,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,b.*,a.status,a.description FROM v_employee a LEFT OUTER JOIN t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN t_bankaccount c ON a.employeeid = c.employeeid";
 
                     if (orglevelview == null || orglevelview.Count == 0)
                     {
@@ -1041,7 +1038,7 @@ namespace humanresource.business.bo
                         strSql = strSql + " WHERE " + strWhere;
                     }
 
-                    strSql += " order by ordernumber,oid,employeeno";
+                    strSql += " order by ordernumber,oid,employeeno limit 100";
 
                     dv = DBAccessFactory.GetDBAccess().QueryDataView(strSql, "v_employeewithmultidept");
 
@@ -1104,7 +1101,7 @@ namespace humanresource.business.bo
 
             try
             {
-                string strSql = "SELECT a.employeeid, {0} a.employeeno,a.employeename,a.positionname,a.岗级,a.薪级,a.basesalary,a.basesalaryfactor,a.positionpay,a.positionpayfactor FROM v_employeeposition a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid";
+                string strSql = "SELECT a.employeeid, {0} a.employeeno,a.employeename,a.positionname,a.岗级,a.薪级,a.basesalary,a.basesalaryfactor,a.positionpay,a.positionpayfactor FROM v_employeeposition a LEFT OUTER JOIN t_customercolumn b ON  a.employeeid = b.empid";
                 DataView orglevelview = _orglevelbi.QueryByCondition(null);
 
                 if (orglevelview == null || orglevelview.Count == 0)
@@ -1355,7 +1352,7 @@ namespace humanresource.business.bo
                     bo.ASSOCIATEDID = EMPLOYEEID;
                     if (isLunarDate)
                     {
-                        bo.REMINDERDATE = DateChange.GetCalendarDate(dtbirthday.ToString(year + "-MM-dd"), DateChange.转换方式.农历转公历);
+                        bo.REMINDERDATE = DateChange.GetCalendarDate(dtbirthday.ToString(year + "-MM-dd"), DateChange.转换方式.阴历转阳历);
                         bo.DESCRIPTION = "阴历日期：" + BIRTHDAY;
                         bo.REMINDERNAME = EMPLOYEENAME + "阴历生日";
                         bo.ISLUNARDATE = "是";
@@ -2121,7 +2118,7 @@ namespace humanresource.business.bo
              DataView dv = null;
             try
             {
-                string strSql = "SELECT a.employeeid,{0} a.employeeno,a.employeename,a.employeetype,a.outdate,a.leavetype,a.leavecause,a.sex,a.idcardno,a.accountno,a.tempidcardno, a.birthday,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.positionpay,a.title,a.positiontype,a.startdate,a.servicelength,a.basesalary,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,a.description,a.status,b.* FROM v_DissEmployee a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid";
+                string strSql = "SELECT a.employeeid,{0} a.employeeno,a.employeename,a.employeetype,a.outdate,a.leavetype,a.leavecause,a.sex,a.idcardno,a.accountno,a.tempidcardno, a.birthday,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.positionpay,a.title,a.positiontype,a.startdate,a.servicelength,a.basesalary,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,a.templength,a.description,a.status,b.* FROM v_DissEmployee a LEFT OUTER JOIN t_customercolumn b ON  a.employeeid = b.empid";
 
                 DataView orglevelview = _orglevelbi.QueryByCondition(null);
 

@@ -1,4 +1,3 @@
-using Excel = Microsoft.Office.Interop.Excel;
 using System;
 using System.Data;
 using etier.util;

@@ -6,14 +6,13 @@ using etier.business.common;
 using etier.db;
 using etier.util;
 
-using humanresource.business.common;
 
 namespace humanresource.business.bo
 {
 	/// <summary>
 	/// EmprecruitBO 
 	/// </summary> 
-	public class EmprecruitBO : DefaultEmprecruitBO, etier.business.common.BaseBI
+	public class EmprecruitBO : DefaultEmprecruitBO, etier.business.common.BaseBI, humanresource.business.bi.EmprecruitBI
 	{  
         private humanresource.business.bi.DeptPositionBI _deptpositionbi = ABusinessFactory.BusinessFactory.DeptPositionBI;
 
@@ -26,7 +25,7 @@ namespace humanresource.business.bo
             DataView dv = null;
             try
             {
-                string strSql="SELECT recruitid,deptid,employeeid,employeename,idcardno,sex,people,birthday,birthplace,tempidcardno,politics,degree,positionname,sourcename,telephone,mobile,email,othercontact,address,contactaddress,resume,indate,currentstate,marriage,lastschool,major,remark,netresumeno,b.* FROM t_emprecruit LEFT OUTER JOIN dbo.t_customercolumn_emprecruit b ON  t_emprecruit.recruitid = b.customercolumn_emprecruitid";
+                string strSql="SELECT recruitid,deptid,employeeid,employeename,idcardno,sex,people,birthday,birthplace,tempidcardno,politics,degree,positionname,sourcename,telephone,mobile,email,othercontact,address,contactaddress,resume,indate,currentstate,marriage,lastschool,major,remark,netresumeno,b.* FROM t_emprecruit LEFT OUTER JOIN t_customercolumn_emprecruit b ON  t_emprecruit.recruitid = b.customercolumn_emprecruitid";
                 if (strWhere!=null && strWhere.Length>0)
                 {
                     strSql+=" WHERE " + strWhere;
@@ -157,11 +156,11 @@ namespace humanresource.business.bo
             bool bl = false;
             try
             {
-                et_environment et = ABusinessParams.BusinessParams;
+                ABusinessParams et = ABusinessParams.BusinessParams;
                 string strsql = et.ConnectionString;
                 string strUpdateSql = "update t_emprecruit set photo=@photo where recruitid='"+ StringConvert.ToSqlString(RECRUITID) + "'";
 
-                System.Data.IDataParameter dbp=DBAccessFactory.GetDBAccess().CreateParameter(DataType.Image);
+                System.Data.IDataParameter dbp=DBAccessFactory.GetDBAccess().CreateParameter(0);
                 dbp.ParameterName = "@photo";
                 if (imgarray !=null)
                 {

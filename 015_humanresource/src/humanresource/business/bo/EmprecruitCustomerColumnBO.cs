@@ -7,7 +7,6 @@ using etier.util;
 using etier.business;
 using etier.business.common;
 using humanresource.business.bi;
-using humanresource.business.common;
 namespace humanresource.business.bo
 {
 	/// <summary>

@@ -2,8 +2,6 @@ using etier.business;
 using etier.business.common;
 using etier.db;
 using humanresource.business.bi;
-using humanresource.business.dao;
-using humanresource.vo;
 
 namespace humanresource.business.bo
 {

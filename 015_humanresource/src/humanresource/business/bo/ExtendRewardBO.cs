@@ -3,9 +3,7 @@ using System.Data;
 using etier.business;
 using etier.business.bo;
 using etier.util;
-using etier.publicvoucher.business.bi;
 using humanresource.business.bi;
-using etier.business.ra;
 using etier.business.bi;
 namespace humanresource.business.bo
 {

@@ -5,7 +5,6 @@ using etier.business.bo;
 using etier.business.bi;
 using etier.business ;
 using humanresource.business;
-using humanresource.util;
 using humanresource.business.bi;
 
 namespace humanresource.business.bo

@@ -1,10 +1,10 @@
 using System;
 using System.Data;
 using etier.db;
+using DBAccess = etier.db.IDBAccess;
 using etier.business;
 using etier.business.bi;
 using etier.business.bo;
-using etier.exception;
 using etier.util;
 using etier.util.tools;
 using humanresource.business.bi;
@@ -67,14 +67,14 @@ namespace humanresource.business.bo
                             if (ISLUNARDATE == "是")
                             {
                                 //首先将相应日期转换为公历
-                                reminderdate = DateTime.Parse(DateChange.GetCalendarDate(REMINDERDATE, DateChange.转换方式.农历转公历));
-                                enddate = DateTime.Parse(DateChange.GetCalendarDate(ENDDATE, DateChange.转换方式.农历转公历));
-                                alertdate = DateTime.Parse(DateChange.GetCalendarDate(ALERTDATE, DateChange.转换方式.农历转公历));
+                                reminderdate = DateTime.Parse(DateChange.GetCalendarDate(REMINDERDATE, DateChange.转换方式.阴历转阳历));
+                                enddate = DateTime.Parse(DateChange.GetCalendarDate(ENDDATE, DateChange.转换方式.阴历转阳历));
+                                alertdate = DateTime.Parse(DateChange.GetCalendarDate(ALERTDATE, DateChange.转换方式.阴历转阳历));
 
                                 //然后在农历上加1年
-                                REMINDERDATE = DateChange.GetCalendarDate(reminderdate.AddYears(1).ToString("yyyy-MM-dd"), DateChange.转换方式.公历转农历);
-                                ENDDATE = DateChange.GetCalendarDate(enddate.AddYears(1).ToString("yyyy-MM-dd"), DateChange.转换方式.公历转农历);
-                                ALERTDATE = DateChange.GetCalendarDate(alertdate.AddYears(1).ToString("yyyy-MM-dd"), DateChange.转换方式.公历转农历);
+                                REMINDERDATE = DateChange.GetCalendarDate(reminderdate.AddYears(1).ToString("yyyy-MM-dd"), DateChange.转换方式.阳历转阴历);
+                                ENDDATE = DateChange.GetCalendarDate(enddate.AddYears(1).ToString("yyyy-MM-dd"), DateChange.转换方式.阳历转阴历);
+                                ALERTDATE = DateChange.GetCalendarDate(alertdate.AddYears(1).ToString("yyyy-MM-dd"), DateChange.转换方式.阳历转阴历);
                             }
                             else
                             {

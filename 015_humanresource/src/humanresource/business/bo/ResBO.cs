@@ -1,6 +1,5 @@
 using etier.business;
 using etier.db;
-using etier.exception;
 using etier.util;
 using humanresource.business.bi;
 

@@ -3,7 +3,6 @@ using System.Data;
 using etier.db;
 using etier.business;
 using etier.business.bi;
-using etier.exception;
 using etier.util;
 using humanresource.business.bi;
 

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using etier.db;
 using etier.business;
 using etier.business.bi;
-using etier.exception;
 using etier.util;
 using humanresource.business.bi;
 using humanresource.business.bo;

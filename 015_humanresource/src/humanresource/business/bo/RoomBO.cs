@@ -3,12 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using etier;
 using etier.db;
-using etier.businesslogic;
-using etier.businessdefaultobject;
 using etier.business;
-using etier.exceptionhandling;
 using humanresource.business.bi;
-using ABusinessFactory;
 
 namespace humanresource.business.bo
 {
@@ -26,7 +22,7 @@ namespace humanresource.business.bo
 			DataView result = null;
 			try
 			{
-                string sqlstr = @"SELECT roomid,dormitoryid,dormitoryname,roomno,status,bednumber,honor,equipment,description,deptid FROM (SELECT dbo.t_room.*, dbo.t_dormitory.dormitoryname FROM dbo.t_room LEFT OUTER JOIN dbo.t_dormitory ON dbo.t_room.dormitoryid = dbo.t_dormitory.dormitoryid) a";
+                string sqlstr = @"SELECT roomid,dormitoryid,dormitoryname,roomno,status,bednumber,honor,equipment,description,deptid FROM (SELECT t_room.*, t_dormitory.dormitoryname FROM t_room LEFT OUTER JOIN t_dormitory ON t_room.dormitoryid = t_dormitory.dormitoryid) a";
 				if(strWhere!=null && strWhere.Length!=0)
 				{
 					 sqlstr += " WHERE "+strWhere;

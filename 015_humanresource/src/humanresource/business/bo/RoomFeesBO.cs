@@ -3,13 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using etier;
 using etier.db;
-using etier.businesslogic;
-using etier.businessdefaultobject;
 using etier.business;
-using etier.datahelper;
-using etier.exceptionhandling;
 using humanresource.business.bi;
-using ABusinessFactory;
 using System.Collections;
 
 namespace humanresource.business.bo
@@ -28,7 +23,7 @@ namespace humanresource.business.bo
 			DataView result = null;
 			try
 			{
-                string sqlstr = "SELECT roomfeesid,roomfeesmonth,roomid,dormitoryname,roomno,watermeterstart,watermeterend,waterprice,waterfees,elecmeterstart,elecmeterend,elecprice,elecfees,managefees,iscounted,description from (SELECT dbo.t_roomfees.*, dbo.t_room.deptid, dbo.t_room.roomno,dbo.t_dormitory.dormitoryname, dbo.t_room.bednumber FROM dbo.t_dormitory RIGHT OUTER JOIN dbo.t_room ON dbo.t_dormitory.dormitoryid = dbo.t_room.dormitoryid RIGHT OUTER JOIN dbo.t_roomfees ON dbo.t_room.roomid = dbo.t_roomfees.roomid ) a";
+                string sqlstr = "SELECT roomfeesid,roomfeesmonth,roomid,dormitoryname,roomno,watermeterstart,watermeterend,waterprice,waterfees,elecmeterstart,elecmeterend,elecprice,elecfees,managefees,iscounted,description from (SELECT t_roomfees.*, t_room.deptid, t_room.roomno,t_dormitory.dormitoryname, t_room.bednumber FROM t_dormitory RIGHT OUTER JOIN t_room ON t_dormitory.dormitoryid = t_room.dormitoryid RIGHT OUTER JOIN t_roomfees ON t_room.roomid = t_roomfees.roomid ) a";
 				if(strWhere!=null && strWhere.Length!=0)
 				{
 					 sqlstr += " WHERE "+strWhere;
@@ -113,7 +108,7 @@ namespace humanresource.business.bo
             decimal result = new decimal(0);
             try
             {
-                string sqlstr = "select top 1 managefees from t_roomfees where roomid='" + EscapeSql(roomid) + "' order by ROOMFEESMONTH desc";
+                string sqlstr = "select managefees from t_roomfees where roomid='" + EscapeSql(roomid) + "' order by ROOMFEESMONTH desc limit 1";
 
                 object[] oResult = DBAccessFactory.GetDBAccess().QueryOneRecord(sqlstr);
 

@@ -1,10 +1,7 @@
 using System.Data;
 using etier;
 using etier.db;
-using etier.businesslogic;
-using etier.businessdefaultobject;
 using etier.business;
-using etier.exceptionhandling;
 using humanresource.business.bi;
 
 namespace humanresource.business.bo

@@ -2,11 +2,7 @@ using System;
 using System.Data;
 using etier;
 using etier.db;
-using etier.businesslogic;
-using etier.businessdefaultobject;
 using etier.business;
-using ABusinessFactory;
-using etier.exceptionhandling;
 using humanresource.business.bi;
 
 namespace humanresource.business.bo
@@ -25,7 +21,7 @@ namespace humanresource.business.bo
 			DataView result = null;
 			try
 			{
-				string sqlstr = @"SELECT trainingid,{0} employeeid,employeeno, employeename, trainingplanid,startdate,enddate,starttime,endtime,coursename,trainingtype,trainingmode,trainingorg,teacher,trainingplace,purpose,description,isstay, staydate,trainingfees,companypaid,selfpaid,result,ispassed,comment,certification,b.* FROM v_training LEFT OUTER JOIN dbo.t_customercolumn_training b ON  v_training.trainingid = b.customercolumn_trainingid";
+				string sqlstr = @"SELECT trainingid,{0} employeeid,employeeno, employeename, trainingplanid,startdate,enddate,starttime,endtime,coursename,trainingtype,trainingmode,trainingorg,teacher,trainingplace,purpose,description,isstay, staydate,trainingfees,companypaid,selfpaid,result,ispassed,comment,certification,b.* FROM v_training LEFT OUTER JOIN t_customercolumn_training b ON  v_training.trainingid = b.customercolumn_trainingid";
                 etier.business.bi.OrgLevelBI levelbi = etier.business.ABusinessFactory.BusinessFactory.CreateOrgLevelBI();
                 DataView dv = levelbi.QueryByCondition(null);
 

@@ -5,9 +5,9 @@ using etier.db;
 using etier.util;
 using etier.business;
 using etier.business.common;
-using etier.business.service;
 using humanresource.business;
 using humanresource.business.bi;
+using static humanresource.business.ABusinessFactory;
 namespace humanresource.business.bo
 {
 	public class TrainingCustomerColumnBO:CustomerColumnBI,BaseBI

@@ -6,8 +6,6 @@ using etier.business;
 using etier.business.common;
 using humanresource.business;
 using humanresource.business.bi;
-using humanresource.business.bo.Default;
-using humanresource.util.floatutil;
 
 namespace humanresource.business.bo
 {

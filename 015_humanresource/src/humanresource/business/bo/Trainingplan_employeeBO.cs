@@ -1,10 +1,10 @@
 using etier.business;
-using etier.business.service;
 using etier.util;
 using humanresource.business.bi;
+using static humanresource.business.ABusinessFactory;
 namespace humanresource.business.bo
 {
-    public class Trainingplan_employeeBO:Default.DefaultTrainingplan_employeeBO,Trainingplan_employeeBI
+    public class Trainingplan_employeeBO:DefaultTrainingplan_employeeBO,Trainingplan_employeeBI
     {
         public Trainingplan_employeeBO()
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using humanresource.util.reference;
 using humanresource.business.bi;
 
 namespace humanresource.business.bo
@@ -137,8 +136,8 @@ namespace humanresource.business.bo
 				string str = "";
 				for(int i=0;i<items.Length;i++)
 				{
-					str += ", (select top 1 beforevalue from t_transferdetail where t_transferdetail.transferid=v_transfer.transferid and t_transferdetail.transferitem='"+SqlText(items[i])+"') as [异动前"+SqlName(items[i])+"]";
-					str += ", (select top 1 aftervalue from t_transferdetail where t_transferdetail.transferid=v_transfer.transferid and t_transferdetail.transferitem='"+SqlText(items[i])+"') as [异动后"+SqlName(items[i])+"]";
+					str += ", (select beforevalue from t_transferdetail where t_transferdetail.transferid=v_transfer.transferid and t_transferdetail.transferitem='"+SqlText(items[i])+"' limit 1) as [异动前"+SqlName(items[i])+"]";
+					str += ", (select aftervalue from t_transferdetail where t_transferdetail.transferid=v_transfer.transferid and t_transferdetail.transferitem='"+SqlText(items[i])+"' limit 1) as [异动后"+SqlName(items[i])+"]";
 				}
 
 				SQL = SQL.Replace("{0}",str);

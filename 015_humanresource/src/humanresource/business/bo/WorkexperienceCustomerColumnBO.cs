@@ -1,4 +1,3 @@
-using FormDesign;
 using System;
 using System.Data;
 using System.Collections;
@@ -7,7 +6,6 @@ using etier.business.bo;
 using etier.business.bi;
 using etier.business.common;
 using etier.db;
-using etier.exportdata;
 using etier.util;
 using humanresource.business.bi;
 namespace humanresource.business.bo

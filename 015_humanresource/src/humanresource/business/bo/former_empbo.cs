@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
 using etier;
-using etier.log;
 using etier.db;
 using etier.business;
 using humanresource.business.bi;
 using humanresource.business.bo;
-using humanresource.business.da;
 using etier.util;
 
 

@@ -1,6 +1,5 @@
 using System.Data;
 using etier.business;
-using etier.data;
 using hr.business.bi;
 using humanresource.business;
 using humanresource.business.bi;

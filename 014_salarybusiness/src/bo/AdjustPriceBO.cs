@@ -1,0 +1,14 @@
+using salary.business.bi;
+
+namespace salary.business.bo
+{
+	/// <summary>
+	/// 调价
+	/// </summary>
+	public class AdjustPriceBO : DefaultAdjustPriceBO, AdjustPriceBI
+	{
+		public AdjustPriceBO()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace humanresource.business.bi
+{
+	/// <summary>
+	/// BusinessInterface for EmployeeHistory: 员工历史
+	/// </summary>
+	public interface EmployeeHistoryBI : EmployeeBI, etier.business.BusinessInterface, etier.business.common.BaseBI
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace humanresource.business.bi
+{
+	/// <summary>
+	/// BusinessInterface for Teacher: 讲师
+	/// </summary>
+	public interface TeacherBI : DefaultTeacherBI, etier.business.BusinessInterface, etier.business.common.BaseBI
+	{
+	}
+}

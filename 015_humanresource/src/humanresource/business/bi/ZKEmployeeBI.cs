@@ -1,0 +1,9 @@
+namespace humanresource.business.bi
+{
+	/// <summary>
+	/// BusinessInterface for ZKEmployee: 考勤机员工
+	/// </summary>
+	public interface ZKEmployeeBI : DefaultZKUserInfoBI, etier.business.BusinessInterface, etier.business.common.BaseBI
+	{
+	}
+}

@@ -1,0 +1,56 @@
+#!/bin/bash
+# One command for the suite on a clean checkout (Debian, as root):
+#   ./build.sh test           install what is needed, build everything, run the tests
+#   ./build.sh run            build and start the main program (HumanResource.exe)
+#   ./build.sh attretrieve    build and start the punch-record collection tool (AttRetrieve.exe)
+#   ./build.sh clientupdater  build and start the client updater (ClientUpdater.exe)
+# MariaDB (db/start.sh, 127.0.0.1:3306) and, when no DISPLAY is set, Xvfb :99 are started as needed.
+set -e
+cd "$(dirname "$0")"
+ROOT="$(pwd)"
+
+install() {
+  local need=""
+  command -v mono >/dev/null 2>&1 || need="$need mono-complete"
+  command -v Xvfb >/dev/null 2>&1 || need="$need xvfb"
+  command -v mariadbd >/dev/null 2>&1 || need="$need mariadb-server"
+  command -v xauth >/dev/null 2>&1 || need="$need xauth"
+  if [ -n "$need" ]; then
+    apt-get update -qq
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
+  fi
+}
+
+display() {
+  if [ -z "$DISPLAY" ]; then
+    export DISPLAY=:99
+    if ! xdpyinfo -display :99 >/dev/null 2>&1 && ! pgrep -f "Xvfb :99" >/dev/null; then
+      (Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &)
+      sleep 2
+    fi
+  fi
+}
+
+build() {
+  dotnet build "$ROOT/HumanResource.slnx" -nologo -v q -clp:ErrorsOnly
+}
+
+case "${1:-test}" in
+  test)
+    install; bash db/start.sh; display; build
+    dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo -v q --logger "console;verbosity=normal"
+    ;;
+  run)
+    install; bash db/start.sh; display; build
+    cd HumanResource/bin/Debug && exec mono HumanResource.exe
+    ;;
+  attretrieve)
+    install; bash db/start.sh; display; build
+    cd 002_attcommbi/bin/Debug && exec mono AttRetrieve.exe
+    ;;
+  clientupdater)
+    install; bash db/start.sh; display; build
+    cd 006_etier/src/ClientUpdater/bin/Debug && exec mono ClientUpdater.exe
+    ;;
+  *) echo "usage: $0 [test|run|attretrieve|clientupdater]"; exit 2 ;;
+esac

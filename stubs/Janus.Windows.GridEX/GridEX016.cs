@@ -1,0 +1,332 @@
+// Stand-in for the Janus GridEX grid assembly (Janus.Windows.GridEX): further members 016's screens call,
+// written from those callers (row formatting, value lists, format conditions, column sets, edit settings).
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Janus.Windows.GridEX
+{
+	public delegate void RowLoadEventHandler(object sender, RowLoadEventArgs e);
+
+	public partial class RowLoadEventArgs : EventArgs
+	{
+		private GridEXRow _row;
+
+		public RowLoadEventArgs(GridEXRow row)
+		{
+			_row = row;
+		}
+
+		public GridEXRow Row
+		{
+			get { return _row; }
+		}
+	}
+
+	/// <summary>The look of the grid's buttons and editors.</summary>
+	public partial class GridEXControlStyle
+	{
+		private ButtonAppearance _buttonAppearance = ButtonAppearance.Regular;
+
+		public ButtonAppearance ButtonAppearance
+		{
+			get { return _buttonAppearance; }
+			set { _buttonAppearance = value; }
+		}
+	}
+
+	public partial class GridEX
+	{
+		private GridEXControlStyle _controlStyle = new GridEXControlStyle();
+		private GridEXControlStyle _editorsControlStyle = new GridEXControlStyle();
+		private InheritableBoolean _allowDelete = InheritableBoolean.False;
+		private InheritableBoolean _allowAddNew = InheritableBoolean.False;
+		private InheritableBoolean _totalRow = InheritableBoolean.False;
+		private InheritableBoolean _hideColumnsWhenGrouped = InheritableBoolean.Default;
+		private GroupTotals _groupTotals = GroupTotals.Default;
+		private GroupMode _groupMode = GroupMode.Default;
+		private EnterKeyBehavior _enterKeyBehavior = EnterKeyBehavior.None;
+		private TabKeyBehavior _tabKeyBehavior = TabKeyBehavior.NextControl;
+		private bool _acceptsEscape = true;
+		private int _cardWidth = 0;
+		private ImageList _externalImageList = null;
+
+		/// <summary>Raised before a row is painted, so the caller can set its captions and styles.</summary>
+		public event RowLoadEventHandler FormattingRow;
+
+		protected override void OnRowPrePaint(DataGridViewRowPrePaintEventArgs e)
+		{
+			if (FormattingRow != null && e.RowIndex >= 0)
+			{
+				FormattingRow(this, new RowLoadEventArgs(new GridEXRow(this, e.RowIndex)));
+			}
+			base.OnRowPrePaint(e);
+		}
+
+		public GridEXControlStyle ControlStyle { get { return _controlStyle; } }
+		public GridEXControlStyle EditorsControlStyle { get { return _editorsControlStyle; } }
+
+		public InheritableBoolean AllowDelete
+		{
+			get { return _allowDelete; }
+			set { _allowDelete = value; AllowUserToDeleteRows = value == InheritableBoolean.True; }
+		}
+
+		public InheritableBoolean AllowAddNew
+		{
+			get { return _allowAddNew; }
+			set { _allowAddNew = value; AllowUserToAddRows = value == InheritableBoolean.True && !ReadOnly; }
+		}
+
+		/// <summary>Whether a total row is wanted under the records (the column totals of AggregateFunction).</summary>
+		public InheritableBoolean TotalRow { get { return _totalRow; } set { _totalRow = value; } }
+		public InheritableBoolean HideColumnsWhenGrouped { get { return _hideColumnsWhenGrouped; } set { _hideColumnsWhenGrouped = value; } }
+		public GroupTotals GroupTotals { get { return _groupTotals; } set { _groupTotals = value; } }
+		public GroupMode GroupMode { get { return _groupMode; } set { _groupMode = value; } }
+		public EnterKeyBehavior EnterKeyBehavior { get { return _enterKeyBehavior; } set { _enterKeyBehavior = value; } }
+		public TabKeyBehavior TabKeyBehavior
+		{
+			get { return _tabKeyBehavior; }
+			set { _tabKeyBehavior = value; StandardTab = value == TabKeyBehavior.NextControl; }
+		}
+		public bool AcceptsEscape { get { return _acceptsEscape; } set { _acceptsEscape = value; } }
+		public int CardWidth { get { return _cardWidth; } set { _cardWidth = value; } }
+		public ImageList ExternalImageList { get { return _externalImageList; } set { _externalImageList = value; } }
+		public bool AllowColumnDrag { get { return AllowUserToOrderColumns; } set { AllowUserToOrderColumns = value; } }
+
+		/// <summary>Deletes the selected records (the current one when none is selected) from the data source.</summary>
+		public void Delete()
+		{
+			ArrayList items = new ArrayList();
+			foreach (DataGridViewRow row in SelectedRows)
+			{
+				if (!row.IsNewRow && row.DataBoundItem != null) items.Add(row.DataBoundItem);
+			}
+			if (items.Count == 0 && CurrentRow != null && !CurrentRow.IsNewRow && CurrentRow.DataBoundItem != null)
+			{
+				items.Add(CurrentRow.DataBoundItem);
+			}
+			foreach (object item in items)
+			{
+				DataRowView drv = item as DataRowView;
+				if (drv != null) drv.Delete();
+			}
+		}
+	}
+
+	public partial class GridEXRow
+	{
+		private string _cardCaptionText = "";
+
+		/// <summary>The caption of the row's card in card view.</summary>
+		public string CardCaptionText
+		{
+			get { return _cardCaptionText; }
+			set { _cardCaptionText = value; }
+		}
+
+		public void BeginEdit()
+		{
+			DataRowView drv = DataRow as DataRowView;
+			if (drv != null) drv.BeginEdit();
+		}
+
+		public void EndEdit()
+		{
+			DataRowView drv = DataRow as DataRowView;
+			if (drv != null) drv.EndEdit();
+		}
+	}
+
+	public partial class GridEXValueListItem
+	{
+		private object _value;
+		private string _text;
+		private int _imageIndex = -1;
+
+		public GridEXValueListItem(object value, string text)
+		{
+			_value = value;
+			_text = text;
+		}
+
+		public GridEXValueListItem(object value, string text, int imageIndex) : this(value, text)
+		{
+			_imageIndex = imageIndex;
+		}
+
+		public object Value { get { return _value; } }
+		public string Text { get { return _text; } }
+		public int ImageIndex { get { return _imageIndex; } }
+		public override string ToString() { return _text; }
+	}
+
+	/// <summary>The values a column offers; the grid shows the item text for a stored value.</summary>
+	public partial class GridEXValueListItemCollection : CollectionBase
+	{
+		public int Add(GridEXValueListItem item) { return List.Add(item); }
+		public GridEXValueListItem this[int index] { get { return (GridEXValueListItem)List[index]; } }
+
+		public string GetText(object value)
+		{
+			foreach (GridEXValueListItem item in List)
+			{
+				if (object.Equals(item.Value, value) || (item.Value != null && value != null && item.Value.ToString() == value.ToString()))
+					return item.Text;
+			}
+			return null;
+		}
+	}
+
+	public partial class GridEXColumn
+	{
+		private GridEXValueListItemCollection _valueList = new GridEXValueListItemCollection();
+		private bool _hasValueList = false;
+		private object _defaultValue = null;
+		private EditTarget _editTarget = EditTarget.Value;
+		private string _inputMask = "";
+		private FormatMode _formatMode = FormatMode.Automatic;
+		private ColumnType _columnType = ColumnType.Text;
+
+		public GridEXValueListItemCollection ValueList { get { return _valueList; } }
+		public bool HasValueList { get { return _hasValueList; } set { _hasValueList = value; } }
+		/// <summary>The value a new record gets in this column.</summary>
+		public object DefaultValue { get { return _defaultValue; } set { _defaultValue = value; } }
+		public EditTarget EditTarget { get { return _editTarget; } set { _editTarget = value; } }
+		public string InputMask { get { return _inputMask; } set { _inputMask = value == null ? "" : value; } }
+		public FormatMode FormatMode { get { return _formatMode; } set { _formatMode = value; } }
+		public ColumnType ColumnType { get { return _columnType; } set { _columnType = value; } }
+	}
+
+	public partial class GridEXFormatStyle
+	{
+		private TextAlignment _textAlignment = TextAlignment.Empty;
+
+		public TextAlignment TextAlignment { get { return _textAlignment; } set { _textAlignment = value; } }
+	}
+
+	/// <summary>Rows whose value in Column meets the condition get FormatStyle.</summary>
+	public partial class GridEXFormatCondition
+	{
+		private GridEXColumn _column;
+		private ConditionOperator _operator;
+		private object _value1;
+		private object _value2;
+		private GridEXFormatStyle _formatStyle = new GridEXFormatStyle();
+
+		public GridEXFormatCondition(GridEXColumn column, ConditionOperator conditionOperator, object value1)
+		{
+			_column = column;
+			_operator = conditionOperator;
+			_value1 = value1;
+		}
+
+		public GridEXFormatCondition(GridEXColumn column, ConditionOperator conditionOperator, object value1, object value2) : this(column, conditionOperator, value1)
+		{
+			_value2 = value2;
+		}
+
+		public GridEXColumn Column { get { return _column; } }
+		public ConditionOperator ConditionOperator { get { return _operator; } }
+		public object Value1 { get { return _value1; } }
+		public object Value2 { get { return _value2; } }
+		public GridEXFormatStyle FormatStyle { get { return _formatStyle; } }
+
+		/// <summary>Whether a cell value meets the condition (text compare; Between is inclusive).</summary>
+		public bool Matches(object value)
+		{
+			string v = value == null || value == DBNull.Value ? "" : value.ToString();
+			string a = _value1 == null ? "" : _value1.ToString();
+			string b = _value2 == null ? "" : _value2.ToString();
+			switch (_operator)
+			{
+				case ConditionOperator.Equal: return v == a;
+				case ConditionOperator.NotEqual: return v != a;
+				case ConditionOperator.Contains: return v.IndexOf(a) >= 0;
+				case ConditionOperator.BeginsWith: return v.StartsWith(a);
+				case ConditionOperator.EndsWith: return v.EndsWith(a);
+				case ConditionOperator.IsEmpty: return v.Length == 0;
+				case ConditionOperator.NotIsEmpty: return v.Length > 0;
+				case ConditionOperator.Between: return v.Length > 0 && string.CompareOrdinal(v, a) >= 0 && string.CompareOrdinal(v, b) <= 0;
+				case ConditionOperator.GreaterThan: return string.CompareOrdinal(v, a) > 0;
+				case ConditionOperator.GreaterThanOrEqualTo: return string.CompareOrdinal(v, a) >= 0;
+				case ConditionOperator.LessThan: return string.CompareOrdinal(v, a) < 0;
+				case ConditionOperator.LessThanOrEqualTo: return string.CompareOrdinal(v, a) <= 0;
+			}
+			return false;
+		}
+	}
+
+	public partial class GridEXFormatConditionCollection : CollectionBase
+	{
+		private GridEXTable _table;
+
+		internal GridEXFormatConditionCollection(GridEXTable table) { _table = table; }
+
+		public int Add(GridEXFormatCondition condition)
+		{
+			int i = List.Add(condition);
+			if (_table.GridEX != null) _table.GridEX.Invalidate();
+			return i;
+		}
+
+		public GridEXFormatCondition this[int index] { get { return (GridEXFormatCondition)List[index]; } }
+	}
+
+	/// <summary>A captioned band of columns over the column headers.</summary>
+	public partial class GridEXColumnSet
+	{
+		private string _caption = "";
+		private int _columnCount = 1;
+		private ArrayList _columns = new ArrayList();
+
+		public string Caption { get { return _caption; } set { _caption = value; } }
+		public int ColumnCount { get { return _columnCount; } set { _columnCount = value; } }
+		public ArrayList Columns { get { return _columns; } }
+
+		public void Add(GridEXColumn column, int row, int col, int rowSpan, int colSpan)
+		{
+			if (column != null) _columns.Add(column);
+		}
+	}
+
+	public partial class GridEXColumnSetCollection : CollectionBase
+	{
+		public GridEXColumnSet Add()
+		{
+			GridEXColumnSet set = new GridEXColumnSet();
+			List.Add(set);
+			return set;
+		}
+
+		public GridEXColumnSet this[int index] { get { return (GridEXColumnSet)List[index]; } }
+	}
+
+	public partial class GridEXTable
+	{
+		private GridEXFormatConditionCollection _formatConditions;
+		private GridEXColumnSetCollection _columnSets = new GridEXColumnSetCollection();
+		private int _columnSetRowCount = 1;
+		private bool _useGroupCondition = false;
+		private InheritableBoolean _columnSetHeaders = InheritableBoolean.Default;
+		private CellLayoutMode _cellLayoutMode = CellLayoutMode.UseColumns;
+
+		public GridEXFormatConditionCollection FormatConditions
+		{
+			get
+			{
+				if (_formatConditions == null) _formatConditions = new GridEXFormatConditionCollection(this);
+				return _formatConditions;
+			}
+		}
+
+		public GridEXColumnSetCollection ColumnSets { get { return _columnSets; } }
+		public int ColumnSetRowCount { get { return _columnSetRowCount; } set { _columnSetRowCount = value; } }
+		public bool UseGroupCondition { get { return _useGroupCondition; } set { _useGroupCondition = value; } }
+		public InheritableBoolean ColumnSetHeaders { get { return _columnSetHeaders; } set { _columnSetHeaders = value; } }
+		public CellLayoutMode CellLayoutMode { get { return _cellLayoutMode; } set { _cellLayoutMode = value; } }
+	}
+}

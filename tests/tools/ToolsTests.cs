@@ -1,0 +1,111 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using etier.business.bi;
+using etier.business.bo;
+using etier.db;
+using etier.util.system;
+using etier.util.zip;
+using att.tools;
+using att.tools.dataset;
+using Xunit;
+
+namespace Tests.tools
+{
+	/// <summary>
+	/// The two tools' jobs through their own classes, against MariaDB hrdb as the program's App.config sets it:
+	/// ClientUpdater publishes a version's files to the update tables and a client brings them down;
+	/// AttRetrieve's scheduled collection takes the punches off the stand-in clock at 127.0.0.1 into t_attrecord.
+	/// </summary>
+	public class ToolsTests
+	{
+		private readonly IDBAccess _db;
+		private readonly string _id = DateTime.Now.Ticks.ToString().Substring(9);
+
+		public ToolsTests()
+		{
+			GlobalParams.applicationName = HumanResource.Program.APPLICATIONNAME;
+			Assert.True(HumanResource.Program.InitConnection());
+			_db = DBAccessFactory.GetDBAccess();
+		}
+
+		[Fact]
+		public void ClientUpdaterPublishesAVersionAndAClientDownloadsIt()
+		{
+			string version = "TOOLSTEST." + _id + ".1";
+			string olddir = Environment.CurrentDirectory;
+			string dir = Path.Combine(Path.GetTempPath(), "toolstest" + _id);
+			Directory.CreateDirectory(Path.Combine(dir, "docs"));
+			try
+			{
+				// ClientUpdaterForm works in its own folder: "更新服务器" packs filelist's files into "updatefiles" and stores it,
+				// "更新本地" brings "updatefiles" down and unpacks it.
+				Environment.CurrentDirectory = dir;
+				File.WriteAllText("docs/notes.txt", "version 1");
+				ZipUtility.Zip("updatefiles", new string[] { "docs/notes.txt" }, ".", null, ZipUtility.CompressLevel.Best);
+				Assert.True(new UpdateFileBO().UpdateServerVersionNo(version, new string[] { "updatefiles" }));
+				Assert.Equal(version, new VersionBO().GetMaxVersionNO("TOOLSTEST", _id));
+
+				File.Delete("updatefiles");
+				File.Delete("docs/notes.txt");
+				Assert.True(new UpdateFileBO().DownloadFilesByVersionNo(version, null));
+				ZipUtility.Unzip(".", "updatefiles", null);
+				Assert.Equal("version 1", File.ReadAllText("docs/notes.txt"));
+			}
+			finally
+			{
+				Environment.CurrentDirectory = olddir;
+				Directory.Delete(dir, true);
+				_db.ExecNonQuery("delete from s_updatefile where versionnos='" + version + "'");
+				_db.ExecNonQuery("delete from s_version where versionno='" + version + "'");
+			}
+		}
+
+		[Fact]
+		public void AttRetrieveCollectsThePunchesOfTheSelectedClockAtTheSetTime()
+		{
+			int port = 14370;
+			try
+			{
+				_db.ExecNonQuery("insert into t_employee(employeeid,employeeno,employeename,startdate) values('" + _id + "','" + _id + "','采集测试','2020-01-01')");
+				_db.ExecNonQuery("insert into t_attuserinfo(attuserinfoid,employeeid,enrollno) values('" + _id + "','" + _id + "','" + _id + "')");
+				_db.ExecNonQuery("insert into t_attmachine(attmachineid,attmachineno,machinename,connecttype,ipaddress,ipport,sdktype) values('" + _id + "','1','采集测试机','TCP/IP','127.0.0.1','" + port + "','中控-10')");
+				zkemkeeper.CZKEM.Punch("127.0.0.1", port, _id, new DateTime(2026, 3, 2, 8, 1, 0), 1);
+				zkemkeeper.CZKEM.Punch("127.0.0.1", port, _id, new DateTime(2026, 3, 2, 17, 5, 0), 1);
+
+				// attretrieve.xml as the form saves it: the machine chosen and one collection time, already due.
+				AttRetrieveForm form = new AttRetrieveForm();
+				DSSetting setting = new DSSetting();
+				setting.Parameters.AddParametersRow("选中考勤机", _id);
+				Set(form, "_dssetting", setting);
+				Set(form, "_altimes", new ArrayList(new string[] { "00:00" }));
+				Set(form, "_htRecalDaily", new Hashtable { { "00:00", false } });
+				Set(form, "_htRecalMonth", new Hashtable { { "00:00", false } });
+				Set(form, "_nextdate", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
+				typeof(AttRetrieveForm).GetMethod("tmrCompareTime_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+				form.Dispose();
+
+				DataView dv = _db.QueryDataView("select checkdate,checktime from t_attrecord where employeeid='" + _id + "' order by checktime", "t_attrecord");
+				Assert.Equal(2, dv.Count);
+				Assert.Equal("2026-03-02", dv[0]["checkdate"].ToString());
+				Assert.Equal("08:01", dv[0]["checktime"].ToString().Substring(0, 5));
+				Assert.Equal("17:05", dv[1]["checktime"].ToString().Substring(0, 5));
+			}
+			finally
+			{
+				_db.ExecNonQuery("delete from t_attrecord where employeeid='" + _id + "'");
+				_db.ExecNonQuery("delete from t_attrawrecord where attmachineid='" + _id + "'");
+				_db.ExecNonQuery("delete from t_attmachine where attmachineid='" + _id + "'");
+				_db.ExecNonQuery("delete from t_attuserinfo where employeeid='" + _id + "'");
+				_db.ExecNonQuery("delete from t_employee where employeeid='" + _id + "'");
+			}
+		}
+
+		private static void Set(object o, string field, object value)
+		{
+			o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+		}
+	}
+}
