@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using etier.db;
 using etier.util.system;
+using humanresource.business;
 
 namespace HumanResource
 {
@@ -33,16 +34,19 @@ namespace HumanResource
 		}
 
 		/// <summary>
-		/// 从程序配置(App.config)读取数据库类型和连接字符串
+		/// 从程序配置(App.config)读取连接字符串和数据库类型，初始化业务参数
 		/// </summary>
 		public static bool InitConnection()
 		{
-			string connect = ConnectInfo.GetConnectInfo(GlobalParams.applicationName);
+			string connect = HumanResource.Util.ConnectInfo.GetConnectInfo();
 			if (connect == null || connect.Length == 0)
 				return false;
-			GlobalParams.dbConnectionString = connect;
-			string dbtype = AppConfiguration.GetValue("dbtype");
-			GlobalParams.dbType = (dbtype == null || dbtype.Length == 0) ? new DBConnection(connect).DBType : int.Parse(dbtype);
+			if (!ABusinessParams.BusinessParams.InitParams())
+				return false;
+			// DBConnection 只能从连接字符串分辨 SQL Server、Access 和 WebService，数据库类型由配置给出
+			int dbtype = ConnectInfo.GetDBType(GlobalParams.applicationName);
+			if (dbtype >= 0)
+				GlobalParams.dbType = dbtype;
 			DBAccessFactory.Reset();
 			return true;
 		}

@@ -499,56 +499,56 @@ CREATE TABLE `t_attdailyreport` (
   `out4` text NULL,
   `in5` text NULL,
   `out5` text NULL,
-  `att00` text NULL,
-  `att01` text NULL,
-  `att02` text NULL,
-  `att03` text NULL,
-  `att04` text NULL,
-  `att05` text NULL,
-  `att06` text NULL,
-  `att07` text NULL,
-  `att08` text NULL,
-  `att09` text NULL,
-  `att10` text NULL,
-  `att11` text NULL,
-  `att12` text NULL,
-  `att13` text NULL,
-  `att14` text NULL,
-  `att15` text NULL,
-  `att16` text NULL,
-  `att17` text NULL,
-  `att18` text NULL,
-  `att19` text NULL,
-  `att20` text NULL,
-  `att21` text NULL,
-  `att22` text NULL,
-  `att23` text NULL,
-  `att24` text NULL,
-  `att25` text NULL,
-  `att26` text NULL,
-  `att27` text NULL,
-  `att28` text NULL,
-  `att29` text NULL,
-  `att30` text NULL,
-  `att31` text NULL,
-  `att32` text NULL,
-  `att33` text NULL,
-  `att34` text NULL,
-  `att35` text NULL,
-  `att36` text NULL,
-  `att37` text NULL,
-  `att38` text NULL,
-  `att39` text NULL,
-  `att40` text NULL,
-  `att41` text NULL,
-  `att42` text NULL,
-  `att43` text NULL,
-  `att44` text NULL,
-  `att45` text NULL,
-  `att46` text NULL,
-  `att47` text NULL,
-  `att48` text NULL,
-  `att49` text NULL,
+  `att00` decimal(18,4) NULL,
+  `att01` decimal(18,4) NULL,
+  `att02` decimal(18,4) NULL,
+  `att03` decimal(18,4) NULL,
+  `att04` decimal(18,4) NULL,
+  `att05` decimal(18,4) NULL,
+  `att06` decimal(18,4) NULL,
+  `att07` decimal(18,4) NULL,
+  `att08` decimal(18,4) NULL,
+  `att09` decimal(18,4) NULL,
+  `att10` decimal(18,4) NULL,
+  `att11` decimal(18,4) NULL,
+  `att12` decimal(18,4) NULL,
+  `att13` decimal(18,4) NULL,
+  `att14` decimal(18,4) NULL,
+  `att15` decimal(18,4) NULL,
+  `att16` decimal(18,4) NULL,
+  `att17` decimal(18,4) NULL,
+  `att18` decimal(18,4) NULL,
+  `att19` decimal(18,4) NULL,
+  `att20` decimal(18,4) NULL,
+  `att21` decimal(18,4) NULL,
+  `att22` decimal(18,4) NULL,
+  `att23` decimal(18,4) NULL,
+  `att24` decimal(18,4) NULL,
+  `att25` decimal(18,4) NULL,
+  `att26` decimal(18,4) NULL,
+  `att27` decimal(18,4) NULL,
+  `att28` decimal(18,4) NULL,
+  `att29` decimal(18,4) NULL,
+  `att30` decimal(18,4) NULL,
+  `att31` decimal(18,4) NULL,
+  `att32` decimal(18,4) NULL,
+  `att33` decimal(18,4) NULL,
+  `att34` decimal(18,4) NULL,
+  `att35` decimal(18,4) NULL,
+  `att36` decimal(18,4) NULL,
+  `att37` decimal(18,4) NULL,
+  `att38` decimal(18,4) NULL,
+  `att39` decimal(18,4) NULL,
+  `att40` decimal(18,4) NULL,
+  `att41` decimal(18,4) NULL,
+  `att42` decimal(18,4) NULL,
+  `att43` decimal(18,4) NULL,
+  `att44` decimal(18,4) NULL,
+  `att45` decimal(18,4) NULL,
+  `att46` decimal(18,4) NULL,
+  `att47` decimal(18,4) NULL,
+  `att48` decimal(18,4) NULL,
+  `att49` decimal(18,4) NULL,
   `attstring00` text NULL,
   `attstring01` text NULL,
   `attstring02` text NULL,
@@ -580,66 +580,66 @@ CREATE TABLE `t_attendance` (
   `workmonth` text NULL,
   `employeeid` text NULL,
   `employeeno` text NULL,
-  `att00` text NULL,
-  `att01` text NULL,
-  `att02` text NULL,
-  `att03` text NULL,
-  `att04` text NULL,
-  `att05` text NULL,
-  `att06` text NULL,
-  `att07` text NULL,
-  `att08` text NULL,
-  `att09` text NULL,
-  `att10` text NULL,
-  `att11` text NULL,
-  `att12` text NULL,
-  `att13` text NULL,
-  `att14` text NULL,
-  `att15` text NULL,
-  `att16` text NULL,
-  `att17` text NULL,
-  `att18` text NULL,
-  `att19` text NULL,
-  `att20` text NULL,
-  `att21` text NULL,
-  `att22` text NULL,
-  `att23` text NULL,
-  `att24` text NULL,
-  `att25` text NULL,
-  `att26` text NULL,
-  `att27` text NULL,
-  `att28` text NULL,
-  `att29` text NULL,
-  `att30` text NULL,
-  `att31` text NULL,
-  `att32` text NULL,
-  `att33` text NULL,
-  `att34` text NULL,
-  `att35` text NULL,
-  `att36` text NULL,
-  `att37` text NULL,
-  `att38` text NULL,
-  `att39` text NULL,
-  `att40` text NULL,
-  `att41` text NULL,
-  `att42` text NULL,
-  `att43` text NULL,
-  `att44` text NULL,
-  `att45` text NULL,
-  `att46` text NULL,
-  `att47` text NULL,
-  `att48` text NULL,
-  `att49` text NULL,
-  `att50` text NULL,
-  `att51` text NULL,
-  `att52` text NULL,
-  `att53` text NULL,
-  `att54` text NULL,
-  `att55` text NULL,
-  `att56` text NULL,
-  `att57` text NULL,
-  `att58` text NULL,
-  `att59` text NULL,
+  `att00` decimal(18,4) NULL,
+  `att01` decimal(18,4) NULL,
+  `att02` decimal(18,4) NULL,
+  `att03` decimal(18,4) NULL,
+  `att04` decimal(18,4) NULL,
+  `att05` decimal(18,4) NULL,
+  `att06` decimal(18,4) NULL,
+  `att07` decimal(18,4) NULL,
+  `att08` decimal(18,4) NULL,
+  `att09` decimal(18,4) NULL,
+  `att10` decimal(18,4) NULL,
+  `att11` decimal(18,4) NULL,
+  `att12` decimal(18,4) NULL,
+  `att13` decimal(18,4) NULL,
+  `att14` decimal(18,4) NULL,
+  `att15` decimal(18,4) NULL,
+  `att16` decimal(18,4) NULL,
+  `att17` decimal(18,4) NULL,
+  `att18` decimal(18,4) NULL,
+  `att19` decimal(18,4) NULL,
+  `att20` decimal(18,4) NULL,
+  `att21` decimal(18,4) NULL,
+  `att22` decimal(18,4) NULL,
+  `att23` decimal(18,4) NULL,
+  `att24` decimal(18,4) NULL,
+  `att25` decimal(18,4) NULL,
+  `att26` decimal(18,4) NULL,
+  `att27` decimal(18,4) NULL,
+  `att28` decimal(18,4) NULL,
+  `att29` decimal(18,4) NULL,
+  `att30` decimal(18,4) NULL,
+  `att31` decimal(18,4) NULL,
+  `att32` decimal(18,4) NULL,
+  `att33` decimal(18,4) NULL,
+  `att34` decimal(18,4) NULL,
+  `att35` decimal(18,4) NULL,
+  `att36` decimal(18,4) NULL,
+  `att37` decimal(18,4) NULL,
+  `att38` decimal(18,4) NULL,
+  `att39` decimal(18,4) NULL,
+  `att40` decimal(18,4) NULL,
+  `att41` decimal(18,4) NULL,
+  `att42` decimal(18,4) NULL,
+  `att43` decimal(18,4) NULL,
+  `att44` decimal(18,4) NULL,
+  `att45` decimal(18,4) NULL,
+  `att46` decimal(18,4) NULL,
+  `att47` decimal(18,4) NULL,
+  `att48` decimal(18,4) NULL,
+  `att49` decimal(18,4) NULL,
+  `att50` decimal(18,4) NULL,
+  `att51` decimal(18,4) NULL,
+  `att52` decimal(18,4) NULL,
+  `att53` decimal(18,4) NULL,
+  `att54` decimal(18,4) NULL,
+  `att55` decimal(18,4) NULL,
+  `att56` decimal(18,4) NULL,
+  `att57` decimal(18,4) NULL,
+  `att58` decimal(18,4) NULL,
+  `att59` decimal(18,4) NULL,
   `description` text NULL,
   PRIMARY KEY (`attendanceid`)
 );
@@ -710,56 +710,56 @@ CREATE TABLE `t_attmonthreport` (
   `workmonth` text NULL,
   `startdate` text NULL,
   `enddate` text NULL,
-  `att00` text NULL,
-  `att01` text NULL,
-  `att02` text NULL,
-  `att03` text NULL,
-  `att04` text NULL,
-  `att05` text NULL,
-  `att06` text NULL,
-  `att07` text NULL,
-  `att08` text NULL,
-  `att09` text NULL,
-  `att10` text NULL,
-  `att11` text NULL,
-  `att12` text NULL,
-  `att13` text NULL,
-  `att14` text NULL,
-  `att15` text NULL,
-  `att16` text NULL,
-  `att17` text NULL,
-  `att18` text NULL,
-  `att19` text NULL,
-  `att20` text NULL,
-  `att21` text NULL,
-  `att22` text NULL,
-  `att23` text NULL,
-  `att24` text NULL,
-  `att25` text NULL,
-  `att26` text NULL,
-  `att27` text NULL,
-  `att28` text NULL,
-  `att29` text NULL,
-  `att30` text NULL,
-  `att31` text NULL,
-  `att32` text NULL,
-  `att33` text NULL,
-  `att34` text NULL,
-  `att35` text NULL,
-  `att36` text NULL,
-  `att37` text NULL,
-  `att38` text NULL,
-  `att39` text NULL,
-  `att40` text NULL,
-  `att41` text NULL,
-  `att42` text NULL,
-  `att43` text NULL,
-  `att44` text NULL,
-  `att45` text NULL,
-  `att46` text NULL,
-  `att47` text NULL,
-  `att48` text NULL,
-  `att49` text NULL,
+  `att00` decimal(18,4) NULL,
+  `att01` decimal(18,4) NULL,
+  `att02` decimal(18,4) NULL,
+  `att03` decimal(18,4) NULL,
+  `att04` decimal(18,4) NULL,
+  `att05` decimal(18,4) NULL,
+  `att06` decimal(18,4) NULL,
+  `att07` decimal(18,4) NULL,
+  `att08` decimal(18,4) NULL,
+  `att09` decimal(18,4) NULL,
+  `att10` decimal(18,4) NULL,
+  `att11` decimal(18,4) NULL,
+  `att12` decimal(18,4) NULL,
+  `att13` decimal(18,4) NULL,
+  `att14` decimal(18,4) NULL,
+  `att15` decimal(18,4) NULL,
+  `att16` decimal(18,4) NULL,
+  `att17` decimal(18,4) NULL,
+  `att18` decimal(18,4) NULL,
+  `att19` decimal(18,4) NULL,
+  `att20` decimal(18,4) NULL,
+  `att21` decimal(18,4) NULL,
+  `att22` decimal(18,4) NULL,
+  `att23` decimal(18,4) NULL,
+  `att24` decimal(18,4) NULL,
+  `att25` decimal(18,4) NULL,
+  `att26` decimal(18,4) NULL,
+  `att27` decimal(18,4) NULL,
+  `att28` decimal(18,4) NULL,
+  `att29` decimal(18,4) NULL,
+  `att30` decimal(18,4) NULL,
+  `att31` decimal(18,4) NULL,
+  `att32` decimal(18,4) NULL,
+  `att33` decimal(18,4) NULL,
+  `att34` decimal(18,4) NULL,
+  `att35` decimal(18,4) NULL,
+  `att36` decimal(18,4) NULL,
+  `att37` decimal(18,4) NULL,
+  `att38` decimal(18,4) NULL,
+  `att39` decimal(18,4) NULL,
+  `att40` decimal(18,4) NULL,
+  `att41` decimal(18,4) NULL,
+  `att42` decimal(18,4) NULL,
+  `att43` decimal(18,4) NULL,
+  `att44` decimal(18,4) NULL,
+  `att45` decimal(18,4) NULL,
+  `att46` decimal(18,4) NULL,
+  `att47` decimal(18,4) NULL,
+  `att48` decimal(18,4) NULL,
+  `att49` decimal(18,4) NULL,
   `attstring00` text NULL,
   `attstring01` text NULL,
   `attstring02` text NULL,
@@ -772,16 +772,16 @@ CREATE TABLE `t_attmonthreport` (
   `attstring09` text NULL,
   `status` text NULL,
   `description` text NULL,
-  `att50` text NULL,
-  `att51` text NULL,
-  `att52` text NULL,
-  `att53` text NULL,
-  `att54` text NULL,
-  `att55` text NULL,
-  `att56` text NULL,
-  `att57` text NULL,
-  `att58` text NULL,
-  `att59` text NULL,
+  `att50` decimal(18,4) NULL,
+  `att51` decimal(18,4) NULL,
+  `att52` decimal(18,4) NULL,
+  `att53` decimal(18,4) NULL,
+  `att54` decimal(18,4) NULL,
+  `att55` decimal(18,4) NULL,
+  `att56` decimal(18,4) NULL,
+  `att57` decimal(18,4) NULL,
+  `att58` decimal(18,4) NULL,
+  `att59` decimal(18,4) NULL,
   `attstring10` text NULL,
   `attstring11` text NULL,
   `attstring12` text NULL,
@@ -1042,6 +1042,7 @@ CREATE TABLE `t_course` (
 
 CREATE TABLE `t_customercolumn` (
   `empid` varchar(255) NOT NULL,
+  `登记离职日期` varchar(255) NULL,
   PRIMARY KEY (`empid`)
 );
 
@@ -1413,7 +1414,6 @@ CREATE TABLE `t_evaluationdetail` (
   `itemname` varchar(255) NULL,
   `pelevelvalue` varchar(255) NULL,
   `description` text NULL,
-  `evaluationaccountid` text NULL,
   PRIMARY KEY (`evaluationdetailid`)
 );
 
@@ -2281,7 +2281,6 @@ CREATE TABLE `t_salary` (
   `salarytext07` text NULL,
   `salarytext08` text NULL,
   `salarytext09` text NULL,
-  `accountstatus` text NULL,
   PRIMARY KEY (`salaryid`)
 );
 
@@ -2455,9 +2454,6 @@ CREATE TABLE `t_tempshift` (
   `attclassid` varchar(255) NULL,
   `countovertime` int NULL,
   `description` text NULL,
-  `checkouttime` varchar(255) NULL,
-  `checkintime` varchar(255) NULL,
-  `shiftid` varchar(255) NULL,
   PRIMARY KEY (`tempshiftid`)
 );
 
@@ -3150,20 +3146,20 @@ CREATE VIEW `v_borrowdetail` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, 
 CREATE VIEW `v_changeafterdetail` AS SELECT b.*, j1.`attclassname`, j1.`checkintime`, j1.`checkouttime` FROM `t_changeafterdetail` b LEFT JOIN `t_attclass` j1 ON j1.`attclassid` = b.`attclassid`;
 CREATE VIEW `v_changebeforedetail` AS SELECT b.*, j1.`attclassname`, j1.`checkintime`, j1.`checkouttime` FROM `t_changebeforedetail` b LEFT JOIN `t_attclass` j1 ON j1.`attclassid` = b.`attclassid`;
 CREATE VIEW `v_chargerecord` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, coalesce((select m.machinename from t_consumemachine m where m.consumemachineid=b.machineid),(select i.machinename from t_issuemachine i where i.issuemachineid=b.machineid)) AS `machinename` FROM `t_chargerecord` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
-CREATE VIEW `v_consumerecord` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, coalesce((select m.machinename from t_consumemachine m where m.consumemachineid=b.machineid),(select i.machinename from t_issuemachine i where i.issuemachineid=b.machineid)) AS `machinename`, NULL AS `chargedate` FROM `t_consumerecord` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
+CREATE VIEW `v_consumerecord` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, coalesce((select m.machinename from t_consumemachine m where m.consumemachineid=b.machineid),(select i.machinename from t_issuemachine i where i.issuemachineid=b.machineid)) AS `machinename` FROM `t_consumerecord` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_contract` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j2.`deptname` FROM `t_contract` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_deptpositemployeecount` AS SELECT b.*, j1.`deptname`, (select count(*) from t_employee e where e.deptid=b.deptid and e.positionname=b.positionname and (e.status <> '离职' or e.status is null)) AS `employeecount` FROM `t_deptposition` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid`;
-CREATE VIEW `v_dissemployee` AS SELECT b.*, j1.`deptname`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE b.status = '离职';
+CREATE VIEW `v_dissemployee` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE b.status = '离职';
 CREATE VIEW `v_document` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname` FROM `t_document` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_education` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname` FROM `t_education` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
-CREATE VIEW `v_employee` AS SELECT b.*, j1.`deptname`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE (b.status <> '离职' OR b.status IS NULL);
+CREATE VIEW `v_employee` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE (b.status <> '离职' OR b.status IS NULL);
 CREATE VIEW `v_employeeaccount` AS SELECT b.*, j1.`deptid`, j1.`employeeno`, j1.`employeename`, j1.`employeetype`, j1.`positiontype`, j1.`startdate`, j1.`status`, j2.`deptname`, j3.`accountname` FROM `t_employeeaccount` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid` LEFT JOIN `t_account` j3 ON j3.`accountid` = b.`accountid`;
-CREATE VIEW `v_employeeall` AS SELECT b.*, j1.`deptname`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;
+CREATE VIEW `v_employeeall` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;
 CREATE VIEW `v_employeefees` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, (select d.dormitoryname from t_bed x join t_room r on r.roomid=x.roomid join t_dormitory d on d.dormitoryid=r.dormitoryid where x.employeeid=b.employeeid limit 1) AS `dormitoryname`, (select r.roomno from t_bed x join t_room r on r.roomid=x.roomid where x.employeeid=b.employeeid limit 1) AS `roomno`, (select x.bedno from t_bed x where x.employeeid=b.employeeid limit 1) AS `bedno` FROM `t_employeefees` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
-CREATE VIEW `v_employeeposition` AS SELECT b.*, j1.`deptname`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (select l.positionlevelname from t_positionlevel l where l.basesalary=b.basesalary limit 1) AS `岗级`, (select s.salarylevel from t_salarylevelref s where s.salary=b.positionpay limit 1) AS `薪级` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE (b.status <> '离职' OR b.status IS NULL);
-CREATE VIEW `v_employeerpt` AS SELECT b.*, j1.`deptname`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;
+CREATE VIEW `v_employeeposition` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (select l.positionlevelname from t_positionlevel l where l.basesalary=b.basesalary limit 1) AS `岗级`, (select s.salarylevel from t_salarylevelref s where s.salary=b.positionpay limit 1) AS `薪级` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE (b.status <> '离职' OR b.status IS NULL);
+CREATE VIEW `v_employeerpt` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;
 CREATE VIEW `v_employeeshift` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, j3.`shiftname`, j3.`cycle`, j3.`cycleunit` FROM `t_employeeshift` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid` LEFT JOIN `t_shift` j3 ON j3.`shiftid` = b.`shiftid`;
-CREATE VIEW `v_employeex` AS SELECT b.*, j1.`deptname`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE (b.status <> '离职' OR b.status IS NULL);
+CREATE VIEW `v_employeex` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE (b.status <> '离职' OR b.status IS NULL);
 CREATE VIEW `v_endtryoutapply` AS SELECT b.*, j1.`deptid`, j1.`positionname`, j1.`employeeno`, j1.`employeename`, j2.`deptname` FROM `t_endtryoutapply` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_evaluationdetail` AS SELECT b.* FROM `t_evaluationdetail` b;
 CREATE VIEW `v_flowlog` AS SELECT b.*, j1.`username`, j2.`activityname`, j3.`statusname`, b.description AS `decription` FROM `u_flowlog` b LEFT JOIN `u_user` j1 ON j1.`userid` = b.`userid` LEFT JOIN `u_activity` j2 ON j2.`activityid` = b.`activityid` LEFT JOIN `u_status` j3 ON j3.`statusid` = b.`statusid`;
@@ -3194,7 +3190,7 @@ CREATE VIEW `v_salaryhistory` AS SELECT b.*, j1.`employeeno`, j1.`employeename`,
 CREATE VIEW `v_shiftdetail` AS SELECT b.*, j1.`attclassname`, j1.`checkintime`, j1.`checkouttime` FROM `t_shiftdetail` b LEFT JOIN `t_attclass` j1 ON j1.`attclassid` = b.`attclassid`;
 CREATE VIEW `v_status_activity` AS SELECT b.*, j1.`activityname`, j2.`statusname` FROM `u_status_activity` b LEFT JOIN `u_activity` j1 ON j1.`activityid` = b.`activityid` LEFT JOIN `u_status` j2 ON j2.`statusid` = b.`statusid`;
 CREATE VIEW `v_tempsalary` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j2.`deptname`, j3.`accountname` FROM `t_tempsalary` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_account` j3 ON j3.`accountid` = b.`accountid`;
-CREATE VIEW `v_tempshift` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, j3.`attclassname` FROM `t_tempshift` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid` LEFT JOIN `t_attclass` j3 ON j3.`attclassid` = b.`attclassid`;
+CREATE VIEW `v_tempshift` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, j3.`attclassname`, j3.`checkintime`, j3.`checkouttime` FROM `t_tempshift` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid` LEFT JOIN `t_attclass` j3 ON j3.`attclassid` = b.`attclassid`;
 CREATE VIEW `v_training` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname` FROM `t_training` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_transfer` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`status`, j1.`deptid`, j2.`deptname`, NULL AS `transferapplyid` FROM `t_transfer` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_transferapply` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j2.`deptname` FROM `t_transferapply` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
@@ -3209,6 +3205,71 @@ CREATE VIEW `v_lodgingstastics` AS SELECT d.dormitoryname AS `宿舍名称`, (SE
  FROM t_dormitory d;
 CREATE VIEW `v_salaryitemcount` AS SELECT count(*) AS `itemcount` FROM t_salaryitem;
 
+
+-- Attendance views as ATT wrote and checked them (coord/ATT-views.sql); they replace the generic ones above.
+-- Views read by 001_attbusiness / 002_attcommbi (ATT): each t_ table with the employee's columns (and the names it shows).
+CREATE OR REPLACE VIEW v_attuserinfo AS
+  SELECT a.*, e.employeeno, e.employeename, e.deptid, d.deptname, e.status, e.startdate, e.outdate
+  FROM t_attuserinfo a LEFT JOIN t_employee e ON a.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
+CREATE OR REPLACE VIEW v_attrecord AS
+  SELECT r.*, e.employeeno, e.employeename, e.deptid, d.deptname, e.status, e.startdate, m.machinename
+  FROM t_attrecord r LEFT JOIN t_employee e ON r.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid
+  LEFT JOIN t_attmachine m ON r.attmachineid = m.attmachineid;
+CREATE OR REPLACE VIEW v_attfingerprint AS
+  SELECT f.*, e.employeeno, e.employeename, e.deptid, d.deptname
+  FROM t_attfingerprint f LEFT JOIN t_employee e ON f.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
+CREATE OR REPLACE VIEW v_attleavebill AS
+  SELECT b.*, e.employeeno, e.employeename, e.deptid, d.deptname
+  FROM t_attleavebill b LEFT JOIN t_employee e ON b.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
+CREATE OR REPLACE VIEW v_attovertimebill AS
+  SELECT b.*, e.employeeno, e.employeename, e.deptid, d.deptname
+  FROM t_attovertimebill b LEFT JOIN t_employee e ON b.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
+CREATE OR REPLACE VIEW v_addcheckbill AS
+  SELECT b.*, e.employeeno, e.employeename, e.deptid, d.deptname
+  FROM t_addcheckbill b LEFT JOIN t_employee e ON b.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
+CREATE OR REPLACE VIEW v_attchangeemployee AS
+  SELECT c.*, b.changebillno, b.changetype, b.reason, b.status, b.auditor, e.employeeno, e.employeename, e.deptid, d.deptname
+  FROM t_attchangeemployee c LEFT JOIN t_attchangebill b ON c.attchangebillid = b.attchangebillid
+  LEFT JOIN t_employee e ON c.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
+CREATE OR REPLACE VIEW v_lostcard AS
+  SELECT l.*, e.employeeno, e.employeename, e.deptid, d.deptname
+  FROM t_lostcard l LEFT JOIN t_employee e ON l.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
+CREATE OR REPLACE VIEW v_chargerecord AS
+  SELECT c.*, e.employeeno, e.employeename, e.deptid, d.deptname, m.machinename
+  FROM t_chargerecord c LEFT JOIN t_employee e ON c.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid
+  LEFT JOIN t_consumemachine m ON c.machineid = m.consumemachineid;
+CREATE OR REPLACE VIEW v_consumerecord AS
+  SELECT c.*, e.employeeno, e.employeename, e.deptid, d.deptname, m.machinename
+  FROM t_consumerecord c LEFT JOIN t_employee e ON c.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid
+  LEFT JOIN t_consumemachine m ON c.machineid = m.consumemachineid;
+CREATE OR REPLACE VIEW v_employeeshift AS
+  SELECT es.*, s.shiftname, s.cycle, s.cycleunit, e.employeeno, e.employeename, e.deptid
+  FROM t_employeeshift es LEFT JOIN t_shift s ON es.shiftid = s.shiftid LEFT JOIN t_employee e ON es.employeeid = e.employeeid;
+CREATE OR REPLACE VIEW v_shiftdetail AS
+  SELECT sd.*, c.attclassname, c.checkintime, c.checkouttime
+  FROM t_shiftdetail sd LEFT JOIN t_attclass c ON sd.attclassid = c.attclassid;
+CREATE OR REPLACE VIEW v_tempshift AS
+  SELECT ts.*, c.attclassname, c.checkintime, c.checkouttime
+  FROM t_tempshift ts LEFT JOIN t_attclass c ON ts.attclassid = c.attclassid;
+CREATE OR REPLACE VIEW v_changeafterdetail AS
+  SELECT ca.*, c.attclassname, c.checkintime, c.checkouttime
+  FROM t_changeafterdetail ca LEFT JOIN t_attclass c ON ca.attclassid = c.attclassid;
+CREATE OR REPLACE VIEW v_changebeforedetail AS
+  SELECT cb.*, c.attclassname, c.checkintime, c.checkouttime
+  FROM t_changebeforedetail cb LEFT JOIN t_attclass c ON cb.attclassid = c.attclassid;
+-- The report views are UPDATEd by the item formulas (update v_attdailyreport set att00=(...) where ...): inner joins keep them updatable.
+CREATE OR REPLACE VIEW v_attdailyreport AS
+  SELECT r.*, e.employeeno, e.employeename, e.deptid, d.deptname
+  FROM t_attdailyreport r INNER JOIN t_employee e ON r.employeeid = e.employeeid INNER JOIN u_department d ON e.deptid = d.deptid;
+CREATE OR REPLACE VIEW v_attmonthreport AS
+  SELECT r.*, e.employeeno, e.employeename, e.deptid, d.deptname
+  FROM t_attmonthreport r INNER JOIN t_employee e ON r.employeeid = e.employeeid INNER JOIN u_department d ON e.deptid = d.deptid;
+
+-- Columns that AttFingerPrintBO reads from v_attfingerprint besides those of ATT's view (enrollno, privilege of t_attuserinfo; the employee's status).
+CREATE OR REPLACE VIEW v_attfingerprint AS
+  SELECT f.*, e.employeeno, e.employeename, e.deptid, d.deptname, e.status, u.enrollno, u.privilege
+  FROM t_attfingerprint f LEFT JOIN t_employee e ON f.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid
+  LEFT JOIN t_attuserinfo u ON u.employeeid = f.employeeid;
 
 -- SQL Server's owner prefix: the code names some fixed tables as dbo.<table> (in MariaDB: database dbo).
 -- Database dbo holds a view of that name over the table here, so those statements run as written.

@@ -365,6 +365,9 @@ INSERT INTO `u_type` (`typeid`,`typename`,`kindid`,`parenttypeid`,`description`)
   ('101','公司制度','40','-1',''),
   ('102','政府法令','40','-1','');
 
+INSERT INTO `t_columndefinition` (`columndefinitionid`,`dbobjectname`,`dbcolumnname`,`chinesename`,`datatype`,`description`) VALUES
+  ('1','t_customercolumn','登记离职日期','登记离职日期','日期类型','EmployeeBO.PrepareLeave');
+
 INSERT INTO `s_idgenerator` (`tablename`,`shortname`,`length`,`currentcount`,`memo`) VALUES
   ('company','','0','1','0'),
   ('d_city','','0','1','0'),
@@ -413,7 +416,7 @@ INSERT INTO `s_idgenerator` (`tablename`,`shortname`,`length`,`currentcount`,`me
   ('t_changeafterdetail','','0','1','0'),
   ('t_changebeforedetail','','0','1','0'),
   ('t_chargerecord','','0','1','0'),
-  ('t_columndefinition','','0','1','0'),
+  ('t_columndefinition','','0','2','0'),
   ('t_consumemachine','','0','1','0'),
   ('t_consumerecord','','0','1','0'),
   ('t_contract','','0','1','0'),

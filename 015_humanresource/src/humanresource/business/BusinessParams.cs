@@ -177,8 +177,8 @@ namespace humanresource.business
 		public override bool InitParams()
 		{	 
             String workdirectory = System.IO.Directory.GetCurrentDirectory();
-            this.documentdirectory = workdirectory+@"\documents";
-            this.tempdirectory = workdirectory+@"\temp";
+            this.documentdirectory = Path.Combine(workdirectory, "documents");
+            this.tempdirectory = Path.Combine(workdirectory, "temp");
             if (!System.IO.Directory.Exists(this.documentdirectory))
             {
                 System.IO.Directory.CreateDirectory(this.documentdirectory);
