@@ -48,6 +48,11 @@ namespace HumanResource
 			if (dbtype >= 0)
 				GlobalParams.dbType = dbtype;
 			DBAccessFactory.Reset();
+			GlobalParams.Values["数据库名称"] = new DBConnection(GlobalParams.dbConnectionString).DBName;
+			// 版本文件由升级程序写入；没有时为空版本
+			GlobalParams.versionno = etier.util.VersionFile.GetVersionName();
+			if (GlobalParams.versionno == null)
+				GlobalParams.versionno = "";
 			return true;
 		}
 	}

@@ -1,0 +1,79 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using etier.util.system;
+using HumanResource;
+using Xunit;
+
+namespace Tests.ui
+{
+	/// <summary>
+	/// Opens every screen of the main window's menu through its own entry (MainForm.OpenScreen) and
+	/// closes it again; a message box or an exception on the way counts as a failure.
+	/// </summary>
+	public class MainWindowTests
+	{
+		private static ArrayList OpenAll(string subsystemprefix)
+		{
+			Assert.True(Program.InitConnection());
+			Assert.True(LoginForm.Login("admin", "admin"));
+			ArrayList failures = new ArrayList();
+			MainForm main = new MainForm();
+			main.Show();
+			Application.ThreadException += delegate(object s, System.Threading.ThreadExceptionEventArgs e) { failures.Add(e.Exception.ToString()); };
+			foreach (MainForm.Screen screen in main.Screens)
+			{
+				if (!screen.SubSystem.StartsWith(subsystemprefix))
+					continue;
+				Form opened = null;
+				int ticks = 0;
+				Timer timer = new Timer();
+				timer.Interval = 200;
+				timer.Tick += delegate
+				{
+					ticks++;
+					foreach (Form f in new ArrayList(Application.OpenForms))
+					{
+						if (f == main || f.MdiParent == main || f.Modal && ticks < 5 && f.GetType().Namespace != "System.Windows.Forms")
+							continue;
+						if (f.GetType().Namespace == "System.Windows.Forms")
+							failures.Add(screen.Module + ": " + f.Text + " " + MessageText(f));
+						f.Close();
+					}
+				};
+				timer.Start();
+				try
+				{
+					opened = main.OpenScreen(screen);
+					if (opened == null)
+						failures.Add(screen.Module + ": not opened");
+					for (int i = 0; i < 5; i++)
+						Application.DoEvents();
+				}
+				finally
+				{
+					timer.Stop();
+					if (opened != null && !opened.IsDisposed)
+						opened.Close();
+				}
+			}
+			main.Close();
+			return failures;
+		}
+
+		private static string MessageText(Form f)
+		{
+			string text = "";
+			foreach (Control c in f.Controls)
+				text += c.Text + " ";
+			return text;
+		}
+
+		[Fact]
+		public void EveryScreenOfTheMenuOpensAndCloses()
+		{
+			ArrayList failures = OpenAll("");
+			Assert.True(failures.Count == 0, string.Join("\n", (string[])failures.ToArray(typeof(string))));
+		}
+	}
+}
