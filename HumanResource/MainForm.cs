@@ -78,10 +78,18 @@ namespace HumanResource
 		/// </summary>
 		public void AddScreen(string subsystem, string module, ScreenCreator creator, bool dialog)
 		{
+			AddScreen(subsystem, module, module, creator, dialog);
+		}
+
+		/// <summary>
+		/// 在子系统菜单下加入一个功能，菜单标题与模块名不同（同一模块有几个功能时）
+		/// </summary>
+		public void AddScreen(string subsystem, string module, string caption, ScreenCreator creator, bool dialog)
+		{
 			Screen screen = new Screen();
 			screen.SubSystem = subsystem;
 			screen.Module = module;
-			screen.Caption = module;
+			screen.Caption = caption;
 			screen.Creator = creator;
 			screen.Dialog = dialog;
 			_screens.Add(screen);
