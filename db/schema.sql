@@ -2906,8 +2906,6 @@ CREATE TABLE `u_parentdepts` (
   `parent4name` varchar(255) NULL,
   `parent5name` varchar(255) NULL,
   `parent6name` varchar(255) NULL,
-  `startdate` varchar(255) NULL,
-  `outdate` varchar(255) NULL,
   PRIMARY KEY (`deptid`)
 );
 
@@ -3184,7 +3182,7 @@ CREATE VIEW `v_recruitaudit` AS SELECT b.*, j1.`deptname`, j2.`employeename`, j2
 CREATE VIEW `v_recruitlist` AS SELECT b.*, j1.`deptid`, j1.`positionname`, j2.`deptname` FROM `t_recruitlist` b LEFT JOIN `t_deptposition` j1 ON j1.`deptpositionid` = b.`deptpositionid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_recruitplan` AS SELECT b.*, j1.`deptname` FROM `t_recruitplan` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid`;
 CREATE VIEW `v_reward` AS SELECT b.*, j1.`deptid`, j1.`employeeno`, j1.`employeename`, j1.`positionname`, j1.`positiontype`, j1.`employeetype`, j1.`status`, j2.`deptname` FROM `t_reward` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
-CREATE VIEW `v_rolemodule` AS SELECT b.* FROM `u_rolemodule` b;
+CREATE VIEW `v_rolemodule` AS SELECT b.*, j1.`modulename`, j1.`parentmoduleid`, j1.`enmodulename`, j1.`url`, j1.`ordercolumn`, j2.`rolename` FROM `u_rolemodule` b LEFT JOIN `u_module` j1 ON j1.`moduleid` = b.`moduleid` LEFT JOIN `u_role` j2 ON j2.`roleid` = b.`roleid`;
 CREATE VIEW `v_salary` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`sex`, j1.`idcardno`, j1.`degree`, j1.`positionname`, j1.`title`, j1.`positiontype`, j1.`employeetype`, j1.`startdate`, j1.`templength`, j2.`deptname`, j3.`accountno`, (select e.status from t_employee e where e.employeeid=b.employeeid) AS `employeestatus` FROM `t_salary` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;
 CREATE VIEW `v_salaryhistory` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`sex`, j1.`idcardno`, j1.`degree`, j1.`positionname`, j1.`title`, j1.`positiontype`, j1.`employeetype`, j1.`startdate`, j1.`templength`, j2.`deptname`, j3.`accountno`, (select e.status from t_employee e where e.employeeid=b.employeeid) AS `employeestatus` FROM `t_salaryhistory` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;
 CREATE VIEW `v_shiftdetail` AS SELECT b.*, j1.`attclassname`, j1.`checkintime`, j1.`checkouttime` FROM `t_shiftdetail` b LEFT JOIN `t_attclass` j1 ON j1.`attclassid` = b.`attclassid`;
@@ -3270,6 +3268,124 @@ CREATE OR REPLACE VIEW v_attfingerprint AS
   SELECT f.*, e.employeeno, e.employeename, e.deptid, d.deptname, e.status, u.enrollno, u.privilege
   FROM t_attfingerprint f LEFT JOIN t_employee e ON f.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid
   LEFT JOIN t_attuserinfo u ON u.employeeid = f.employeeid;
+
+-- Salary views as SALARY asked (DB-requests.md): updatable joins with the employee, the department, the bank account and the custom columns
+-- (SalaryBO/TempSalaryBO compute items with `update v_salary set colNN=ifnull((formula),0) where ...`).
+CREATE OR REPLACE VIEW v_salary AS SELECT b.*, j1.employeeno, j1.employeename, j1.sex, j1.idcardno, j1.degree, j1.positionname, j1.title, j1.positiontype, j1.employeetype, j1.startdate, j1.templength, j1.status AS employeestatus, j1.oid, j2.deptname, j2.ordernumber, j3.accountno, c.* FROM t_salary b LEFT JOIN t_employee j1 ON j1.employeeid = b.employeeid LEFT JOIN u_department j2 ON j2.deptid = b.deptid LEFT JOIN t_bankaccount j3 ON j3.employeeid = b.employeeid LEFT JOIN t_customercolumn c ON c.empid = b.employeeid;
+CREATE OR REPLACE VIEW v_salaryhistory AS SELECT b.*, j1.employeeno, j1.employeename, j1.sex, j1.idcardno, j1.degree, j1.positionname, j1.title, j1.positiontype, j1.employeetype, j1.startdate, j1.templength, j1.status AS employeestatus, j1.oid, j2.deptname, j2.ordernumber, j3.accountno, c.* FROM t_salaryhistory b LEFT JOIN t_employee j1 ON j1.employeeid = b.employeeid LEFT JOIN u_department j2 ON j2.deptid = b.deptid LEFT JOIN t_bankaccount j3 ON j3.employeeid = b.employeeid LEFT JOIN t_customercolumn c ON c.empid = b.employeeid;
+CREATE OR REPLACE VIEW v_tempsalary AS SELECT b.*, j1.employeeno, j1.employeename, j2.deptname, j3.accountname, c.* FROM t_tempsalary b LEFT JOIN t_employee j1 ON j1.employeeid = b.employeeid LEFT JOIN u_department j2 ON j2.deptid = b.deptid LEFT JOIN t_account j3 ON j3.accountid = b.accountid LEFT JOIN t_customercolumn c ON c.empid = b.employeeid;
+
+-- SQL Server's sp_refreshview / sp_recompile under those names, for `CALL sp_refreshview('v_salary')` where the code runs
+-- `EXEC sp_refreshview 'v_salary'` after adding a custom column: a MariaDB view keeps the column list of its creation, so the
+-- three views that take t_customercolumn's columns (c.*) are created again; other names and sp_recompile have nothing to do.
+DELIMITER //
+CREATE PROCEDURE sp_refreshview(IN viewname VARCHAR(64))
+BEGIN
+  DECLARE base VARCHAR(64) DEFAULT NULL;
+  IF viewname = 'v_salary' THEN SET base = 't_salary'; ELSEIF viewname = 'v_salaryhistory' THEN SET base = 't_salaryhistory'; END IF;
+  IF base IS NOT NULL THEN
+    SET @s = CONCAT('CREATE OR REPLACE VIEW ', viewname, ' AS SELECT b.*, j1.employeeno, j1.employeename, j1.sex, j1.idcardno, j1.degree, j1.positionname, j1.title, j1.positiontype, j1.employeetype, j1.startdate, j1.templength, j1.status AS employeestatus, j1.oid, j2.deptname, j2.ordernumber, j3.accountno, c.* FROM ', base, ' b LEFT JOIN t_employee j1 ON j1.employeeid = b.employeeid LEFT JOIN u_department j2 ON j2.deptid = b.deptid LEFT JOIN t_bankaccount j3 ON j3.employeeid = b.employeeid LEFT JOIN t_customercolumn c ON c.empid = b.employeeid');
+    PREPARE st FROM @s; EXECUTE st; DEALLOCATE PREPARE st;
+  ELSEIF viewname = 'v_tempsalary' THEN
+    SET @s = 'CREATE OR REPLACE VIEW v_tempsalary AS SELECT b.*, j1.employeeno, j1.employeename, j2.deptname, j3.accountname, c.* FROM t_tempsalary b LEFT JOIN t_employee j1 ON j1.employeeid = b.employeeid LEFT JOIN u_department j2 ON j2.deptid = b.deptid LEFT JOIN t_account j3 ON j3.accountid = b.accountid LEFT JOIN t_customercolumn c ON c.empid = b.employeeid';
+    PREPARE st FROM @s; EXECUTE st; DEALLOCATE PREPARE st;
+  END IF;
+END //
+CREATE PROCEDURE sp_recompile(IN objname VARCHAR(64))
+BEGIN
+END //
+DELIMITER ;
+
+-- Attendance rules the seeded report items call (ATTJOBS, coord/ATTJOBS-schema.sql, as written).
+-- Attendance rules used by the seeded daily report items (t_dailyreportitem.dbformular, see ATTJOBS-seed.sql).
+-- The daily report (AttDailyReportBO.GenerateDailyReportRecord) stores per day up to five periods: attclassN (t_attclass id),
+-- inN / outN (punch times 'HH:mm'), countovertimeN ('1' = the period counts as overtime). RecalculateItem runs each item's
+-- formula as `update v_attdailyreport set attNN=(<formula>) where ...`; the formulas call these functions once per period.
+-- att_period(item, employeeid, reportdate, attclass, in, out, countovertime), item one of:
+--   出勤 (t_attclass.countday when the period is worked), 迟到 / 迟到分钟 (in later than checkin + lateignore, up to 迟到多少分钟算旷工),
+--   早退 / 早退分钟 (out earlier than checkout - leaveignore, up to 早退多少分钟算旷工), 旷工 / 旷工分钟 (no punch, or later / earlier than
+--   those limits; minutes = period minus leave), 漏卡 (one of in / out missing), 请假分钟 (audited leave bills overlapping the period),
+--   加班分钟 (whole period when countovertime = 1, plus in earlier than 上班提前多少分钟计加班 and out later than 下班延后多少分钟计加班).
+-- A period wholly covered by audited leave counts only as leave; leave at its start / end moves the time due in / out.
+-- att_overtimebill(employeeid, reportdate): minutes of audited overtime bills falling on that day.
+DELIMITER //
+CREATE FUNCTION att_param(pname VARCHAR(255)) RETURNS INT READS SQL DATA
+BEGIN
+  DECLARE v VARCHAR(255);
+  SELECT paramvalue INTO v FROM t_attparam WHERE paramname = pname LIMIT 1;
+  RETURN CASE WHEN v IS NULL OR TRIM(v) = '' THEN NULL ELSE CAST(v AS SIGNED) END;
+END //
+CREATE FUNCTION att_period(item VARCHAR(20), emp VARCHAR(255), rdate VARCHAR(255), cls VARCHAR(255), tin VARCHAR(255), tout VARCHAR(255), ot VARCHAR(255))
+RETURNS DECIMAL(18,4) READS SQL DATA
+BEGIN
+  DECLARE ci, co VARCHAR(255);
+  DECLARE lateig, leaveig, plen, leavemin, late, early, lim, ovt INT DEFAULT 0;
+  DECLARE cday DECIMAL(18,4) DEFAULT 1;
+  DECLARE ps, pe, ain, aout, eps, epe DATETIME;
+  DECLARE absent INT DEFAULT 0;
+  IF cls IS NULL OR cls = '' OR rdate IS NULL OR rdate = '' THEN RETURN 0; END IF;
+  SELECT checkintime, checkouttime, COALESCE(NULLIF(lateignore, ''), 0), COALESCE(NULLIF(leaveignore, ''), 0), COALESCE(NULLIF(countday, ''), 1)
+    INTO ci, co, lateig, leaveig, cday FROM t_attclass WHERE attclassid = cls;
+  IF ci IS NULL OR ci = '' OR co IS NULL OR co = '' THEN RETURN 0; END IF;
+  SET ps = CAST(CONCAT(LEFT(rdate, 10), ' ', ci) AS DATETIME);
+  SET pe = CAST(CONCAT(LEFT(rdate, 10), ' ', co) AS DATETIME);
+  IF pe <= ps THEN SET pe = pe + INTERVAL 1 DAY; END IF;
+  SET plen = TIMESTAMPDIFF(MINUTE, ps, pe);
+  IF tin IS NOT NULL AND tin <> '' THEN SET ain = CAST(CONCAT(LEFT(rdate, 10), ' ', tin) AS DATETIME); END IF;
+  IF tout IS NOT NULL AND tout <> '' THEN
+    SET aout = CAST(CONCAT(LEFT(rdate, 10), ' ', tout) AS DATETIME);
+    IF aout < ps THEN SET aout = aout + INTERVAL 1 DAY; END IF;
+  END IF;
+  SELECT COALESCE(SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, GREATEST(CAST(starttime AS DATETIME), ps), LEAST(CAST(endtime AS DATETIME), pe)))), 0)
+    INTO leavemin FROM t_attleavebill
+    WHERE employeeid = emp AND status = '已审核' AND CAST(starttime AS DATETIME) < pe AND CAST(endtime AS DATETIME) > ps;
+  IF leavemin > plen THEN SET leavemin = plen; END IF;
+  IF item = '请假分钟' THEN RETURN leavemin; END IF;
+  IF leavemin >= plen THEN RETURN 0; END IF;
+  -- leave at the start (end) of the period moves the time due in (out) to the leave's end (start)
+  SELECT COALESCE(MAX(CAST(endtime AS DATETIME)), ps) INTO eps FROM t_attleavebill
+    WHERE employeeid = emp AND status = '已审核' AND CAST(starttime AS DATETIME) <= ps AND CAST(endtime AS DATETIME) > ps;
+  SELECT COALESCE(MIN(CAST(starttime AS DATETIME)), pe) INTO epe FROM t_attleavebill
+    WHERE employeeid = emp AND status = '已审核' AND CAST(starttime AS DATETIME) < pe AND CAST(endtime AS DATETIME) >= pe;
+  IF ain IS NOT NULL AND ain > eps + INTERVAL lateig MINUTE THEN SET late = TIMESTAMPDIFF(MINUTE, eps, ain); END IF;
+  IF aout IS NOT NULL AND aout < epe - INTERVAL leaveig MINUTE THEN SET early = TIMESTAMPDIFF(MINUTE, aout, epe); END IF;
+  IF ain IS NULL AND aout IS NULL THEN SET absent = 1; END IF;
+  SET lim = att_param('迟到多少分钟算旷工');
+  IF lim IS NOT NULL AND late > lim THEN SET absent = 1; END IF;
+  SET lim = att_param('早退多少分钟算旷工');
+  IF lim IS NOT NULL AND early > lim THEN SET absent = 1; END IF;
+  IF item = '旷工' THEN RETURN absent; END IF;
+  IF item = '旷工分钟' THEN RETURN CASE WHEN absent = 1 THEN plen - leavemin ELSE 0 END; END IF;
+  IF item = '出勤' THEN RETURN CASE WHEN absent = 1 THEN 0 ELSE cday END; END IF;
+  IF item = '漏卡' THEN RETURN CASE WHEN absent = 0 AND (ain IS NULL OR aout IS NULL) THEN 1 ELSE 0 END; END IF;
+  IF absent = 1 THEN RETURN 0; END IF;
+  IF item = '迟到' THEN RETURN CASE WHEN late > 0 THEN 1 ELSE 0 END; END IF;
+  IF item = '迟到分钟' THEN RETURN late; END IF;
+  IF item = '早退' THEN RETURN CASE WHEN early > 0 THEN 1 ELSE 0 END; END IF;
+  IF item = '早退分钟' THEN RETURN early; END IF;
+  IF item = '加班分钟' THEN
+    IF ain IS NULL OR aout IS NULL THEN RETURN 0; END IF;
+    IF ot = '1' THEN RETURN GREATEST(0, TIMESTAMPDIFF(MINUTE, GREATEST(ain, ps), LEAST(aout, pe))); END IF;
+    SET lim = att_param('上班提前多少分钟计加班');
+    IF lim IS NOT NULL AND ain <= ps - INTERVAL lim MINUTE THEN SET ovt = ovt + TIMESTAMPDIFF(MINUTE, ain, ps); END IF;
+    SET lim = att_param('下班延后多少分钟计加班');
+    IF lim IS NOT NULL AND aout >= pe + INTERVAL lim MINUTE THEN SET ovt = ovt + TIMESTAMPDIFF(MINUTE, pe, aout); END IF;
+    RETURN ovt;
+  END IF;
+  RETURN 0;
+END //
+CREATE FUNCTION att_overtimebill(emp VARCHAR(255), rdate VARCHAR(255)) RETURNS DECIMAL(18,4) READS SQL DATA
+BEGIN
+  DECLARE ds, de DATETIME;
+  DECLARE m INT;
+  SET ds = CAST(LEFT(rdate, 10) AS DATETIME);
+  SET de = ds + INTERVAL 1 DAY;
+  SELECT COALESCE(SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, GREATEST(CAST(starttime AS DATETIME), ds), LEAST(CAST(endtime AS DATETIME), de)))), 0)
+    INTO m FROM t_attovertimebill
+    WHERE employeeid = emp AND status = '已审核' AND CAST(starttime AS DATETIME) < de AND CAST(endtime AS DATETIME) > ds;
+  RETURN m;
+END //
+DELIMITER ;
 
 -- SQL Server's owner prefix: the code names some fixed tables as dbo.<table> (in MariaDB: database dbo).
 -- Database dbo holds a view of that name over the table here, so those statements run as written.

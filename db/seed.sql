@@ -368,7 +368,19 @@ INSERT INTO `u_type` (`typeid`,`typename`,`kindid`,`parenttypeid`,`description`)
 INSERT INTO `t_columndefinition` (`columndefinitionid`,`dbobjectname`,`dbcolumnname`,`chinesename`,`datatype`,`description`) VALUES
   ('1','t_customercolumn','登记离职日期','登记离职日期','日期类型','EmployeeBO.PrepareLeave');
 
-INSERT INTO `s_idgenerator` (`tablename`,`shortname`,`length`,`currentcount`,`memo`) VALUES
+INSERT INTO `u_statistics` (`statisticsid`,`statname`,`queryname`,`tablename`,`description`) VALUES
+  ('1','员工信息统计','','v_employee','人事统计分析');
+
+INSERT INTO `u_statitem` (`statitemid`,`statisticsid`,`statname`,`statitemname`,`tablename`,`fieldname`,`isnumber`,`canselectfunction`,`canselectgroup`,`canselectcondition`,`isgroup`,`description`) VALUES
+  ('1','1','员工信息统计','部门','v_employee','deptname','否','是','是','是','是',''),
+  ('2','1','员工信息统计','性别','v_employee','sex','否','是','是','是','是',''),
+  ('3','1','员工信息统计','学历','v_employee','degree','否','是','是','是','是',''),
+  ('4','1','员工信息统计','职务','v_employee','positionname','否','是','是','是','是',''),
+  ('5','1','员工信息统计','状态','v_employee','status','否','是','是','是','是',''),
+  ('6','1','员工信息统计','员工类型','v_employee','employeetype','否','是','是','是','是',''),
+  ('7','1','员工信息统计','工龄','v_employee','servicelength','是','是','是','是','否','');
+
+INSERT IGNORE INTO `s_idgenerator` (`tablename`,`shortname`,`length`,`currentcount`,`memo`) VALUES
   ('company','','0','1','0'),
   ('d_city','','0','1','0'),
   ('d_county','','0','1','0'),
@@ -545,11 +557,65 @@ INSERT INTO `s_idgenerator` (`tablename`,`shortname`,`length`,`currentcount`,`me
   ('u_rolemodule','','0','1','0'),
   ('u_roleprocess','','0','1','0'),
   ('u_rtempparams','','0','1','0'),
-  ('u_statistics','','0','1','0'),
-  ('u_statitem','','0','1','0'),
+  ('u_statistics','','0','2','0'),
+  ('u_statitem','','0','8','0'),
   ('u_status','','0','1','0'),
   ('u_status_activity','','0','1','0'),
   ('u_systemparam','','0','60','0'),
   ('u_type','','0','103','0'),
   ('u_user','','0','2','0'),
   ('u_userparam','','0','1','0');
+
+-- Daily and month report items (ATTJOBS, coord/ATTJOBS-seed.sql, as written).
+-- Daily and month report items (A7/A8): the day's figures per employee from the punches, the periods and the bills (functions in ATTJOBS-schema.sql);
+-- the month items sum the daily items of the same name over the month's dates. attNN = the item's place among its type ordered by orderid.
+INSERT INTO `t_dailyreportitem` (`dayreportitemid`,`itemname`,`displayformular`,`dbformular`,`description`,`orderid`,`digit`,`itemtype`,`hascolor`,`comparation`,`comparevalue`) VALUES
+  ('1','出勤天数','出勤天数(时段1..5)','att_period(''出勤'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''出勤'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''出勤'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''出勤'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''出勤'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',0,'2','数值项目','否','',''),
+  ('2','迟到次数','迟到次数(时段1..5)','att_period(''迟到'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''迟到'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''迟到'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''迟到'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''迟到'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',1,'0','数值项目','否','',''),
+  ('3','迟到分钟','迟到分钟(时段1..5)','att_period(''迟到分钟'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''迟到分钟'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''迟到分钟'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''迟到分钟'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''迟到分钟'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',2,'0','数值项目','否','',''),
+  ('4','早退次数','早退次数(时段1..5)','att_period(''早退'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''早退'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''早退'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''早退'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''早退'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',3,'0','数值项目','否','',''),
+  ('5','早退分钟','早退分钟(时段1..5)','att_period(''早退分钟'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''早退分钟'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''早退分钟'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''早退分钟'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''早退分钟'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',4,'0','数值项目','否','',''),
+  ('6','旷工次数','旷工次数(时段1..5)','att_period(''旷工'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''旷工'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''旷工'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''旷工'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''旷工'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',5,'0','数值项目','否','',''),
+  ('7','旷工分钟','旷工分钟(时段1..5)','att_period(''旷工分钟'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''旷工分钟'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''旷工分钟'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''旷工分钟'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''旷工分钟'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',6,'0','数值项目','否','',''),
+  ('8','漏卡次数','漏卡次数(时段1..5)','att_period(''漏卡'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''漏卡'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''漏卡'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''漏卡'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''漏卡'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',7,'0','数值项目','否','',''),
+  ('9','请假分钟','请假分钟(时段1..5)','att_period(''请假分钟'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''请假分钟'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''请假分钟'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''请假分钟'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''请假分钟'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',8,'0','数值项目','否','',''),
+  ('10','加班分钟','加班分钟(时段1..5)+加班单','att_period(''加班分钟'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''加班分钟'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''加班分钟'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''加班分钟'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''加班分钟'',employeeid,reportdate,attclass5,in5,out5,countovertime5)+att_overtimebill(employeeid,reportdate)','',9,'0','数值项目','否','',''),
+  ('11','考勤状态','休息/旷工/迟到早退/迟到/早退/漏卡/请假/正常','case when attclass1 is null or attclass1='''' then ''休息'' when att05>0 then ''旷工'' when att01>0 and att03>0 then ''迟到早退'' when att01>0 then ''迟到'' when att03>0 then ''早退'' when att07>0 then ''漏卡'' when att08>0 then ''请假'' else ''正常'' end','',0,'','文本项目','否','','');
+INSERT INTO `t_monthreportitem` (`monthreportitemid`,`itemname`,`displayformular`,`dbformular`,`description`,`orderid`,`digit`,`itemtype`,`hascolor`,`comparation`,`comparevalue`) VALUES
+  ('1','出勤天数','日报表出勤天数之和','(select sum(d.att00) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',0,'2','数值项目','否','',''),
+  ('2','迟到次数','日报表迟到次数之和','(select sum(d.att01) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',1,'0','数值项目','否','',''),
+  ('3','迟到分钟','日报表迟到分钟之和','(select sum(d.att02) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',2,'0','数值项目','否','',''),
+  ('4','早退次数','日报表早退次数之和','(select sum(d.att03) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',3,'0','数值项目','否','',''),
+  ('5','早退分钟','日报表早退分钟之和','(select sum(d.att04) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',4,'0','数值项目','否','',''),
+  ('6','旷工次数','日报表旷工次数之和','(select sum(d.att05) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',5,'0','数值项目','否','',''),
+  ('7','旷工分钟','日报表旷工分钟之和','(select sum(d.att06) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',6,'0','数值项目','否','',''),
+  ('8','漏卡次数','日报表漏卡次数之和','(select sum(d.att07) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',7,'0','数值项目','否','',''),
+  ('9','请假分钟','日报表请假分钟之和','(select sum(d.att08) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',8,'0','数值项目','否','',''),
+  ('10','加班分钟','日报表加班分钟之和','(select sum(d.att09) from t_attdailyreport d where d.employeeid=v_attmonthreport.employeeid and d.reportdate>=v_attmonthreport.startdate and d.reportdate<=v_attmonthreport.enddate)','',9,'0','数值项目','否','','');
+UPDATE `s_idgenerator` SET `currentcount`='12' WHERE `tablename`='t_dailyreportitem';
+UPDATE `s_idgenerator` SET `currentcount`='11' WHERE `tablename`='t_monthreportitem';
+
+-- The recruit audit approval flow (SYSJOBS, coord/SYSJOBS-seed.sql, as written).
+-- SYSJOBS: the approval flow of the recruit audit (RecruitAuditBO.FlowName "应聘人员考评审核流程"; job S10/R2),
+-- driven by FlowApp/RecruitAuditMainForm -> etier.flow.SelectNextActivityForm -> hr.FlowHelper.DoActivity.
+-- Statuses 待审核 -> (部门审核) -> 部门审核通过 -> (人事录用) -> 已录用; (否决) from either -> 不录用.
+-- Who may act: dept position 公司/人事经理 (t_deptposition + t_deptposition_activity, t_privilege on dept 1);
+-- Activity ids are numbers: FlowHelper.NotifyNextActivityUsers filters t_deptposition_activity with activityid=<id> unquoted;
+-- s_idgenerator of u_activity moves past them.
+-- the admin user (u_user.userid '1') is the employee ra1 holding that position (t_userinfo).
+INSERT INTO u_flow(flowid,flowname,description,flowtype) VALUES ('ra1','应聘人员考评审核流程','应聘人员考评审核','系统流程');
+INSERT INTO u_status(statusid,flowid,statusname,description) VALUES
+  ('ra1','ra1','待审核',NULL),('ra2','ra1','部门审核通过',NULL),('ra3','ra1','已录用',NULL),('ra4','ra1','不录用',NULL);
+INSERT INTO u_activity(activityid,flowid,activityname,description,isaction) VALUES
+  ('901','ra1','部门审核',NULL,'否'),('902','ra1','人事录用',NULL,'是'),('903','ra1','否决',NULL,'否');
+INSERT INTO u_status_activity(status_activityid,statusid,activityid) VALUES
+  ('ra1','ra1','901'),('ra2','ra1','903'),('ra3','ra2','902'),('ra4','ra2','903');
+INSERT INTO u_activity_status(activity_statusid,activityid,statusid) VALUES
+  ('ra1','901','ra2'),('ra2','902','ra3'),('ra3','903','ra4');
+INSERT INTO t_deptposition(deptpositionid,deptid,positionname) VALUES ('ra1','1','人事经理');
+INSERT INTO t_deptposition_activity(deptposition_acitivityid,deptpositionid,activityid) VALUES
+  ('ra1','ra1','901'),('ra2','ra1','902'),('ra3','ra1','903');
+INSERT INTO t_privilege(privilegeid,deptpositionid,deptid,userid) VALUES ('ra1','ra1','1',NULL);
+INSERT INTO t_employee(employeeid,employeeno,employeename,deptid,positionname,status) VALUES ('ra1','A0001','系统管理员','1','人事经理','正式');
+INSERT INTO t_userinfo(userinfoid,userid,employeeid,deptpositionid) VALUES ('ra1','1','ra1','ra1');
+UPDATE s_idgenerator SET currentcount=904 WHERE tablename='u_activity' AND currentcount<904;

@@ -151,7 +151,9 @@ namespace HumanResource
 				}
 				else
 				{
-					db.DBType=1;
+					// 数据库类型取程序配置(dbtype)，未配置时为 SQL Server
+					int dbtype=etier.db.ConnectInfo.GetDBType(GlobalParams.applicationName);
+					db.DBType=dbtype>=0?dbtype:DBAccessFactory.MSSQLServer;
 					db.DBServer=txtservername.Text.Trim();
 					db.DBName=txtdataName.Text.Trim();
 					db.DBUser=txtUseName.Text.Trim();

@@ -408,13 +408,9 @@ namespace HumanResource
 			cmbTableName.Items.Clear();
 			if(System.IO.File.Exists(txtReportPath.Text))
 			{
-				// Jet with Excel 8.0 reads .xls workbooks only, which matches the file dialog
-				// filter.
-				string szCon="Provider=Microsoft.Jet.OLEDB.4.0;Extended Properties=\"Excel 8.0\";Data Source="+txtReportPath.Text;
-				using(OleDbConnection excelConnection = new OleDbConnection(szCon))
+				// The sheets through etier's ExcelAccess (no Jet driver here).
 				{
-					excelConnection.Open();
-					DataTable dt = excelConnection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables,null);
+					DataTable dt = etier.db.DBAccessFactory.GetExcelAccess(txtReportPath.Text).QueryTables().Table;
 					foreach(DataRow dr in dt.Rows)
 					{
 						// Column 2 of the OLE DB tables schema is TABLE_NAME, i.e. the sheet name

@@ -14,6 +14,7 @@ namespace Tests.att
 	/// Rules the attendance jobs rest on, through the factory the program uses (att.business.ABOFactory),
 	/// against MariaDB hrdb as the program's App.config sets it.
 	/// </summary>
+	[Collection("attendance")]
 	public class AttendanceTests : IDisposable
 	{
 		private readonly string _id;

@@ -210,7 +210,7 @@ namespace att.business.bo{
                             if(dataView4.Count>0)continue;
                         }
                         //调班
-                        if(!dataView2[0]["attclassid"].Equals(-1))
+                        if(!dataView2[0]["attclassid"].ToString().Equals("-1"))
                         {
                             int missID=-1;
                             if(missArrayList.IndexOf(i)>=0)

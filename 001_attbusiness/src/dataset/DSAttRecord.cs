@@ -23,6 +23,7 @@ namespace att.business.dataset
 			_t_attrecord.Columns.Add("checktime", typeof(string));
 			_t_attrecord.Columns.Add("checktype", typeof(string));
 			_t_attrecord.Columns.Add("description", typeof(string));
+			_t_attrecord.Columns.Add("attrawrecordid", typeof(string));
 			this.Tables.Add(_t_attrecord);
 		}
 

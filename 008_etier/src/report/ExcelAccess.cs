@@ -18,6 +18,7 @@ namespace etier.report
 		/// 链接字符串
 		/// </summary>
         private string connectionstring;
+        private string filepath;
 
         public ExcelAccess()
         {
@@ -43,6 +44,7 @@ namespace etier.report
             // Write-only setter that replaces any ConnectionString set earlier. HDR=YES makes the
             // first row supply column names.
             set {
+                filepath = value;
                 // Any path containing ".txt", in any case, is read as text. The Jet text driver
                 // takes the folder as its data source, so "C:\data\in.txt" gives Data Source
                 // "C:\data" and the file itself is queried as a table. A path with no backslash
@@ -96,14 +98,9 @@ namespace etier.report
         {
             try
             {
-                OleDbConnection conn = new OleDbConnection(connectionstring);
-                OleDbDataAdapter da = new OleDbDataAdapter(strSql,conn);
-                da.SelectCommand.CommandType = CommandType.Text;
-                DataTable dt = new DataTable(strName);
-                da.Fill(dt);
+                DataTable dt = ExcelSheetQuery.Query(filepath, strSql, strName);
                 
                 DataView dataView = new DataView(dt);
-                conn.Close();
                 return(dataView);
             }
             catch (System.Exception e)
@@ -126,23 +123,12 @@ namespace etier.report
             try
             {
                 object[] objResult = null;
-                OleDbConnection conn = new OleDbConnection(connectionstring);
-                OleDbCommand cmd = new OleDbCommand(strSql,conn);
-                conn.Open();
-                OleDbDataReader odr = cmd.ExecuteReader();
+                DataTable dt = ExcelSheetQuery.Query(filepath, strSql, "");
 
-                // With no rows the method returns null. The array is sized before Read, so if Read
-                // returns false the elements stay null.
-                if(odr.HasRows){
-                    objResult = new object[odr.FieldCount];
-                    if(odr.Read()){
-                        for(int i = 0;i < odr.FieldCount;i++){
-                            objResult[i] = odr.GetValue(i);
-                        }
-                    }
+                // With no rows the method returns null.
+                if(dt.Rows.Count > 0){
+                    objResult = dt.Rows[0].ItemArray;
                 }
-                odr.Close();
-                conn.Close();
                 return(objResult);
             }
             catch (System.Exception e)
@@ -161,11 +147,8 @@ namespace etier.report
 		public DataView QueryTables(){
             DataView dataView = null;
             try{
-                OleDbConnection conn = new OleDbConnection(connectionstring);
-                conn.Open();
                 // One row per table or sheet; the name is in the TABLE_NAME column.
-                DataTable dtTables = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
-                conn.Close();
+                DataTable dtTables = ExcelSheetQuery.QueryTables(filepath);
 
                 if(dtTables != null){
                     dataView = dtTables.DefaultView;
@@ -194,13 +177,8 @@ namespace etier.report
             DataView dataView;
             string strSql = "select * from [" + strTable + "]";
             try{
-                OleDbConnection conn = new OleDbConnection(connectionstring);
-                OleDbCommand cmd = new OleDbCommand(strSql, conn);
-                conn.Open();
-                OleDbDataReader oleReader = cmd.ExecuteReader();
-                // GetSchemaTable returns one row per column and reads no data rows.
-                dataView = new DataView(oleReader.GetSchemaTable());
-                conn.Close();
+                // One row per column (ColumnName), no data rows.
+                dataView = new DataView(ExcelSheetQuery.QuerySchema(filepath, strTable));
             }
             catch{
                 // The original exception is dropped and only the failing SQL is reported.
@@ -220,13 +198,8 @@ namespace etier.report
                 throw(new DBException("需要填充的DataSet不能为空！"));
             }
             try{
-                OleDbConnection conn = new OleDbConnection(connectionstring);
-                OleDbDataAdapter da = new OleDbDataAdapter(strSql, conn);
-                da.SelectCommand.CommandType = CommandType.Text;
-                // Fill opens and closes a closed connection itself. Rows are added to any table
-                // already in the data set under this name.
-                da.Fill(ds,strTableName);
-                conn.Close();
+                // Rows are added to any table already in the data set under this name.
+                ds.Merge(ExcelSheetQuery.Query(filepath, strSql, strTableName));
             }
             catch (System.Exception e)
             {

@@ -2125,7 +2125,7 @@ namespace att.tools
 						//删除重复数据
 						try
 						{
-							DBAccessFactory.GetDBAccess(null).ExecNonQuery("delete t_attrecord where  attrecordid not in(select max(attrecordid) from t_attrecord group by  employeeid,checkdate,checktime)");
+							DBAccessFactory.GetDBAccess(null).ExecNonQuery("delete from t_attrecord where  attrecordid not in(select max(attrecordid) from t_attrecord group by  employeeid,checkdate,checktime)");
 						}
 						catch (Exception ex)
 						{
@@ -2213,7 +2213,7 @@ namespace att.tools
 						//删除重复数据
 						try
 						{
-							DBAccessFactory.GetDBAccess(null).ExecNonQuery("delete t_attrecord where  attrecordid not in(select max(attrecordid) from t_attrecord group by  employeeid,checkdate,checktime)");
+							DBAccessFactory.GetDBAccess(null).ExecNonQuery("delete from t_attrecord where  attrecordid not in(select max(attrecordid) from t_attrecord group by  employeeid,checkdate,checktime)");
 						}
 						catch (Exception ex)
 						{

@@ -372,9 +372,10 @@ EndSave:
                 {
                     string strdbconnion = null;
 
-                    // DBType 1 must match the GlobalParams.dbType value set below.
+                    // 数据库类型取程序配置(dbtype)，未配置时为 SQL Server；与下面的 GlobalParams.dbType 一致
+                    int dbtype = ConnectInfo.GetDBType(GlobalParams.applicationName);
                     DBConnection dbconnect = new DBConnection();
-                    dbconnect.DBType = 1;
+                    dbconnect.DBType = dbtype >= 0 ? dbtype : DBAccessFactory.MSSQLServer;
                     dbconnect.DBServer = this.txtservername.Text.Trim();
                     dbconnect.DBName = this.txtdataName.Text.Trim();
                     dbconnect.DBUser = this.txtUseName.Text.Trim();
@@ -390,7 +391,7 @@ EndSave:
                         return;
                     }
                     //更新环境变量
-                    GlobalParams.dbType = 1;
+                    GlobalParams.dbType = dbconnect.DBType;
                     // The globals and the stored settings change only after the test connection
                     // succeeds. On failure the earlier values remain.
                     GlobalParams.dbConnectionString = strdbconnion;

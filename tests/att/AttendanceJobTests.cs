@@ -1,0 +1,304 @@
+using System;
+using System.Collections;
+using System.Data;
+using att.business;
+using att.business.bi;
+using att.business.function;
+using att.util;
+using etier.db;
+using etier.util.system;
+using Xunit;
+
+namespace Tests.att
+{
+	/// <summary>
+	/// Attendance jobs of issue 11 (A1, A2/A7/A8, A4/A6, A5, A9, A11) through the business classes the screens call
+	/// (att.business.ABOFactory), and the day rules the seeded daily report items compute (db: att_period), against hrdb.
+	/// One week: Monday 2024-03-04 .. Sunday 2024-03-10, shift 08:00-17:00 Monday to Friday.
+	/// </summary>
+	[Collection("attendance")]
+	public class AttendanceJobTests : IDisposable
+	{
+		private readonly string _id;
+		private readonly IDBAccess _db;
+		private readonly ArrayList _emps = new ArrayList();
+		private readonly string _classid, _shiftid;
+
+		public AttendanceJobTests()
+		{
+			GlobalParams.applicationName = HumanResource.Program.APPLICATIONNAME;
+			Assert.True(HumanResource.Program.InitConnection());
+			_db = DBAccessFactory.GetDBAccess();
+			_id = "J" + DateTime.Now.Ticks.ToString().Substring(9);
+			_db.ExecNonQuery("insert into u_department(deptid,deptname) values('" + _id + "','考勤作业部')");
+			// A2: time period and weekly shift as ClassTimeMainForm / ShiftMainForm save them
+			AttClassBI cls = ABOFactory.BOFactory.GetAttClassBI();
+			cls.ATTCLASSNAME = "白班" + _id; cls.CHECKINTIME = "08:00"; cls.CHECKOUTTIME = "17:00"; cls.LATEIGNORE = "5"; cls.LEAVEIGNORE = "0";
+			cls.NEEDCHECKIN = "是"; cls.NEEDCHECKOUT = "是"; cls.COUNTDAY = "1"; cls.COUNTMINUTE = "540";
+			Assert.True(cls.Insert());
+			_classid = cls.IDValue;
+			ShiftBI shift = ABOFactory.BOFactory.GetShiftBI();
+			shift.SHIFTNAME = "周班" + _id; shift.STARTDATE = "2024-01-01"; shift.ENDDATE = "2030-12-31"; shift.CYCLEUNIT = "周"; shift.CYCLE = "1"; shift.SHIFTTYPE = ShiftType.SHIFT;
+			Assert.True(shift.Insert());
+			_shiftid = shift.IDValue;
+			for (int day = 0; day < 5; day++)
+			{
+				ShiftDetailBI detail = ABOFactory.BOFactory.GetShiftDetailBI();
+				detail.SHIFTID = _shiftid; detail.STARTDAY = day.ToString(); detail.ENDDAY = day.ToString(); detail.ATTCLASSID = _classid; detail.COUNTOVERTIME = "0";
+				Assert.True(detail.Insert());
+			}
+		}
+
+		private string Employee(string name)
+		{
+			string emp = _id + _emps.Count;
+			_db.ExecNonQuery("insert into t_employee(employeeid,employeeno,employeename,deptid,startdate) values('" + emp + "','" + emp + "','" + name + "','" + _id + "','2020-01-01')");
+			AttUserInfoBI user = ABOFactory.BOFactory.GetAttUserInfoBI();
+			user.EMPLOYEEID = emp; user.ENROLLNO = (900000 + _emps.Count).ToString(); user.CARDNO = "";
+			Assert.True(user.Insert());
+			EmployeeShiftBI es = ABOFactory.BOFactory.GetEmployeeShiftBI();
+			es.EMPLOYEEID = emp; es.SHIFTID = _shiftid; es.STARTDATE = "2024-01-01"; es.ENDDATE = "2030-12-31"; es.SHIFTTYPE = ShiftType.SHIFT;
+			Assert.True(es.Insert());
+			_emps.Add(emp);
+			return emp;
+		}
+
+		public void Dispose()
+		{
+			foreach (string emp in _emps)
+			{
+				foreach (string t in new string[] { "t_attdailyreport", "t_attmonthreport", "t_attrecord", "t_tempshift", "t_employeeshift", "t_attuserinfo",
+					"t_attfingerprint", "t_attleavebill", "t_attovertimebill", "t_addcheckbill", "t_attchangeemployee", "t_employee" })
+				{
+					_db.ExecNonQuery("delete from " + t + " where employeeid='" + emp + "'");
+				}
+			}
+			_db.ExecNonQuery("delete from t_shiftdetail where shiftid='" + _shiftid + "'");
+			_db.ExecNonQuery("delete from t_shift where shiftid='" + _shiftid + "'");
+			_db.ExecNonQuery("delete from t_attclass where attclassid='" + _classid + "'");
+			_db.ExecNonQuery("delete from u_department where deptid='" + _id + "'");
+		}
+
+		private void Punch(string emp, string date, params string[] times)
+		{
+			foreach (string time in times)
+				_db.ExecNonQuery("insert into t_attrecord(attrecordid,employeeid,checkdate,checktime,checktype) values(" + _db.GetNewId("t_attrecord") + ",'" + emp + "','" + date + "','" + time + "','指纹签卡')");
+		}
+
+		/// <summary>DailyReportMainForm1's 生成: the records, then every item.</summary>
+		private void DailyReport(string emp, string from, string to)
+		{
+			AttDailyReportBI bi = ABOFactory.BOFactory.GetAttDailyReportBI();
+			string error = null;
+			bi.FireBusinessError += (s, e) => error = e.OperateInfo + ": " + e.ErrMsg;
+			Assert.True(bi.GenerateDailyReportRecord(DateTime.Parse(from), DateTime.Parse(to), emp), error);
+			Assert.True(bi.RecalculateItem("employeeid='" + emp + "' and reportdate between '" + from + "' and '" + to + "'", null), error);
+		}
+
+		private static string Column(DataView items, string itemname, string prefix)
+		{
+			for (int i = 0; i < items.Count; i++)
+				if (items[i]["itemname"].ToString() == itemname) return prefix + i.ToString("00");
+			throw new Exception("no report item " + itemname);
+		}
+
+		private decimal Day(string emp, string date, string item)
+		{
+			string column = Column(ABOFactory.BOFactory.GetDailyReportItemBI().QueryByItemType(AttItemType.NUMBER), item, "att");
+			return Convert.ToDecimal(_db.QueryOneRecord("select " + column + " from t_attdailyreport where employeeid='" + emp + "' and reportdate='" + date + "'")[0]);
+		}
+
+		private string DayStatus(string emp, string date)
+		{
+			string column = Column(ABOFactory.BOFactory.GetDailyReportItemBI().QueryByItemType(AttItemType.TEXT), "考勤状态", "attstring");
+			return _db.QueryOneRecord("select " + column + " from t_attdailyreport where employeeid='" + emp + "' and reportdate='" + date + "'")[0].ToString();
+		}
+
+		[Fact]
+		public void A7A8_WeekOfTwoEmployeesGivesTheHandCheckedDailyAndMonthFigures()
+		{
+			string a = Employee("甲"), b = Employee("乙");
+			Punch(a, "2024-03-04", "07:55", "17:05"); Punch(a, "2024-03-05", "08:12", "17:00"); Punch(a, "2024-03-06", "07:58", "16:40");
+			Punch(a, "2024-03-08", "06:50", "17:45"); Punch(a, "2024-03-09", "09:00", "12:00");
+			Punch(b, "2024-03-04", "08:03", "17:00"); Punch(b, "2024-03-05", "09:30", "17:10"); Punch(b, "2024-03-06", "07:50");
+			Punch(b, "2024-03-08", "07:59", "17:20");
+			_db.ExecNonQuery("insert into t_attleavebill(attleavebillid,employeeid,leavetype,starttime,endtime,status) values('" + b + "','" + b + "','事假','2024-03-07 08:00','2024-03-07 17:00','已审核')");
+			_db.ExecNonQuery("insert into t_attovertimebill(attovertimebillid,employeeid,starttime,endtime,status) values('" + b + "','" + b + "','2024-03-09 09:00','2024-03-09 12:00','已审核')");
+
+			AttDailyReportBI daily = ABOFactory.BOFactory.GetAttDailyReportBI();
+			Assert.True(daily.GenerateDailyReport(new DateTime(2024, 3, 4), new DateTime(2024, 3, 10), "deptid='" + _id + "'"));
+			Assert.True(daily.RecalculateItem("deptid='" + _id + "' and reportdate between '2024-03-04' and '2024-03-10'", null));
+			Assert.Equal(new[] { "正常", "迟到", "早退", "旷工", "正常", "休息", "休息" }, WeekStatus(a));
+			Assert.Equal(new[] { "正常", "旷工", "漏卡", "请假", "正常", "休息", "休息" }, WeekStatus(b));
+
+			AttMonthReportBI month = ABOFactory.BOFactory.GetAttMonthReportBI();
+			Assert.True(month.GenerateMonthReport("2024-03", "2024-03-04", "2024-03-10", "deptid='" + _id + "'"));
+			Assert.True(month.RecalculateItem("deptid='" + _id + "' and workmonth='2024-03'", null));
+			DataView items = ABOFactory.BOFactory.GetMonthReportItemBI().QueryByItemType(AttItemType.NUMBER);
+			string[] names = { "出勤天数", "迟到次数", "迟到分钟", "早退次数", "早退分钟", "旷工次数", "旷工分钟", "漏卡次数", "请假分钟", "加班分钟" };
+			Assert.Equal(new decimal[] { 4, 1, 12, 1, 20, 1, 540, 0, 0, 115 }, Month(a, items, names));
+			Assert.Equal(new decimal[] { 3, 0, 0, 0, 0, 1, 540, 1, 540, 180 }, Month(b, items, names));
+		}
+
+		private string[] WeekStatus(string emp)
+		{
+			string[] result = new string[7];
+			for (int i = 0; i < 7; i++) result[i] = DayStatus(emp, new DateTime(2024, 3, 4).AddDays(i).ToString("yyyy-MM-dd"));
+			return result;
+		}
+
+		private decimal[] Month(string emp, DataView items, string[] names)
+		{
+			DataView dv = ABOFactory.BOFactory.GetAttMonthReportBI().QueryByCondition("employeeid='" + emp + "' and workmonth='2024-03'");
+			Assert.Equal(1, dv.Count);
+			decimal[] result = new decimal[names.Length];
+			for (int i = 0; i < names.Length; i++) result[i] = Convert.ToDecimal(dv[0][Column(items, names[i], "att")]);
+			return result;
+		}
+
+		[Theory]
+		[InlineData("07:55", "17:00", "出勤天数", 1)]
+		[InlineData("08:05", "17:00", "迟到分钟", 0)]   // within the period's 5 minutes' grace
+		[InlineData("08:30", "17:00", "迟到分钟", 30)]
+		[InlineData("09:01", "17:00", "旷工次数", 1)]   // later than 迟到多少分钟算旷工 (60)
+		[InlineData("09:01", "17:00", "迟到次数", 0)]
+		[InlineData("07:55", "16:15", "早退分钟", 45)]
+		[InlineData("07:55", "15:59", "旷工分钟", 540)] // earlier than 早退多少分钟算旷工 (60)
+		[InlineData("", "", "旷工分钟", 540)]
+		[InlineData("07:55", "", "漏卡次数", 1)]
+		[InlineData("07:55", "", "旷工次数", 0)]
+		[InlineData("07:00", "17:30", "加班分钟", 90)]  // 上班提前多少分钟计加班 60, 下班延后多少分钟计加班 30
+		[InlineData("07:01", "17:29", "加班分钟", 0)]
+		public void DayRuleOfOnePeriod(string checkin, string checkout, string item, int expected)
+		{
+			string emp = Employee("规则");
+			if (checkin.Length > 0) Punch(emp, "2024-03-05", checkin);
+			if (checkout.Length > 0) Punch(emp, "2024-03-05", checkout);
+			DailyReport(emp, "2024-03-05", "2024-03-05");
+			Assert.Equal(expected, Day(emp, "2024-03-05", item));
+		}
+
+		[Fact]
+		public void LeaveAtTheStartOfThePeriodMovesTheTimeDueInAndIsNotAbsence()
+		{
+			string emp = Employee("半天假");
+			Punch(emp, "2024-03-05", "12:10", "17:00");
+			_db.ExecNonQuery("insert into t_attleavebill(attleavebillid,employeeid,starttime,endtime,status) values('" + emp + "','" + emp + "','2024-03-05 08:00','2024-03-05 12:00','已审核')");
+			DailyReport(emp, "2024-03-05", "2024-03-05");
+			Assert.Equal(240m, Day(emp, "2024-03-05", "请假分钟"));
+			Assert.Equal(10m, Day(emp, "2024-03-05", "迟到分钟"));
+			Assert.Equal(0m, Day(emp, "2024-03-05", "旷工次数"));
+		}
+
+		[Fact]
+		public void A9_LeaveOvertimeShiftChangeAndMissedPunchBillsChangeTheDailyReport()
+		{
+			string emp = Employee("单据");
+			Punch(emp, "2024-03-05", "07:55");
+			Punch(emp, "2024-03-06", "07:55", "17:05");
+			DailyReport(emp, "2024-03-04", "2024-03-07");
+			Assert.Equal(new decimal[] { 1, 0, 1, 0, 1 }, new[] { Day(emp, "2024-03-04", "旷工次数"), Day(emp, "2024-03-04", "请假分钟"),
+				Day(emp, "2024-03-05", "漏卡次数"), Day(emp, "2024-03-06", "加班分钟"), Day(emp, "2024-03-07", "旷工次数") });
+
+			AttLeaveBillBI leave = ABOFactory.BOFactory.GetAttLeaveBillBI();
+			leave.EMPLOYEEID = emp; leave.LEAVETYPE = "事假"; leave.STARTTIME = "2024-03-04 08:00"; leave.ENDTIME = "2024-03-04 17:00"; leave.STATUS = "初始状态";
+			Assert.True(leave.Insert());
+			Assert.True(leave.Audit("admin"));
+			AddCheckBillBI addcheck = ABOFactory.BOFactory.GetAddCheckBillBI();
+			addcheck.EMPLOYEEID = emp; addcheck.CHECKDATE = "2024-03-05"; addcheck.CHECKTIME1 = "17:02"; addcheck.CHECKTIME2 = ""; addcheck.CHECKTIME3 = "";
+			addcheck.CHECKTIME4 = ""; addcheck.CHECKTIME5 = ""; addcheck.CHECKTIME6 = ""; addcheck.STATUS = "初始状态";
+			Assert.True(addcheck.Insert());
+			Assert.True(addcheck.Audit("admin"));
+			AttOvertimeBillBI overtime = ABOFactory.BOFactory.GetAttOvertimeBillBI();
+			overtime.EMPLOYEEID = emp; overtime.STARTTIME = "2024-03-06 18:00"; overtime.ENDTIME = "2024-03-06 20:00"; overtime.COUNTMINUTE = "120"; overtime.STATUS = "初始状态";
+			Assert.True(overtime.Insert());
+			Assert.True(overtime.Audit("admin"));
+			AttChangeBillBI change = ABOFactory.BOFactory.GetAttChangeBillBI();
+			change.CHANGEBILLNO = _id; change.CHANGETYPE = "调班"; change.STATUS = "初始状态";
+			Assert.True(change.Insert());
+			ChangeAfterDetailBI after = ABOFactory.BOFactory.GetChangeAfterDetailBI();
+			after.ATTCHANGEBILLID = change.IDValue; after.STARTDATE = "2024-03-07"; after.ENDDATE = "2024-03-07"; after.ATTCLASSID = "-1"; after.COUNTOVERTIME = "0";
+			Assert.True(after.Insert());
+			AttChangeEmployeeBI changeemp = ABOFactory.BOFactory.GetAttChangeEmployeeBI();
+			changeemp.ATTCHANGEBILLID = change.IDValue; changeemp.EMPLOYEEID = emp;
+			Assert.True(changeemp.Insert());
+			Assert.True(change.Audit("admin"));
+
+			DailyReport(emp, "2024-03-04", "2024-03-07");
+			Assert.Equal(new decimal[] { 0, 540, 0, 120, 0 }, new[] { Day(emp, "2024-03-04", "旷工次数"), Day(emp, "2024-03-04", "请假分钟"),
+				Day(emp, "2024-03-05", "漏卡次数"), Day(emp, "2024-03-06", "加班分钟"), Day(emp, "2024-03-07", "旷工次数") });
+			Assert.Equal("休息", _db.QueryOneRecord("select shiftname from t_attdailyreport where employeeid='" + emp + "' and reportdate='2024-03-07'")[0].ToString());
+			Assert.Equal("17:02", _db.QueryOneRecord("select out1 from t_attdailyreport where employeeid='" + emp + "' and reportdate='2024-03-05'")[0].ToString());
+			_db.ExecNonQuery("delete from t_changeafterdetail where attchangebillid='" + change.IDValue + "'");
+			_db.ExecNonQuery("delete from t_attchangebill where attchangebillid='" + change.IDValue + "'");
+		}
+
+		[Fact]
+		public void A4A6_GeneratedPunchesMakeAnOnTimeWeekAndImportedAndDeletedRecordsGoThroughTheRecordBO()
+		{
+			string emp = Employee("产生");
+			_db.ExecNonQuery("insert into t_tempshift(tempshiftid,employeeid,startdate,enddate,attclassid,countovertime) values('" + emp + "','" + emp + "','2024-03-06','2024-03-06','-1',0)");
+			AttRecordBI records = ABOFactory.BOFactory.GetAttRecordBI();
+			Assert.True(records.GenerateAttRecord(new DateTime(2024, 3, 4), new DateTime(2024, 3, 10), emp, 5, 5, 1, 0, 0, 0, 0, 0));
+			Assert.Equal(8, records.GetCountByCondition("employeeid='" + emp + "'")); // Monday to Friday, in and out, but the temporary rest day
+			DailyReport(emp, "2024-03-04", "2024-03-10");
+			Assert.Equal(4m, Convert.ToDecimal(_db.QueryOneRecord("select sum(" + Column(ABOFactory.BOFactory.GetDailyReportItemBI().QueryByItemType(AttItemType.NUMBER), "出勤天数", "att") + ") from t_attdailyreport where employeeid='" + emp + "'")[0]));
+
+			// AttRecordImportForm: the rows read from the file go in through InsertRows; AttRecordDeleteForm deletes by condition
+			DataView imported = records.QueryByCondition("1=2");
+			DataRowView row = imported.AddNew();
+			row["employeeid"] = emp; row["checkdate"] = "2024-03-09"; row["checktime"] = "10:00"; row["checktype"] = CheckType.FINGERPRINT;
+			row.EndEdit();
+			Assert.True(records.InsertRows(imported));
+			Assert.Equal(1, records.GetCountByCondition("employeeid='" + emp + "' and checkdate='2024-03-09'"));
+			Assert.True(records.DeleteByCondition("employeeid='" + emp + "' and checkdate>='2024-03-04' and checkdate<='2024-03-10'"));
+			Assert.Equal(0, records.GetCountByCondition("employeeid='" + emp + "'"));
+		}
+
+		[Fact]
+		public void A1_RegisterCheckRefusesAWrongCodeForTheClocksSerial()
+		{
+			IMachineControl clock = ABOFactory.BOFactory.GetMachineControl("", SDKType.ZKNEW, MachineConnType.TCPIP, "127.0.0.1", 1, "4370", "", "");
+			Assert.True(clock.Connect());
+			string serial = clock.GetSerialNumber();
+			clock.Disconnect();
+			AttMachineBI machine = ABOFactory.BOFactory.GetAttMachineBI();
+			Assert.False(machine.Vefify(serial, "ABCDEFGHIJKL"));
+			Assert.False(machine.Vefify(serial, Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(serial))));
+			Assert.False(machine.Vefify(serial, ""));
+		}
+
+		[Fact]
+		public void A5_UsersAndFingerprintsUploadedToTheClockComeBackAndAreDeleted()
+		{
+			string emp = Employee("指纹");
+			string enrollno = ABOFactory.BOFactory.GetAttUserInfoBI().QueryByCondition("employeeid='" + emp + "'")[0]["enrollno"].ToString();
+			_db.ExecNonQuery("insert into t_attfingerprint(attfingerprintid,employeeid,fingerindex,textprint) values('" + _id + "','" + emp + "',3,'FINGER-" + _id + "')");
+			IMachineControl clock = ABOFactory.BOFactory.GetMachineControl("", SDKType.ZKNEW, MachineConnType.TCPIP, "127.0.0.1", 1, "4371", "", "");
+			Assert.True(clock.Connect());
+			try
+			{
+				Assert.True(clock.UploadUserInfo(ABOFactory.BOFactory.GetAttUserInfoBI().QueryByCondition("employeeid='" + emp + "'"),
+					ABOFactory.BOFactory.GetAttFingerPrintBI().QueryByCondition("employeeid='" + emp + "'")));
+				Assert.Single(clock.DownloadUserInfo().Table.Select("enrollno='" + enrollno + "'"));
+				DataView fingers = clock.DownloadFingerStr(enrollno, emp);
+				Assert.Equal("FINGER-" + _id, fingers[0]["textprint"].ToString());
+				Assert.True(clock.DeleteUserInfo(enrollno));
+				Assert.Empty(clock.DownloadUserInfo().Table.Select("enrollno='" + enrollno + "'"));
+				DataView left = clock.DownloadFingerStr(enrollno, emp);
+				Assert.True(left == null || left.Count == 0);
+			}
+			finally
+			{
+				clock.Disconnect();
+			}
+		}
+
+		[Fact]
+		public void A11_LoginAndRegisterCompanyAreSentToTheUsageService()
+		{
+			Assert.True(global::att.web.WebService.Login("考勤测试公司", "", "", "1.0", "HumanResource", "0", ""));
+			Assert.True(global::att.web.WebService.RegisterCompany("考勤测试公司", "张三", "010-1234567", "a@b.c"));
+		}
+	}
+}

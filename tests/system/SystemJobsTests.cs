@@ -1,0 +1,334 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using etier.business;
+using etier.business.bi;
+using etier.db;
+using etier.privilege;
+using etier.util.system;
+using HumanResource;
+using HumanResource.Util;
+using Xunit;
+using KindName = HumanResource.Util.KindName;
+
+namespace Tests.system
+{
+	[CollectionDefinition("SystemJobs", DisableParallelization = true)]
+	public class SystemJobsCollection { }
+
+	/// <summary>
+	/// S2: the settings screen saves the connection where the start reads it, and the next start uses it.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class ConnectionSettingsTests
+	{
+		private static void Set(object form, string field, string text)
+		{
+			((System.Windows.Forms.Control)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = text;
+		}
+
+		[Fact]
+		public void DBConfigFormSavesTheMariaDBConnectionAndTheNextStartUsesIt()
+		{
+			string appname = GlobalParams.applicationName;
+			string config = AppDomain.CurrentDomain.BaseDirectory + "s2start.exe.config";
+			File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>"
+				+ "<add key=\"dbtype\" value=\"3\" /><add key=\"connect\" value=\"\" /></appSettings></configuration>");
+			try
+			{
+				GlobalParams.applicationName = "s2start";
+				Assert.False(Program.InitConnection());
+
+				etier.windows.ui.tools.DBConfigForm form = new etier.windows.ui.tools.DBConfigForm();
+				Set(form, "txtservername", "127.0.0.1");
+				Set(form, "txtdataName", "hrdb");
+				Set(form, "txtUseName", "hr");
+				Set(form, "txtPassWord", "hr123");
+				form.GetType().GetMethod("btnlok_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+
+				Assert.Equal("server=127.0.0.1;database=hrdb;uid=hr;pwd=hr123", etier.db.ConnectInfo.GetConnectInfo("s2start"));
+				GlobalParams.dbConnectionString = null;
+				GlobalParams.dbType = DBAccessFactory.MSSQLServer;
+				Assert.True(Program.InitConnection());
+				Assert.Equal(DBAccessFactory.MYSQL, GlobalParams.dbType);
+				Assert.True(LoginForm.Login("admin", "admin"));
+			}
+			finally
+			{
+				GlobalParams.applicationName = appname;
+				File.Delete(config);
+				Program.InitConnection();
+			}
+		}
+	}
+
+	/// <summary>
+	/// S4/S5: a user made with a role that lacks a module logs in and is refused that module; admin is not.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class PrivilegeTests
+	{
+		public PrivilegeTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+		}
+
+		private static MainForm.Screen Screen(MainForm main, string module)
+		{
+			foreach (MainForm.Screen screen in main.Screens)
+				if (screen.Module == module)
+					return screen;
+			throw new Exception(module);
+		}
+
+		[Fact]
+		public void UserOfARoleWithoutAModuleIsRefusedItAndAdminIsNot()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			RoleBI role = ABusinessFactory.BusinessFactory.CreateRoleBI();
+			role.ROLENAME = "录入员" + tag;
+			Assert.True(role.Insert());
+			UserBI user = ABusinessFactory.BusinessFactory.CreateUserBI();
+			RoleModuleBI grants = ABusinessFactory.BusinessFactory.CreateRoleModuleBI();
+			try
+			{
+				// as PrivilegeMainUI checks a module: the module and its subsystem are granted
+				DataView dv = ABusinessFactory.BusinessFactory.CreateModuleBI().QueryByCondition("modulename='" + ModuleNames.employeeInfoUI + "'");
+				foreach (string moduleid in new string[] { dv[0]["moduleid"].ToString(), dv[0]["parentmoduleid"].ToString() })
+				{
+					grants.ROLEID = role.ROLEID;
+					grants.MODULEID = moduleid;
+					Assert.True(grants.Insert());
+				}
+				user.USERNAME = "clerk" + tag;
+				user.PASSWORD = "pw" + tag;
+				user.ROLEID = role.ROLEID;
+				user.USERSTATUS = "正常";
+				Assert.True(user.Insert());
+
+				MainForm main = new MainForm();
+				MainForm.Screen users = Screen(main, ModuleNames.UserRoleManager);
+				MainForm.Screen employees = Screen(main, ModuleNames.employeeInfoUI);
+
+				Assert.True(LoginForm.Login("clerk" + tag, "pw" + tag));
+				Assert.Equal(role.ROLEID, AppGlobalParams.loginBI.RoleID);
+				Assert.False(PrivilegeHelper.CanRoleAccessModule(AppGlobalParams.loginBI.RoleID, users.SubSystem, users.Module));
+				Assert.True(PrivilegeHelper.CanRoleAccessModule(AppGlobalParams.loginBI.RoleID, employees.SubSystem, employees.Module));
+
+				Assert.True(LoginForm.Login("admin", "admin"));
+				Assert.True(PrivilegeHelper.CanRoleAccessModule(AppGlobalParams.loginBI.RoleID, users.SubSystem, users.Module));
+				main.Dispose();
+			}
+			finally
+			{
+				grants.DeleteByCondition("roleid='" + role.ROLEID + "'");
+				if (user.USERID != null) { user.IDValue = user.USERID; user.Delete(); }
+				role.IDValue = role.ROLEID; role.Delete();
+			}
+		}
+	}
+	/// <summary>
+	/// S6: a type added as TypeConfigForm saves it shows where that kind is listed.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class TypeConfigTests
+	{
+		public TypeConfigTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+		}
+
+		[Fact]
+		public void TypeSavedForAKindIsListedWithThatKind()
+		{
+			TypeConfigForm form = new TypeConfigForm();
+			form.KindName = KindName.DEGREE;
+			string kindid = (string)typeof(TypeConfigForm).GetField("tkinid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+			Assert.False(string.IsNullOrEmpty(kindid));
+
+			// what butSave_Click writes for a new row
+			TypeBI typebi = humanresource.business.ABusinessFactory.BusinessFactory.TypeBI;
+			string name = "博士后" + DateTime.Now.Ticks.ToString().Substring(12);
+			typebi.TYPEID = "";
+			typebi.TYPENAME = name;
+			typebi.DESCRIPTION = "";
+			typebi.KINDID = kindid;
+			typebi.PARENTTYPEID = "0";
+			Assert.True(typebi.Update());
+			try
+			{
+				DataView listed = ABusinessFactory.BusinessFactory.CreateTypeBI().QueryByKindName(KindName.DEGREE);
+				listed.RowFilter = "typename='" + name + "'";
+				Assert.Equal(1, listed.Count);
+				Assert.Equal(0, ABusinessFactory.BusinessFactory.CreateTypeBI().QueryByKindName(KindName.TITLE).Table.Select("typename='" + name + "'").Length);
+			}
+			finally
+			{
+				typebi.Delete();
+				form.Dispose();
+			}
+		}
+	}
+
+	/// <summary>
+	/// S10: the approval step of the recruit audit as RecruitAuditMainForm drives it:
+	/// SelectNextActivityForm offers the next activities and statuses, global::hr.FlowHelper.DoActivity moves the record and logs it.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class ApprovalFlowTests
+	{
+		public ApprovalFlowTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+			Assert.True(LoginForm.Login("admin", "admin"));
+		}
+
+		[Fact]
+		public void AuditRecordMovesThroughTheFlowStepChosenAndIsLogged()
+		{
+			global::hr.business.bi.RecruitAuditBI audit = humanresource.business.ABusinessFactory.BusinessFactory.CreateRecruitAuditBI();
+			audit.DEPTID = "1";
+			audit.POSITIONNAME = "文员";
+			audit.STATUS = "待审核";
+			Assert.True(audit.Insert());
+			string id = audit.IDValue;
+			global::hr.FlowHelper helper = new global::hr.FlowHelper();
+			string error = null;
+			helper.FireBusinessError += (s, e) => error = e.ErrMsg;
+			try
+			{
+				global::hr.business.bi.RecruitAuditBI applybi = humanresource.business.ABusinessFactory.BusinessFactory.CreateRecruitAuditBI();
+				applybi.IDValue = id;
+				Assert.True(applybi.Retrieve());
+				string flowid = helper.GetFlowIDByName("应聘人员考评审核流程");
+
+				// a step the current status does not allow is refused
+				Assert.False(helper.DoActivity((etier.flow.IFlow)applybi, "1", AppGlobalParams.loginBI.Userid, "902", "ra3", ""));
+				Assert.Equal("在当前状态下不能进行此操作!", error);
+
+				etier.flow.SelectNextActivityForm frm = new etier.flow.SelectNextActivityForm();
+				frm.FlowID = flowid;
+				frm.CurrentStatusName = applybi.STATUS;
+				frm.Show();
+				Assert.Equal("901", frm.SelectActivityID);
+				Assert.Equal("ra2", frm.SelectStatusID);
+				Assert.True(helper.DoActivity((etier.flow.IFlow)applybi, "1", AppGlobalParams.loginBI.Userid, frm.SelectActivityID, frm.SelectStatusID, frm.Description));
+				frm.Close();
+
+				audit.IDValue = id;
+				Assert.True(audit.Retrieve());
+				Assert.Equal("部门审核通过", audit.STATUS);
+				object[] log = DBAccessFactory.GetDBAccess().QueryOneRecord("select activityid,statusid,userid from u_flowlog where flowid='" + flowid + "' and flowobjectid='" + id + "'");
+				Assert.Equal(new object[] { "901", "ra2", "ra1" }, log);
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_flowlog where flowobjectid='" + id + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_reminder where remindertype='流程审批提醒' and associatedid='" + id + "'");
+				audit.IDValue = id;
+				audit.Delete();
+			}
+		}
+	}
+	/// <summary>
+	/// Closes the message boxes a screen shows while action runs and returns their texts.
+	/// </summary>
+	internal static class Dialogs
+	{
+		public static System.Collections.Generic.List<string> Answer(Action action)
+		{
+			System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+					if (f.GetType().Name == "MessageBoxForm")
+					{
+						foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+							if (fi.Name == "msgbox_text") texts.Add((string)fi.GetValue(f));
+						f.Close();
+						break;
+					}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Stop(); timer.Dispose(); }
+			return texts;
+		}
+
+		public static void Click(System.Windows.Forms.Form form, string handler)
+		{
+			form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+		}
+	}
+
+	/// <summary>
+	/// S8: SMSSendEmployeeForm sends to the employees chosen through the SMS gateway and logs each message in t_smslog.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class SmsTests
+	{
+		public SmsTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+			Assert.True(LoginForm.Login("admin", "admin"));
+		}
+
+		[Fact]
+		public void MessageGoesToEachChosenEmployeeAndIsLogged()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			string ids = "";
+			foreach (string name in new string[] { "短信甲", "短信乙" })
+			{
+				humanresource.business.bi.EmployeeBI bi = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
+				bi.DEPTID = "1";
+				bi.EMPLOYEENO = "S8" + name.Substring(2) + tag;
+				bi.EMPLOYEENAME = name + tag;
+				bi.MOBILE = "1390000" + (name == "短信甲" ? "0001" : "0002");
+				Assert.True(bi.Insert());
+				ids += (ids.Length > 0 ? " or " : "") + "employeeid='" + bi.EMPLOYEEID + "'";
+			}
+			try
+			{
+				SMSSendEmployeeForm form = new SMSSendEmployeeForm();
+				form.Condition = ids;
+				form.Show();
+				((System.Windows.Forms.Control)form.GetType().GetField("txtAccount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "hr";
+				((System.Windows.Forms.Control)form.GetType().GetField("txtContent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "{员工姓名}，明天九点开会。";
+				System.Collections.Generic.List<string> shown = Dialogs.Answer(() => Dialogs.Click(form, "btnSave_Click"));
+				form.Close();
+
+				Assert.Contains("短信全部发送完成，共发送2条短信，2条发送成功！", shown);
+				DataView log = humanresource.business.ABusinessFactory.BusinessFactory.CreateSmslogBI().QueryByCondition("receiver like '短信%" + tag + "' order by mobile");
+				Assert.Equal(2, log.Count);
+				Assert.Equal("13900000001", log[0]["mobile"].ToString());
+				Assert.Equal("发送成功", log[0]["status"].ToString());
+				Assert.Equal("admin", log[0]["username"].ToString());
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_smslog where receiver like '短信%" + tag + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_employee where " + ids);
+			}
+		}
+
+		[Fact]
+		public void NothingChosenIsRefusedAndNothingLogged()
+		{
+			SMSSendEmployeeForm form = new SMSSendEmployeeForm();
+			form.Show();
+			int before = humanresource.business.ABusinessFactory.BusinessFactory.CreateSmslogBI().GetCountByCondition(null);
+			System.Collections.Generic.List<string> shown = Dialogs.Answer(() => Dialogs.Click(form, "btnSave_Click"));
+			form.Close();
+			Assert.Equal(new string[] { "请选择员工，或者输入手机号码！" }, shown.ToArray());
+			Assert.Equal(before, humanresource.business.ABusinessFactory.BusinessFactory.CreateSmslogBI().GetCountByCondition(null));
+		}
+	}
+}
