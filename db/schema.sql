@@ -309,10 +309,7 @@ CREATE TABLE `s_idgenerator` (
   `tablename` varchar(255) NOT NULL,
   `shortname` varchar(255) NULL,
   `length` int NULL,
-  `v_length` varchar(255) NULL,
-  `v_count` varchar(255) NULL,
   `currentcount` int NULL,
-  `p_newid` varchar(255) NULL,
   `memo` text NULL,
   PRIMARY KEY (`tablename`)
 );
@@ -2768,7 +2765,7 @@ CREATE TABLE `u_department` (
   `telephone` varchar(255) NULL,
   `description` text NULL,
   `status` varchar(255) NULL,
-  `ordernumber` varchar(255) NULL,
+  `ordernumber` int NULL,
   PRIMARY KEY (`deptid`)
 );
 
@@ -2870,7 +2867,7 @@ CREATE TABLE `u_module` (
   `enmodulename` varchar(255) NULL,
   `modulename` varchar(255) NULL,
   `url` varchar(255) NULL,
-  `ordercolumn` varchar(255) NULL,
+  `ordercolumn` int NULL,
   `description` text NULL,
   PRIMARY KEY (`moduleid`)
 );
@@ -3154,7 +3151,7 @@ CREATE VIEW `v_employee` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`par
 CREATE VIEW `v_employeeaccount` AS SELECT b.*, j1.`deptid`, j1.`employeeno`, j1.`employeename`, j1.`employeetype`, j1.`positiontype`, j1.`startdate`, j1.`status`, j2.`deptname`, j3.`accountname` FROM `t_employeeaccount` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid` LEFT JOIN `t_account` j3 ON j3.`accountid` = b.`accountid`;
 CREATE VIEW `v_employeeall` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;
 CREATE VIEW `v_employeefees` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, (select d.dormitoryname from t_bed x join t_room r on r.roomid=x.roomid join t_dormitory d on d.dormitoryid=r.dormitoryid where x.employeeid=b.employeeid limit 1) AS `dormitoryname`, (select r.roomno from t_bed x join t_room r on r.roomid=x.roomid where x.employeeid=b.employeeid limit 1) AS `roomno`, (select x.bedno from t_bed x where x.employeeid=b.employeeid limit 1) AS `bedno` FROM `t_employeefees` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
-CREATE VIEW `v_employeeposition` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (select l.positionlevelname from t_positionlevel l where l.basesalary=b.basesalary limit 1) AS `岗级`, (select s.salarylevel from t_salarylevelref s where s.salary=b.positionpay limit 1) AS `薪级` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE (b.status <> '离职' OR b.status IS NULL);
+CREATE VIEW `v_employeeposition` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (select l.positionlevelname from t_positionlevel l where l.basesalary=b.basesalary limit 1) AS `岗级`, (select s.salarylevel from t_salarylevelref s where s.salary=b.positionpay limit 1) AS `薪级`, (select dp.deptpositionid from t_deptposition dp where dp.deptid=b.deptid and dp.positionname=b.positionname limit 1) AS `deptpositionid` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE (b.status <> '离职' OR b.status IS NULL);
 CREATE VIEW `v_employeerpt` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;
 CREATE VIEW `v_employeeshift` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, j3.`shiftname`, j3.`cycle`, j3.`cycleunit`, NULL AS `attclassid`, NULL AS `attclassname` FROM `t_employeeshift` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid` LEFT JOIN `t_shift` j3 ON j3.`shiftid` = b.`shiftid`;
 CREATE VIEW `v_employeex` AS SELECT b.*, j1.`deptname`, j1.`ordernumber`, j2.`parent1name`, j2.`parent2name`, j2.`parent3name`, j2.`parent4name`, j2.`parent5name`, j2.`parent6name`, j3.`accountno`, (year(now()) - year(nullif(b.birthday,''))) AS `年龄`, concat(floor(timestampdiff(month, nullif(b.startdate,''), now())/12), '年', mod(timestampdiff(month, nullif(b.startdate,''), now()), 12), '月') AS `详细工龄` FROM `t_employee` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `u_parentdepts` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid` WHERE (b.status <> '离职' OR b.status IS NULL);
@@ -3181,7 +3178,7 @@ CREATE VIEW `v_recruitapply` AS SELECT b.*, j1.`deptid`, j1.`positionname`, j2.`
 CREATE VIEW `v_recruitaudit` AS SELECT b.*, j1.`deptname`, j2.`employeename`, j2.`sex` FROM `t_recruitaudit` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid` LEFT JOIN `t_emprecruit` j2 ON j2.`recruitid` = b.`recruitid`;
 CREATE VIEW `v_recruitlist` AS SELECT b.*, j1.`deptid`, j1.`positionname`, j2.`deptname` FROM `t_recruitlist` b LEFT JOIN `t_deptposition` j1 ON j1.`deptpositionid` = b.`deptpositionid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_recruitplan` AS SELECT b.*, j1.`deptname` FROM `t_recruitplan` b LEFT JOIN `u_department` j1 ON j1.`deptid` = b.`deptid`;
-CREATE VIEW `v_reward` AS SELECT b.*, j1.`deptid`, j1.`employeeno`, j1.`employeename`, j1.`positionname`, j1.`positiontype`, j1.`employeetype`, j1.`status`, j2.`deptname` FROM `t_reward` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
+CREATE VIEW `v_reward` AS SELECT b.*, j1.`deptid`, j1.`employeeno`, j1.`employeename`, j1.`status`, j2.`deptname` FROM `t_reward` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_rolemodule` AS SELECT b.*, j1.`modulename`, j1.`parentmoduleid`, j1.`enmodulename`, j1.`url`, j1.`ordercolumn`, j2.`rolename` FROM `u_rolemodule` b LEFT JOIN `u_module` j1 ON j1.`moduleid` = b.`moduleid` LEFT JOIN `u_role` j2 ON j2.`roleid` = b.`roleid`;
 CREATE VIEW `v_salary` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`sex`, j1.`idcardno`, j1.`degree`, j1.`positionname`, j1.`title`, j1.`positiontype`, j1.`employeetype`, j1.`startdate`, j1.`templength`, j2.`deptname`, j3.`accountno`, (select e.status from t_employee e where e.employeeid=b.employeeid) AS `employeestatus` FROM `t_salary` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;
 CREATE VIEW `v_salaryhistory` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`sex`, j1.`idcardno`, j1.`degree`, j1.`positionname`, j1.`title`, j1.`positiontype`, j1.`employeetype`, j1.`startdate`, j1.`templength`, j2.`deptname`, j3.`accountno`, (select e.status from t_employee e where e.employeeid=b.employeeid) AS `employeestatus` FROM `t_salaryhistory` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = b.`deptid` LEFT JOIN `t_bankaccount` j3 ON j3.`employeeid` = b.`employeeid`;

@@ -23,7 +23,7 @@ namespace HumanResource
 			dtpStart.CustomFormat = "yyyy-MM-dd";
 			dtpStart.Format = DateTimePickerFormat.Custom;
 			AddField("入住日期：", dtpStart);
-			((etier.business.BusinessInterface)lodgingBI).FireBusinessError += new etier.business.BusinessErrorEventHandler(lodgingBI_FireBusinessError);
+			lodgingBI.FireBusinessError += new etier.business.BusinessErrorEventHandler(lodgingBI_FireBusinessError);
 		}
 
 		public string BedID

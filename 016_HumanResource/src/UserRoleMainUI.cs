@@ -505,6 +505,8 @@ namespace HumanResource
 		/// </summary>
 		private void LoadtrvRoleUser()
 		{
+			// 先让列表结束编辑（Mono 的 DataGrid 在行被过滤掉后离开时会越界）
+			this.trvRoleUser.Focus();
 			this.trvRoleUser.Nodes.Add("所有角色");
 			this.trvRoleUser.ImageList =this.imageList1;
 			this.trvRoleUser.Nodes[0].Tag ="0";
@@ -687,6 +689,7 @@ namespace HumanResource
 			try
 			{					
 				string cond = string.Empty; 
+				this.trvRoleUser.Focus();
 				System.Windows.Forms.TreeNode node = this.trvRoleUser.SelectedNode;
 				if(node!=null)
 				{

@@ -18,10 +18,11 @@ namespace SalaryExample
 	public class Program
 	{
 		const string MONTH = "2025-12";
+		static int errors;
 
 		static T W<T>(T bi) where T : BaseBI
 		{
-			bi.FireBusinessError += (s, e) => Console.WriteLine("  ! " + e.OperateInfo + ": " + e.ErrMsg);
+			bi.FireBusinessError += (s, e) => { errors++; Console.WriteLine("  ! " + e.OperateInfo + ": " + e.ErrMsg); };
 			return bi;
 		}
 
@@ -32,7 +33,12 @@ namespace SalaryExample
 			{
 				string line = " ";
 				foreach (string c in cols)
-					line += " " + (dv.Table.Columns[c].Caption == c ? c : dv.Table.Columns[c].Caption) + "=" + dv[i][c];
+					foreach (DataColumn col in dv.Table.Columns)
+						if (col.ColumnName == c || col.Caption == c)	// by name, or by the caption the business gives it
+						{
+							line += " " + col.Caption + "=" + dv[i][col.ColumnName];
+							break;
+						}
 				Console.WriteLine(line);
 			}
 		}
@@ -130,7 +136,9 @@ namespace SalaryExample
 			}
 			Console.WriteLine("Card details saved: " + card.UpdateDetails(details) + ", totals: " + card.UpdateTotals(new string[] { card.PIECEPAYCARDID }));
 			Print("Piece-pay card:", card.QueryByDateEmployeeID(MONTH, e2), "employeename", "piecepaycardno", "piecepaydate", "piecepaytotal");
-			Print("Card details:", card.GetDetails(), "productprocedurename", "quantity", "unitprice", "total");
+			details = card.GetDetails();
+			details.Sort = "quantity desc";
+			Print("Card details:", details, "productprocedurename", "quantity", "unitprice", "total");
 
 			// P5: evaluation items (two scored, one calculated), a month of evaluation, scores, the result
 			PEItemBI peitem = W(ABOFactory.BOFactory.GetPEItemBI());
@@ -149,7 +157,7 @@ namespace SalaryExample
 			performance.UpdatePerformanceItem(MONTH, e1, peitemids[0], 90); performance.UpdatePerformanceItem(MONTH, e1, peitemids[1], 80);
 			performance.UpdatePerformanceItem(MONTH, e2, peitemids[0], 70); performance.UpdatePerformanceItem(MONTH, e2, peitemids[1], 100);
 			Console.WriteLine("CalculatePerformance: " + performance.CalculatePerformance(MONTH, null));
-			Print("Performance " + MONTH + ":", performance.QueryPerformance(MONTH, MONTH, "employeeid in ('" + e1 + "','" + e2 + "')"), "employeename", "peitem00", "peitem01", "peitem02");
+			Print("Performance " + MONTH + ":", performance.QueryPerformance(MONTH, MONTH, "employeeid in ('" + e1 + "','" + e2 + "')"), "employeename", "出勤", "态度", "总分");
 
 			// take it all away again (the month is reopened, then deleted), so that the example can run again
 			Console.WriteLine("UnbalanceMonth: " + salary.UnbalanceMonth(MONTH) + ", DeleteMonth: " + salary.DeleteMonth(MONTH));
@@ -166,7 +174,7 @@ namespace SalaryExample
 				employee.IDValue = id;
 				employee.Delete();
 			}
-			return 0;
+			return errors == 0 ? 0 : 1;
 		}
 	}
 }

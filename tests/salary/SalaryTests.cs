@@ -142,15 +142,18 @@ namespace Tests.salaryjobs
 		}
 
 		[Fact]
-		public void P3_InsuranceRegistrationAndItsEffectAreReadBack()
+		public void P3_InsuranceRegistrationWithACustomColumnAndItsEffectAreReadBack()
 		{
 			string emp = Employee("保险");
 			InsuranceBI insurance = W(ABOFactory.BOFactory.GetInsuranceBI());
 			insurance.INSURANCENAME = "测试保险" + DateTime.Now.Ticks; insurance.PERSONALRATE = "0.08";
 			Assert.True(insurance.Insert(), error);
 			InsuranceEffectBI effect = W(ABOFactory.BOFactory.GetInsuranceEffectBI());
+			humanresource.business.bi.CustomerColumnBI columns = W(ABOFactory.BOFactory.GetInsuranceCustomerColumnBI());
 			try
 			{
+				Assert.True(columns.ADDColumn("测试基数", "数字类型", "100"), error);
+				Assert.True(columns.UpdateSalaryView(), error);
 				Assert.True(W(ABOFactory.BOFactory.GetInsuranceBI()).RetrieveByName(insurance.INSURANCENAME), error);
 				InsuranceRegisterBI register = W(ABOFactory.BOFactory.GetInsuranceRegisterBI());
 				register.REGISTERDATE = "2097-01-01"; register.EMPLOYEEID = emp; register.INSURANCENAME = insurance.INSURANCENAME; register.PERSONALAMOUNT = "240";
@@ -158,13 +161,17 @@ namespace Tests.salaryjobs
 				effect.INSURANCEREGISTERID = register.INSURANCEREGISTERID; effect.SALARYMONTH = "2097-01"; effect.PERSONALAMOUNT = "240";
 				Assert.True(effect.Insert(), error);
 
+				columns.FillCustomColumn();
 				DataRow row = Assert.Single(register.QueryByCondition("employeeid='" + emp + "'").Table.Select());
 				Assert.Equal("240", row["personalamount"].ToString());
+				Assert.Equal(100m, Convert.ToDecimal(row["测试基数"]));
 				row = Assert.Single(effect.QueryByCondition("insuranceregisterid='" + register.INSURANCEREGISTERID + "'").Table.Select());
 				Assert.Equal("保险", row["employeename"].ToString());
 			}
 			finally
 			{
+				db.ExecNonQuery("delete from t_customercolumn_insurance where customercolumn_insuranceid in (select insuranceregisterid from t_insuranceregister where employeeid='" + emp + "')");
+				columns.DeleteColumn("测试基数");
 				effect.Delete();
 				insurance.Delete();
 			}

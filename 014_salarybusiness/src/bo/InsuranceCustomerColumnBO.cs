@@ -67,7 +67,7 @@ namespace salary.business.bo
 				string strSql=string.Empty;
 				if(defaultvalue!=null && defaultvalue.Length>0)
 				{
-					strSql=" alter table t_customercolumn_insurance add "+colnames+" "+datatype+ " null CONSTRAINT "+colnames+"Dflt DEFAULT "+defaultvalue +" WITH VALUES";
+					strSql=" alter table t_customercolumn_insurance add "+colnames+" "+datatype+ " null DEFAULT "+defaultvalue;
 				}
 				else
 				{
@@ -129,7 +129,7 @@ namespace salary.business.bo
 					datatype="varchar(5000)";
 				}
 				string strSql=string.Empty;
-				strSql="  alter table t_customercolumn_insurance alter column "+columnname +" "+datatype;
+				strSql="  alter table t_customercolumn_insurance modify column "+columnname +" "+datatype;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 				bln=true;
 			}
@@ -454,7 +454,7 @@ namespace salary.business.bo
 		{
 			try
 			{
-				DBAccessFactory.GetDBAccess().ExecNonQuery(@"EXEC sp_recompile 't_customercolumn_insurance'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery(@"CALL sp_recompile('t_customercolumn_insurance')");
 				return true;
 			}
 			catch(Exception ex)

@@ -92,7 +92,7 @@ namespace salary.business.bo
                 string sql = string.Empty;
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    sql = " alter table t_customercolumn_insuranceeffect add " + QuoteColumnName(colnames) + " " + dbdatatype + "" + " null CONSTRAINT " + QuoteColumnName(colnames + "Dflt") + " DEFAULT " + defaultvalue + " WITH VALUES";
+                    sql = " alter table t_customercolumn_insuranceeffect add " + QuoteColumnName(colnames) + " " + dbdatatype + "" + " null DEFAULT " + defaultvalue;
                 }
                 else
                 {
@@ -173,7 +173,7 @@ namespace salary.business.bo
                     dbdatatype = "varchar(5000)";
                 }
                 string sql = string.Empty;
-                sql = "  alter table t_customercolumn_insuranceeffect alter column " + QuoteColumnName(columnname) + " " + dbdatatype;
+                sql = "  alter table t_customercolumn_insuranceeffect modify column " + QuoteColumnName(columnname) + " " + dbdatatype;
                 DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
                 result = true;
             }
@@ -494,7 +494,7 @@ namespace salary.business.bo
         {
             try
             {
-                DBAccessFactory.GetDBAccess().ExecNonQuery(@"EXEC sp_recompile 't_customercolumn_insuranceeffect'");
+                DBAccessFactory.GetDBAccess().ExecNonQuery(@"CALL sp_recompile('t_customercolumn_insuranceeffect')");
                 return true;
             }
             catch (System.Exception e)

@@ -77,8 +77,8 @@ namespace salary.business.bo
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
                     strSQL = " alter table t_customercolumn_piecepaycard add " +
-                        QuoteName(colnames) + " " + realetierdatatype + " null CONSTRAINT " + QuoteName(colnames + "Dflt") + " DEFAULT " +
-                        defaultvalue + " WITH VALUES";
+                        QuoteName(colnames) + " " + realetierdatatype + " null DEFAULT " +
+                        defaultvalue;
                 }
                 else
                 {
@@ -152,7 +152,7 @@ namespace salary.business.bo
                 }
 
 				string strSQL = string.Empty;
-				strSQL = "  alter table t_customercolumn_piecepaycard alter column " + 
+				strSQL = "  alter table t_customercolumn_piecepaycard modify column " + 
 					QuoteName(columnname) + " " + realetierdatatype;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
 				flag = true;
@@ -407,7 +407,7 @@ namespace salary.business.bo
 		{
 			try
 			{
-				DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile 't_customercolumn_piecepaycard'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('t_customercolumn_piecepaycard')");
 				return true;
 			}
 			catch(Exception e)

@@ -89,7 +89,7 @@ namespace salary.business.bo
 				//用于解决自定义列不能空赋值的问题
 				if (defaultvalue!=null&&defaultvalue.Length>0)
 				{
-					strsql=" alter table "+this.TableName+" add "+colnames+" "+dbdatatype+ " null CONSTRAINT "+colnames+"Dflt DEFAULT "+  defaultvalue+ " WITH VALUES" ;   					
+					strsql=" alter table "+this.TableName+" add "+colnames+" "+dbdatatype+ " null DEFAULT "+  defaultvalue ;   					
 				}
 				else
 				{
@@ -184,7 +184,7 @@ namespace salary.business.bo
 					dbdatatype="varchar(1000)";
 				}
 				
-				strsql="  alter table "+this.TableName+" alter column "+columnname+" "+dbdatatype+ "" ;
+				strsql="  alter table "+this.TableName+" modify column "+columnname+" "+dbdatatype+ "" ;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strsql);
 				bl=true;
 			}
@@ -464,7 +464,7 @@ namespace salary.business.bo
 		{
             try
             {
-                DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile 't_customercolumn_piecepaydetail'");
+                DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('t_customercolumn_piecepaydetail')");
                 return true;
             }
             catch (Exception e)

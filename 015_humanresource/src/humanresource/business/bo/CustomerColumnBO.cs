@@ -451,10 +451,10 @@ namespace humanresource.business.bo
             try
             {
                 
-                DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile 't_customercolumn'");
-                DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_refreshview 'v_salary'");
-                DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_refreshview 'v_salaryhistory'");
-                DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_refreshview 'v_tempsalary'");
+                DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('t_customercolumn')");
+                DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_refreshview('v_salary')");
+                DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_refreshview('v_salaryhistory')");
+                DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_refreshview('v_tempsalary')");
                 return true;
             }
             catch (System.Exception e)
