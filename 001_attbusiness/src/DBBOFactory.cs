@@ -312,7 +312,7 @@ namespace att.business
 			IConsumeControl cc = null;
 			if (obj.Retrieve())
 			{
-                if (obj.SDKTYPE == SDKType.BELDEVIASDK)
+                if (obj.SDKTYPE == SDKType.BELDEVIACONSUMESDK)
                 {
                     cc = new att.business.function.BeldeViaConsumeControl();
                 }

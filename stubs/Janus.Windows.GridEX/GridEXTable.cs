@@ -129,7 +129,15 @@ namespace Janus.Windows.GridEX
 		public void AutoSize()
 		{
 			if (_view.DataGridView == null) return;
-			_view.Width = Math.Max(_view.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true), 20);
+			// Mono's preferred width leaves out the text: measure the header and the cells' text too.
+			DataGridView grid = _view.DataGridView;
+			int width = TextRenderer.MeasureText(_view.HeaderText ?? "", grid.ColumnHeadersDefaultCellStyle.Font ?? grid.Font).Width;
+			foreach (DataGridViewRow row in grid.Rows)
+			{
+				object v = row.Cells[_view.Index].FormattedValue;
+				if (v != null) width = Math.Max(width, TextRenderer.MeasureText(v.ToString(), grid.Font).Width);
+			}
+			_view.Width = Math.Max(Math.Max(_view.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true), width + 8), 20);
 		}
 
 		/// <summary>

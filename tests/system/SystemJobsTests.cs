@@ -102,11 +102,17 @@ namespace Tests.system
 					grants.MODULEID = moduleid;
 					Assert.True(grants.Insert());
 				}
-				user.USERNAME = "clerk" + tag;
-				user.PASSWORD = "pw" + tag;
-				user.ROLEID = role.ROLEID;
-				user.USERSTATUS = "正常";
-				Assert.True(user.Insert());
+				// 用户与角色: 添加用户 with the role selected (UserModifyForm, RoleiID preset)
+				UserModifyForm userform = new UserModifyForm();
+				userform.IDValue = "";
+				userform.RoleiID = role.ROLEID;
+				userform.Show();
+
+				userform.Controls.Find("txtusername", true)[0].Text = "clerk" + tag;
+				userform.Controls.Find("txtpassword", true)[0].Text = "pw" + tag;
+				Assert.Equal(new string[] { "保存成功！" }, Dialogs.Answer(() => Dialogs.Click(userform, "btnSave_Click")).ToArray());
+				Assert.True(userform.IsUpdated);
+				user.USERID = userform.IDValue;
 
 				MainForm main = new MainForm();
 				MainForm.Screen users = Screen(main, ModuleNames.UserRoleManager);
@@ -263,7 +269,12 @@ namespace Tests.system
 
 		public static void Click(System.Windows.Forms.Form form, string handler)
 		{
-			form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+			for (Type t = form.GetType(); t != null; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				if (m != null) { m.Invoke(form, new object[] { null, EventArgs.Empty }); return; }
+			}
+			throw new MissingMethodException(handler);
 		}
 	}
 

@@ -13,6 +13,8 @@ namespace Tests.ui
 	/// </summary>
 	public class MainWindowTests
 	{
+		private const string NOTHINGTOSELECT = "没有可以选择的记录！";
+
 		private static ArrayList OpenAll(string subsystemprefix)
 		{
 			Assert.True(Program.InitConnection());
@@ -36,8 +38,10 @@ namespace Tests.ui
 					{
 						if (f == main || f.MdiParent == main || f.Modal && ticks < 5 && f.GetType().Namespace != "System.Windows.Forms")
 							continue;
-						if (f.GetType().Namespace == "System.Windows.Forms")
-							failures.Add(screen.Module + ": " + f.Text + " " + MessageText(f));
+						// a screen that offers a selection first tells that there is nothing to select: not an error
+						string text = MessageText(f);
+						if (f.GetType().Namespace == "System.Windows.Forms" && text.IndexOf(NOTHINGTOSELECT) < 0)
+							failures.Add(screen.Module + ": " + f.Text + " " + text);
 						f.Close();
 					}
 				};
@@ -63,9 +67,11 @@ namespace Tests.ui
 
 		private static string MessageText(Form f)
 		{
+			// Mono's message box draws its text itself: read it from the form's string fields
 			string text = "";
-			foreach (Control c in f.Controls)
-				text += c.Text + " ";
+			foreach (System.Reflection.FieldInfo field in f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+				if (field.FieldType == typeof(string))
+					text += field.GetValue(f) + " ";
 			return text;
 		}
 

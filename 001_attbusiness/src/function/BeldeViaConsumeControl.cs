@@ -41,55 +41,55 @@ namespace att.business.function
 		public	event RecieveCheckEventHandler			OnReceiveCheckRecord;
 		#endregion
 		#region	dll导入
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern IntPtr OpenCommPort(int port, int baudrate);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool ClosePortHandle(IntPtr hport);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern void SetCmdVerify(bool bvalue);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool CallClock(IntPtr hport,int clockid);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool UnCallClock(IntPtr hport);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool ReadClockSerialNo(IntPtr hport,StringBuilder serialno);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool ReadClockTimeString(IntPtr hport,StringBuilder strdate);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool SetClockTimeString(IntPtr hport,string strdate);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool GetClockModel(IntPtr hPort,ref  int	 Model,ref double Ver,ref int  cls);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool SetManagerCard(IntPtr hPort,string cardno);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool ReadManagerCard(IntPtr hPort,StringBuilder cardno);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool SetAllowedCard(IntPtr hPort,string cardno, string employeeno, string employeename);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool DeleteAllowedCard(IntPtr hPort,string cardno);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern int ReadAllRecordAsFile(IntPtr hPort,int clock_id,string FileName,int hwnd,bool bShowProg, int Progress);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool ClearAllReadCard(IntPtr hPort);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool ReadClockRecordTotal(IntPtr hPort,ref int recordcount);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool SetClockID(IntPtr hPort,int clockid);
 
 		#endregion

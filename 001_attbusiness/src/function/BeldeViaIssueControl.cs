@@ -27,30 +27,30 @@ namespace att.business.function
 		public	event	BusinessErrorEventHandler			FireBusinessError;
 		#endregion
 		#region	dll导入
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern IntPtr OpenCommPort(int port, int baudrate);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool ClosePortHandle(IntPtr hport);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern void SetCmdVerify(bool bvalue);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool CallClock(IntPtr hport,int clockid);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool UnCallClock(IntPtr hport);
 
 		//读取IC卡信息
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		public static extern bool ReadICCard(IntPtr hPort,StringBuilder CardNo,StringBuilder CardName,ref int Money,ref int Times,ref int Ver);
 
 		//写IC卡信息 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		public static extern bool WriteICCard(IntPtr hPort,string CardNo,string CardName, int Money,int Times,int Ver);
 
-		[DllImport("dll\\BeldeVia.dll")]
+		[DllImport("dll/BeldeVia.dll")]
 		private static extern bool GetClockModel(IntPtr hPort,ref  int	 Model,ref double Ver,ref int  cls);
 		#endregion
 		#region	Constructor

@@ -308,7 +308,7 @@ namespace att.common{
                 // Keeps only the highest attrecordid per employee, date, time and machine, so
                 // repeated collections of the same punch leave one row.
                 DBAccessFactory.GetDBAccess(null)
-                    .ExecNonQuery(@"delete t_attrecord where  attrecordid not in(select max(attrecordid) from t_attrecord group by  employeeid,checkdate,checktime,attmachineid)");
+                    .ExecNonQuery(@"delete from t_attrecord where  attrecordid not in(select max(attrecordid) from t_attrecord group by  employeeid,checkdate,checktime,attmachineid)");
             }
 
             return true;

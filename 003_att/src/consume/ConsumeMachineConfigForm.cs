@@ -989,10 +989,10 @@ namespace att.consume
 				if(_control.Connect())
 				{
 					txtSerialNumber.Text = _control.GetSerialNumber();
-					// This global flag is cast straight to bool. If the flag is true, the serial
+					// This global flag, when it is set, is read as a bool. If it is true, the serial
 					// number shown and saved gets a "2" on the end, so serial "ABC" becomes
 					// "ABC2". Registration codes are then checked against that suffixed value.
-					if( (bool)etier.util.system.GlobalParams.Values["是否B帐套"] == true )	
+					if( etier.util.system.GlobalParams.Values["是否B帐套"] != null && (bool)etier.util.system.GlobalParams.Values["是否B帐套"] == true )	
 					{
 						txtSerialNumber.Text = txtSerialNumber.Text + "2";
 					}

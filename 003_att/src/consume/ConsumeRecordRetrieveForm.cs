@@ -374,6 +374,7 @@ namespace att.consume
             // its id.
             string strMachineId = dr["consumemachineid"].ToString();
             DSConsumeRecord dsr = new DSConsumeRecord();
+            dsr.t_consumerecord.Columns.Remove("enrollno");
             dsr.ReadXml(filepath);
             DataView dv = new DataView(dsr.Tables[0]);
             return InsertRecords(dv, strMachineId);

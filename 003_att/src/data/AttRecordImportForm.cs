@@ -347,7 +347,7 @@ namespace att.data
                                         // Importing the same punches twice therefore leaves one
                                         // copy of each. It runs only after InsertRows reports
                                         // success.
-                                        DBAccessFactory.GetDBAccess(null).ExecNonQuery("delete t_attrecord where  attrecordid not in(select max(attrecordid) from t_attrecord group by  employeeid,checkdate,checktime,attmachineid)");
+                                        DBAccessFactory.GetDBAccess(null).ExecNonQuery("delete from t_attrecord where  attrecordid not in(select max(attrecordid) from t_attrecord group by  employeeid,checkdate,checktime,attmachineid)");
                                         MessageBox.Show("导入成功！", "提示");
                                         dataView.RowFilter = "employeeid='' or employeeid is null";
                                         form = new QueryResultForm();

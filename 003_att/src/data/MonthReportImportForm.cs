@@ -162,14 +162,14 @@ namespace att.data
 				string empnocol = null, empidcol = null;
 				foreach (DataColumn col in dvExcel.Table.Columns)
 				{
-					if (col.ColumnName == "工号" || string.Compare(col.ColumnName, "employeeno", true) == 0)
+					if (col.ColumnName == "工号" || col.ColumnName == "员工工号" || string.Compare(col.ColumnName, "employeeno", true) == 0)
 						empnocol = col.ColumnName;
 					else if (col.ColumnName == "员工编号" || string.Compare(col.ColumnName, "employeeid", true) == 0)
 						empidcol = col.ColumnName;
 				}
 				if (empnocol == null && empidcol == null)
 				{
-					MessageBox.Show("Excel表中必须有\"工号\"或\"员工编号\"列!", "提示");
+					MessageBox.Show("Excel表中必须有\"工号\"（员工工号）或\"员工编号\"列!", "提示");
 					return;
 				}
 				DataView dvEmployee = empnocol != null ? _employeebi.QueryAllByCondition(null) : null;

@@ -1117,6 +1117,7 @@ namespace att.tools
 			InitializeData();
 			if (_altimes != null && _altimes.Count>0)
 			{
+				this.ShowInTaskbar = false;
 				this.WindowState = FormWindowState.Minimized;
 				AttRetrieveForm_SizeChanged(null, null);
 			}

@@ -10,6 +10,8 @@ using etier.util;
  
 namespace etier.business.bo
 {
+// u_user 的列（etier.business.UserEnColumn 是另一张旧用户表的列，没有 roleid、userstatus）
+using UserEnColumn = etier.business.bi.UserEnColumn;
 
 public class DefaultUserBO: DefaultUserBI, BusinessInterface
 {

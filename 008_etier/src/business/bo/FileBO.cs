@@ -26,7 +26,7 @@ namespace etier.business.bo
 				
 				try
 				{
-					int startIndex = strPath.LastIndexOf("\\");
+					int startIndex = strPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 					if(startIndex > -1)
 						PHYSICALNAME = strPath.Substring(startIndex+1);
 					else

@@ -119,7 +119,7 @@ namespace humanresource.business.bo
 			if (ISCOPIED!=null && FILENAME!=null)
 				if(ISCOPIED.Equals("1"))
 				{
-					int iLastDot = FILENAME.LastIndexOf('\\');
+					int iLastDot = FILENAME.LastIndexOf(Path.DirectorySeparatorChar);
 					if (iLastDot != -1)
 					{
 						FILENAME= FILENAME.Substring(iLastDot+1);
@@ -157,7 +157,7 @@ namespace humanresource.business.bo
 				}
 				try
 				{
-					int iLastDot = strPath.LastIndexOf("\\");
+					int iLastDot = strPath.LastIndexOf(Path.DirectorySeparatorChar);
 					if (iLastDot > -1)
 					{
 						FILENAME=strPath.Substring(iLastDot+1);
@@ -375,17 +375,17 @@ namespace humanresource.business.bo
 						string strFilePath = oValue[2].ToString()+"."+oValue[0].ToString();
 						
 						// 检查并删除重名文件
-						if (File.Exists(folderpath+"\\" + strFilePath))
+						if (File.Exists(Path.Combine(folderpath, strFilePath)))
 						{
-							File.Delete(folderpath+"\\" + strFilePath);
+							File.Delete(Path.Combine(folderpath, strFilePath));
 						}
 						// 创建文件
-						FileStream fs2 = System.IO.File.Create(folderpath+"\\" + strFilePath);
+						FileStream fs2 = System.IO.File.Create(Path.Combine(folderpath, strFilePath));
 						Copy(ms1, fs2);
 						// 文件关闭
 						ms1.Close();
 						fs2.Close();
-						return folderpath+"\\"+strFilePath;
+						return Path.Combine(folderpath, strFilePath);
 					}
 					else
 					{
@@ -443,17 +443,17 @@ namespace humanresource.business.bo
 						string strFilePath = oValue[0].ToString();
 						
 						// 检查并删除重名文件
-						if (File.Exists(ABusinessParams.BusinessParams.TempDirectory+"\\" + strFilePath))
+						if (File.Exists(Path.Combine(ABusinessParams.BusinessParams.TempDirectory, strFilePath)))
 						{
-							File.Delete(ABusinessParams.BusinessParams.TempDirectory+"\\" + strFilePath);
+							File.Delete(Path.Combine(ABusinessParams.BusinessParams.TempDirectory, strFilePath));
 						}
 						// 创建文件
-						FileStream fs2 = System.IO.File.Create(ABusinessParams.BusinessParams.TempDirectory+"\\" + strFilePath);
+						FileStream fs2 = System.IO.File.Create(Path.Combine(ABusinessParams.BusinessParams.TempDirectory, strFilePath));
 						Copy(ms1, fs2);
 						// 文件关闭
 						ms1.Close();
 						fs2.Close();
-						return ABusinessParams.BusinessParams.TempDirectory+"\\"+strFilePath;
+						return Path.Combine(ABusinessParams.BusinessParams.TempDirectory, strFilePath);
 					}
 					else
 					{

@@ -1,0 +1,381 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using att.business;
+using att.business.bi;
+using att.business.dataset;
+using att.business.function;
+using etier.db;
+using etier.util.system;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace Tests.consume
+{
+	/// <summary>
+	/// Canteen consumption jobs of issue 12 (C1..C7) through the business classes and device controls the consume
+	/// screens call (att.business.ABOFactory), against hrdb. Devices: a ZK-A consumption terminal (GardeRenConsumeControl,
+	/// zkemkeeper stand-in at 127.0.0.1:4391), a BeldeVia consumption terminal on COM6 and a BeldeVia card issuer on COM7
+	/// (native stand-in stubs/BeldeVia, dll/BeldeVia.dll).
+	/// </summary>
+	[Collection("consume")]
+	public class ConsumeTests : IDisposable
+	{
+		// a person paying at the BeldeVia terminal (test hook of the stand-in; money in tenths)
+		[DllImport("dll/BeldeVia.dll")]
+		private static extern bool BeldeViaSwipe(int port, string cardno, string stamp, int amount);
+
+		private readonly string _id;
+		private readonly IDBAccess _db;
+		private readonly ArrayList _emps = new ArrayList();
+		private readonly ArrayList _machines = new ArrayList();
+		private readonly string _zk, _beldevia, _issuer;
+		private readonly int _card;
+
+		public ConsumeTests()
+		{
+			GlobalParams.applicationName = HumanResource.Program.APPLICATIONNAME;
+			Assert.True(HumanResource.Program.InitConnection());
+			_db = DBAccessFactory.GetDBAccess();
+			_id = "K" + DateTime.Now.Ticks.ToString().Substring(10);
+			_card = 3000000 + (int)(DateTime.Now.Ticks / 10000 % 1000000);
+			_db.ExecNonQuery("insert into u_department(deptid,deptname) values('" + _id + "','消费作业部')");
+			// C1: devices as ConsumeMachineConfigForm / IssueMachineConfigForm save them (register code typed: none)
+			_zk = Machine("1", "食堂中控", "TCP/IP", "127.0.0.1", "4391", SDKType.ZKATTCONSUMESDK);
+			_beldevia = Machine("1", "食堂依时利", "RS232/RS485", "6", null, SDKType.BELDEVIACONSUMESDK);
+			IssueMachineBI issue = ABOFactory.BOFactory.GetIssueMachineBI();
+			issue.MACHINENO = "1"; issue.MACHINENAME = "发卡机" + _id; issue.SPEC = ""; issue.DESCRIPTION = "";
+			issue.CONNECTTYPE = "RS232/RS485"; issue.SDKTYPE = SDKType.BELDEVIAISSUESDK; issue.IPADDRESS = "7";
+			Assert.True(issue.Insert());
+			_issuer = issue.IDValue;
+		}
+
+		private string Machine(string no, string name, string conn, string address, string port, string sdk)
+		{
+			ConsumeMachineBI m = ABOFactory.BOFactory.GetConsumeMachineBI();
+			m.MACHINENO = no; m.MACHINENAME = name + _id; m.SPEC = ""; m.CONNECTTYPE = conn; m.IPADDRESS = address;
+			m.IPPORT = port; m.SDKTYPE = sdk; m.SERIALNO = ""; m.DESCRIPTION = "";
+			Assert.True(m.Insert());
+			_machines.Add(m.IDValue);
+			return m.IDValue;
+		}
+
+		/// <summary>Employee with a consumption card (t_attuserinfo) and an amount.</summary>
+		private string Employee(string name, decimal amount)
+		{
+			string emp = _id + _emps.Count;
+			_db.ExecNonQuery("insert into t_employee(employeeid,employeeno,employeename,deptid,startdate) values('" + emp + "','" + emp + "','" + name + "','" + _id + "','2020-01-01')");
+			AttUserInfoBI user = ABOFactory.BOFactory.GetAttUserInfoBI();
+			user.EMPLOYEEID = emp; user.ENROLLNO = (800000 + _card % 100000 + _emps.Count).ToString(); user.CARDNO = Card(_emps.Count);
+			user.AMOUNT = amount.ToString(); user.PRIVILEGE = "普通用户"; user.PASSWORD = ""; user.CARDSTATUS = "已发卡";
+			Assert.True(user.Insert());
+			_emps.Add(emp);
+			return emp;
+		}
+
+		private string Card(int i) { return (_card + i).ToString(); }
+
+		private DataView Users(string emp)
+		{
+			return ABOFactory.BOFactory.GetAttUserInfoBI().QueryByCondition(emp == null ? "employeeid like '" + _id + "%'" : "employeeid='" + emp + "'");
+		}
+
+		private IIssueControl IssuedCard(string emp, decimal amount)
+		{
+			IIssueControl issuer = ABOFactory.BOFactory.GetIssueControl(_issuer);
+			Assert.True(issuer.Connect());
+			DataRowView u = Users(emp)[0];
+			Assert.True(issuer.Issue(u["employeeno"].ToString(), u["cardno"].ToString(), u["employeename"].ToString(), amount));
+			return issuer;
+		}
+
+		public void Dispose()
+		{
+			foreach (string emp in _emps)
+				foreach (string t in new string[] { "t_consumerecord", "t_chargerecord", "t_lostcard", "t_attuserinfo", "t_employeeshift", "t_employee" })
+					_db.ExecNonQuery("delete from " + t + " where employeeid='" + emp + "'");
+			foreach (string m in _machines)
+				_db.ExecNonQuery("delete from t_consumemachine where consumemachineid='" + m + "'");
+			_db.ExecNonQuery("delete from t_issuemachine where issuemachineid='" + _issuer + "'");
+			_db.ExecNonQuery("delete from u_department where deptid='" + _id + "'");
+		}
+
+		[Fact]
+		public void C1_DevicesConnectAtThisMachineAndTheRegisterCheckStays()
+		{
+			IConsumeControl zk = ABOFactory.BOFactory.GetConsumeControl(_zk);
+			Assert.True(zk.Connect());
+			string serial = zk.GetSerialNumber();
+			Assert.Equal("STANDIN-127.0.0.1:4391", serial);
+			zk.Disconnect();
+			IConsumeControl beldevia = ABOFactory.BOFactory.GetConsumeControl(_beldevia);
+			Assert.True(beldevia.Connect());
+			Assert.Equal("STANDIN-COM6", beldevia.GetSerialNumber());
+			beldevia.Disconnect();
+			IIssueControl issuer = ABOFactory.BOFactory.GetIssueControl(_issuer);
+			Assert.True(issuer.Connect());
+			Assert.NotNull(issuer.GetMachineSpec());
+			issuer.Disconnect();
+			// the register code check (ConsumeMachineConfigForm: txtRegisterNumber_Leave / InitValue) refuses what no key made
+			ConsumeMachineBI bi = ABOFactory.BOFactory.GetConsumeMachineBI();
+			Assert.False(bi.Vefify(serial, ""));
+			Assert.False(bi.Vefify(serial, "QUJDREVGR0g="));
+		}
+
+		[Fact]
+		public void C2_UsersUploadedToTheTerminalAreDownloadedBack()
+		{
+			Employee("张食", 10); Employee("李食", 20);
+			IConsumeControl zk = ABOFactory.BOFactory.GetConsumeControl(_zk);
+			Assert.True(zk.Connect());
+			Assert.True(zk.UploadUserInfo(Users(null)));
+			zk.Disconnect();
+			DataView down = ABOFactory.BOFactory.GetConsumeControl(_zk).DownloadUserInfo();
+			foreach (DataRowView u in Users(null))
+			{
+				down.RowFilter = "enrollno='" + u["enrollno"] + "'";
+				Assert.Equal(1, down.Count);
+				Assert.Equal(u["cardno"].ToString(), down[0]["cardno"].ToString());
+			}
+		}
+
+		/// <summary>充值退款管理 -> 充值处理 / 退款处理 opens ReadWriteCardForm: the issuer chosen, connected, the card read.</summary>
+		private global::att.consume.ReadWriteCardForm CardForm()
+		{
+			global::att.consume.ReadWriteCardForm form = new global::att.consume.ReadWriteCardForm();
+			form.Show();
+			Field<ComboBox>(form, "cmbMachine").SelectedValue = _issuer;
+			Assert.Equal("", Answered(form, "btnConnect_Click", null, EventArgs.Empty));
+			Assert.Equal("", Answered(form, "btnReadCard_Click", null, EventArgs.Empty));
+			return form;
+		}
+
+		private static string Typed(Form form, string amount, string button)
+		{
+			Field<TextBox>(form, "txtAmount").Text = amount;
+			return Answered(form, button, null, EventArgs.Empty);
+		}
+
+		[Fact]
+		public void C3_TopUpAndRefundChangeTheCardBalance()
+		{
+			string emp = Employee("王充", 0);
+			IssuedCard(emp, 0).Disconnect();
+			global::att.consume.ReadWriteCardForm form = CardForm();
+			Assert.Contains("请输入正确的金额", Typed(form, "", "btnCharge_Click"));
+			Assert.Contains("充值成功", Typed(form, "50", "btnCharge_Click"));
+			Assert.Contains("退款成功", Typed(form, "12.5", "btnRefund_Click"));
+			form.Close();
+			string no = "", card = "", name = ""; decimal balance = 0;
+			Assert.True(ABOFactory.BOFactory.GetIssueControl(_issuer).ReadCard(ref no, ref card, ref name, ref balance));
+			Assert.Equal(37.5m, balance);
+			DataView rows = ABOFactory.BOFactory.GetChargeRecordBI().QueryByCondition("employeeid='" + emp + "' order by newbalance desc");
+			Assert.Equal(2, rows.Count);
+			Assert.Equal("王充", rows[0]["employeename"]);
+			Assert.Equal("充值", rows[0]["chargetype"]);
+			Assert.Equal(50m, rows[0]["newbalance"]);
+			Assert.Equal("退款", rows[1]["chargetype"]);
+			Assert.Equal(37.5m, rows[1]["newbalance"]);
+			Assert.Equal(37.5m, Users(emp)[0]["amount"]);
+		}
+
+		[Fact]
+		public void C3_ARefundBeyondTheCardBalanceIsRefused()
+		{
+			string emp = Employee("郑退", 5);
+			IssuedCard(emp, 5).Disconnect();
+			global::att.consume.ReadWriteCardForm form = CardForm();
+			Assert.Contains("退款金额不能大于卡内余额", Typed(form, "6", "btnRefund_Click"));
+			Assert.Contains("退款成功", Typed(form, "5", "btnRefund_Click"));
+			form.Close();
+			Assert.Equal(0m, Users(emp)[0]["amount"]);
+			Assert.Equal(1, ABOFactory.BOFactory.GetChargeRecordBI().GetCountByCondition("employeeid='" + emp + "'"));
+		}
+
+		[Fact]
+		public void C4_ALostCardIsRefusedAndWorksAgainWhenFound()
+		{
+			string emp = Employee("孙挂", 30);
+			IssuedCard(emp, 30).Disconnect();
+			IConsumeControl terminal = ABOFactory.BOFactory.GetConsumeControl(_beldevia);
+			Assert.True(terminal.Connect());
+			Assert.True(terminal.UploadUserInfo(Users(emp)));
+			Assert.True(terminal.DeleteConsumeRecords());
+			// LostRegisterForm.RegisterLostUsers
+			DataRowView u = Users(emp)[0];
+			Assert.True(terminal.SetLostUserInfo(u["enrollno"].ToString(), u["cardno"].ToString()));
+			LostCardBI lost = ABOFactory.BOFactory.GetLostCardBI();
+			lost.EMPLOYEEID = emp; lost.LOSTCARDNO = Card(0); lost.LOSTDATE = DateTime.Now.ToString("yyyy-MM-dd"); lost.MACHINEIDS = _beldevia; lost.DESCRIPTION = "丢失";
+			Assert.True(lost.Insert());
+			AttUserInfoBI user = ABOFactory.BOFactory.GetAttUserInfoBI();
+			user.IDValue = u["attuserinfoid"].ToString(); user.CARDSTATUS = "已挂失";
+			Assert.True(user.Update());
+			Assert.False(BeldeViaSwipe(6, Card(0), DateTime.Now.ToString("yyyyMMdd") + "120000", 50));
+			// LostRegisterForm.btnCancelRegister_Click: the holder is sent again, the card is 已发卡 again
+			Assert.True(terminal.UploadUserInfo(Users(emp), null));
+			user.IDValue = u["attuserinfoid"].ToString(); user.CARDSTATUS = "已发卡";
+			Assert.True(user.Update());
+			lost.REPLACEDATE = DateTime.Now.ToString("yyyy-MM-dd");
+			Assert.True(lost.Update());
+			Assert.True(BeldeViaSwipe(6, Card(0), DateTime.Now.ToString("yyyyMMdd") + "120100", 50));
+			DataView rec = terminal.DownloadConsumeRecords(_beldevia, true);
+			Assert.Equal(1, rec.Count);
+			Assert.Equal(25m, rec[0]["balance"]);
+			DataView lostrows = ABOFactory.BOFactory.GetLostCardBI().QueryByCondition("employeeid='" + emp + "'");
+			Assert.Equal("孙挂", lostrows[0]["employeename"]);
+			Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), lostrows[0]["replacedate"]);
+			Assert.Equal("已发卡", Users(emp)[0]["cardstatus"]);
+		}
+
+		/// <summary>Runs a screen's step; the message boxes it shows are read and closed (Mono draws their text itself).</summary>
+		private static string Answered(Form form, string method, params object[] args)
+		{
+			string texts = "";
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form f in new ArrayList(Application.OpenForms))
+					if (f.GetType().Namespace == "System.Windows.Forms")
+					{
+						foreach (FieldInfo field in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+							if (field.FieldType == typeof(string))
+								texts += field.GetValue(f) + " ";
+						f.Close();
+					}
+			};
+			timer.Start();
+			try
+			{
+				object ret = form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+				return texts + ret;
+			}
+			finally
+			{
+				timer.Stop();
+			}
+		}
+
+		private static T Field<T>(Form form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+		}
+
+		private void Paid(string emp, decimal amount)
+		{
+			IssuedCard(emp, amount).Disconnect();
+		}
+
+		[Fact]
+		public void C5_C6_RecordsCollectedSavedToXmlReadBackImportedFromExcelAndReported()
+		{
+			string a = Employee("周餐", 40), b = Employee("吴餐", 20);
+			Paid(a, 40); Paid(b, 20);
+			IConsumeControl terminal = ABOFactory.BOFactory.GetConsumeControl(_beldevia);
+			Assert.True(terminal.Connect());
+			Assert.True(terminal.DeleteConsumeRecords());
+			Assert.True(terminal.UploadUserInfo(Users(null)));
+			Assert.True(BeldeViaSwipe(6, Card(0), "20260105073000", 50));   // 早餐 5.0
+			Assert.True(BeldeViaSwipe(6, Card(0), "20260105115500", 125));  // 午餐 12.5
+			Assert.True(BeldeViaSwipe(6, Card(1), "20260105120500", 100));  // 午餐 10.0
+			Assert.False(BeldeViaSwipe(6, Card(1), "20260105180000", 150)); // too little money left on the card
+			// collected from the terminal: the download is also saved as attdata/<time>-.xml
+			DataView collected = terminal.DownloadConsumeRecords(_beldevia, true);
+			terminal.Disconnect();
+			Assert.Equal(3, collected.Count);
+			string[] files = Directory.GetFiles(Path.Combine(Directory.GetCurrentDirectory(), "attdata"), "*-.xml");
+			Array.Sort(files);
+			// read back through ConsumeRecordRetrieveForm (从本地采集数据: RetrieveDataToXml -> InsertRecords) with the terminal checked
+			global::att.consume.ConsumeRecordRetrieveForm form = new global::att.consume.ConsumeRecordRetrieveForm();
+			form.Show();
+			CheckedListBox machines = Field<CheckedListBox>(form, "clbMachines");
+			for (int i = 0; i < machines.Items.Count; i++)
+				machines.SetItemChecked(i, ((DataRowView)machines.Items[i])["consumemachineid"].ToString() == _beldevia);
+			Assert.Contains("有3条有效记录", Answered(form, "RetrieveDataToXml", files[files.Length - 1]));
+			// the same records again are not stored twice
+			Assert.Contains("有0条有效记录", Answered(form, "RetrieveDataToXml", files[files.Length - 1]));
+			form.Close();
+			// Excel: as ConsumeRecordImportForm reads it (etier IExcelAccess), employees by 工号
+			string path = Path.Combine(Path.GetTempPath(), _id + ".xls");
+			HSSFWorkbook wb = new HSSFWorkbook();
+			ISheet sheet = wb.CreateSheet("Sheet1");
+			string[][] cells = { new string[] { "工号", "消费日期", "消费时间", "消费金额" }, new string[] { a, "2026-01-05", "18:10", "8" }, new string[] { b, "2026-01-06", "07:20", "3.5" } };
+			for (int i = 0; i < cells.Length; i++)
+			{
+				IRow row = sheet.CreateRow(i);
+				for (int j = 0; j < 4; j++)
+					row.CreateCell(j).SetCellValue(cells[i][j]);
+			}
+			using (FileStream fs = File.Create(path)) wb.Write(fs);
+			DataView excel = DBAccessFactory.GetExcelAccess(path).QueryDataView("select * from [Sheet1$]", "Sheet1$");
+			excel.Table.Columns.Add("employeeid", typeof(string));
+			excel.Table.Columns.Add("consumerecordid", typeof(int));
+			excel.Table.Columns["消费日期"].ColumnName = "consumedate";
+			excel.Table.Columns["消费时间"].ColumnName = "consumetime";
+			excel.Table.Columns["消费金额"].ColumnName = "consumeamount";
+			foreach (DataRowView r in excel)
+				r["employeeid"] = r["工号"];
+			Assert.True(ABOFactory.BOFactory.GetConsumeRecordBI().InsertRows(excel));
+			File.Delete(path);
+			DataView saved = ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("employeeid like '" + _id + "%'");
+			Assert.Equal(5, saved.Count);
+			Assert.Equal(22.5m, Users(a)[0]["amount"]);
+			Assert.Equal(22.5m, ((DataView)ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("cardno='" + Card(0) + "'"))[1]["balance"]);
+			// C6: ConsumeReportMainForm: sums by employee and day
+			DataView report = ABOFactory.BOFactory.GetConsumeRecordBI().QueryConsumeReport("2026-01-05", "2026-01-06");
+			// (grouped also by card: the Excel rows carry none, so 周餐 has two rows on 2026-01-05)
+			Assert.Equal(3m, Convert.ToDecimal(report.Table.Compute("sum(消费次数)", "员工编号='" + a + "'")));
+			Assert.Equal(25.5m, Convert.ToDecimal(report.Table.Compute("sum(消费金额)", "员工编号='" + a + "'")));
+			report.RowFilter = "员工编号='" + b + "'";
+			report.Sort = "日期";
+			Assert.Equal(2, report.Count);
+			Assert.Equal(10m, Convert.ToDecimal(report[0]["消费金额"]));
+			Assert.Equal(3.5m, Convert.ToDecimal(report[1]["消费金额"]));
+		}
+
+		[Fact]
+		public void C7_NightShiftEmployeesAreUploadedToTheTerminal()
+		{
+			string night = Employee("夜班", 10), day = Employee("白班", 10);
+			string cls = "N" + _id, shift = "S" + _id;
+			_db.ExecNonQuery("insert into t_attclass(attclassid,attclassname,checkintime,checkouttime) values('" + cls + "','夜班" + _id + "','22:30','06:30')");
+			_db.ExecNonQuery("insert into t_shift(shiftid,shiftname) values('" + shift + "','夜班" + _id + "')");
+			_db.ExecNonQuery("insert into t_shiftdetail(shiftdetailid,shiftid,attclassid) values('" + shift + "','" + shift + "','" + cls + "')");
+			_db.ExecNonQuery("insert into t_employeeshift(employeeshiftid,employeeid,shiftid,startdate,enddate) values('" + shift + "','" + night + "','" + shift + "','2020-01-01','2099-12-31')");
+			try
+			{
+				// NightClassConsumeForm.btnQuery_Click with its times from the system parameters 夜餐开始时间 / 夜餐结束时间
+				etier.business.bi.SystemParamBI param = etier.business.ABusinessFactory.BusinessFactory.CreateSystemParamBI();
+				string start = param.QueryValueByName("夜餐开始时间"), end = param.QueryValueByName("夜餐结束时间");
+				string sdate = DateTime.Now.ToString("yyyy-MM-dd");
+				string sql = "employeeid in (select employeeid from t_tempshift where startdate<='" + sdate + "' and enddate>='" + sdate + "' and attclassid in(select attclassid from t_attclass where checkouttime>='" + start + "' or (checkouttime<checkintime and checkintime<='" + end + "'))) " +
+					"or (employeeid in (select employeeid from t_employeeshift where startdate<='" + sdate + "' and enddate>='" + sdate + "' and shiftid in (select shiftid from t_shiftdetail where attclassid in(select attclassid from t_attclass where checkouttime>='" + start + "' or (checkouttime<checkintime and checkintime<='" + end + "')))) " +
+					"and employeeid not in(select employeeid from t_tempshift where startdate<='" + sdate + "' and enddate>='" + sdate + "' )) and deptid='" + _id + "'";
+				DataView nightusers = ABOFactory.BOFactory.GetAttUserInfoBI().QueryByCondition(sql);
+				Assert.Equal(1, nightusers.Count);
+				Assert.Equal(night, nightusers[0]["employeeid"]);
+				// ConsumeUserInfoUploadForm (btnUpload) with the grid's rows
+				IConsumeControl zk = ABOFactory.BOFactory.GetConsumeControl(_zk);
+				Assert.True(zk.Connect());
+				Assert.True(zk.UploadUserInfo(nightusers.Table.Copy().DefaultView));
+				DataView down = zk.DownloadUserInfo();
+				zk.Disconnect();
+				down.RowFilter = "enrollno='" + nightusers[0]["enrollno"] + "'";
+				Assert.Equal(1, down.Count);
+				down.RowFilter = "enrollno='" + Users(day)[0]["enrollno"] + "'";
+				Assert.Equal(0, down.Count);
+			}
+			finally
+			{
+				_db.ExecNonQuery("delete from t_shiftdetail where shiftid='" + shift + "'");
+				_db.ExecNonQuery("delete from t_shift where shiftid='" + shift + "'");
+				_db.ExecNonQuery("delete from t_attclass where attclassid='" + cls + "'");
+			}
+		}
+	}
+}
