@@ -1,9 +1,10 @@
 #!/bin/bash
 # One command for the suite on a clean checkout (Debian, as root):
 #   ./build.sh test           install what is needed, build everything, run the tests
-#   ./build.sh run            build and start the main program (HumanResource.exe)
+#   ./build.sh run            build and start the main program (hr.exe)
 #   ./build.sh attretrieve    build and start the punch-record collection tool (AttRetrieve.exe)
-#   ./build.sh clientupdater  build and start the client updater (ClientUpdater.exe)
+#   ./build.sh clientupdater [-http DIR]  build and start the client updater (ClientUpdater.exe; -http: the
+#                             download updater, serving DIR with its Files.zip on 127.0.0.1:8765)
 # MariaDB (db/start.sh, 127.0.0.1:3306) and, when no DISPLAY is set, Xvfb :99 are started as needed.
 set -e
 cd "$(dirname "$0")"
@@ -42,15 +43,15 @@ case "${1:-test}" in
     ;;
   run)
     install; bash db/start.sh; display; build
-    cd HumanResource/bin/Debug && exec mono HumanResource.exe
+    cd HumanResource/bin/Debug && exec mono hr.exe
     ;;
   attretrieve)
-    install; bash db/start.sh; display; build
-    cd 002_attcommbi/bin/Debug && exec mono AttRetrieve.exe
+    install; build
+    exec 002_attcommbi/run.sh
     ;;
   clientupdater)
-    install; bash db/start.sh; display; build
-    cd 006_etier/src/ClientUpdater/bin/Debug && exec mono ClientUpdater.exe
+    install; build
+    shift; exec 006_etier/src/ClientUpdater/run.sh "$@"
     ;;
   *) echo "usage: $0 [test|run|attretrieve|clientupdater]"; exit 2 ;;
 esac

@@ -641,10 +641,10 @@ namespace HumanResource
 					txtElecEnd.Text = _roomfeesbi.ELECMETEREND;
 					txtElecStart.Text = _roomfeesbi.ELECMETERSTART;
 					txtElecPrice.Text = _roomfeesbi.ELECPRICE;
-					// The month is saved as "yyyy-MM" text, so "-01" makes it a full date the
-					// picker can parse. This fires dtpMonth_ValueChanged, but _id is set at that
-					// point, so the stored start readings are kept.
-					dtpMonth.Text = _roomfeesbi.ROOMFEESMONTH + "-01";
+					// The month is saved as "yyyy-MM" text, so "-01" makes it a full date to
+					// parse (Mono's picker Text parses only its own "yyyy-MM" format). This fires
+					// dtpMonth_ValueChanged, but _id is set at that point, so the stored start readings are kept.
+					dtpMonth.Value = DateTime.Parse(_roomfeesbi.ROOMFEESMONTH + "-01");
 					_roomid = _roomfeesbi.ROOMID;
 					txtWaterFees.Text = _roomfeesbi.WATERFEES;
 					txtWaterEnd.Text = _roomfeesbi.WATERMETEREND;

@@ -247,6 +247,12 @@ namespace Tests.system
 	{
 		public static System.Collections.Generic.List<string> Answer(Action action)
 		{
+			return Answer(action, null);
+		}
+
+		/// <summary>Also hands every other open form to other (which may inspect and close it).</summary>
+		public static System.Collections.Generic.List<string> Answer(Action action, Action<System.Windows.Forms.Form> other)
+		{
 			System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 200;
@@ -258,6 +264,11 @@ namespace Tests.system
 						foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
 							if (fi.Name == "msgbox_text") texts.Add((string)fi.GetValue(f));
 						f.Close();
+						break;
+					}
+					else if (other != null && f.Modal)
+					{
+						other(f);
 						break;
 					}
 			};
@@ -340,6 +351,81 @@ namespace Tests.system
 			form.Close();
 			Assert.Equal(new string[] { "请选择员工，或者输入手机号码！" }, shown.ToArray());
 			Assert.Equal(before, humanresource.business.ABusinessFactory.BusinessFactory.CreateSmslogBI().GetCountByCondition(null));
+		}
+	}
+	/// <summary>
+	/// S7: a grid's print menu hands its selected rows to PrintCenter.PrintReport (HumanResource.report.PrintReport), which opens
+	/// the template configured in ReportConfigForm (type 水晶报表, file stored in u_file) in CrystalReportMainForm with its parameters.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class ReportTests
+	{
+		public ReportTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+			Assert.True(LoginForm.Login("admin", "admin"));
+		}
+
+		[Fact]
+		public void CrystalTemplateOpensWithTheRowsChosenAndTheDefaults()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			string rpt = Path.Combine(Path.GetTempPath(), "family" + tag + ".rpt");
+			File.WriteAllText(rpt, "report");
+			ReportTemplateBI template = ABusinessFactory.BusinessFactory.CreateReportTemplateBI();
+			FileBI file = ABusinessFactory.BusinessFactory.CreateFileBI();
+			try
+			{
+				file.FILENAME = "家庭关系表" + tag;
+				Assert.True(file.Insert());
+				file.FILEID = file.IDValue;
+				Assert.True(file.UpdateFromFile(rpt));
+				template.REPORTMODULEID = "s7" + tag;
+				template.REPORTTEMPLATENAME = "家庭关系表";
+				template.TEMPLATETYPE = "水晶报表";
+				template.FILEID = file.IDValue;
+				Assert.True(template.Insert());
+				foreach (string[] param in new string[][] { new string[] { "employeename", "" }, new string[] { "deptname", "公司" } })
+				{
+					RTempParamsBI p = ABusinessFactory.BusinessFactory.CreateRTempParamsBI();
+					p.REPORTTEMPLATEID = template.IDValue;
+					p.PARAMNAME = param[0];
+					p.DEFAULTVALUE = param[1];
+					Assert.True(p.Insert());
+				}
+
+				etier.report.PrintCenter.PrintReport = new HumanResource.report.PrintReport();
+				System.Collections.Hashtable rows = new System.Collections.Hashtable();
+				rows["employeename"] = new System.Collections.ArrayList(new string[] { "张三", "李四" });
+				rows["employeeno"] = new System.Collections.ArrayList(new string[] { "E1", "E2" });
+				System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+				Dialogs.Answer(() => etier.report.PrintCenter.PrintReport.Print(template.IDValue, rows), delegate (System.Windows.Forms.Form f)
+				{
+					if (f is HumanResource.report.CrystalReportMainForm)
+					{
+						CrystalDecisions.Windows.Forms.CrystalReportViewer viewer = (CrystalDecisions.Windows.Forms.CrystalReportViewer)f.Controls[0];
+						foreach (CrystalDecisions.Shared.ParameterField field in viewer.ParameterFieldInfo)
+						{
+							System.Collections.Generic.List<string> values = new System.Collections.Generic.List<string>();
+							foreach (CrystalDecisions.Shared.ParameterDiscreteValue v in field.CurrentValues) values.Add(v.Value.ToString());
+							shown.Add(field.ParameterFieldName + "=" + string.Join(",", values));
+						}
+						shown.Sort();
+						f.Close();
+					}
+				});
+				Assert.Equal(new string[] { "deptname=公司", "employeename=张三,李四", "loginbi_username=admin" }, shown.ToArray());
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_rtempparams where reporttemplateid='" + template.IDValue + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reporttemplate where reportmoduleid='s7" + tag + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_file where filename='家庭关系表" + tag + "'");
+				etier.report.PrintCenter.PrintReport = null;
+				File.Delete(rpt);
+				File.Delete(Path.GetFileName(rpt));
+			}
 		}
 	}
 }
