@@ -16,6 +16,7 @@ install() {
   command -v Xvfb >/dev/null 2>&1 || need="$need xvfb"
   command -v mariadbd >/dev/null 2>&1 || need="$need mariadb-server"
   command -v xauth >/dev/null 2>&1 || need="$need xauth"
+  command -v gcc >/dev/null 2>&1 || need="$need gcc"
   if [ -n "$need" ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null

@@ -46,7 +46,12 @@ namespace HumanResource
 			AddScreen(SubSystems.employeeModule, ModuleNames.EMPLOYEEHISTORY, delegate { return new HumanResource.employee.HistoryAnalyseForm(); }, false);
 
 			// 基础信息设置
-			AddScreen(SubSystems.BaseInfoConfig, "类型配置", delegate { return new TypeConfigForm(); }, false);
+			AddTypeConfig(ModuleNames.TITLECONFIG, KindName.TITLE);
+			AddTypeConfig(ModuleNames.EMPLOYEETYPE, KindName.POSITIONTYPE);
+			AddTypeConfig(ModuleNames.EduConfig, KindName.DEGREE);
+			AddTypeConfig(ModuleNames.ContractConfig, KindName.CONTRACT);
+			AddTypeConfig(ModuleNames.PeoplesConfig, KindName.Nation);
+			AddTypeConfig(ModuleNames.CourseConfig, KindName.CoursesName);
 			AddScreen(SubSystems.BaseInfoConfig, ModuleNames.AreaConfig, delegate { return new LocalConfigForm(); }, true);
 			AddScreen(SubSystems.BaseInfoConfig, ModuleNames.RULEDOCUMENT, delegate { return new RuleDocumentMainForm(); }, false);
 			AddScreen(SubSystems.BaseInfoConfig, ModuleNames.ProductConfig, delegate { return new ProductModifyForm(); }, true);
@@ -73,6 +78,16 @@ namespace HumanResource
 			AddScreen(SubSystems.EmployeeRecruit, ModuleNames.RECRUITLIST, delegate { return new RecruitListMainForm(); }, false);
 			AddScreen(SubSystems.EmployeeRecruit, ModuleNames.RESUMELIB, delegate { return new ResumeLibMainForm(); }, false);
 			AddScreen(SubSystems.FLOWMANAGER, ModuleNames.RECRUITAUDIT, delegate { return new FlowApp.RecruitAuditMainForm(); }, false);
+		}
+
+		private void AddTypeConfig(string modulename, string kindname)
+		{
+			AddScreen(SubSystems.BaseInfoConfig, modulename, delegate
+			{
+				TypeConfigForm form = new TypeConfigForm();
+				form.KindName = kindname;
+				return form;
+			}, false);
 		}
 
 		private void AddCustomTable(string modulename, string tablename)

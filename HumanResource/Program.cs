@@ -30,6 +30,8 @@ namespace HumanResource
 			if (login.ShowDialog() != DialogResult.OK)
 				return;
 
+			// 表格的打印菜单通过 PrintCenter 调用报表打印
+			etier.report.PrintCenter.PrintReport = new HumanResource.report.PrintReport();
 			Application.Run(new MainForm());
 		}
 

@@ -2470,13 +2470,13 @@ CREATE TABLE `t_training` (
   `trainingplace` varchar(255) NULL,
   `purpose` varchar(255) NULL,
   `description` text NULL,
-  `trainingfees` varchar(255) NULL,
-  `companypaid` varchar(255) NULL,
+  `trainingfees` decimal(18,4) NULL,
+  `companypaid` decimal(18,4) NULL,
   `result` varchar(255) NULL,
   `ispassed` varchar(255) NULL,
   `comment` text NULL,
   `certification` varchar(255) NULL,
-  `selfpaid` varchar(255) NULL,
+  `selfpaid` decimal(18,4) NULL,
   `isstay` varchar(255) NULL,
   `staydate` varchar(255) NULL,
   PRIMARY KEY (`trainingid`)
@@ -3266,6 +3266,13 @@ CREATE OR REPLACE VIEW v_attfingerprint AS
   FROM t_attfingerprint f LEFT JOIN t_employee e ON f.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid
   LEFT JOIN t_attuserinfo u ON u.employeeid = f.employeeid;
 
+-- Top-ups and refunds are made at a card issuer (t_issuemachine) as well as at a consumption machine (CONSUMEJOBS).
+CREATE OR REPLACE VIEW v_chargerecord AS
+  SELECT c.*, e.employeeno, e.employeename, e.deptid, d.deptname,
+    coalesce((SELECT m.machinename FROM t_consumemachine m WHERE m.consumemachineid = c.machineid),
+             (SELECT i.machinename FROM t_issuemachine i WHERE i.issuemachineid = c.machineid)) AS machinename
+  FROM t_chargerecord c LEFT JOIN t_employee e ON c.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
+
 -- Salary views as SALARY asked (DB-requests.md): updatable joins with the employee, the department, the bank account and the custom columns
 -- (SalaryBO/TempSalaryBO compute items with `update v_salary set colNN=ifnull((formula),0) where ...`).
 CREATE OR REPLACE VIEW v_salary AS SELECT b.*, j1.employeeno, j1.employeename, j1.sex, j1.idcardno, j1.degree, j1.positionname, j1.title, j1.positiontype, j1.employeetype, j1.startdate, j1.templength, j1.status AS employeestatus, j1.oid, j2.deptname, j2.ordernumber, j3.accountno, c.* FROM t_salary b LEFT JOIN t_employee j1 ON j1.employeeid = b.employeeid LEFT JOIN u_department j2 ON j2.deptid = b.deptid LEFT JOIN t_bankaccount j3 ON j3.employeeid = b.employeeid LEFT JOIN t_customercolumn c ON c.empid = b.employeeid;
@@ -3290,6 +3297,27 @@ BEGIN
 END //
 CREATE PROCEDURE sp_recompile(IN objname VARCHAR(64))
 BEGIN
+END //
+DELIMITER ;
+
+-- SQL Server's sp_rename for a column ('table.column', 'newname', 'COLUMN'), as SqlServerAccess.RenameColumn calls it:
+-- on MariaDB `CALL sp_rename('t_customercolumn.old', 'new', 'COLUMN')` renames the column (and the views over t_customercolumn follow).
+DELIMITER //
+CREATE PROCEDURE sp_rename(IN objname VARCHAR(255), IN newname VARCHAR(255), IN objtype VARCHAR(20))
+BEGIN
+  DECLARE t VARCHAR(255);
+  DECLARE c VARCHAR(255);
+  IF upper(ifnull(objtype, '')) = 'COLUMN' AND locate('.', objname) > 0 THEN
+    SET t = substring_index(objname, '.', 1);
+    SET c = substring(objname, locate('.', objname) + 1);
+    SET @s = CONCAT('ALTER TABLE `', replace(t, '`', '``'), '` RENAME COLUMN `', replace(c, '`', '``'), '` TO `', replace(newname, '`', '``'), '`');
+  ELSE
+    SET @s = CONCAT('RENAME TABLE `', replace(objname, '`', '``'), '` TO `', replace(newname, '`', '``'), '`');
+  END IF;
+  PREPARE st FROM @s; EXECUTE st; DEALLOCATE PREPARE st;
+  IF t = 't_customercolumn' THEN
+    CALL sp_refreshview('v_salary'); CALL sp_refreshview('v_salaryhistory'); CALL sp_refreshview('v_tempsalary');
+  END IF;
 END //
 DELIMITER ;
 

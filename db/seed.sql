@@ -619,3 +619,10 @@ INSERT INTO t_privilege(privilegeid,deptpositionid,deptid,userid) VALUES ('ra1',
 INSERT INTO t_employee(employeeid,employeeno,employeename,deptid,positionname,status) VALUES ('ra1','A0001','系统管理员','1','人事经理','正式');
 INSERT INTO t_userinfo(userinfoid,userid,employeeid,deptpositionid) VALUES ('ra1','1','ra1','ra1');
 UPDATE s_idgenerator SET currentcount=904 WHERE tablename='u_activity' AND currentcount<904;
+-- SYSJOBS (S6 query trees): the query nodes of FamilyMemberMainUI's tree (QueryName "家庭关系查询"; eTierQueryTreeView.BindData reads
+-- s_querynode by queryname; fields as FamilyMemberBO.QueryByCondition's select names them; empty querydialog = the default dialog of the field type).
+INSERT INTO s_querynode(querynodeid,queryname,querynodename,tablename,fieldname,fieldtype,kindname,querydialog,isvisible) VALUES
+  ('fq1','家庭关系查询','员工姓名','v_familymember','employeename','字符串类型',NULL,'','是'),
+  ('fq2','家庭关系查询','成员姓名','v_familymember','membername','字符串类型',NULL,'','是'),
+  ('fq3','家庭关系查询','关系','v_familymember','relationship','字符串类型',NULL,'','是'),
+  ('fq4','家庭关系查询','出生日期','v_familymember','birthday','日期类型',NULL,'','是');

@@ -814,7 +814,7 @@ namespace HumanResource
 
             // The path is relative to the working directory; without template one the print menu
             // is never offered.
-            if(System.IO.File.Exists("report\\合同模版一.xls"))
+            if(System.IO.File.Exists("report/合同模版一.xls"))
                 btnPrint.Visible = true;
             else btnPrint.Visible = false;
 		}

@@ -63,7 +63,7 @@ namespace HumanResource
 				else
 				{
 					TextBox text = new TextBox();
-					text.DataBindings.Add("Text", _dv, column.ColumnName);
+					text.DataBindings.Add("Text", _dv, column.ColumnName, true);
 					AddField(caption, text);
 				}
 			}

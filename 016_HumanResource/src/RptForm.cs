@@ -139,10 +139,10 @@ namespace HumanResource
 		private void RptForm_Load(object sender, System.EventArgs e)
 		{
 			#region 连接数据库、读取报表文件
-			string reportFullPath = System.Windows.Forms.Application.StartupPath+"\\report\\EmployeeInfo.rpt";
+			string reportFullPath = System.Windows.Forms.Application.StartupPath+"/report/EmployeeInfo.rpt";
 			if(!File.Exists(reportFullPath))
 			{
-				reportFullPath = System.Windows.Forms.Application.StartupPath+"\\EmployeeInfo.rpt";
+				reportFullPath = System.Windows.Forms.Application.StartupPath+"/EmployeeInfo.rpt";
 				if(!File.Exists(reportFullPath))
 				{
 					MessageBox.Show("报表文件不存在，可能是当前软件版本不支持报表功能！");

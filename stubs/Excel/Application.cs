@@ -26,6 +26,7 @@ namespace Excel
 		private Workbooks _workbooks;
 		private bool _visible = false;
 		private bool _displayAlerts = true;
+		private bool _screenUpdating = true;
 
 		public Application()
 		{
@@ -34,7 +35,21 @@ namespace Excel
 
 		public bool Visible { get { return _visible; } set { _visible = value; } }
 		public bool DisplayAlerts { get { return _displayAlerts; } set { _displayAlerts = value; } }
-		public bool ScreenUpdating { get; set; }
+		/// <summary>
+		/// A visible application shows its workbooks: turning screen updating on writes each workbook that has a file
+		/// to that file, where the user opens what Excel would show.
+		/// </summary>
+		public bool ScreenUpdating
+		{
+			get { return _screenUpdating; }
+			set
+			{
+				_screenUpdating = value;
+				if (value && _visible)
+					foreach (Workbook wb in _workbooks)
+						if (wb.FullName != null) wb.Save();
+			}
+		}
 		public Workbooks Workbooks { get { return _workbooks; } }
 		public Workbook ActiveWorkbook { get { return _workbooks.Active; } }
 		public Worksheet ActiveSheet { get { return ActiveWorkbook == null ? null : ActiveWorkbook.ActiveSheet; } }

@@ -56,10 +56,33 @@ namespace MindFusion.FlowChartX.LayoutSystem
 
         public bool Arrange(FlowChart chart)
         {
-            if (_root == null)
+            // A layout made without a root finds it: the box no arrow points to.
+            Box root = _root ?? FindRoot(chart);
+            if (root == null)
             {
                 return false;
             }
+            Box saved = _root;
+            _root = root;
+            try { return ArrangeRoot(chart); } finally { _root = saved; }
+        }
+
+        private static Box FindRoot(FlowChart chart)
+        {
+            foreach (Box box in chart.Boxes)
+            {
+                bool target = false;
+                foreach (Arrow arrow in chart.Arrows)
+                {
+                    if (arrow.Destination == box) target = true;
+                }
+                if (!target) return box;
+            }
+            return null;
+        }
+
+        private bool ArrangeRoot(FlowChart chart)
+        {
             RectangleF before = _root.BoundingRect;
             _next = 0;
             Place(_root, 0);

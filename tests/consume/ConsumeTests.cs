@@ -180,6 +180,7 @@ namespace Tests.consume
 			Assert.Equal("充值", rows[0]["chargetype"]);
 			Assert.Equal(50m, rows[0]["newbalance"]);
 			Assert.Equal("退款", rows[1]["chargetype"]);
+			Assert.Equal(-12.5m, rows[1]["chargeamount"]);
 			Assert.Equal(37.5m, rows[1]["newbalance"]);
 			Assert.Equal(37.5m, Users(emp)[0]["amount"]);
 		}
@@ -235,6 +236,13 @@ namespace Tests.consume
 		/// <summary>Runs a screen's step; the message boxes it shows are read and closed (Mono draws their text itself).</summary>
 		private static string Answered(Form form, string method, params object[] args)
 		{
+			object ret = null;
+			string texts = Answered(delegate { ret = form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args); });
+			return texts + ret;
+		}
+
+		private static string Answered(Action step)
+		{
 			string texts = "";
 			Timer timer = new Timer();
 			timer.Interval = 100;
@@ -252,8 +260,8 @@ namespace Tests.consume
 			timer.Start();
 			try
 			{
-				object ret = form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-				return texts + ret;
+				step();
+				return texts;
 			}
 			finally
 			{
@@ -300,11 +308,11 @@ namespace Tests.consume
 			// the same records again are not stored twice
 			Assert.Contains("有0条有效记录", Answered(form, "RetrieveDataToXml", files[files.Length - 1]));
 			form.Close();
-			// Excel: as ConsumeRecordImportForm reads it (etier IExcelAccess), employees by 工号
+			// Excel: as ConsumeRecordImportForm.btnOK_Click reads it (etier IExcelAccess; 员工/消费日期/消费时间 mapped, other columns by field name)
 			string path = Path.Combine(Path.GetTempPath(), _id + ".xls");
 			HSSFWorkbook wb = new HSSFWorkbook();
 			ISheet sheet = wb.CreateSheet("Sheet1");
-			string[][] cells = { new string[] { "工号", "消费日期", "消费时间", "消费金额" }, new string[] { a, "2026-01-05", "18:10", "8" }, new string[] { b, "2026-01-06", "07:20", "3.5" } };
+			string[][] cells = { new string[] { "员工", "消费日期", "消费时间", "consumeamount" }, new string[] { a, "2026-01-05", "18:10", "8" }, new string[] { b, "2026-01-06", "07:20", "3.5" } };
 			for (int i = 0; i < cells.Length; i++)
 			{
 				IRow row = sheet.CreateRow(i);
@@ -312,14 +320,24 @@ namespace Tests.consume
 					row.CreateCell(j).SetCellValue(cells[i][j]);
 			}
 			using (FileStream fs = File.Create(path)) wb.Write(fs);
+			// the sheet chosen in ConsumeRecordImportForm maps 员工 / 消费日期 / 消费时间 by their names
+			global::att.consume.ConsumeRecordImportForm import = new global::att.consume.ConsumeRecordImportForm();
+			import.Show();
+			Field<TextBox>(import, "txtReportPath").Text = path;
+			ComboBox sheets = Field<ComboBox>(import, "cmbTable");
+			sheets.Items.Add("Sheet1$");
+			Assert.Equal("", Answered(delegate { sheets.SelectedIndex = 0; }));
+			DataView mapping = Field<DataView>(import, "_importFieldDV");
+			mapping.RowFilter = "导入的Excel属性='员工' and 对应的系统属性='employeeid'";
+			Assert.Equal(1, mapping.Count);
+			import.Close();
 			DataView excel = DBAccessFactory.GetExcelAccess(path).QueryDataView("select * from [Sheet1$]", "Sheet1$");
 			excel.Table.Columns.Add("employeeid", typeof(string));
 			excel.Table.Columns.Add("consumerecordid", typeof(int));
 			excel.Table.Columns["消费日期"].ColumnName = "consumedate";
 			excel.Table.Columns["消费时间"].ColumnName = "consumetime";
-			excel.Table.Columns["消费金额"].ColumnName = "consumeamount";
 			foreach (DataRowView r in excel)
-				r["employeeid"] = r["工号"];
+				r["employeeid"] = r["员工"];   // 员工对应列: 工号 (the test's employeeno is its employeeid)
 			Assert.True(ABOFactory.BOFactory.GetConsumeRecordBI().InsertRows(excel));
 			File.Delete(path);
 			DataView saved = ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("employeeid like '" + _id + "%'");

@@ -90,5 +90,226 @@ namespace Tests.hr
 				File.Delete(file);
 			}
 		}
+
+		/// <summary>
+		/// H3: the import reads the sheet's columns and the mapped ones through etier's ExcelAccess
+		/// (EmployeeImportForm's selects), rows with an ID number already present filtered by its where clause.
+		/// </summary>
+		[Fact]
+		public void ImportReadsTheSheetColumnsAndTheMappedColumnsOfEachRow()
+		{
+			string file = Sheet("emp", new[] { "员工工号", "员工姓名", "部门名称" }, new[] { "X1", "甲", "生产部" }, new[] { "X2", "乙", "行政部" });
+			try
+			{
+				IExcelAccess excel = DBAccessFactory.GetExcelAccess(file);
+				DataView columns = excel.QueryFieldDataView("Sheet1$");
+				Assert.Equal(new[] { "员工工号", "员工姓名", "部门名称" }, new[] { columns[0]["ColumnName"], columns[1]["ColumnName"], columns[2]["ColumnName"] });
+				DataView dv = excel.QueryDataView("select [员工姓名],[部门名称] from [Sheet1$]", "员工信息");
+				Assert.Equal(2, dv.Count);
+				Assert.Equal("行政部", dv[1]["部门名称"]);
+				dv = excel.QueryDataView("select * from [Sheet1$] where [员工工号]='X2'", "Sheet1$");
+				Assert.Equal("乙", Assert.Single(dv.Table.Select())["员工姓名"]);
+				Assert.Throws<DBException>(() => excel.QueryDataView("select [职务] from [Sheet1$]", "x"));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		/// <summary>
+		/// H4: a departure (离职处理 -> EmployeeBI.Dismiss) moves the employee from v_employee to v_dissemployee.
+		/// </summary>
+		[Fact]
+		public void DismissedEmployeeMovesToTheDepartedList()
+		{
+			string no = "H4" + DateTime.Now.Ticks.ToString().Substring(10);
+			string empid = NewEmployee(no, "1");
+			try
+			{
+				EmployeeBI bi = ABusinessFactory.BusinessFactory.EmployeeBI;
+				string error = null;
+				bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+				bi.IDValue = empid;
+				Assert.True(bi.Retrieve(), error);
+				Assert.True(bi.Dismiss(true, "2026-12-01", "辞职", "moved"), error);
+				Assert.Null(Db.QueryOneRecord("select employeeid from v_employee where employeeid='" + empid + "'"));
+				object[] row = Db.QueryOneRecord("select status,outdate,leavetype from v_dissemployee where employeeid='" + empid + "'");
+				Assert.Equal(new object[] { "离职", "2026-12-01", "辞职" }, row);
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
+
+		/// <summary>
+		/// H14: the org chart draws a box for each department of the database, children laid out below the root.
+		/// </summary>
+		[Fact]
+		public void OrgChartDrawsTheDepartmentsUnderTheRoot()
+		{
+			string[] ids = new string[2];
+			for (int i = 0; i < 2; i++)
+			{
+				etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+				dept.DEPTNAME = "H14部门" + i;
+				dept.PARENTDEPTID = "1";
+				Assert.True(dept.Insert());
+				ids[i] = dept.DEPTID;
+			}
+			HumanResource.OrgChartForm form = new HumanResource.OrgChartForm();
+			form.Show();
+			try
+			{
+				MindFusion.FlowChartX.FlowChart chart = (MindFusion.FlowChartX.FlowChart)typeof(HumanResource.OrgChartForm)
+					.GetField("fcMain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+				int depts = Convert.ToInt32(Db.QueryOneRecord("select count(*) from u_department where deptid='1' or parentdeptid='1'")[0]);
+				Assert.True(depts > 1);
+				Assert.True(chart.Boxes.Count >= depts);
+				MindFusion.FlowChartX.Box root = (MindFusion.FlowChartX.Box)chart.Boxes[0];
+				Assert.Equal("公司", root.Text);
+				foreach (MindFusion.FlowChartX.Box box in chart.Boxes)
+				{
+					if (box != root) Assert.True(box.BoundingRect.Top > root.BoundingRect.Bottom, box.Text);
+				}
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from u_department where deptid in ('" + ids[0] + "','" + ids[1] + "')");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid in ('" + ids[0] + "','" + ids[1] + "')");
+			}
+		}
+
+		/// <summary>
+		/// H5: a transfer leaves its history row (listed for the employee with the new department's name) and is
+		/// the last transfer date the next transfer starts from.
+		/// </summary>
+		[Fact]
+		public void TransferLeavesAHistoryRowThatTheNextTransferStartsFrom()
+		{
+			string no = "H5" + DateTime.Now.Ticks.ToString().Substring(10);
+			string empid = NewEmployee(no, "1");
+			try
+			{
+				TransferBI transfer = ABusinessFactory.BusinessFactory.TransferBI;
+				Assert.Null(Db.QueryOneRecord("select transferid from t_transfer where employeeid='" + empid + "'"));
+				DefaultTransferBI t = (DefaultTransferBI)transfer;
+				t.EMPLOYEEID = empid;
+				t.TRANSFERDATE = "2026-11-20";
+				t.TRANSFERTYPE = "平调";
+				t.OLDDEPTID = "1";
+				t.OLDDEPTNAME = "公司";
+				t.NEWDEPTID = "1";
+				t.NEWDEPTNAME = "公司";
+				t.NEWPOSITION = "文员";
+				string error = null;
+				transfer.FireBusinessError += (s, e) => error = e.ErrMsg;
+				Assert.True(transfer.Insert(), error);
+				DataView dv = transfer.QueryByEmployeeID(empid);
+				Assert.True(dv != null, error);
+				Assert.Equal("文员", Assert.Single(dv.Table.Select())["newposition"]);
+				Assert.Equal("2026-11-20", ((TransferBO)transfer).GetLastTransferDate(empid));
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_transfer where employeeid='" + empid + "'");
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
+
+		/// <summary>
+		/// H11: a custom column (自定义属性配置 saves through CustomerColumnBI.ADDColumn) keeps the value the employee screen writes (UpdateValue).
+		/// </summary>
+		[Fact]
+		public void CustomColumnDefinedOnTheConfigScreenKeepsTheEmployeesValue()
+		{
+			string name = "H11列" + DateTime.Now.Ticks.ToString().Substring(12);
+			string empid = NewEmployee("H11" + DateTime.Now.Ticks.ToString().Substring(10), "1");
+			CustomerColumnBI cust = ABusinessFactory.BusinessFactory.CreateEmployeeCustomerColumnBI();
+			try
+			{
+				Assert.True(cust.ADDColumn(name, "字符串类型", null));
+				Assert.Equal(1, Db.QueryFieldDataView("t_customercolumn").Table.Select("ColumnName='" + name + "'").Length);
+				DataView values = cust.GetTableValue(empid);
+				values[0][name] = "42码";
+				values[0].EndEdit();
+				Assert.True(cust.UpdateValue(values));
+				Assert.Equal("42码", Db.QueryOneRecord("select [" + name + "] from t_customercolumn where empid='" + empid + "'")[0]);
+			}
+			finally
+			{
+				cust.DeleteColumn(name);
+				Db.ExecNonQuery("delete from t_customercolumn where empid='" + empid + "'");
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+			Assert.Equal(0, Db.QueryFieldDataView("t_customercolumn").Table.Select("ColumnName='" + name + "'").Length);
+		}
+
+		/// <summary>
+		/// H10: a custom employee sub-table (its table made when the name is set, a column added) keeps the rows
+		/// entered for an employee, and the employee screen's sub-table page (EmployeeCustomTableDetailUC) lists them.
+		/// </summary>
+		[Fact]
+		public void CustomSubTableKeepsRowsShownOnTheEmployeesPage()
+		{
+			string table = "t_employeetable" + DateTime.Now.Ticks.ToString().Substring(11);
+			string empid = NewEmployee("H10" + DateTime.Now.Ticks.ToString().Substring(10), "1");
+			try
+			{
+				EmployeeCustomTableBI bi = ABusinessFactory.BusinessFactory.CreateEmployeeCustomTableBI();
+				string error = null;
+				bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+				bi.TableName = table;
+				Assert.True(bi.ADDColumn("证书", "字符串类型", null), error);
+				DataView rows = bi.QueryByCondition("1=2");
+				Assert.True(rows != null, error);
+				foreach (string cert in new[] { "电工证", "叉车证" })
+				{
+					DataRowView r = rows.AddNew();
+					r["employeeid"] = empid;
+					r["证书"] = cert;
+					r.EndEdit();
+				}
+				Assert.True(bi.InsertRows(rows), error);
+
+				HumanResource.common.EmployeeCustomTableDetailUC page = new HumanResource.common.EmployeeCustomTableDetailUC();
+				page.TableName = table;
+				page.Condition = "employeeid='" + empid + "'";
+				page.ResetDataSource();
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)typeof(HumanResource.common.EmployeeCustomTableDetailUC)
+					.GetField("dgMain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+				DataView shown = (DataView)grid.DataSource;
+				shown.Sort = "证书";
+				Assert.Equal(new object[] { "叉车证", "电工证" }, new[] { shown[0]["证书"], shown[1]["证书"] });
+			}
+			finally
+			{
+				Db.ExecNonQuery("drop table if exists " + table);
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
+
+		/// <summary>
+		/// H1: 删除员工 (EmployeeBI.DeleteByIDs for the selected rows) removes the employees from the list query.
+		/// </summary>
+		[Fact]
+		public void DeletedEmployeesLeaveTheList()
+		{
+			string no = "H1" + DateTime.Now.Ticks.ToString().Substring(10);
+			string[] ids = { NewEmployee(no + "a", "1"), NewEmployee(no + "b", "1") };
+			try
+			{
+				EmployeeBI bi = ABusinessFactory.BusinessFactory.EmployeeBI;
+				Assert.Equal(2, bi.QueryWithMultiDept("a.employeeno like '" + no + "%'").Count);
+				Assert.True(bi.DeleteByIDs(ids));
+				Assert.Equal(0, bi.QueryWithMultiDept("a.employeeno like '" + no + "%'").Count);
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_employee where employeeno like '" + no + "%'");
+			}
+		}
 	}
 }

@@ -180,6 +180,75 @@ namespace Tests.system
 	}
 
 	/// <summary>
+	/// S6: a condition typed in a query tree (FamilyMemberMainUI's 家庭关系查询, nodes from s_querynode) filters the list,
+	/// and the saved condition opened again from its leaf runs again.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class QueryTreeTests
+	{
+		public QueryTreeTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+		}
+
+		private static string Ask(HumanResource.common.QueryTreeView tree, etier.windows.ui.eTierQueryTreeNode node, string value)
+		{
+			string seen = null;
+			Dialogs.Answer(() => tree.AddQueryNode(node), delegate (System.Windows.Forms.Form f)
+			{
+				System.Windows.Forms.Control text = f.Controls.Find("txtValue", true)[0];
+				seen = text.Text;
+				if (value != null) text.Text = value;
+				((System.Windows.Forms.Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+			});
+			return seen;
+		}
+
+		[Fact]
+		public void ConditionTypedInTheTreeFiltersTheListAndRunsAgain()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			humanresource.business.bi.FamilyMemberBI bi = humanresource.business.ABusinessFactory.BusinessFactory.CreateFamilyMemberBI();
+			foreach (string name in new string[] { "小明" + tag, "小红" + tag })
+			{
+				bi.EMPLOYEEID = "ra1";
+				bi.MEMBERNAME = name;
+				bi.RELATIONSHIP = "子女";
+				Assert.True(bi.Insert());
+			}
+			try
+			{
+				HumanResource.common.QueryTreeView tree = new HumanResource.common.QueryTreeView();
+				System.Windows.Forms.Form host = new System.Windows.Forms.Form();
+				host.Controls.Add(tree);
+				host.Show();
+				tree.QueryName = "家庭关系查询";
+				tree.BindData();
+				etier.windows.ui.eTierQueryTreeNode node = null;
+				foreach (etier.windows.ui.eTierQueryTreeNode n in tree.Nodes[0].Nodes)
+					if (n.Text == "成员姓名") node = n;
+				Assert.NotNull(node);
+
+				Ask(tree, node, "小明" + tag);
+				string query = tree.QueryString;
+				DataView found = humanresource.business.ABusinessFactory.BusinessFactory.CreateFamilyMemberBI().QueryByCondition(query);
+				Assert.Equal(new string[] { "小明" + tag }, Array.ConvertAll(found.Table.Select(), r => r["membername"].ToString()));
+
+				// the leaf opens its dialog with the condition it holds; OK runs the same query again
+				Assert.Equal("小明" + tag, Ask(tree, (etier.windows.ui.eTierQueryTreeNode)node.Nodes[0], null));
+				Assert.Equal(query, tree.QueryString);
+				Assert.Equal(1, humanresource.business.ABusinessFactory.BusinessFactory.CreateFamilyMemberBI().QueryByCondition(tree.QueryString).Count);
+				host.Close();
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_familymember where membername like '%" + tag + "'");
+			}
+		}
+	}
+
+	/// <summary>
 	/// S10: the approval step of the recruit audit as RecruitAuditMainForm drives it:
 	/// SelectNextActivityForm offers the next activities and statuses, global::hr.FlowHelper.DoActivity moves the record and logs it.
 	/// </summary>
@@ -426,6 +495,82 @@ namespace Tests.system
 				File.Delete(rpt);
 				File.Delete(Path.GetFileName(rpt));
 			}
+		}
+	}
+	/// <summary>
+	/// S7: report/ExportReport fills contract template one (report/合同模版一.xls) for a contract; the workbook Excel shows is read back.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class ContractExportTests
+	{
+		public ContractExportTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+		}
+
+		[Fact]
+		public void ContractTemplateIsFilledWithTheEmployeeAndTheContract()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			humanresource.business.bi.EmployeeBI emp = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
+			emp.DEPTID = "1";
+			emp.EMPLOYEENO = "S7" + tag;
+			emp.EMPLOYEENAME = "王五" + tag;
+			emp.SEX = "男";
+			Assert.True(emp.Insert());
+			humanresource.business.bi.ContractBI contract = humanresource.business.ABusinessFactory.BusinessFactory.ContractBI;
+			contract.EMPLOYEEID = emp.EMPLOYEEID;
+			contract.CONTRACTNAME = "劳动合同";
+			contract.STARTDATE = "2026-01-01";
+			contract.ENDDATE = "2028-12-31";
+			contract.SIGNDATE = "2025-12-20";
+			Assert.True(contract.Insert());
+			string output = Path.Combine(Directory.GetCurrentDirectory(), "劳动合同1.xls");
+			try
+			{
+				File.Delete(output);
+				HumanResource.report.ExportReport.GeneratorContractReport1(contract.IDValue);
+
+				NPOI.SS.UserModel.ISheet sheet;
+				using (FileStream fs = File.OpenRead(output))
+					sheet = NPOI.SS.UserModel.WorkbookFactory.Create(fs).GetSheetAt(0);
+				Assert.Equal("王五" + tag, sheet.GetRow(3).GetCell(3).StringCellValue);
+				Assert.Equal("男", sheet.GetRow(3).GetCell(7).StringCellValue);
+				Assert.Equal("2026-01-01", sheet.GetRow(8).GetCell(2).StringCellValue);
+				Assert.Equal("2025-12-20", sheet.GetRow(39).GetCell(8).StringCellValue);
+			}
+			finally
+			{
+				File.Delete(output);
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_contract where employeeid='" + emp.EMPLOYEEID + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_employee where employeeid='" + emp.EMPLOYEEID + "'");
+			}
+		}
+	}
+	/// <summary>
+	/// S3: DBLoginFrm backs up and restores through etier.db.DBOperation only on SQL Server (dbtype 1); on this program's
+	/// MariaDB setting it keeps both groups disabled and only its SQL query window works.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class BackupTests
+	{
+		public BackupTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+		}
+
+		[Fact]
+		public void BackupAndRestoreAreOffForMariaDB()
+		{
+			Assert.Equal(DBAccessFactory.MYSQL, GlobalParams.dbType);
+			DBLoginFrm form = new DBLoginFrm();
+			form.Show();
+			Assert.False(form.Controls.Find("gbBackup", true)[0].Enabled);
+			Assert.False(form.Controls.Find("gbRecover", true)[0].Enabled);
+			Assert.True(form.Controls.Find("btnDBQuery", true)[0].Enabled);
+			form.Close();
 		}
 	}
 }

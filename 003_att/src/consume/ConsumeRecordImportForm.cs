@@ -322,7 +322,7 @@ namespace att.consume
                         continue;
                     }
                     drv = _dbFieldDV.AddNew();
-                    if(att.business.bi.AttRecordEnColumn.Columns[i].Equals("employeeid")) {
+                    if(att.business.bi.ConsumeRecordEnColumn.Columns[i].Equals("employeeid")) {
                         drv[0]="员工";
                         drv[1]="employeeid";
                     } else {

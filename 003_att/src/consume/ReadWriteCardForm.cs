@@ -230,12 +230,12 @@ namespace att.consume
 			decimal newbalance = oldbalance + amount;
 			DefaultChargeRecordBI record = (DefaultChargeRecordBI)_chargerecordbi;
 			_chargerecordbi.IDValue = null;
-			record.CHARGEDATE = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			record.CHARGEDATE = DateTime.Now.ToString("yyyy-MM-dd");
 			record.EMPLOYEEID = _employeeid;
 			record.CARDNO = txtCardNo.Text;
 			record.CHARGETYPE = chargetype;
 			record.OLDBALANCE = oldbalance.ToString();
-			record.CHARGEAMOUNT = Math.Abs(amount).ToString();
+			record.CHARGEAMOUNT = amount.ToString();
 			record.NEWBALANCE = newbalance.ToString();
 			record.MACHINEID = cmbMachine.SelectedValue.ToString();
 			record.DESCRIPTION = etier.util.system.AppGlobalParams.loginBI != null ? etier.util.system.AppGlobalParams.loginBI.Username : null;

@@ -9,6 +9,20 @@ namespace FlowApp
 		{
 		}
 
+		/// <summary>A new assessment starts in the first status of its flow (应聘人员考评审核流程), where 操作 takes it on.</summary>
+		protected override void OnRecordLoaded(System.Data.DataRowView row)
+		{
+			if (IsAdd && row.DataView.Table.Columns.Contains("status") && row["status"].ToString().Length == 0)
+			{
+				hr.FlowHelper flowhelper = new hr.FlowHelper();
+				System.Data.DataView statuses = flowhelper.GetStatusNames(flowhelper.GetFlowIDByName("应聘人员考评审核流程"));
+				if (statuses != null && statuses.Count > 0)
+				{
+					row["status"] = statuses[0]["statusname"];
+				}
+			}
+		}
+
 		/// <summary>The assessment to edit; not set for a new one.</summary>
 		public string ApplyID
 		{

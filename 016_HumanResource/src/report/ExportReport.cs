@@ -48,7 +48,7 @@ namespace HumanResource.report
                             // joined with the current directory; if the working directory differs
                             // from where "report/" was resolved, the open fails and the catch
                             // shows the error.
-                            excel.Application.Workbooks.Open(Directory.GetCurrentDirectory()+"\\劳动合同1.xls",System.Reflection.Missing.Value
+                            excel.Application.Workbooks.Open(Path.Combine(Directory.GetCurrentDirectory(),"劳动合同1.xls"),System.Reflection.Missing.Value
                             ,System.Reflection.Missing.Value,System.Reflection.Missing.Value
                             ,System.Reflection.Missing.Value,System.Reflection.Missing.Value
                             ,System.Reflection.Missing.Value,System.Reflection.Missing.Value
@@ -147,7 +147,7 @@ namespace HumanResource.report
                         {
                             File.Copy("report/合同模版二.xls","劳动合同2.xls",true);                           
                             excel = new Excel.Application();
-                            excel.Application.Workbooks.Open(Directory.GetCurrentDirectory()+"\\劳动合同2.xls",System.Reflection.Missing.Value
+                            excel.Application.Workbooks.Open(Path.Combine(Directory.GetCurrentDirectory(),"劳动合同2.xls"),System.Reflection.Missing.Value
                             ,System.Reflection.Missing.Value,System.Reflection.Missing.Value
                             ,System.Reflection.Missing.Value,System.Reflection.Missing.Value
                             ,System.Reflection.Missing.Value,System.Reflection.Missing.Value

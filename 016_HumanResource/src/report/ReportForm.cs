@@ -106,12 +106,12 @@ namespace HumanResource.report
 		{
 			if(dv!=null)
 			{
-				// strPath is appended as given, so it needs a leading backslash. For example,
-				// "\a.rpt" is tried as StartupPath\report\a.rpt and then as StartupPath\a.rpt.
-				string fullReportPath = System.Windows.Forms.Application.StartupPath+"\\report"+strPath;
+				// strPath is appended with a leading separator. For example,
+				// "\a.rpt" is tried as StartupPath/report/a.rpt and then as StartupPath/a.rpt.
+				string fullReportPath = System.Windows.Forms.Application.StartupPath+"/report"+strPath.Replace('\\','/');
 				if(!File.Exists(fullReportPath))
 				{
-					fullReportPath = System.Windows.Forms.Application.StartupPath+strPath;
+					fullReportPath = System.Windows.Forms.Application.StartupPath+strPath.Replace('\\','/');
 					if(!File.Exists(fullReportPath))
 					{
 						MessageBox.Show("报表文件不存在，可能是当前软件版本不支持报表功能！");

@@ -255,7 +255,7 @@ namespace hr.business.bo
 					+",computerlevel"
 					+",experience"
 					+",relatedexperience"
-					+",character"
+					+",[character]"
 					+",technical"
 					+",others"
 					+",status"
@@ -322,7 +322,7 @@ namespace hr.business.bo
 						+",computerlevel"
 						+",experience"
 						+",relatedexperience"
-						+",character"
+						+",[character]"
 						+",technical"
 						+",others"
 						+",status"
@@ -516,7 +516,7 @@ namespace hr.business.bo
 				if(CHARACTER != null )
 				{
 					sql +=","; 
-					sql=sql+"character="+"'"+StringConvert.ToSqlString(CHARACTER)+"'"; 
+					sql=sql+"[character]="+"'"+StringConvert.ToSqlString(CHARACTER)+"'"; 
 				}
 				if(TECHNICAL != null )
 				{
@@ -744,7 +744,7 @@ namespace hr.business.bo
 			if(CHARACTER != null )
 			{
 				sql +=","; sql2 +=",";
-				sql += "character";
+				sql += "[character]";
 				sql2 += "'" + StringConvert.ToSqlString(CHARACTER) + "'";
 			}
 			if(TECHNICAL != null )

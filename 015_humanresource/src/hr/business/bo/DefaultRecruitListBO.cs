@@ -135,7 +135,7 @@ namespace hr.business.bo
 					"computerlevel," +
 					"experience," +
 					"relatedexperience," +
-					"character," +
+					"[character]," +
 					"technical," +
 					"others," +
 					"validdate," +
@@ -196,7 +196,7 @@ namespace hr.business.bo
 					"computerlevel," +
 					"experience," +
 					"relatedexperience," +
-					"character," +
+					"[character]," +
 					"technical," +
 					"others," +
 					"validdate," +
@@ -382,7 +382,7 @@ namespace hr.business.bo
 				if(CHARACTER != null)
 				{
 					sql += ",";
-					sql += "character='" + StringConvert.ToSqlString(CHARACTER) + "'";
+					sql += "[character]='" + StringConvert.ToSqlString(CHARACTER) + "'";
 				}
 				if(TECHNICAL != null)
 				{
@@ -444,9 +444,9 @@ namespace hr.business.bo
 							if(j>0)
                       sql += ",";
 						    if((dv[i][al[j].ToString()]).ToString().Trim().Length == 0)
-							   sql += al[j] + "=null"; 
+							   sql += "[" + al[j] + "]=null"; 
 						    else
-							   sql += al[j] + "='" + 
+							   sql += "[" + al[j] + "]='" + 
 								  StringConvert.ToSqlString((dv[i][al[j].ToString()]).ToString().Trim()) +
 								  "'";
 						}
@@ -463,7 +463,7 @@ namespace hr.business.bo
 					{
 						if(j>0)
 						   sql += ",";
-						sql += al[j]; 
+						sql += "[" + al[j] + "]"; 
 					}
 					sql += ") VALUES (";
      					if(dv[i]["recruitlistid"].ToString().Length == 0)
@@ -624,7 +624,7 @@ namespace hr.business.bo
 			{
 				sql += ",";
 				strValues += ",";
-				sql += "character";
+				sql += "[character]";
 				strValues += "'" + StringConvert.ToSqlString(CHARACTER) + "'";
 			}
 			if(TECHNICAL != null)
@@ -688,7 +688,7 @@ namespace hr.business.bo
 					{
 						if(j>0)
 							sql += ",";
-						sql += al[j]; 
+						sql += "[" + al[j] + "]"; 
 					}
 					sql += ") VALUES (";
       				if(dv[i]["recruitlistid"] ==null || dv[i]["recruitlistid"].ToString().Length == 0)

@@ -164,7 +164,7 @@ namespace hr.business.bo
 			string strSql = null;
 			try 
 			{
-				strSql = "SELECT recruitapplyid,deptid,deptname,positionname,recruitcount,recruitreason,startdate,sex,marriage,agefrom,ageto,degree,major,language,languagelevel,computerlevel,experience,relatedexperience,character,technical,others,status,description "
+				strSql = "SELECT recruitapplyid,deptid,deptname,positionname,recruitcount,recruitreason,startdate,sex,marriage,agefrom,ageto,degree,major,language,languagelevel,computerlevel,experience,relatedexperience,[character],technical,others,status,description "
 					+ "FROM v_recruitapply";
 				//设置过滤条件
 				if (strWhere != null && strWhere.Length != 0) 

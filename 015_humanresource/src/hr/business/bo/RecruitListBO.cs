@@ -26,7 +26,7 @@ namespace hr.business.bo
 			{
 				//连同自定义列一起查询
 				strSql = "select * from ("
-					+ "SELECT recruitlistid,deptid,deptname,positionname, recruitcount,recruitreason,startdate,sex,marriage,agefrom,ageto,degree,major,language,languagelevel,computerlevel,experience,relatedexperience,character,technical,others,validdate,netjobno" +
+					+ "SELECT recruitlistid,deptid,deptname,positionname, recruitcount,recruitreason,startdate,sex,marriage,agefrom,ageto,degree,major,language,languagelevel,computerlevel,experience,relatedexperience,[character],technical,others,validdate,netjobno" +
 					",t_customercolumn_recruitlist.*" 
 					+ " FROM v_recruitlist left join t_customercolumn_recruitlist on v_recruitlist.recruitlistid=t_customercolumn_recruitlist.customercolumn_recruitlistid) a";
 

@@ -69,8 +69,7 @@ namespace humanresource.business.bo
 			bool blnFlag=false;
 			try
 			{				
-				string str="if not exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[" + TableName + "]') and OBJECTPROPERTY(id, N'IsUserTable') = 1) " +
-					" CREATE TABLE [dbo].["+TableName+"] ( [" + KeyName  +"] [int] PRIMARY KEY)";
+				string str=" CREATE TABLE IF NOT EXISTS ["+TableName+"] ( [" + KeyName  +"] int PRIMARY KEY)";
 				etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(str);
 				
 				blnFlag=true;			
@@ -89,8 +88,7 @@ namespace humanresource.business.bo
 			bool blnFlag=false;
 			try
 			{				
-				string str="if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[" + TableName + "]') and OBJECTPROPERTY(id, N'IsUserTable') = 1) " +
-					" DROP TABLE [dbo].["+TableName+"] ";
+				string str=" DROP TABLE IF EXISTS ["+TableName+"] ";
 				etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(str);
 				
 				blnFlag=true;			
@@ -133,7 +131,7 @@ namespace humanresource.business.bo
 				string str=string.Empty;
 				if(defaultvalue!=null&&defaultvalue.Length>0)
 				{
-					str=" alter table " + TableName + " add " + QuoteIdentifier(colnames) +" "+datatype+" null CONSTRAINT "+QuoteIdentifier(colnames+"Dflt")+" DEFAULT "+ defaultvalue +" WITH VALUES";
+					str=" alter table " + TableName + " add " + QuoteIdentifier(colnames) +" "+datatype+" null DEFAULT "+ defaultvalue;
 				}
 				else
 				{
@@ -212,7 +210,7 @@ namespace humanresource.business.bo
 					datatype="varchar(5000)";
 				}
 				string str=string.Empty;
-				  str="  alter table " + TableName + " alter column " + QuoteIdentifier(columnname) +" "+datatype;
+				  str="  alter table " + TableName + " modify column " + QuoteIdentifier(columnname) +" "+datatype;
 				
 				etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(str);
 				blnFlag=true;	
@@ -546,7 +544,7 @@ namespace humanresource.business.bo
 		{
 			try
 			{
-                string str = "EXEC sp_recompile '" + TableName + "'";
+                string str = "CALL sp_recompile('" + TableName + "')";
 				etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(str);
 				return true;
 			}

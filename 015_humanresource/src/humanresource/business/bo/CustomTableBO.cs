@@ -161,8 +161,8 @@ namespace humanresource.business.bo {
 				string sql = string.Empty;
 				if (defaultvalue != null && defaultvalue.Length > 0){
 					sql = " alter table " + TableName + " add " + colnames + " " +
-						type + " null CONSTRAINT "+colnames+"Dflt DEFAULT " +
-						defaultvalue+" WITH VALUES";
+						type + " null DEFAULT " +
+						defaultvalue;
 				} else {
 					sql = "  alter table " + TableName + " add " + colnames + " " +
 						type + " null ";
@@ -223,7 +223,7 @@ namespace humanresource.business.bo {
 				else if(etierdatatype == "长文本")
 					type = "varchar(5000)";
 				string sql = string.Empty;
-				sql = "  alter table " + TableName + " alter column " + columnname + " " +
+				sql = "  alter table " + TableName + " modify column " + columnname + " " +
 					type;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				ok = true;
@@ -485,7 +485,7 @@ namespace humanresource.business.bo {
 		/// <returns></returns>
 		public bool UpdateSalaryView() {
 			try{
-				DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile '"+TableName+"'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('"+TableName+"')");
 				return true;
 			}catch(Exception ex){
 				FireBusinessError(this, new BusinessErrorEventArgs(ex.Message, "更新视图失败"));

@@ -131,8 +131,7 @@ namespace humanresource.business.bo
 			bool iscreat = false;
 			try
 			{
-				string sql="if not exists (select * from dbo.sysobjects where id = object_id(N'[dbo].["+this.TableName+"]') and OBJECTPROPERTY(id, N'IsUserTable') = 1) "+
-					" CREATE TABLE [dbo].[" + this.TableName + "] ( [" + this.KeyName+"] [int] PRIMARY KEY,employeeid varchar(20))";
+				string sql=" CREATE TABLE IF NOT EXISTS [" + this.TableName + "] ( [" + this.KeyName+"] int PRIMARY KEY,employeeid varchar(20))";
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				iscreat = true;
 			}
@@ -167,7 +166,7 @@ namespace humanresource.business.bo
 						
 				if(orglvldv == null || orglvldv.Count == 0)
 				{
-					strSql = strSql.Replace("{0}","deptname as 部门名称,");
+					strSql = strSql.Replace("{0}","(select deptname from u_department where deptid=b.deptid) as 部门名称,");
 				}
 				else
 				{
@@ -246,7 +245,7 @@ namespace humanresource.business.bo
 				string sql = string.Empty;
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    sql = " alter table " + TableName + " add " +  colnames + " " + datatype + " null CONSTRAINT " + colnames + "Dflt DEFAULT " + defaultvalue + " WITH VALUES";
+                    sql = " alter table " + TableName + " add " +  colnames + " " + datatype + " null DEFAULT " + defaultvalue;
                 }
                 else
                 {
@@ -339,7 +338,7 @@ namespace humanresource.business.bo
 
 				string sql=string.Empty;
 				
-				sql = "  alter table "+this.TableName+" alter column "+columnname+" " + datatype;
+				sql = "  alter table "+this.TableName+" modify column "+columnname+" " + datatype;
 					
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				success =  true;
@@ -738,7 +737,7 @@ namespace humanresource.business.bo
 		{
 			try
 			{
-				DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile '"+TableName+"'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('"+TableName+"')");
 				return true;
 			}
 			catch(Exception ex)
