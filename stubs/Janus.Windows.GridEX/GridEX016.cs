@@ -81,6 +81,56 @@ namespace Janus.Windows.GridEX
 			set { _allowAddNew = value; AllowUserToAddRows = value == InheritableBoolean.True && !ReadOnly; }
 		}
 
+		/// <summary>
+		/// Mono's grid calls this on entering the new row; its base adds a pending record to the DataView that the grid loses,
+		/// with its current row, when a cell edit ends. On a DataView no record is added here (the current cell, moved off the new
+		/// row as no record stands at its position, goes back to it): OnCellValidating adds it with the first value typed.
+		/// </summary>
+		protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+		{
+			if (!(base.DataSource is DataView))
+				base.OnUserAddedRow(e);
+			else if (!_enteringNewRow && CurrentCell != null && NewRowIndex >= 0)
+			{
+				_enteringNewRow = true;
+				try { CurrentCell = Rows[NewRowIndex].Cells[CurrentCell.ColumnIndex]; }
+				finally { _enteringNewRow = false; }
+			}
+		}
+
+		private bool _enteringNewRow = false;
+
+		/// <summary>
+		/// A value typed into the new row of a DataView makes a record of the table (with the columns' DefaultValue), which the
+		/// grid shows above the new row; the edit of the new row is then dropped and the record's row made current.
+		/// </summary>
+		protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+		{
+			base.OnCellValidating(e);
+			DataView view = base.DataSource as DataView;
+			if (e.Cancel || view == null || !IsCurrentCellInEditMode || e.RowIndex < 0 || !Rows[e.RowIndex].IsNewRow) return;
+			e.Cancel = true;
+			if (_newRecordMade) return;
+			_newRecordMade = true;
+			DataRow row = view.Table.NewRow();
+			if (RootTable != null)
+				foreach (GridEXColumn column in RootTable.Columns)
+					if (column.DefaultValue != null && view.Table.Columns.Contains(column.Key)) row[column.Key] = column.DefaultValue;
+			string key = Columns[e.ColumnIndex].DataPropertyName;
+			if (view.Table.Columns.Contains(key)) row[key] = ConvertTo(e.FormattedValue, view.Table.Columns[key].DataType);
+			view.Table.Rows.Add(row);
+			int col = e.ColumnIndex;
+			BeginInvoke(new MethodInvoker(delegate
+			{
+				_newRecordMade = false;
+				CancelEdit();
+				if (NewRowIndex > 0) CurrentCell = Rows[NewRowIndex - 1].Cells[col];
+				Focus();
+			}));
+		}
+
+		private bool _newRecordMade = false;
+
 		/// <summary>Whether a total row is wanted under the records (the column totals of AggregateFunction).</summary>
 		public InheritableBoolean TotalRow { get { return _totalRow; } set { _totalRow = value; } }
 		public InheritableBoolean HideColumnsWhenGrouped { get { return _hideColumnsWhenGrouped; } set { _hideColumnsWhenGrouped = value; } }

@@ -311,5 +311,79 @@ namespace Tests.hr
 				Db.ExecNonQuery("delete from t_employee where employeeno like '" + no + "%'");
 			}
 		}
+
+		/// <summary>
+		/// H7: a family member typed in FamilyMemberModifyForm with only the employee's 工号 gets that
+		/// employee (the dialog's check), is saved, listed under the employee's department, edited and deleted.
+		/// </summary>
+		[Fact]
+		public void FamilyMemberTypedWithTheEmployeeNumberIsListedEditedAndDeleted()
+		{
+			string no = "H7" + DateTime.Now.Ticks.ToString().Substring(10);
+			string empid = NewEmployee(no, "1");
+			try
+			{
+				FamilyMemberBI bi = ABusinessFactory.BusinessFactory.CreateFamilyMemberBI();
+				string error = null;
+				bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+				DataView dv = bi.QueryByCondition("1=0");
+				DataRowView row = dv.AddNew();
+				row["employeeno"] = no;
+				row["membername"] = "李四";
+				row.EndEdit();
+				using (HumanResource.FamilyMemberModifyForm form = new HumanResource.FamilyMemberModifyForm())
+				{
+					Assert.True((bool)typeof(HumanResource.common.RecordModifyForm)
+						.GetMethod("CheckEmployee", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { row }));
+				}
+				Assert.True(bi.InsertRows(dv), error);
+				DataView list = bi.QueryByCondition("deptid='1' and employeeno='" + no + "'");
+				Assert.Equal("李四", Assert.Single(list.Table.Select())["membername"]);
+				list[0]["workplace"] = "机械厂";
+				Assert.True(bi.UpdateRows(list), error);
+				Assert.Equal("机械厂", Db.QueryOneRecord("select workplace from t_familymember where employeeid='" + empid + "'")[0]);
+				bi.IDValue = list[0]["familymemberid"].ToString();
+				Assert.True(bi.Delete(), error);
+				Assert.Equal(0, bi.QueryByCondition("employeeno='" + no + "'").Count);
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_familymember where employeeid='" + empid + "'");
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
+
+		/// <summary>
+		/// H9: a work experience row changed in WorkExperienceModifyForm (its row through UpdateRows) keeps the
+		/// changed values, not the ones it was loaded with.
+		/// </summary>
+		[Fact]
+		public void EditedWorkExperienceIsSavedWithTheNewValues()
+		{
+			string no = "H9" + DateTime.Now.Ticks.ToString().Substring(10);
+			string empid = NewEmployee(no, "1");
+			try
+			{
+				WorkExperienceBI bi = ABusinessFactory.BusinessFactory.WorkExperienceBI;
+				string error = null;
+				bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+				DataView dv = bi.QueryByCondition("1=0");
+				DataRowView row = dv.AddNew();
+				row["employeeid"] = empid;
+				row["company"] = "甲公司";
+				row.EndEdit();
+				Assert.True(bi.InsertRows(dv), error);
+				DataView list = bi.QueryByCondition("employeeno='" + no + "'");
+				Assert.Equal("甲公司", Assert.Single(list.Table.Select())["company"]);
+				list[0]["reason"] = "合同到期";
+				Assert.True(bi.UpdateRows(list), error);
+				Assert.Equal(new object[] { "甲公司", "合同到期" }, Db.QueryOneRecord("select company,reason from t_workexperience where employeeid='" + empid + "'"));
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_workexperience where employeeid='" + empid + "'");
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
 	}
 }

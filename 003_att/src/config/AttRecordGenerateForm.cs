@@ -443,6 +443,8 @@ namespace att.config
         {
             // This checks only the items bound before Load. An employee list bound after this
             // starts unchecked.
+            if (clbEmployee.DataSource == null) // opened from the menu: the clock users
+                EmployeeDataView = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI.QueryAllByCondition("(employeeid in (select employeeid from t_attuserinfo))");
             miSelectAll_Click(null, null);
             dtpstartday.Text = GlobalParam.S_STARTDATE;
             dtpenddate.Text = GlobalParam.S_ENDDATE;
@@ -587,7 +589,7 @@ namespace att.config
                  nEarlyCount = ht2.ContainsKey(i) ? (int)ht2[i] : 0;
                  nMissCount = ht3.ContainsKey(i) ? (int)ht3[i] : 0;
                 _attrecordbi.GenerateAttRecord(dtpstartday.Value, dtpenddate.Value,
-                                               ((System.Data.DataRowView) clbEmployee.CheckedItems[i])["employeeid"].ToString(), nEarly, nLater,((int)lbMachines.SelectedValue),
+                                               ((System.Data.DataRowView) clbEmployee.CheckedItems[i])["employeeid"].ToString(), nEarly, nLater,int.Parse(lbMachines.SelectedValue.ToString()),
                                                nLateCount,nLateMinute,nEarlyCount,nEarlyMinute,nMissCount); 
                 this.pbEmployee.Value += 1;
             }

@@ -132,7 +132,12 @@ namespace att.config
 
 		private void InitDataGrid()
 		{
-			dgMain.DataSource = _employeeshiftbi.QueryByCondition(EmployeeCondition());
+			DataView dv = _employeeshiftbi.QueryByCondition(EmployeeCondition());
+			// The grid is read-only: its list offers no new row (else Mono's DataGrid, entered with no
+			// shift listed, edits a row that is not there and the window is lost).
+			if (dv != null)
+				dv.AllowNew = false;
+			dgMain.DataSource = dv;
 		}
 
 		private void EmployeeShiftMainForm_Load(object sender, System.EventArgs e)

@@ -261,6 +261,35 @@ namespace HumanResource.common
 			return true;
 		}
 
+		/// <summary>
+		/// A record of an employee (an employeeid column) needs its employee: when employeeid is
+		/// empty, the 员工工号 (employeeno) typed finds it; else the dialog stays open.
+		/// </summary>
+		private bool CheckEmployee(DataRowView row)
+		{
+			DataColumnCollection columns = row.DataView.Table.Columns;
+			if (!columns.Contains("employeeid") || row["employeeid"].ToString().Trim().Length > 0)
+			{
+				return true;
+			}
+			string no = columns.Contains("employeeno") ? row["employeeno"].ToString().Trim() : "";
+			if (no.Length == 0)
+			{
+				MessageBox.Show("请输入员工工号！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return false;
+			}
+			humanresource.business.bi.EmployeeBI employeebi = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
+			((humanresource.business.bi.DefaultEmployeeBI)employeebi).EMPLOYEENO = no;
+			if (!employeebi.RetrieveByEmployeeNo())
+			{
+				MessageBox.Show("工号为" + no + "的员工不存在！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return false;
+			}
+			row["employeeid"] = employeebi.IDValue;
+			row.EndEdit();
+			return true;
+		}
+
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
 			if (_dv == null || _dv.Count == 0)
@@ -276,7 +305,7 @@ namespace HumanResource.common
 				}
 			}
 			_dv[0].EndEdit();
-			if (!CheckValues(_dv[0]))
+			if (!CheckEmployee(_dv[0]) || !CheckValues(_dv[0]))
 			{
 				return;
 			}

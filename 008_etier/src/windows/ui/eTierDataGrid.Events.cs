@@ -69,6 +69,42 @@ namespace etier.windows.ui
 		}
 
 		/// <summary>
+		/// Mono's DataGrid starts editing the current cell on Enter even when the list has no
+		/// row to edit (a read-only grid bound to an empty list): GetCellBounds throws. Such a
+		/// grid is entered without an edit.
+		/// </summary>
+		protected override void OnEnter(EventArgs e)
+		{
+			try
+			{
+				base.OnEnter(e);
+			}
+			catch (IndexOutOfRangeException)
+			{
+				if (ListManager == null || ListManager.Count > 0)
+					throw;
+				CancelEditing();
+			}
+		}
+
+		/// <summary>
+		/// Mono's DataGrid ends the list's edit on Leave without asking whether it is bound: a grid
+		/// with no data source (e.g. an emptied log grid) throws there once it had the focus.
+		/// </summary>
+		protected override void OnLeave(EventArgs e)
+		{
+			try
+			{
+				base.OnLeave(e);
+			}
+			catch (NullReferenceException)
+			{
+				if (ListManager != null)
+					throw;
+			}
+		}
+
+		/// <summary>
 		/// The right button opens the caller's menu followed by the grid's own.
 		/// </summary>
 		private void dataGrid_MouseUp(object sender, MouseEventArgs e)

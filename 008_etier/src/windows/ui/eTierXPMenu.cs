@@ -15,10 +15,12 @@ namespace etier.windows.ui
 
 		public eTierXPMenu() : base()
 		{
+			this.MeasureItem += new MeasureItemEventHandler(eTierXPMenu_MeasureItem);
 		}
 
 		public eTierXPMenu(string text) : base(text)
 		{
+			this.MeasureItem += new MeasureItemEventHandler(eTierXPMenu_MeasureItem);
 		}
 
 		/// <summary>
@@ -30,9 +32,12 @@ namespace etier.windows.ui
 			set { _icon = value; }
 		}
 
-		protected override void OnMeasureItem(MeasureItemEventArgs e)
+		/// <summary>
+		/// Measured through the MeasureItem event: Mono asks an owner-drawn item for its size only
+		/// when a MeasureItem handler is attached.
+		/// </summary>
+		private void eTierXPMenu_MeasureItem(object sender, MeasureItemEventArgs e)
 		{
-			base.OnMeasureItem(e);
 			if (Text == "-")
 			{
 				e.ItemHeight = 5;
@@ -47,6 +52,9 @@ namespace etier.windows.ui
 		protected override void OnDrawItem(DrawItemEventArgs e)
 		{
 			base.OnDrawItem(e);
+			// Mono asks hidden items to draw too (with no height, over their neighbours).
+			if (!Visible)
+				return;
 			Graphics g = e.Graphics;
 			Rectangle r = e.Bounds;
 			Rectangle band = new Rectangle(r.Left, r.Top, ICONWIDTH, r.Height);

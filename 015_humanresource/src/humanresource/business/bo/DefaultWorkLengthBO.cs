@@ -265,7 +265,7 @@ namespace humanresource.business.bo
                     }
                 }                
                 DBAccessFactory.GetDBAccess().BeginTransaction();//启动事务
-                dv.RowStateFilter = DataViewRowState.ModifiedOriginal;//修改
+                dv.RowStateFilter = DataViewRowState.ModifiedCurrent;//修改
                 for(int i=0; i<dv.Count; i++)
                 {
                     if(dv[i]["worklengthid"].ToString().Trim().Length == 0)
