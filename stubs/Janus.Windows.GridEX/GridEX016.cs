@@ -130,6 +130,31 @@ namespace Janus.Windows.GridEX
 		}
 
 		private bool _newRecordMade = false;
+		private DataView _boundView = null;
+
+		protected override void OnDataSourceChanged(EventArgs e)
+		{
+			base.OnDataSourceChanged(e);
+			if (_boundView != null) _boundView.ListChanged -= BoundView_ListChanged;
+			_boundView = base.DataSource as DataView;
+			if (_boundView != null) _boundView.ListChanged += BoundView_ListChanged;
+		}
+
+		/// <summary>
+		/// Mono's DataView reports a record added through AddNew twice (at AddNew and at EndEdit) and the grid adds a row each
+		/// time: when rows are left over, they are rebuilt from the data source.
+		/// </summary>
+		private void BoundView_ListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (e.ListChangedType == ListChangedType.ItemAdded && IsHandleCreated)
+				BeginInvoke(new MethodInvoker(RefreshRows));
+		}
+
+		private void RefreshRows()
+		{
+			if (_boundView != null && BindingContext != null && Rows.Count > _boundView.Count + (AllowUserToAddRows ? 1 : 0))
+				((CurrencyManager)BindingContext[base.DataSource]).Refresh();
+		}
 
 		/// <summary>Whether a total row is wanted under the records (the column totals of AggregateFunction).</summary>
 		public InheritableBoolean TotalRow { get { return _totalRow; } set { _totalRow = value; } }

@@ -6,7 +6,8 @@ namespace HumanResource.common
 {
 	/// <summary>
 	/// Shows a result list read-only. Double-clicking a row keeps it in SelectRow and closes with
-	/// DialogResult.Yes, so a caller may act on it and show the list again; closing gives Cancel.
+	/// DialogResult.Yes, so a caller may act on it and show the list again; 确定 gives OK (a caller that
+	/// previews rows before acting, e.g. the attendance record import); closing gives Cancel.
 	/// </summary>
 	public class QueryResultForm : System.Windows.Forms.Form
 	{
@@ -14,6 +15,7 @@ namespace HumanResource.common
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Label lblCount;
 		private System.Windows.Forms.Button btnClose;
+		private System.Windows.Forms.Button btnOK;
 		private System.ComponentModel.Container components = null;
 		private DataView _datasource = null;
 		private DataRowView _selectrow = null;
@@ -41,6 +43,7 @@ namespace HumanResource.common
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.lblCount = new System.Windows.Forms.Label();
 			this.btnClose = new System.Windows.Forms.Button();
+			this.btnOK = new System.Windows.Forms.Button();
 			this.panel1.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -59,6 +62,7 @@ namespace HumanResource.common
 			// 
 			this.panel1.Controls.Add(this.lblCount);
 			this.panel1.Controls.Add(this.btnClose);
+			this.panel1.Controls.Add(this.btnOK);
 			this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.panel1.Name = "panel1";
 			this.panel1.Size = new System.Drawing.Size(640, 36);
@@ -80,6 +84,11 @@ namespace HumanResource.common
 			this.btnClose.Size = new System.Drawing.Size(75, 23);
 			this.btnClose.TabIndex = 1;
 			this.btnClose.Text = "关闭";
+			this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btnOK.Location = new System.Drawing.Point(474, 6);
+			this.btnOK.Size = new System.Drawing.Size(75, 23);
+			this.btnOK.Text = "确定";
 			// 
 			// QueryResultForm
 			// 

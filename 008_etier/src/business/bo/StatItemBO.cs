@@ -102,7 +102,7 @@ namespace etier.business.bo
                 if (groupfield.Length == 3)
                 {
                     DataView result = null;
-                    strSQL = "select distinct cast(" + groupfield[1] + " as varchar)+'-'+cast(" + groupfield[2] + " as varchar) subject1," + groupfield[1] + "," + groupfield[2] + " from " + tablename + " where " + condition + " order by " + groupfield[1] + "," + groupfield[2];
+                    strSQL = "select distinct cast(" + groupfield[1] + " as char)||'-'||cast(" + groupfield[2] + " as char) subject1," + groupfield[1] + "," + groupfield[2] + " from " + tablename + " where " + condition + " order by " + groupfield[1] + "," + groupfield[2];
                     DataView subject = DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"dissql");
                     if (subject != null && subject.Count > 0)
                     {
@@ -127,7 +127,7 @@ namespace etier.business.bo
                             }
                             else
                             {
-								strSQL += ",max(case cast(" + groupfield[1] + " as varchar)+'-'+cast(" + groupfield[2] + " as varchar) when '" + subject[i][0] + "' then 合计 else 0 end) [" + subject[i][0] + "]";
+								strSQL += ",max(case cast(" + groupfield[1] + " as char)||'-'||cast(" + groupfield[2] + " as char) when '" + subject[i][0] + "' then 合计 else 0 end) [" + subject[i][0] + "]";
                             }
                         }
 						if(function=="记录数")

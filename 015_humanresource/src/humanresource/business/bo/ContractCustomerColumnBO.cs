@@ -77,7 +77,7 @@ namespace humanresource.business.bo
 				string sql=string.Empty;
 				if(defaultvalue!=null && defaultvalue.Length>0)
 				{
-					sql=" alter table t_customercolumn_contract add "+QuoteName(colnames)+" "+typestr+" null CONSTRAINT "+QuoteName(colnames+"Dflt")+" DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "' WITH VALUES";
+					sql=" alter table t_customercolumn_contract add "+QuoteName(colnames)+" "+typestr+" null DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "'";
 				}
 				else
 				{
@@ -161,7 +161,7 @@ namespace humanresource.business.bo
 				}
 
 				string sql=string.Empty;
-				sql="  alter table t_customercolumn_contract alter column "+QuoteName(columnname)+" "+typestr;
+				sql="  alter table t_customercolumn_contract modify column "+QuoteName(columnname)+" "+typestr;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				flag=true;
 			}
@@ -488,7 +488,7 @@ namespace humanresource.business.bo
         {
             try
             {
-                DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile 't_customercolumn_contract'");
+                DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('t_customercolumn_contract')");
                 return true;
             }
             catch (Exception ex)

@@ -79,7 +79,7 @@ namespace humanresource.business.bo
                 
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    sqlstring = " alter table t_customercolumn add [" + safename + "] " + datatype + " null CONSTRAINT [" + safename + "Dflt] DEFAULT " + defaultvalue + " WITH VALUES";
+                    sqlstring = " alter table t_customercolumn add [" + safename + "] " + datatype + " null DEFAULT " + defaultvalue;
                 }
                 else
                 {
@@ -150,7 +150,7 @@ namespace humanresource.business.bo
 
                 string sqlstring = string.Empty;
 
-                sqlstring = "  alter table t_customercolumn alter column [" + columnname.Replace("]", "]]") + "] " + datatype;
+                sqlstring = "  alter table t_customercolumn modify column [" + columnname.Replace("]", "]]") + "] " + datatype;
                
                
                 DBAccessFactory.GetDBAccess().ExecNonQuery(sqlstring);

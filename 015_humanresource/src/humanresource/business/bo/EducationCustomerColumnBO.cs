@@ -82,7 +82,7 @@ namespace humanresource.business.bo
 				string strSql=string.Empty;
 				if (defaultvalue!=null&&defaultvalue.Length>0)
 				{
-					strSql=" alter table t_customercolumn_education add "+QuoteIdentifier(colnames) + " "+datatype +" null CONSTRAINT "+QuoteIdentifier(colnames+"Dflt")+" DEFAULT "+defaultvalue+" WITH VALUES";
+					strSql=" alter table t_customercolumn_education add "+QuoteIdentifier(colnames) + " "+datatype +" null DEFAULT "+defaultvalue;
 				}
 				else
 				{
@@ -148,7 +148,7 @@ namespace humanresource.business.bo
 					datatype="varchar(5000)";
 				}
 				string strSql=string.Empty;
-				strSql="  alter table t_customercolumn_education alter column "+QuoteIdentifier(columnname)+" "+datatype;
+				strSql="  alter table t_customercolumn_education modify column "+QuoteIdentifier(columnname)+" "+datatype;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 				bRes=true;
 			}
@@ -426,7 +426,7 @@ namespace humanresource.business.bo
 		{
 			try
 			{
-				DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile '"+ TableName +"'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('"+ TableName +"')");
 				return true;
 			}
 			catch(Exception e)

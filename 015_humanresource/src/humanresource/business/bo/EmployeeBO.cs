@@ -1630,7 +1630,7 @@ namespace humanresource.business.bo
             }
             else
             {
-                strupdatesql = "update v_employee set {1}=datediff(m,convert(datetime,{0}),getdate()) where {0} is not null and {0}<>'' and isdate({0})=1";
+                strupdatesql = "update v_employee set {1}=timestampdiff(month,{0},getdate()) where {0} is not null and {0}<>'' and isdate({0})=1";
                 strupdatesql = strupdatesql.Replace("{0}", "startdate");
                 strupdatesql = strupdatesql.Replace("{1}", "servicelength");
             }
@@ -2040,11 +2040,11 @@ namespace humanresource.business.bo
                 if (strWhere != null && strWhere.Length > 0)
                 {
                     strWhere=strWhere.Replace("v_employee.", " ");
-                    strsql="select (select count(employeeid) FROM v_employee a  WHERE ((status <> '离职') OR (status IS NULL)) and a.deptid=b.deptid and " + strWhere + " GROUP BY deptid) as ecount,* from v_employee b where ((status <> '离职') OR (status IS NULL)) and " + strWhere + " ORDER BY ordernumber,oid ";
+                    strsql="select (select count(employeeid) FROM v_employee a  WHERE ((status <> '离职') OR (status IS NULL)) and a.deptid=b.deptid and " + strWhere + " GROUP BY deptid) as ecount,b.* from v_employee b where ((status <> '离职') OR (status IS NULL)) and " + strWhere + " ORDER BY ordernumber,oid ";
                 }
                 else
                 {
-                    strsql="select (select count(employeeid) FROM v_employee a  WHERE ((status <> '离职') OR (status IS NULL)) and a.deptid=b.deptid  GROUP BY deptid) as ecount,* from v_employee b WHERE ((status <> '离职') OR (status IS NULL)) ORDER BY ordernumber,oid ";
+                    strsql="select (select count(employeeid) FROM v_employee a  WHERE ((status <> '离职') OR (status IS NULL)) and a.deptid=b.deptid  GROUP BY deptid) as ecount,b.* from v_employee b WHERE ((status <> '离职') OR (status IS NULL)) ORDER BY ordernumber,oid ";
                 }
                 dv = DBAccessFactory.GetDBAccess().QueryDataView(strsql, "v_employeebycount");
                 return dv ;

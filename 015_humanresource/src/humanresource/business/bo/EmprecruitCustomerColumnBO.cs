@@ -87,7 +87,7 @@ namespace humanresource.business.bo
                 string strsql = string.Empty;
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    strsql = " alter table t_customercolumn_emprecruit add " + colnames + " " + strdatatype + " null CONSTRAINT " + colnames + "Dflt DEFAULT " + defaultvalue + " WITH VALUES";
+                    strsql = " alter table t_customercolumn_emprecruit add " + colnames + " " + strdatatype + " null DEFAULT " + defaultvalue;
                 }
                 else
                 {
@@ -160,7 +160,7 @@ namespace humanresource.business.bo
                 }
 
                 string strsql = string.Empty;
-                strsql = "  alter table t_customercolumn_emprecruit alter column " + columnname + " " + strdatatype;
+                strsql = "  alter table t_customercolumn_emprecruit modify column " + columnname + " " + strdatatype;
                 
                 DBAccessFactory.GetDBAccess().ExecNonQuery(strsql); 
               
@@ -473,7 +473,7 @@ namespace humanresource.business.bo
         {
             try
             {
-                DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile 't_customercolumn_emprecruit'");
+                DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('t_customercolumn_emprecruit')");
                 return true;
             }
             catch(System.Exception e)

@@ -118,7 +118,7 @@ namespace humanresource.business.bo
                 string strsql = string.Empty;
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    strsql = " alter table t_customercolumn_reward add " + QuoteName(colnames) + " " + datatype + " null CONSTRAINT " + QuoteName(colnames + "Dflt") + " DEFAULT " + defaultvalue + " WITH VALUES";
+                    strsql = " alter table t_customercolumn_reward add " + QuoteName(colnames) + " " + datatype + " null DEFAULT " + defaultvalue;
                 }
                 else
                 {
@@ -206,7 +206,7 @@ namespace humanresource.business.bo
                 }
 
                 string strsql = string.Empty;
-                strsql = "  alter table t_customercolumn_reward alter column " + QuoteName(columnname) + " " + datatype;
+                strsql = "  alter table t_customercolumn_reward modify column " + QuoteName(columnname) + " " + datatype;
                 DBAccessFactory.GetDBAccess().ExecNonQuery(strsql);
                 retvalue = true;
             }
@@ -557,7 +557,7 @@ namespace humanresource.business.bo
         {
             try
             {
-                DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile 't_customercolumn_reward'");
+                DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('t_customercolumn_reward')");
 
                 return true;
             }

@@ -72,7 +72,7 @@ namespace humanresource.business.bo
 				string sql=string.Empty;
 				if(defaultvalue!=null&&defaultvalue.Length>0)
 				{
-					sql=" alter table t_customercolumn_training add "+QuoteName(colnames)+" " + strDBDatatype + " null CONSTRAINT "+QuoteName(colnames+"Dflt")+" DEFAULT "+defaultvalue+" WITH VALUES";
+					sql=" alter table t_customercolumn_training add "+QuoteName(colnames)+" " + strDBDatatype + " null DEFAULT "+defaultvalue;
 				}
 				else
 				{
@@ -147,7 +147,7 @@ namespace humanresource.business.bo
                     strDBDatatype = "varchar(5000)";
                 }
 				string sql=string.Empty;
-				sql="  alter table t_customercolumn_training alter column "+QuoteName(columnname)+" "+ strDBDatatype;
+				sql="  alter table t_customercolumn_training modify column "+QuoteName(columnname)+" "+ strDBDatatype;
                 DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
                 flag = true;
 			}
@@ -443,7 +443,7 @@ namespace humanresource.business.bo
 		{
 			try
 			{
-				DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile 't_customercolumn_training'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('t_customercolumn_training')");
 				return true;
 			}
 			catch(Exception ex)

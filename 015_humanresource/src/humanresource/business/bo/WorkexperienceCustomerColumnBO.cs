@@ -85,7 +85,7 @@ namespace humanresource.business.bo
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
                     addcolumnsql = " alter table t_customercolumn_workexperience add " + QuoteName(colnames) + " " + dataType +
-                              " null CONSTRAINT " + QuoteName(colnames + "Dflt") + " DEFAULT " + defaultvalue + " WITH VALUES";
+                              " null DEFAULT " + defaultvalue;
                 }
                 else
                 {
@@ -167,7 +167,7 @@ namespace humanresource.business.bo
                     dataType = "varchar(5000)";
                 }
                 string changecolumnsql = string.Empty;
-                changecolumnsql = "  alter table t_customercolumn_workexperience alter column " + QuoteName(columnname) + " " + dataType;
+                changecolumnsql = "  alter table t_customercolumn_workexperience modify column " + QuoteName(columnname) + " " + dataType;
                 DBAccessFactory.GetDBAccess().ExecNonQuery(changecolumnsql);
                 success = true;
             }
@@ -491,7 +491,7 @@ namespace humanresource.business.bo
         {
             try
             {
-                DBAccessFactory.GetDBAccess().ExecNonQuery("EXEC sp_recompile 't_customercolumn_workexperience'");
+                DBAccessFactory.GetDBAccess().ExecNonQuery("CALL sp_recompile('t_customercolumn_workexperience')");
                 return true;
             }
             catch (Exception e)
