@@ -12,7 +12,7 @@ namespace att.data
 	/// </summary>
 	public class SelectCalItemsForm : System.Windows.Forms.Form
 	{
-		private DailyReportItemBI _itembi = att.business.ABOFactory.BOFactory.GetDailyReportItemBI();
+		private etier.business.BusinessInterface _itembi;
 
 		private System.Windows.Forms.GroupBox gbItems;
 		private System.Windows.Forms.CheckedListBox clbItems;
@@ -24,9 +24,18 @@ namespace att.data
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnCancel;
 
-		public SelectCalItemsForm()
+		public SelectCalItemsForm() : this(att.business.ABOFactory.BOFactory.GetDailyReportItemBI(), "重新计算日报表")
+		{
+		}
+
+		/// <summary>
+		/// 列出 itembi 的项目（日报或月报项目）
+		/// </summary>
+		protected SelectCalItemsForm(etier.business.BusinessInterface itembi, string text)
 		{
 			InitializeComponent();
+			_itembi = itembi;
+			this.Text = text;
 		}
 
 		private void InitializeComponent()
@@ -89,7 +98,6 @@ namespace att.data
 			this.MinimizeBox = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Name = "SelectCalItemsForm";
-			this.Text = "重新计算日报表";
 			this.Load += new System.EventHandler(this.Form_Load);
 			this.gbItems.ResumeLayout(false);
 			this.gbEmployee.ResumeLayout(false);
