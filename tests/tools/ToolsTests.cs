@@ -103,6 +103,29 @@ namespace Tests.tools
 			}
 		}
 
+		[Fact]
+		public void A10_TheStartsCheckForASecondCopyOutlivesProcessesThatEndMeanwhile()
+		{
+			// Main asks ExistsProcesses first; processes that end while it looks must not make it throw.
+			MethodInfo exists = typeof(AttRetrieveForm).GetMethod("ExistsProcesses", BindingFlags.NonPublic | BindingFlags.Static);
+			bool running = true;
+			System.Threading.Thread spawner = new System.Threading.Thread(() =>
+			{
+				while (running) using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("true") { UseShellExecute = false })) p.WaitForExit();
+			});
+			spawner.Start();
+			try
+			{
+				for (DateTime until = DateTime.Now.AddSeconds(3); DateTime.Now < until; )
+					Assert.False((bool)exists.Invoke(null, null));
+			}
+			finally
+			{
+				running = false;
+				spawner.Join();
+			}
+		}
+
 		private static void Set(object o, string field, object value)
 		{
 			o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);

@@ -1079,7 +1079,7 @@ namespace att.tools
 
 		private static bool ExistsProcesses() 
 		{
-			System.Diagnostics.Process[] myProcesses = System.Diagnostics.Process.GetProcesses();
+			System.Diagnostics.Process[] myProcesses = System.Diagnostics.Process.GetProcessesByName("attretrieve");
 			int n = 0;
 			foreach (System.Diagnostics.Process myProcess in myProcesses) 
 			{
