@@ -297,8 +297,19 @@ namespace Tests.att
 		[Fact]
 		public void A11_LoginAndRegisterCompanyAreSentToTheUsageService()
 		{
-			Assert.True(global::att.web.WebService.Login("考勤测试公司", "", "", "1.0", "HumanResource", "0", ""));
-			Assert.True(global::att.web.WebService.RegisterCompany("考勤测试公司", "张三", "010-1234567", "a@b.c"));
+			Assert.True(global::att.web.WebService.Login("考勤测试公司" + _id, "代理", "010-7654321", "1.0", "HumanResource", "0", "登录"));
+			Assert.Equal(new[] { "Login", "考勤测试公司" + _id, "代理", "010-7654321", "1.0", "HumanResource", "0", "登录" }, LastReceived());
+			Assert.True(global::att.web.WebService.RegisterCompany("考勤测试公司" + _id, "张三", "010-1234567", "a@b.c"));
+			Assert.Equal(new[] { "RegisterCompany", "考勤测试公司" + _id, "张三", "010-1234567", "a@b.c" }, LastReceived());
+		}
+
+		/// <summary>The last call the usage service stand-in received: its name, then its values.</summary>
+		private static string[] LastReceived()
+		{
+			global::att.LogService.ReceivedCall call = (global::att.LogService.ReceivedCall)global::att.LogService.CustomerLogService.Received[global::att.LogService.CustomerLogService.Received.Count - 1];
+			ArrayList values = new ArrayList { call.Method };
+			values.AddRange(call.Values);
+			return (string[])values.ToArray(typeof(string));
 		}
 	}
 }
