@@ -9,9 +9,15 @@
  * records of cards swiped at it (BeldeViaSwipe, a person paying at the terminal: refused for a
  * card that is not allowed there or holds too little money), which ReadAllRecordAsFile writes as
  * tab-separated lines (card, yyyyMMddHHmmss, clock, 0, 0, 0, 0, balance, amount; money in tenths).
+ * People swipe at a terminal through the devices' file (README), $TMPDIR/hr-devices.txt (/tmp by
+ * default), one swipe a line "COM<port> <card> <yyyy-MM-dd> <HH:mm:ss> <amount in yuan>": when the
+ * program reads the terminal's records, it takes the lines for its port out of the file and pays
+ * them as BeldeViaSwipe does.
  * Only the members the program calls, plus BeldeViaSwipe for tests. */
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
+#include <strings.h>
 #include <time.h>
 
 #define PORTS 9
@@ -30,6 +36,7 @@ typedef struct {
     int nrecs;
 } Port;
 
+static void take_swipes(int port);
 static Card cards[MAXCARDS];
 static Port ports[PORTS];
 static int inited = 0;
@@ -115,10 +122,11 @@ int DeleteAllowedCard(long h, const char *no) {
     a->used = 0;
     return 1;
 }
-int ReadClockRecordTotal(long h, int *count) { Port *p = port_of(h); if (!p) return 0; *count = p->nrecs; return 1; }
+int ReadClockRecordTotal(long h, int *count) { Port *p = port_of(h); if (!p) return 0; take_swipes(h); *count = p->nrecs; return 1; }
 int ReadAllRecordAsFile(long h, int clockid, const char *file, int hwnd, int showprog, int progress) {
     Port *p = port_of(h);
     (void)hwnd; (void)showprog; (void)progress;
+    if (p) take_swipes(h);
     if (!p || !p->called || clockid != p->clockid || p->nrecs == 0) return 0;
     FILE *f = fopen(file, "w");
     if (!f) return 0;
@@ -165,4 +173,31 @@ int BeldeViaSwipe(int port, const char *no, const char *stamp, int amount) {
     copy(r->no, no, sizeof(r->no)); copy(r->stamp, stamp, sizeof(r->stamp));
     r->amount = amount; r->balance = cards[i].money;
     return 1;
+}
+
+/* The lines of the devices' file for the terminal on `port` are paid and taken out of the file. */
+static void take_swipes(int port) {
+    char path[512], tmp[520], line[256], dev[64], no[32], date[16], clock[16], stamp[16];
+    const char *dir = getenv("TMPDIR");
+    int y, mo, d, hh, mi, ss, taken = 0;
+    double amount;
+    snprintf(path, sizeof(path), "%s/hr-devices.txt", dir && *dir ? dir : "/tmp");
+    snprintf(tmp, sizeof(tmp), "%s.%d", path, port);
+    FILE *in = fopen(path, "r");
+    if (!in) return;
+    FILE *out = fopen(tmp, "w");
+    if (!out) { fclose(in); return; }
+    while (fgets(line, sizeof(line), in)) {
+        ss = 0;
+        if (sscanf(line, "%63s %31s %15s %15s %lf", dev, no, date, clock, &amount) == 5 && strncasecmp(dev, "COM", 3) == 0 && atoi(dev + 3) == port
+            && sscanf(date, "%d-%d-%d", &y, &mo, &d) == 3 && sscanf(clock, "%d:%d:%d", &hh, &mi, &ss) >= 2) {
+            snprintf(stamp, sizeof(stamp), "%04d%02d%02d%02d%02d%02d", y, mo, d, hh, mi, ss);
+            BeldeViaSwipe(port, no, stamp, (int)(amount * 10 + 0.5));
+            taken++;
+        }
+        else fputs(line, out);
+    }
+    fclose(in);
+    fclose(out);
+    if (taken) rename(tmp, path); else remove(tmp);
 }

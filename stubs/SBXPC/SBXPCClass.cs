@@ -2,9 +2,12 @@
 // a plain in-memory device. It connects only to an address on this machine (127.0.0.0/8 or
 // localhost) and keeps what is uploaded to it (enroll data: fingerprints, password, card, time
 // zone; names, privileges, punch records, messages, door state, its clock) for the run, shared by
-// every SBXPCClass connected to the same address and port.
+// every SBXPCClass connected to the same address and port. People punch at it through the
+// devices' file (README): when the program reads its records, the terminal takes the lines
+// "<address>:<port> <enroll number> <yyyy-MM-dd> <HH:mm:ss>" addressed to it out of that file.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace SBXPCLib
@@ -42,6 +45,31 @@ namespace SBXPCLib
             if (d == null) return false;
             lock (d) d.Records.Add(new Record { EnrollNumber = enrollNumber, VerifyMode = verifyMode, Time = time });
             return true;
+        }
+
+        /// <summary>The devices' file, shared with the zkemkeeper and BeldeVia stand-ins: one punch or swipe a line.</summary>
+        static readonly string DevicesFile = Path.Combine(Path.GetTempPath(), "hr-devices.txt");
+
+        /// <summary>Moves the punches of the devices' file that are addressed to this terminal into its records.</summary>
+        static void TakePunches(Device d)
+        {
+            lock (devices)
+            {
+                if (!File.Exists(DevicesFile)) return;
+                string[] lines = File.ReadAllLines(DevicesFile);
+                List<string> rest = new List<string>();
+                foreach (string line in lines)
+                {
+                    string[] f = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                    int enrollNumber;
+                    DateTime time;
+                    if (f.Length >= 4 && f[0].ToLowerInvariant().Replace("localhost", "127.0.0.1") == d.Key && int.TryParse(f[1], out enrollNumber)
+                        && DateTime.TryParse(f[2] + " " + f[3], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out time))
+                        lock (d) d.Records.Add(new Record { EnrollNumber = enrollNumber, VerifyMode = 1, Time = time });
+                    else rest.Add(line);
+                }
+                if (rest.Count < lines.Length) File.WriteAllLines(DevicesFile, rest.ToArray());
+            }
         }
 
         static Device Find(string ipAddress, int port)
@@ -163,7 +191,7 @@ namespace SBXPCLib
                 case 3: dwValue = CountEntries(b => b < 10); break;
                 case 4: dwValue = CountEntries(b => b == 10); break;
                 case 5: dwValue = 0; break;
-                case 6: dwValue = device.Records.Count; break;
+                case 6: TakePunches(device); dwValue = device.Records.Count; break;
                 case 7: dwValue = CountEntries(b => b == 11); break;
                 default: return false;
             }
@@ -261,6 +289,7 @@ namespace SBXPCLib
         bool ReadRecords()
         {
             if (!Ready()) return false;
+            TakePunches(device);
             lock (device) recordCursor = new List<Record>(device.Records);
             return true;
         }

@@ -1,9 +1,12 @@
 // Stand-in for the zkemkeeper SDK's CZKEM coclass (a ZK time clock): a plain in-memory device.
 // It connects only to an address on this machine (127.0.0.0/8 or localhost) and keeps what is
 // uploaded to it (users, cards, fingerprint/face templates, messages, punch records, its clock)
-// for the run, shared by every CZKEM connected to the same address and port.
+// for the run, shared by every CZKEM connected to the same address and port. People punch at it
+// through the devices' file (README): when the program reads its records, the clock takes the lines
+// "<address>:<port> <enroll number> <yyyy-MM-dd> <HH:mm:ss>" addressed to it out of that file.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 
 namespace zkemkeeper
@@ -44,6 +47,30 @@ namespace zkemkeeper
 			if (d == null) return false;
 			lock (d) d.Records.Add(new Record { EnrollNumber = enrollNumber, VerifyMode = verifyMode, InOutMode = 0, Time = time });
 			return true;
+		}
+
+		/// <summary>The devices' file, shared with the SBXPC and BeldeVia stand-ins: one punch or swipe a line.</summary>
+		static readonly string DevicesFile = Path.Combine(Path.GetTempPath(), "hr-devices.txt");
+
+		/// <summary>Moves the punches of the devices' file that are addressed to this clock into its records.</summary>
+		static void TakePunches(Device d)
+		{
+			lock (devices)
+			{
+				if (!File.Exists(DevicesFile)) return;
+				string[] lines = File.ReadAllLines(DevicesFile);
+				List<string> rest = new List<string>();
+				foreach (string line in lines)
+				{
+					string[] f = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+					DateTime time;
+					if (f.Length >= 4 && f[0].ToLowerInvariant().Replace("localhost", "127.0.0.1") == d.Key
+						&& DateTime.TryParse(f[2] + " " + f[3], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out time))
+						lock (d) d.Records.Add(new Record { EnrollNumber = f[1], VerifyMode = 1, Time = time });
+					else rest.Add(line);
+				}
+				if (rest.Count < lines.Length) File.WriteAllLines(DevicesFile, rest.ToArray());
+			}
 		}
 
 		static Device Find(string ipAddress, int port)
@@ -175,7 +202,7 @@ namespace zkemkeeper
 				case 3: dwValue = fingers; break;
 				case 4: dwValue = device.Users.FindAll(u => !string.IsNullOrEmpty(u.Password)).Count; break;
 				case 5: dwValue = 0; break;
-				case 6: dwValue = device.Records.Count; break;
+				case 6: TakePunches(device); dwValue = device.Records.Count; break;
 				case 7: dwValue = 8000; break;
 				case 8: dwValue = 10000; break;
 				case 9: dwValue = 100000; break;
@@ -202,6 +229,7 @@ namespace zkemkeeper
 		public virtual bool ReadGeneralLogData(int dwMachineNumber)
 		{
 			if (!Ready()) return false;
+			TakePunches(device);
 			lock (device) recordCursor = new List<Record>(device.Records);
 			return true;
 		}

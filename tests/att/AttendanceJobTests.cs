@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using att.business;
 using att.business.bi;
 using att.business.function;
@@ -147,13 +150,96 @@ namespace Tests.att
 			return result;
 		}
 
-		private decimal[] Month(string emp, DataView items, string[] names)
+		private decimal[] Month(string emp, DataView items, string[] names, string month = "2024-03")
 		{
-			DataView dv = ABOFactory.BOFactory.GetAttMonthReportBI().QueryByCondition("employeeid='" + emp + "' and workmonth='2024-03'");
+			DataView dv = ABOFactory.BOFactory.GetAttMonthReportBI().QueryByCondition("employeeid='" + emp + "' and workmonth='" + month + "'");
 			Assert.Equal(1, dv.Count);
 			decimal[] result = new decimal[names.Length];
 			for (int i = 0; i < names.Length; i++) result[i] = Convert.ToDecimal(dv[0][Column(items, names[i], "att")]);
 			return result;
+		}
+
+		[Fact]
+		public void A6A8_PunchesAtTheClockAreCollectedAndTheMonthReportScreenGivesTheMonthFigures()
+		{
+			Assert.True(global::HumanResource.LoginForm.Login("admin", "admin"));
+			string a = Employee("甲"), b = Employee("乙");
+			_db.ExecNonQuery("update t_employee set deptid='1' where employeeid in ('" + a + "','" + b + "')");   // admin's department
+			// A6: a week of punches at the clock through the devices' file (README), collected by 考勤记录采集 with its reports
+			string[] punches = { "900000 2025-03-03 07:55", "900000 2025-03-03 17:05", "900000 2025-03-04 08:12", "900000 2025-03-04 17:00", "900000 2025-03-05 07:58",
+				"900000 2025-03-05 16:40", "900000 2025-03-07 06:50", "900000 2025-03-07 17:45", "900001 2025-03-03 08:03", "900001 2025-03-03 17:00", "900001 2025-03-04 09:30",
+				"900001 2025-03-04 17:10", "900001 2025-03-05 07:50", "900001 2025-03-06 07:59", "900001 2025-03-06 17:20", "900001 2025-03-07 07:57", "900001 2025-03-07 17:01" };
+			File.AppendAllText(Path.Combine(Path.GetTempPath(), "hr-devices.txt"), "127.0.0.1:14372 " + string.Join(":00\n127.0.0.1:14372 ", punches) + ":00\n");
+			_db.ExecNonQuery("insert into t_attmachine(attmachineid,attmachineno,machinename,connecttype,ipaddress,ipport,sdktype) values('" + _id + "','1','采集考勤机','TCP/IP','127.0.0.1','14372','中控-10')");
+			try
+			{
+				global::att.data.CheckRecordRetrieveForm retrieve = new global::att.data.CheckRecordRetrieveForm();
+				retrieve.Show();
+				CheckedListBox machines = Field<CheckedListBox>(retrieve, "clbMachine");
+				for (int i = 0; i < machines.Items.Count; i++)
+					machines.SetItemChecked(i, ((DataRowView)machines.Items[i])["attmachineid"].ToString() == _id);
+				Field<CheckBox>(retrieve, "chbCalDaily").Checked = Field<CheckBox>(retrieve, "chbCalMonth").Checked = true;
+				Answered(retrieve, "btnRetrieve_Click", null, EventArgs.Empty);
+				retrieve.Close();
+				Assert.Equal(17, ABOFactory.BOFactory.GetAttRecordBI().GetCountByCondition("employeeid in ('" + a + "','" + b + "')"));
+
+				// A8: the month the collection made is in 月报表's list; 生成报表 (yes, again) and 重新计算 (all items) give the month figures
+				global::att.data.MonthReportMainForm form = new global::att.data.MonthReportMainForm();
+				form.Show();
+				ComboBox months = Field<ComboBox>(form, "cmbstartmonth");
+				months.SelectedIndex = months.FindStringExact("2025-03");
+				Field<ComboBox>(form, "cmbendmonth").SelectedIndex = months.SelectedIndex;
+				Field<TreeView>(form, "tvDept").Nodes[0].Checked = true;
+				_db.ExecNonQuery("update t_attmonthreport set att00=0 where employeeid in ('" + a + "','" + b + "')");
+				Assert.Contains("重新计算成功", Answered(form, "GenerateReport"));
+				form.Close();
+				DataView items = ABOFactory.BOFactory.GetMonthReportItemBI().QueryByItemType(AttItemType.NUMBER);
+				string[] names = { "出勤天数", "迟到次数", "迟到分钟", "早退次数", "早退分钟", "旷工次数", "旷工分钟", "漏卡次数", "请假分钟", "加班分钟" };
+				Assert.Equal(new decimal[] { 4, 1, 12, 1, 20, 1, 540, 0, 0, 115 }, Month(a, items, names, "2025-03"));
+				Assert.Equal(new decimal[] { 4, 0, 0, 0, 0, 1, 540, 1, 0, 0 }, Month(b, items, names, "2025-03"));
+			}
+			finally
+			{
+				_db.ExecNonQuery("delete from t_attrawrecord where attmachineid='" + _id + "'");
+				_db.ExecNonQuery("delete from t_attmachine where attmachineid='" + _id + "'");
+				_db.ExecNonQuery("delete from t_monthconfig where workmonth='2025-03'");
+			}
+		}
+
+		private static T Field<T>(Form form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+		}
+
+		/// <summary>Runs a screen's step; its message boxes are read and answered yes, its item dialog with 确定.</summary>
+		private static string Answered(Form form, string method, params object[] args)
+		{
+			string texts = "";
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form f in new ArrayList(Application.OpenForms))
+					if (f.GetType().Namespace == "System.Windows.Forms")
+					{
+						foreach (FieldInfo field in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+							if (field.FieldType == typeof(string))
+								texts += field.GetValue(f) + " ";
+						f.DialogResult = DialogResult.Yes;
+					}
+					else if (f is global::att.data.SelectCalItemsForm && f.Visible)
+						typeof(global::att.data.SelectCalItemsForm).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+			};
+			timer.Start();
+			try
+			{
+				form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args.Length == 0 ? null : args);
+				return texts;
+			}
+			finally
+			{
+				timer.Stop();
+			}
 		}
 
 		[Theory]

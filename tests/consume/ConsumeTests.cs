@@ -288,10 +288,9 @@ namespace Tests.consume
 			Assert.True(terminal.Connect());
 			Assert.True(terminal.DeleteConsumeRecords());
 			Assert.True(terminal.UploadUserInfo(Users(null)));
-			Assert.True(BeldeViaSwipe(6, Card(0), "20260105073000", 50));   // 早餐 5.0
-			Assert.True(BeldeViaSwipe(6, Card(0), "20260105115500", 125));  // 午餐 12.5
-			Assert.True(BeldeViaSwipe(6, Card(1), "20260105120500", 100));  // 午餐 10.0
-			Assert.False(BeldeViaSwipe(6, Card(1), "20260105180000", 150)); // too little money left on the card
+			// swiped at the terminal on COM6 through the devices' file (README); the last finds too little money left on the card
+			File.AppendAllText(Path.Combine(Path.GetTempPath(), "hr-devices.txt"), "COM6 " + Card(0) + " 2026-01-05 07:30:00 5.0\nCOM6 " + Card(0) + " 2026-01-05 11:55:00 12.5\n"
+				+ "COM6 " + Card(1) + " 2026-01-05 12:05:00 10\nCOM6 " + Card(1) + " 2026-01-05 18:00:00 15\n");
 			// collected from the terminal: the download is also saved as attdata/<time>-.xml
 			DataView collected = terminal.DownloadConsumeRecords(_beldevia, true);
 			terminal.Disconnect();

@@ -72,8 +72,8 @@ namespace Tests.tools
 				_db.ExecNonQuery("insert into t_employee(employeeid,employeeno,employeename,startdate) values('" + _id + "','" + _id + "','采集测试','2020-01-01')");
 				_db.ExecNonQuery("insert into t_attuserinfo(attuserinfoid,employeeid,enrollno) values('" + _id + "','" + _id + "','" + _id + "')");
 				_db.ExecNonQuery("insert into t_attmachine(attmachineid,attmachineno,machinename,connecttype,ipaddress,ipport,sdktype) values('" + _id + "','1','采集测试机','TCP/IP','127.0.0.1','" + port + "','中控-10')");
-				zkemkeeper.CZKEM.Punch("127.0.0.1", port, _id, new DateTime(2026, 3, 2, 8, 1, 0), 1);
-				zkemkeeper.CZKEM.Punch("127.0.0.1", port, _id, new DateTime(2026, 3, 2, 17, 5, 0), 1);
+				// punched at the clock through the devices' file (README)
+				File.AppendAllText(Path.Combine(Path.GetTempPath(), "hr-devices.txt"), "127.0.0.1:" + port + " " + _id + " 2026-03-02 08:01:00\n127.0.0.1:" + port + " " + _id + " 2026-03-02 17:05:00\n");
 
 				// attretrieve.xml as the form saves it: the machine chosen and one collection time, already due.
 				AttRetrieveForm form = new AttRetrieveForm();
