@@ -8,6 +8,7 @@ namespace HumanResource
 	{
 		public RoleModifyForm() : base(etier.business.ABusinessFactory.BusinessFactory.CreateRoleBI(), "角色")
 		{
+			this.NameColumn = "rolename";
 		}
 
 		public string roleId

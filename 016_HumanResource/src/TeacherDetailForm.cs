@@ -7,6 +7,7 @@ namespace HumanResource
 	{
 		public TeacherDetailForm() : base(humanresource.business.ABusinessFactory.BusinessFactory.CreateTeacherBI(), "培训导师")
 		{
+			this.NameColumn = "teachername";
 		}
 	}
 }

@@ -10,6 +10,7 @@ namespace HumanResource
 
 		public UserModifyForm() : base(etier.business.ABusinessFactory.BusinessFactory.CreateUserBI(), "用户")
 		{
+			this.NameColumn = "username";
 		}
 
 		public string RoleiID

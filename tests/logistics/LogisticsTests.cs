@@ -144,8 +144,9 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// T1-T3: a course with its teacher, a plan executed for two employees (TrainingPlanExecuteDetailForm.btnOK_Click: the
-		/// fee sum goes to the plan) and the employees' training records read back (TrainingMainUI).
+		/// T1-T3: a course with its teacher (TeacherDetailForm refuses one without a name), a plan executed for two
+		/// employees (TrainingPlanExecuteDetailForm.btnOK_Click: the fee sum goes to the plan) and the employees' training
+		/// records read back (TrainingMainUI).
 		/// </summary>
 		[Fact]
 		public void TrainingPlanIsExecutedIntoTheEmployeesTrainingRecords()
@@ -174,6 +175,12 @@ namespace Tests.logistics
 			DataView records = training.QueryByCondition("employeeid='" + emps[1] + "'");
 			Assert.Equal(1, records.Count);
 			Assert.Equal("91", records[0]["result"].ToString());
+			using (HumanResource.TeacherDetailForm form = new HumanResource.TeacherDetailForm())
+			{
+				form.Show();
+				Assert.Equal(new string[] { "培训师姓名不能为空!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+				Assert.False(form.IsUpdated);
+			}
 		}
 
 		/// <summary>R1: a recruitment list row written through UpdateRows (its column `character` is a reserved word) and queried.</summary>

@@ -64,7 +64,8 @@ namespace Tests.system
 	}
 
 	/// <summary>
-	/// S4/S5: a user made with a role that lacks a module logs in and is refused that module; admin is not.
+	/// S4/S5: a role or user without a name is refused; a user made with a role that lacks a module logs in and is
+	/// refused that module; admin is not.
 	/// </summary>
 	[Collection("SystemJobs")]
 	public class PrivilegeTests
@@ -87,6 +88,13 @@ namespace Tests.system
 		public void UserOfARoleWithoutAModuleIsRefusedItAndAdminIsNot()
 		{
 			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			// 添加角色 with no name is refused
+			using (RoleModifyForm roleform = new RoleModifyForm())
+			{
+				roleform.Show();
+				Assert.Equal(new string[] { "角色名称不能为空!" }, Dialogs.Answer(() => Dialogs.Click(roleform, "btnSave_Click")).ToArray());
+				Assert.False(roleform.isChanged);
+			}
 			RoleBI role = ABusinessFactory.BusinessFactory.CreateRoleBI();
 			role.ROLENAME = "录入员" + tag;
 			Assert.True(role.Insert());
@@ -107,6 +115,8 @@ namespace Tests.system
 				userform.IDValue = "";
 				userform.RoleiID = role.ROLEID;
 				userform.Show();
+				Assert.Equal(new string[] { "用户名不能为空!" }, Dialogs.Answer(() => Dialogs.Click(userform, "btnSave_Click")).ToArray());
+				Assert.False(userform.IsUpdated);
 
 				userform.Controls.Find("txtusername", true)[0].Text = "clerk" + tag;
 				userform.Controls.Find("txtpassword", true)[0].Text = "pw" + tag;

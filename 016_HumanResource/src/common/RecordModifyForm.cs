@@ -35,6 +35,9 @@ namespace HumanResource.common
 		/// </summary>
 		protected string LookupColumn = null;
 
+		/// <summary>The column that names the record (e.g. rolename): an empty one is refused.</summary>
+		protected string NameColumn = null;
+
 		public RecordModifyForm()
 		{
 			InitializeComponent();
@@ -258,6 +261,12 @@ namespace HumanResource.common
 		/// <summary>Checks the row before it is written; a false return keeps the dialog open.</summary>
 		protected virtual bool CheckValues(DataRowView row)
 		{
+			if (NameColumn != null && row[NameColumn].ToString().Trim().Length == 0)
+			{
+				MessageBox.Show(row.DataView.Table.Columns[NameColumn].Caption + "不能为空!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				panelFields.Controls["txt" + NameColumn].Focus();
+				return false;
+			}
 			return true;
 		}
 
