@@ -146,7 +146,7 @@ namespace Tests.logistics
 		/// <summary>
 		/// T1-T3: a course with its teacher (TeacherDetailForm refuses one without a name), a plan executed for two
 		/// employees (TrainingPlanExecuteDetailForm.btnOK_Click: the fee sum goes to the plan) and the employees' training
-		/// records read back (TrainingMainUI).
+		/// records read back (TrainingMainUI); a record typed in TrainingModifyForm with its fee boxes empty has no fees.
 		/// </summary>
 		[Fact]
 		public void TrainingPlanIsExecutedIntoTheEmployeesTrainingRecords()
@@ -181,6 +181,15 @@ namespace Tests.logistics
 				Assert.Equal(new string[] { "培训师姓名不能为空!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
 				Assert.False(form.IsUpdated);
 			}
+			using (HumanResource.TrainingModifyForm form = new HumanResource.TrainingModifyForm())
+			{
+				form.EmployeeID = emps[0];
+				form.Show();
+				form.Controls.Find("txtcoursename", true)[0].Text = "消防" + Tag;
+				Assert.Equal("", form.Controls.Find("txttrainingfees", true)[0].Text);
+				Assert.Equal(new string[] { "保存成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+			}
+			Assert.Equal(DBNull.Value, Scalar("select trainingfees from t_training where employeeid='" + emps[0] + "' and coursename='消防" + Tag + "'"));
 		}
 
 		/// <summary>R1: a recruitment list row written through UpdateRows (its column `character` is a reserved word) and queried.</summary>

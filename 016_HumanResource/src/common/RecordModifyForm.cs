@@ -247,7 +247,7 @@ namespace HumanResource.common
 				text.Name = "txt" + column.ColumnName;
 				text.Location = new Point(152, top);
 				text.Size = new Size(250, 21);
-				text.DataBindings.Add("Text", _dv[0], column.ColumnName);
+				text.DataBindings.Add("Text", _dv[0], column.ColumnName).Parse += new ConvertEventHandler(EmptyToNull);
 				if ((column.ColumnName == "employeeid" && _employeeid != null) || column.ColumnName == LookupColumn)
 				{
 					text.ReadOnly = true;
@@ -255,6 +255,15 @@ namespace HumanResource.common
 				panelFields.Controls.Add(label);
 				panelFields.Controls.Add(text);
 				top += 26;
+			}
+		}
+
+		/// <summary>An empty box reaches a column that is not text (a number) as no value.</summary>
+		private void EmptyToNull(object sender, ConvertEventArgs e)
+		{
+			if (e.DesiredType != typeof(string) && e.Value is string && ((string)e.Value).Trim().Length == 0)
+			{
+				e.Value = DBNull.Value;
 			}
 		}
 
