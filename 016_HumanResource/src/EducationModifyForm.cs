@@ -7,6 +7,7 @@ namespace HumanResource
 	{
 		public EducationModifyForm() : base(humanresource.business.ABusinessFactory.BusinessFactory.EducationBI, "教育经历")
 		{
+			this.CustomerColumnBI = new humanresource.business.bo.EducationCustomerColumnBO();
 		}
 	}
 }

@@ -7,6 +7,7 @@ namespace HumanResource
 	{
 		public TrainingModifyForm() : base(humanresource.business.ABusinessFactory.BusinessFactory.TrainingBI, "员工培训")
 		{
+			this.CustomerColumnBI = humanresource.business.ABusinessFactory.BusinessFactory.CreateTrainingCustomerColumnBI();
 		}
 	}
 }

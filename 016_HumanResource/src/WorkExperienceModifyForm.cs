@@ -7,6 +7,7 @@ namespace HumanResource
 	{
 		public WorkExperienceModifyForm() : base(humanresource.business.ABusinessFactory.BusinessFactory.WorkExperienceBI, "工作经历")
 		{
+			this.CustomerColumnBI = new humanresource.business.bo.WorkexperienceCustomerColumnBO();
 		}
 	}
 }

@@ -355,13 +355,16 @@ namespace Tests.hr
 
 		/// <summary>
 		/// H9: a work experience row changed in WorkExperienceModifyForm (its row through UpdateRows) keeps the
-		/// changed values, not the ones it was loaded with.
+		/// changed values, not the ones it was loaded with, and the value typed in its custom column (自定义列).
 		/// </summary>
 		[Fact]
 		public void EditedWorkExperienceIsSavedWithTheNewValues()
 		{
 			string no = "H9" + DateTime.Now.Ticks.ToString().Substring(10);
 			string empid = NewEmployee(no, "1");
+			string name = "H9列" + DateTime.Now.Ticks.ToString().Substring(12);
+			CustomerColumnBI cust = new WorkexperienceCustomerColumnBO();
+			Assert.True(cust.ADDColumn(name, "字符串类型", null));
 			try
 			{
 				WorkExperienceBI bi = ABusinessFactory.BusinessFactory.WorkExperienceBI;
@@ -378,9 +381,20 @@ namespace Tests.hr
 				list[0]["reason"] = "合同到期";
 				Assert.True(bi.UpdateRows(list), error);
 				Assert.Equal(new object[] { "甲公司", "合同到期" }, Db.QueryOneRecord("select company,reason from t_workexperience where employeeid='" + empid + "'"));
+				string id = list[0]["workexperienceid"].ToString();
+				using (HumanResource.WorkExperienceModifyForm form = new HumanResource.WorkExperienceModifyForm())
+				{
+					form.IDValue = id;
+					form.Show();
+					form.Controls.Find("txt" + name, true)[0].Text = "项目经理";
+					Assert.Equal(new string[] { "保存成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+				}
+				Assert.Equal("项目经理", Db.QueryOneRecord("select [" + name + "] from t_customercolumn_workexperience where customercolumn_workexperienceid='" + id + "'")[0]);
 			}
 			finally
 			{
+				cust.DeleteColumn(name);
+				Db.ExecNonQuery("delete from t_customercolumn_workexperience where customercolumn_workexperienceid in (select workexperienceid from t_workexperience where employeeid='" + empid + "')");
 				Db.ExecNonQuery("delete from t_workexperience where employeeid='" + empid + "'");
 				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
 			}

@@ -38,6 +38,9 @@ namespace HumanResource.common
 		/// <summary>The column that names the record (e.g. rolename): an empty one is refused.</summary>
 		protected string NameColumn = null;
 
+		/// <summary>The object's custom columns (自定义列), saved with the record through UpdateValue.</summary>
+		private humanresource.business.bi.CustomerColumnBI _customercolumnbi = null;
+
 		public RecordModifyForm()
 		{
 			InitializeComponent();
@@ -159,6 +162,16 @@ namespace HumanResource.common
 		protected etier.business.BusinessInterface BusinessInterface
 		{
 			get{return _bi;}
+		}
+
+		protected humanresource.business.bi.CustomerColumnBI CustomerColumnBI
+		{
+			get{return _customercolumnbi;}
+			set
+			{
+				_customercolumnbi = value;
+				_customercolumnbi.FireBusinessError += new etier.business.BusinessErrorEventHandler(bi_FireBusinessError);
+			}
 		}
 
 		/// <summary>The row being edited, once the form has loaded.</summary>
@@ -328,6 +341,11 @@ namespace HumanResource.common
 				return;
 			}
 			bool ok = IsAdd ? _bi.InsertRows(_dv) : _bi.UpdateRows(_dv);
+			if (ok && _customercolumnbi != null)
+			{
+				// As ContractModifyForm: the record stays saved; a failure is shown by the object's error.
+				UpdateCustomerColumn();
+			}
 			_isnew = _isnew && !ok;
 			if (ok)
 			{
@@ -340,6 +358,22 @@ namespace HumanResource.common
 				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
+		}
+
+		/// <summary>Saves the custom columns of the record (their row is keyed by the record's id).</summary>
+		private bool UpdateCustomerColumn()
+		{
+			DataView dv = _customercolumnbi.GetTableValue(_dv[0][0].ToString());
+			for (int i = 1; i < dv.Table.Columns.Count; i++)
+			{
+				string name = dv.Table.Columns[i].ColumnName;
+				if (_dv.Table.Columns.Contains(name))
+				{
+					dv[0][name] = _dv[0][name];
+				}
+			}
+			dv[0].EndEdit();
+			return _customercolumnbi.UpdateValue(dv);
 		}
 
 		private void bi_FireBusinessError(object sender, etier.business.BusinessErrorEventArgs e)
