@@ -192,7 +192,11 @@ namespace Tests.logistics
 			Assert.Equal(DBNull.Value, Scalar("select trainingfees from t_training where employeeid='" + emps[0] + "' and coursename='消防" + Tag + "'"));
 		}
 
-		/// <summary>R1: a recruitment list row written through UpdateRows (its column `character` is a reserved word) and queried.</summary>
+		/// <summary>
+		/// R1: a recruitment list row written through UpdateRows (its column `character` is a reserved word) and queried;
+		/// a plan made in RecruitListModifyForm gets its department's position (refused without one), and an applicant who
+		/// is no employee is tied to it, typed in ResumeLibModifyForm or imported (ResumeLibImportForm).
+		/// </summary>
 		[Fact]
 		public void RecruitmentListIsSavedAndQueried()
 		{
@@ -207,6 +211,55 @@ namespace Tests.logistics
 			DataView back = list.QueryByCondition("recruitreason='扩编" + Tag + "'");
 			Assert.Equal(1, back.Count);
 			Assert.Equal("开朗", back[0]["character"].ToString());
+
+			DeptPositionBI position = ABusinessFactory.BusinessFactory.DeptPositionBI;
+			position.DEPTID = "1";
+			position.POSITIONNAME = "招聘专员" + Tag;
+			Assert.True(position.Insert());
+			string planid;
+			using (HumanResource.RecruitListModifyForm form = new HumanResource.RecruitListModifyForm())
+			{
+				form.Show();
+				form.Controls.Find("txtrecruitreason", true)[0].Text = "增员" + Tag;
+				Assert.Equal(new string[] { "职务不能为空!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+				// as SelectDepartmentForm's choice of 公司 sets it
+				typeof(HumanResource.RecruitListModifyForm).GetMethod("SetDepartment", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { "1", "公司" });
+				((System.Windows.Forms.ComboBox)form.Controls.Find("txtpositionname", true)[0]).SelectedValue = position.POSITIONNAME;
+				Assert.Equal(new string[] { "保存成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+				planid = form.IDValue;
+			}
+			Assert.Equal(position.DEPTPOSITIONID, Scalar("select deptpositionid from t_recruitlist where recruitlistid='" + planid + "'"));
+			Assert.Equal(position.POSITIONNAME, list.QueryByCondition("recruitlistid='" + planid + "'")[0]["positionname"]);
+
+			using (HumanResource.ResumeLibModifyForm form = new HumanResource.ResumeLibModifyForm())
+			{
+				form.Show();
+				form.Controls.Find("txtemployeename", true)[0].Text = "应聘甲" + Tag;
+				((System.Windows.Forms.ComboBox)form.Controls.Find("txtrecruitlistid", true)[0]).SelectedValue = planid;
+				Assert.Equal(new string[] { "保存成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+			}
+			string path = Path.Combine(Path.GetTempPath(), "r1" + Tag + ".xls");
+			NPOI.HSSF.UserModel.HSSFWorkbook wb = new NPOI.HSSF.UserModel.HSSFWorkbook();
+			NPOI.SS.UserModel.ISheet sheet = wb.CreateSheet("Sheet1");
+			sheet.CreateRow(0).CreateCell(0).SetCellValue("姓名");
+			sheet.GetRow(0).CreateCell(1).SetCellValue("招聘编号");
+			sheet.CreateRow(1).CreateCell(0).SetCellValue("应聘乙" + Tag);
+			sheet.GetRow(1).CreateCell(1).SetCellValue(planid);
+			using (FileStream fs = File.Create(path)) wb.Write(fs);
+			using (HumanResource.ResumeLibImportForm form = new HumanResource.ResumeLibImportForm())
+			{
+				form.Show();
+				((System.Windows.Forms.TextBox)form.Controls.Find("txtReportPath", true)[0]).Text = path;
+				System.Windows.Forms.ComboBox sheets = (System.Windows.Forms.ComboBox)form.Controls.Find("cmbTable", true)[0];
+				sheets.Items.Add("Sheet1$");
+				sheets.SelectedIndex = 0;
+				Assert.Equal(new string[] { "导入成功1条记录！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnOK_Click")).ToArray());
+			}
+			File.Delete(path);
+			DataView resumes = ABusinessFactory.BusinessFactory.CreateEmprecruitBI().QueryByCondition("recruitlistid='" + planid + "'");
+			Assert.Equal(2, resumes.Count);
+			Assert.Single(resumes.Table.Select("employeename='应聘甲" + Tag + "'"));
+			Assert.Single(resumes.Table.Select("employeename='应聘乙" + Tag + "'"));
 		}
 
 		/// <summary>O1/O2: a document's attached file is stored in the database and opened again into the temp folder.</summary>

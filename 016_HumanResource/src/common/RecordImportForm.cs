@@ -9,8 +9,8 @@ namespace HumanResource.common
 	/// <summary>
 	/// Imports the rows of an Excel sheet into a business object, like EducationImportForm: a
 	/// sheet column whose header is the Chinese caption or the name of one of the object's
-	/// columns fills that column; when the object's rows belong to an employee, the sheet's
-	/// 工号 (employeeno) column finds the employee. Matched rows are written with InsertRows;
+	/// columns fills that column; when the object's rows belong to an employee (its employeeid
+	/// and employeeno), the sheet's 工号 column finds the employee. Matched rows are written with InsertRows;
 	/// rows without an employee are listed afterwards. OK closes with DialogResult.OK and
 	/// IsUpdated set.
 	/// </summary>
@@ -256,7 +256,7 @@ namespace HumanResource.common
 				DataView schema = _bi.QueryByCondition("1=0");
 				DataTable target = schema.Table.Clone();
 				string key = target.Columns[0].ColumnName;
-				bool byEmployee = target.Columns.Contains("employeeid");
+				bool byEmployee = target.Columns.Contains("employeeid") && target.Columns.Contains("employeeno");
 				string noColumn = null;
 				foreach (DataColumn c in _importdv.Table.Columns)
 				{

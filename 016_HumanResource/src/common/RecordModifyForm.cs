@@ -38,6 +38,12 @@ namespace HumanResource.common
 		/// <summary>The column that names the record (e.g. rolename): an empty one is refused.</summary>
 		protected string NameColumn = null;
 
+		/// <summary>
+		/// Columns chosen from a list instead of typed: the column name gives the rows to choose from,
+		/// whose first column is the value saved and whose second (if any) is the text shown.
+		/// </summary>
+		protected System.Collections.Hashtable Choices = new System.Collections.Hashtable();
+
 		/// <summary>The object's custom columns (自定义列), saved with the record through UpdateValue.</summary>
 		private humanresource.business.bi.CustomerColumnBI _customercolumnbi = null;
 
@@ -256,6 +262,23 @@ namespace HumanResource.common
 				label.TextAlign = ContentAlignment.MiddleRight;
 				label.Location = new Point(8, top);
 				label.Size = new Size(140, 21);
+				DataView items = (DataView)Choices[column.ColumnName];
+				if (items != null)
+				{
+					ComboBox combo = new ComboBox();
+					combo.Name = "txt" + column.ColumnName;
+					combo.DropDownStyle = ComboBoxStyle.DropDownList;
+					combo.Location = new Point(152, top);
+					combo.Size = new Size(250, 21);
+					combo.ValueMember = items.Table.Columns[0].ColumnName;
+					combo.DisplayMember = items.Table.Columns[items.Table.Columns.Count > 1 ? 1 : 0].ColumnName;
+					combo.DataSource = items;
+					combo.DataBindings.Add("SelectedValue", _dv[0], column.ColumnName);
+					panelFields.Controls.Add(label);
+					panelFields.Controls.Add(combo);
+					top += 26;
+					continue;
+				}
 				TextBox text = new TextBox();
 				text.Name = "txt" + column.ColumnName;
 				text.Location = new Point(152, top);
@@ -293,17 +316,17 @@ namespace HumanResource.common
 		}
 
 		/// <summary>
-		/// A record of an employee (an employeeid column) needs its employee: when employeeid is
-		/// empty, the 员工工号 (employeeno) typed finds it; else the dialog stays open.
+		/// A record of an employee (an employeeid and its 员工工号 employeeno) needs its employee: when
+		/// employeeid is empty, the employeeno typed finds it; else the dialog stays open.
 		/// </summary>
 		private bool CheckEmployee(DataRowView row)
 		{
 			DataColumnCollection columns = row.DataView.Table.Columns;
-			if (!columns.Contains("employeeid") || row["employeeid"].ToString().Trim().Length > 0)
+			if (!columns.Contains("employeeid") || !columns.Contains("employeeno") || row["employeeid"].ToString().Trim().Length > 0)
 			{
 				return true;
 			}
-			string no = columns.Contains("employeeno") ? row["employeeno"].ToString().Trim() : "";
+			string no = row["employeeno"].ToString().Trim();
 			if (no.Length == 0)
 			{
 				MessageBox.Show("请输入员工工号！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -25,7 +25,7 @@ namespace humanresource.business.bo
             DataView dv = null;
             try
             {
-                string strSql="SELECT recruitid,deptid,employeeid,employeename,idcardno,sex,people,birthday,birthplace,tempidcardno,politics,degree,positionname,sourcename,telephone,mobile,email,othercontact,address,contactaddress,resume,indate,currentstate,marriage,lastschool,major,remark,netresumeno,b.* FROM t_emprecruit LEFT OUTER JOIN t_customercolumn_emprecruit b ON  t_emprecruit.recruitid = b.customercolumn_emprecruitid";
+                string strSql="SELECT recruitid,deptid,employeeid,employeename,idcardno,sex,people,birthday,birthplace,tempidcardno,politics,degree,positionname,sourcename,telephone,mobile,email,othercontact,address,contactaddress,resume,indate,currentstate,marriage,lastschool,major,remark,netresumeno,recruitlistid,b.* FROM t_emprecruit LEFT OUTER JOIN t_customercolumn_emprecruit b ON  t_emprecruit.recruitid = b.customercolumn_emprecruitid";
                 if (strWhere!=null && strWhere.Length>0)
                 {
                     strSql+=" WHERE " + strWhere;
@@ -63,6 +63,7 @@ namespace humanresource.business.bo
                     dv.Table.Columns["major"].Caption="专业";
                     dv.Table.Columns["remark"].Caption="备注";
                     dv.Table.Columns["netresumeno"].Caption="网络编号";
+                    dv.Table.Columns["recruitlistid"].Caption="招聘编号";
                 }
                 dv.Table.Columns.Remove("customercolumn_emprecruitid");
             }
