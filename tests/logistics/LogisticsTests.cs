@@ -262,6 +262,27 @@ namespace Tests.logistics
 			Assert.Single(resumes.Table.Select("employeename='应聘乙" + Tag + "'"));
 		}
 
+		/// <summary>R2: an assessment made in RecruitAuditModifyForm names the applicant chosen from the resume library.</summary>
+		[Fact]
+		public void AssessmentNamesTheApplicantChosen()
+		{
+			EmprecruitBI resume = ABusinessFactory.BusinessFactory.CreateEmprecruitBI();
+			resume.EMPLOYEENAME = "应聘丙" + Tag;
+			Assert.True(resume.Insert());
+			string id;
+			using (FlowApp.RecruitAuditModifyForm form = new FlowApp.RecruitAuditModifyForm())
+			{
+				form.Show();
+				((System.Windows.Forms.ComboBox)form.Controls.Find("txtrecruitid", true)[0]).SelectedValue = resume.RECRUITID;
+				form.Controls.Find("txtinterview", true)[0].Text = "良好";
+				Assert.Equal(new string[] { "保存成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+				id = form.ApplyID;
+			}
+			DataView audit = ABusinessFactory.BusinessFactory.CreateRecruitAuditBI().QueryByCondition("recruitauditid='" + id + "'");
+			Assert.Equal(resume.RECRUITID, audit[0]["recruitid"]);
+			Assert.Equal("应聘丙" + Tag, audit[0]["employeename"]);
+		}
+
 		/// <summary>O1/O2: a document's attached file is stored in the database and opened again into the temp folder.</summary>
 		[Fact]
 		public void AttachedFileIsStoredAndOpenedAgain()

@@ -161,7 +161,7 @@ namespace hr.business.bo
 			string strSql = null;
 			try 
 			{
-				strSql = "SELECT recruitauditid,deptid,deptname,employeename,sex, positionname,interview,testing,evaluation,tryoutlength,tryoutsalary,salary,startdate,dormitory,others,status "
+				strSql = "SELECT recruitauditid,recruitid,deptid,deptname,employeename,sex, positionname,interview,testing,evaluation,tryoutlength,tryoutsalary,salary,startdate,dormitory,others,status "
 					+ "FROM v_recruitaudit";
 				//设置过滤条件
 				if (strWhere != null && strWhere.Length != 0) 
@@ -173,6 +173,7 @@ namespace hr.business.bo
                 if (this.IsShowChineseColumnName)
                 {
                     dvResult.Table.Columns["recruitauditid"].Caption = "考评记录编号";
+                    dvResult.Table.Columns["recruitid"].Caption = "简历编号";
                     dvResult.Table.Columns["deptid"].Caption = "部门编号";
                     dvResult.Table.Columns["deptname"].Caption = "部门名称";
                     dvResult.Table.Columns["employeename"].Caption = "姓名";
