@@ -20,7 +20,10 @@ namespace HumanResource
 
 		protected override void OnRecordLoaded(DataRowView row)
 		{
-			_positions = new DataView(_deptpositionbi.QueryByCondition(null).ToTable(false, "positionname", "deptid"));
+			DataTable positions = _deptpositionbi.QueryByCondition(null).ToTable(false, "positionname", "deptid");
+			// the position's name is both the value saved and the text shown
+			positions.Columns.Add("text", typeof(string), "positionname").SetOrdinal(1);
+			_positions = new DataView(positions);
 			_positions.RowFilter = "deptid='" + row["deptid"].ToString().Replace("'", "''") + "'";
 			this.Choices["positionname"] = _positions;
 		}

@@ -224,11 +224,19 @@ namespace Tests.logistics
 				Assert.Equal(new string[] { "职务不能为空!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
 				// as SelectDepartmentForm's choice of 公司 sets it
 				typeof(HumanResource.RecruitListModifyForm).GetMethod("SetDepartment", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { "1", "公司" });
-				((System.Windows.Forms.ComboBox)form.Controls.Find("txtpositionname", true)[0]).SelectedValue = position.POSITIONNAME;
+				System.Windows.Forms.ComboBox positions = (System.Windows.Forms.ComboBox)form.Controls.Find("txtpositionname", true)[0];
+				positions.SelectedValue = position.POSITIONNAME;
+				Assert.Equal(position.POSITIONNAME, positions.Text);
 				Assert.Equal(new string[] { "保存成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
 				planid = form.IDValue;
 			}
 			Assert.Equal(position.DEPTPOSITIONID, Scalar("select deptpositionid from t_recruitlist where recruitlistid='" + planid + "'"));
+			using (HumanResource.RecruitListModifyForm form = new HumanResource.RecruitListModifyForm())
+			{
+				form.IDValue = planid;
+				form.Show();
+				Assert.Equal(position.POSITIONNAME, form.Controls.Find("txtpositionname", true)[0].Text);
+			}
 			Assert.Equal(position.POSITIONNAME, list.QueryByCondition("recruitlistid='" + planid + "'")[0]["positionname"]);
 
 			using (HumanResource.ResumeLibModifyForm form = new HumanResource.ResumeLibModifyForm())

@@ -270,12 +270,13 @@ namespace HumanResource.common
 					combo.DropDownStyle = ComboBoxStyle.DropDownList;
 					combo.Location = new Point(152, top);
 					combo.Size = new Size(250, 21);
+					// on the panel before it is bound, else Mono selects the first item over the row's value
+					panelFields.Controls.Add(label);
+					panelFields.Controls.Add(combo);
 					combo.ValueMember = items.Table.Columns[0].ColumnName;
 					combo.DisplayMember = items.Table.Columns[items.Table.Columns.Count > 1 ? 1 : 0].ColumnName;
 					combo.DataSource = items;
 					combo.DataBindings.Add("SelectedValue", _dv[0], column.ColumnName);
-					panelFields.Controls.Add(label);
-					panelFields.Controls.Add(combo);
 					top += 26;
 					continue;
 				}
