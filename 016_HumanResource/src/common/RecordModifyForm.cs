@@ -8,9 +8,10 @@ namespace HumanResource.common
 	/// <summary>
 	/// Edits one record of a business object: the record whose id (the first column of the
 	/// object's query) is IDValue, or a new record when IDValue is empty. Every column but the id
-	/// gets a labelled text box; EmployeeID presets the employeeid column of a new record.
-	/// Save writes the row back through UpdateRows / InsertRows (which gives a new record its id),
-	/// then closes with DialogResult.OK and IsUpdated set. The record dialogs of the personnel
+	/// gets a labelled text box (a list for the columns in Choices); EmployeeID presets the
+	/// employeeid column of a new record. Save writes the row back through UpdateRows / InsertRows
+	/// (which gives a new record its id) and its custom columns through CustomerColumnBI, then
+	/// closes with DialogResult.OK and IsUpdated set. The record dialogs of the personnel
 	/// screens (work experience, education, training, family, ...) are this form on their object.
 	/// </summary>
 	public class RecordModifyForm : System.Windows.Forms.Form
