@@ -8,9 +8,10 @@ namespace HumanResource.common
 	/// <summary>
 	/// Edits one record of a business object: the record whose id (the first column of the
 	/// object's query) is IDValue, or a new record when IDValue is empty. Every column but the id
-	/// gets a labelled text box; EmployeeID presets the employeeid column of a new record.
-	/// Save writes the row back through UpdateRows / InsertRows (which gives a new record its id),
-	/// then closes with DialogResult.OK and IsUpdated set. The record dialogs of the personnel
+	/// gets a labelled text box (a list for the columns in Choices); EmployeeID presets the
+	/// employeeid column of a new record. Save writes the row back through UpdateRows / InsertRows
+	/// (which gives a new record its id) and its custom columns through CustomerColumnBI, then
+	/// closes with DialogResult.OK and IsUpdated set. The record dialogs of the personnel
 	/// screens (work experience, education, training, family, ...) are this form on their object.
 	/// </summary>
 	public class RecordModifyForm : System.Windows.Forms.Form
@@ -34,6 +35,18 @@ namespace HumanResource.common
 		/// not found is added with the column preset (e.g. the recommender of an employee).
 		/// </summary>
 		protected string LookupColumn = null;
+
+		/// <summary>The column that names the record (e.g. rolename): an empty one is refused.</summary>
+		protected string NameColumn = null;
+
+		/// <summary>
+		/// Columns chosen from a list instead of typed: the column name gives the rows to choose from,
+		/// whose first column is the value saved and whose second (if any) is the text shown.
+		/// </summary>
+		protected System.Collections.Hashtable Choices = new System.Collections.Hashtable();
+
+		/// <summary>The object's custom columns (自定义列), saved with the record through UpdateValue.</summary>
+		private humanresource.business.bi.CustomerColumnBI _customercolumnbi = null;
 
 		public RecordModifyForm()
 		{
@@ -158,6 +171,16 @@ namespace HumanResource.common
 			get{return _bi;}
 		}
 
+		protected humanresource.business.bi.CustomerColumnBI CustomerColumnBI
+		{
+			get{return _customercolumnbi;}
+			set
+			{
+				_customercolumnbi = value;
+				_customercolumnbi.FireBusinessError += new etier.business.BusinessErrorEventHandler(bi_FireBusinessError);
+			}
+		}
+
 		/// <summary>The row being edited, once the form has loaded.</summary>
 		protected DataRowView CurrentRow
 		{
@@ -240,11 +263,29 @@ namespace HumanResource.common
 				label.TextAlign = ContentAlignment.MiddleRight;
 				label.Location = new Point(8, top);
 				label.Size = new Size(140, 21);
+				DataView items = (DataView)Choices[column.ColumnName];
+				if (items != null)
+				{
+					ComboBox combo = new ComboBox();
+					combo.Name = "txt" + column.ColumnName;
+					combo.DropDownStyle = ComboBoxStyle.DropDownList;
+					combo.Location = new Point(152, top);
+					combo.Size = new Size(250, 21);
+					// on the panel before it is bound, else Mono selects the first item over the row's value
+					panelFields.Controls.Add(label);
+					panelFields.Controls.Add(combo);
+					combo.ValueMember = items.Table.Columns[0].ColumnName;
+					combo.DisplayMember = items.Table.Columns[items.Table.Columns.Count > 1 ? 1 : 0].ColumnName;
+					combo.DataSource = items;
+					combo.DataBindings.Add("SelectedValue", _dv[0], column.ColumnName);
+					top += 26;
+					continue;
+				}
 				TextBox text = new TextBox();
 				text.Name = "txt" + column.ColumnName;
 				text.Location = new Point(152, top);
 				text.Size = new Size(250, 21);
-				text.DataBindings.Add("Text", _dv[0], column.ColumnName);
+				text.DataBindings.Add("Text", _dv[0], column.ColumnName).Parse += new ConvertEventHandler(EmptyToNull);
 				if ((column.ColumnName == "employeeid" && _employeeid != null) || column.ColumnName == LookupColumn)
 				{
 					text.ReadOnly = true;
@@ -255,24 +296,39 @@ namespace HumanResource.common
 			}
 		}
 
+		/// <summary>An empty box reaches a column that is not text (a number) as no value.</summary>
+		private void EmptyToNull(object sender, ConvertEventArgs e)
+		{
+			if (e.DesiredType != typeof(string) && e.Value is string && ((string)e.Value).Trim().Length == 0)
+			{
+				e.Value = DBNull.Value;
+			}
+		}
+
 		/// <summary>Checks the row before it is written; a false return keeps the dialog open.</summary>
 		protected virtual bool CheckValues(DataRowView row)
 		{
+			if (NameColumn != null && row[NameColumn].ToString().Trim().Length == 0)
+			{
+				MessageBox.Show(row.DataView.Table.Columns[NameColumn].Caption + "不能为空!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				panelFields.Controls["txt" + NameColumn].Focus();
+				return false;
+			}
 			return true;
 		}
 
 		/// <summary>
-		/// A record of an employee (an employeeid column) needs its employee: when employeeid is
-		/// empty, the 员工工号 (employeeno) typed finds it; else the dialog stays open.
+		/// A record of an employee (an employeeid and its 员工工号 employeeno) needs its employee: when
+		/// employeeid is empty, the employeeno typed finds it; else the dialog stays open.
 		/// </summary>
 		private bool CheckEmployee(DataRowView row)
 		{
 			DataColumnCollection columns = row.DataView.Table.Columns;
-			if (!columns.Contains("employeeid") || row["employeeid"].ToString().Trim().Length > 0)
+			if (!columns.Contains("employeeid") || !columns.Contains("employeeno") || row["employeeid"].ToString().Trim().Length > 0)
 			{
 				return true;
 			}
-			string no = columns.Contains("employeeno") ? row["employeeno"].ToString().Trim() : "";
+			string no = row["employeeno"].ToString().Trim();
 			if (no.Length == 0)
 			{
 				MessageBox.Show("请输入员工工号！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -310,6 +366,11 @@ namespace HumanResource.common
 				return;
 			}
 			bool ok = IsAdd ? _bi.InsertRows(_dv) : _bi.UpdateRows(_dv);
+			if (ok && _customercolumnbi != null)
+			{
+				// As ContractModifyForm: the record stays saved; a failure is shown by the object's error.
+				UpdateCustomerColumn();
+			}
 			_isnew = _isnew && !ok;
 			if (ok)
 			{
@@ -322,6 +383,22 @@ namespace HumanResource.common
 				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
+		}
+
+		/// <summary>Saves the custom columns of the record (their row is keyed by the record's id).</summary>
+		private bool UpdateCustomerColumn()
+		{
+			DataView dv = _customercolumnbi.GetTableValue(_dv[0][0].ToString());
+			for (int i = 1; i < dv.Table.Columns.Count; i++)
+			{
+				string name = dv.Table.Columns[i].ColumnName;
+				if (_dv.Table.Columns.Contains(name))
+				{
+					dv[0][name] = _dv[0][name];
+				}
+			}
+			dv[0].EndEdit();
+			return _customercolumnbi.UpdateValue(dv);
 		}
 
 		private void bi_FireBusinessError(object sender, etier.business.BusinessErrorEventArgs e)
