@@ -76,7 +76,7 @@ int ReadClockTimeString(long h, char *s) {
     Port *p = port_of(h);
     if (!p) return 0;
     time_t t = time(NULL) + p->timeoffset;
-    strftime(s, 15, "%Y%m%d%H%M%S", localtime(&t));
+    strftime(s, 15, "%y%m%d%H%M%S", localtime(&t));
     return 1;
 }
 int SetClockTimeString(long h, const char *s) {

@@ -117,6 +117,16 @@ namespace Tests.consume
 			Assert.True(beldevia.Connect());
 			Assert.Equal("STANDIN-COM6", beldevia.GetSerialNumber());
 			beldevia.Disconnect();
+			// ConsumeMachineConfigForm: 连接 then 取得设备信息 shows the terminal's clock
+			global::att.consume.ConsumeMachineConfigForm form = new global::att.consume.ConsumeMachineConfigForm();
+			form.IDValue = _beldevia;
+			form.Show();
+			Assert.Equal("", Answered(form, "btnConnect_Click", null, EventArgs.Empty));
+			Assert.Equal("", Answered(form, "btnGetInfo_Click", null, EventArgs.Empty));
+			string info = Field<TextBox>(form, "txtDeviceinfo").Text;
+			form.Close();
+			DateTime shown = DateTime.Parse(info.Substring(info.IndexOf("消费机时间：") + 6, 19));
+			Assert.True(Math.Abs((shown - DateTime.Now).TotalSeconds) < 60, info);
 			IIssueControl issuer = ABOFactory.BOFactory.GetIssueControl(_issuer);
 			Assert.True(issuer.Connect());
 			Assert.NotNull(issuer.GetMachineSpec());
