@@ -3140,7 +3140,7 @@ CREATE VIEW `v_borrow` AS SELECT b.*, j1.`deptid`, (select d.deptname from t_emp
 CREATE VIEW `v_borrowdetail` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`borrowdate`, j1.`employeeid`, j1.`status`, (select d.deptname from t_borrow w join t_employee e on e.employeeid=w.employeeid join u_department d on d.deptid=e.deptid where w.borrowid=b.borrowid) AS `deptname` FROM `t_borrowdetail` b LEFT JOIN `t_borrow` j1 ON j1.`borrowid` = b.`borrowid`;
 CREATE VIEW `v_changeafterdetail` AS SELECT b.*, j1.`attclassname`, j1.`checkintime`, j1.`checkouttime` FROM `t_changeafterdetail` b LEFT JOIN `t_attclass` j1 ON j1.`attclassid` = b.`attclassid`;
 CREATE VIEW `v_changebeforedetail` AS SELECT b.*, j1.`attclassname`, j1.`checkintime`, j1.`checkouttime` FROM `t_changebeforedetail` b LEFT JOIN `t_attclass` j1 ON j1.`attclassid` = b.`attclassid`;
-CREATE VIEW `v_chargerecord` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, coalesce((select m.machinename from t_consumemachine m where m.consumemachineid=b.machineid),(select i.machinename from t_issuemachine i where i.issuemachineid=b.machineid)) AS `machinename` FROM `t_chargerecord` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
+CREATE VIEW `v_chargerecord` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, j3.`machinename` FROM `t_chargerecord` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid` LEFT JOIN `t_issuemachine` j3 ON j3.`issuemachineid` = b.`machineid`;
 CREATE VIEW `v_consumerecord` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, coalesce((select m.machinename from t_consumemachine m where m.consumemachineid=b.machineid),(select i.machinename from t_issuemachine i where i.issuemachineid=b.machineid)) AS `machinename` FROM `t_consumerecord` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_contract` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j2.`deptname` FROM `t_contract` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_deptpositemployeecount` AS SELECT b.*, (select count(*) from t_employee e where e.deptid=b.deptid and e.positionname=b.positionname and (e.status <> '离职' or e.status is null)) AS `employeecount` FROM `t_deptposition` b;
@@ -3229,10 +3229,6 @@ CREATE OR REPLACE VIEW v_attchangeemployee AS
 CREATE OR REPLACE VIEW v_lostcard AS
   SELECT l.*, e.employeeno, e.employeename, e.deptid, d.deptname
   FROM t_lostcard l LEFT JOIN t_employee e ON l.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
-CREATE OR REPLACE VIEW v_chargerecord AS
-  SELECT c.*, e.employeeno, e.employeename, e.deptid, d.deptname, m.machinename
-  FROM t_chargerecord c LEFT JOIN t_employee e ON c.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid
-  LEFT JOIN t_consumemachine m ON c.machineid = m.consumemachineid;
 CREATE OR REPLACE VIEW v_consumerecord AS
   SELECT c.*, e.employeeno, e.employeename, e.deptid, d.deptname, m.machinename
   FROM t_consumerecord c LEFT JOIN t_employee e ON c.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid
@@ -3265,13 +3261,6 @@ CREATE OR REPLACE VIEW v_attfingerprint AS
   SELECT f.*, e.employeeno, e.employeename, e.deptid, d.deptname, e.status, u.enrollno, u.privilege
   FROM t_attfingerprint f LEFT JOIN t_employee e ON f.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid
   LEFT JOIN t_attuserinfo u ON u.employeeid = f.employeeid;
-
--- Top-ups and refunds are made at a card issuer (t_issuemachine) as well as at a consumption machine (CONSUMEJOBS).
-CREATE OR REPLACE VIEW v_chargerecord AS
-  SELECT c.*, e.employeeno, e.employeename, e.deptid, d.deptname,
-    coalesce((SELECT m.machinename FROM t_consumemachine m WHERE m.consumemachineid = c.machineid),
-             (SELECT i.machinename FROM t_issuemachine i WHERE i.issuemachineid = c.machineid)) AS machinename
-  FROM t_chargerecord c LEFT JOIN t_employee e ON c.employeeid = e.employeeid LEFT JOIN u_department d ON e.deptid = d.deptid;
 
 -- Salary views as SALARY asked (DB-requests.md): updatable joins with the employee, the department, the bank account and the custom columns
 -- (SalaryBO/TempSalaryBO compute items with `update v_salary set colNN=ifnull((formula),0) where ...`).

@@ -44,7 +44,9 @@ namespace Tests.consume
 			_db = DBAccessFactory.GetDBAccess();
 			_id = "K" + DateTime.Now.Ticks.ToString().Substring(10);
 			_card = 3000000 + (int)(DateTime.Now.Ticks / 10000 % 1000000);
-			_db.ExecNonQuery("insert into u_department(deptid,deptname) values('" + _id + "','消费作业部')");
+			_db.ExecNonQuery("insert into u_department(deptid,deptname,parentdeptid) values('" + _id + "','消费作业部','1')");
+			// the department granted to the admin's position (权限管理), so the screens' department trees let it be checked
+			_db.ExecNonQuery("insert into t_privilege(privilegeid,deptpositionid,deptid) values('" + _id + "','ra1','" + _id + "')");
 			// C1: devices as ConsumeMachineConfigForm / IssueMachineConfigForm save them (register code typed: none)
 			_zk = Machine("1", "食堂中控", "TCP/IP", "127.0.0.1", "4391", SDKType.ZKATTCONSUMESDK);
 			_beldevia = Machine("1", "食堂依时利", "RS232/RS485", "6", null, SDKType.BELDEVIACONSUMESDK);
@@ -102,6 +104,7 @@ namespace Tests.consume
 			foreach (string m in _machines)
 				_db.ExecNonQuery("delete from t_consumemachine where consumemachineid='" + m + "'");
 			_db.ExecNonQuery("delete from t_issuemachine where issuemachineid='" + _issuer + "'");
+			_db.ExecNonQuery("delete from t_privilege where privilegeid='" + _id + "'");
 			_db.ExecNonQuery("delete from u_department where deptid='" + _id + "'");
 		}
 
@@ -193,6 +196,20 @@ namespace Tests.consume
 			Assert.Equal(-12.5m, rows[1]["chargeamount"]);
 			Assert.Equal(37.5m, rows[1]["newbalance"]);
 			Assert.Equal(37.5m, Users(emp)[0]["amount"]);
+			// 名称: the card issuer they were made at, also where a consumption machine has the issuer's id
+			if (_db.QueryOneRecord("select consumemachineid from t_consumemachine where consumemachineid='" + _issuer + "'") == null)
+			{
+				_db.ExecNonQuery("insert into t_consumemachine(consumemachineid,machinename) values('" + _issuer + "','同号消费机')");
+				_machines.Add(_issuer);
+			}
+			rows = ABOFactory.BOFactory.GetChargeRecordBI().QueryByCondition("employeeid='" + emp + "' order by newbalance desc");
+			Assert.Equal("发卡机" + _id, rows[0]["machinename"]);
+			// ChargeMainForm 删除记录: the refund goes, the top-up stays
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			Assert.Equal("是否要删除选中的充值或退款记录？", Deleted(new global::att.consume.ChargeMainForm(), "chargerecordid", rows[1]["chargerecordid"].ToString()).Trim());
+			rows = ABOFactory.BOFactory.GetChargeRecordBI().QueryByCondition("employeeid='" + emp + "'");
+			Assert.Equal(1, rows.Count);
+			Assert.Equal("充值", rows[0]["chargetype"]);
 		}
 
 		[Fact]
@@ -253,6 +270,12 @@ namespace Tests.consume
 
 		private static string Answered(Action step)
 		{
+			return Answered(step, DialogResult.None);
+		}
+
+		/// <summary>As above; a question is answered with answer (None: closed).</summary>
+		private static string Answered(Action step, DialogResult answer)
+		{
 			string texts = "";
 			Timer timer = new Timer();
 			timer.Interval = 100;
@@ -264,7 +287,7 @@ namespace Tests.consume
 						foreach (FieldInfo field in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
 							if (field.FieldType == typeof(string))
 								texts += field.GetValue(f) + " ";
-						f.Close();
+						if (answer == DialogResult.None) f.Close(); else f.DialogResult = answer;
 					}
 			};
 			timer.Start();
@@ -282,6 +305,38 @@ namespace Tests.consume
 		private static T Field<T>(Form form, string name)
 		{
 			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+		}
+
+		/// <summary>
+		/// 删除记录 on a consume main screen (ChargeMainForm) as it is done there: the test's department
+		/// checked in the tree, the row whose key is id chosen in the grid, the button pressed and the question answered Yes.
+		/// </summary>
+		private string Deleted(Form form, string key, string id)
+		{
+			form.Show();
+			foreach (TreeNode n in Nodes(Field<TreeView>(form, "tvDept").Nodes))
+				n.Checked = ((etier.windows.ui.DBTreeNode)n).IDValue == _id;
+			Janus.Windows.GridEX.GridEX grid = Field<Janus.Windows.GridEX.GridEX>(form, "dgMain");
+			grid.SelectedItems.Clear();
+			for (int i = 0; i < grid.RowCount; i++)
+				if (id.Equals(grid.GetRow(i).Cells[key].Value))
+					grid.SelectedItems.Add(i);
+			Assert.Equal(1, grid.SelectedItems.Count);
+			ToolBarButton delete = Field<ToolBarButton>(form, "tbbdeleterecord");
+			string texts = Answered(delegate { form.GetType().GetMethod("toolBar2_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new ToolBarButtonClickEventArgs(delete) }); }, DialogResult.Yes);
+			form.Close();
+			return texts;
+		}
+
+		private static ArrayList Nodes(TreeNodeCollection nodes)
+		{
+			ArrayList all = new ArrayList();
+			foreach (TreeNode n in nodes)
+			{
+				all.Add(n);
+				all.AddRange(Nodes(n.Nodes));
+			}
+			return all;
 		}
 
 		private void Paid(string emp, decimal amount)

@@ -339,12 +339,12 @@ namespace att.consume
 			{
 				if(this.dgMain.SelectedItems.Count>0)
 				{
-					// Builds "attrecordid in (5,9)" from selected ids 5 and 9: each id is followed
+					// Builds "chargerecordid in (5,9)" from selected ids 5 and 9: each id is followed
 					// by a comma, and the last comma becomes ")".
-					string condition="attrecordid in (";
+					string condition="chargerecordid in (";
 					for(int i=0;i<this.dgMain.SelectedItems.Count;i++)
 					{
-						object obj=this.dgMain.SelectedItems[i].GetRow().Cells["attrecordid"].Value;
+						object obj=this.dgMain.SelectedItems[i].GetRow().Cells["chargerecordid"].Value;
 						if(obj!=null)
 						{
 							condition=condition+obj+",";
