@@ -258,6 +258,10 @@ namespace Tests.consume
 			Assert.Equal("孙挂", lostrows[0]["employeename"]);
 			Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), lostrows[0]["replacedate"]);
 			Assert.Equal("已发卡", Users(emp)[0]["cardstatus"]);
+			// LostMainForm 删除记录
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			Assert.Equal("是否要删除选中的挂失记录？", Deleted(new global::att.consume.LostMainForm(), "lostcardid", lost.IDValue).Trim());
+			Assert.Equal(0, ABOFactory.BOFactory.GetLostCardBI().GetCountByCondition("employeeid='" + emp + "'"));
 		}
 
 		/// <summary>Runs a screen's step; the message boxes it shows are read and closed (Mono draws their text itself).</summary>
@@ -308,7 +312,7 @@ namespace Tests.consume
 		}
 
 		/// <summary>
-		/// 删除记录 on a consume main screen (ChargeMainForm) as it is done there: the test's department
+		/// 删除记录 on a consume main screen (ChargeMainForm, LostMainForm) as it is done there: the test's department
 		/// checked in the tree, the row whose key is id chosen in the grid, the button pressed and the question answered Yes.
 		/// </summary>
 		private string Deleted(Form form, string key, string id)

@@ -357,16 +357,16 @@ namespace att.consume
 			// with no rows selected; answering Yes then does nothing.
 			if(MessageBox.Show("是否要删除选中的挂失记录？","删除",MessageBoxButtons.YesNo)==DialogResult.Yes && dgMain.SelectedItems.Count >0)
 			{
-				string sCondition="attrecordid in (";
+				string sCondition="lostcardid in (";
 				for(int i=0;i<dgMain.SelectedItems.Count;i++)
 				{
-					object o=dgMain.SelectedItems[i].GetRow().Cells["attrecordid"].Value;
+					object o=dgMain.SelectedItems[i].GetRow().Cells["lostcardid"].Value;
 					if(o!=null)
 						sCondition+=o+",";
 				}
-				// LastIndexOf returns -1 when no selected row had a non-null attrecordid, so
+				// LastIndexOf returns -1 when no selected row had a non-null lostcardid, so
 				// nothing is deleted. Otherwise the trailing comma becomes the closing bracket,
-				// e.g. "attrecordid in (12,15," turns into "attrecordid in (12,15)".
+				// e.g. "lostcardid in (12,15," turns into "lostcardid in (12,15)".
 				int idx=sCondition.LastIndexOf(',');
 				if(idx>0)
 				{
