@@ -155,6 +155,35 @@ namespace Tests.consume
 				Assert.Equal(1, down.Count);
 				Assert.Equal(u["cardno"].ToString(), down[0]["cardno"].ToString());
 			}
+			// on the terminal: 张食 and a holder the program does not know; 李食 is not
+			DataRowView li = Users(null)[1];
+			DSAttUserInfo ds = new DSAttUserInfo();
+			DataRowView stranger = ds.t_attuserinfo.DefaultView.AddNew();
+			stranger["enrollno"] = (700000 + _card % 100000).ToString(); stranger["cardno"] = Card(9); stranger["employeename"] = "新食" + _id;
+			stranger.EndEdit();
+			Assert.True(zk.Connect());
+			Assert.True(zk.DeleteUserInfo(li["enrollno"].ToString(), li["cardno"].ToString()));
+			Assert.True(zk.UploadUserInfo(ds.t_attuserinfo.DefaultView));
+			zk.Disconnect();
+			// ConsumeUserInfoDownloadForm: the terminal chosen, 连接设备
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			global::att.consume.ConsumeUserInfoDownloadForm form = new global::att.consume.ConsumeUserInfoDownloadForm();
+			form.Show();
+			Janus.Windows.GridEX.GridEX machines = Field<Janus.Windows.GridEX.GridEX>(form, "dgMachine");
+			for (int i = 0; i < machines.RowCount; i++)
+				if (_zk.Equals(machines.GetRow(i).Cells["consumemachineid"].Value))
+					machines.Row = i;
+			Assert.Equal("", Answered(form, "btndownload_Click", null, EventArgs.Empty));
+			// 消费机未登记用户: 李食 chosen, 上传选中用户 (no new download asked)
+			DataView local = (DataView)Field<Janus.Windows.GridEX.GridEX>(form, "dgLocalUser").DataSource;
+			local.RowFilter = "employeeid='" + li["employeeid"] + "'";
+			local[0]["是否选中"] = true;
+			local[0].EndEdit();
+			local.RowFilter = "";
+			Assert.Contains("用户信息上传完成", Answered(form, "btnUploadLocalUser_Click", null, EventArgs.Empty));
+			down = ABOFactory.BOFactory.GetConsumeControl(_zk).DownloadUserInfo();
+			down.RowFilter = "enrollno='" + li["enrollno"] + "'";
+			Assert.Equal(1, down.Count);
 		}
 
 		/// <summary>充值退款管理 -> 充值处理 / 退款处理 opens ReadWriteCardForm: the issuer chosen, connected, the card read.</summary>

@@ -1052,11 +1052,7 @@ namespace att.consume
 						//考虑需要用户的指纹 
 						dvFinger = _attfingerprintbi.QueryByCondition(str);
 					}
-					// The control object is also a Form. It is shown while the upload runs.
-					Form frm = (System.Windows.Forms.Form)_machinecontrol;
-					frm.Show();
 					_machinecontrol.UploadUserInfo(dv, dvFinger);
-					frm.Hide();
 					if (MessageBox.Show("用户信息上传完成，是否重新下载用户信息？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{
 						DownloadUsers();
