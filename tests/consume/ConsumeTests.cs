@@ -184,6 +184,48 @@ namespace Tests.consume
 			down = ABOFactory.BOFactory.GetConsumeControl(_zk).DownloadUserInfo();
 			down.RowFilter = "enrollno='" + li["enrollno"] + "'";
 			Assert.Equal(1, down.Count);
+			// 消费机上的新用户: the stranger chosen, 下载用户信息 makes the employee and the user, whose amount starts at 0
+			DataView fresh = (DataView)Field<Janus.Windows.GridEX.GridEX>(form, "dgNewUserinfo").DataSource;
+			fresh.RowFilter = "enrollno='" + stranger["enrollno"] + "'";
+			fresh[0]["是否选中"] = true;
+			fresh[0].EndEdit();
+			fresh.RowFilter = "";
+			Assert.Contains("用户信息下载成功", Answered(form, "btnSave_Click", null, EventArgs.Empty));
+			DataView made = ABOFactory.BOFactory.GetAttUserInfoBI().QueryByCondition("enrollno='" + stranger["enrollno"] + "'");
+			Assert.Equal(1, made.Count);
+			string emp = made[0]["employeeid"].ToString();
+			_emps.Add(emp);
+			Assert.Equal("新食" + _id, made[0]["employeename"]);
+			Assert.Equal(0m, made[0]["amount"]);
+			// C5: the holder pays 4.0 at the BeldeVia terminal with the 10.0 on the card; 采集消费记录 keeps the card's balance
+			Paid(emp, 10);
+			IConsumeControl terminal = ABOFactory.BOFactory.GetConsumeControl(_beldevia);
+			Assert.True(terminal.Connect());
+			Assert.True(terminal.DeleteConsumeRecords());
+			Assert.True(terminal.UploadUserInfo(Users(emp)));
+			Assert.True(BeldeViaSwipe(6, Card(9), "20260107120000", 40));
+			Assert.Equal(1, terminal.DownloadConsumeRecords(_beldevia, true).Count);
+			terminal.Disconnect();
+			Assert.Contains("有1条有效记录", Collected());
+			DataView rec = ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("employeeid='" + emp + "'");
+			Assert.Equal(1, rec.Count);
+			Assert.Equal(4m, rec[0]["consumeamount"]);
+			Assert.Equal(6m, rec[0]["balance"]);
+		}
+
+		/// <summary>ConsumeRecordRetrieveForm 从本地采集数据 with the BeldeVia terminal checked, from its latest download (attdata/*-.xml).</summary>
+		private string Collected()
+		{
+			string[] files = Directory.GetFiles(Path.Combine(Directory.GetCurrentDirectory(), "attdata"), "*-.xml");
+			Array.Sort(files);
+			global::att.consume.ConsumeRecordRetrieveForm form = new global::att.consume.ConsumeRecordRetrieveForm();
+			form.Show();
+			CheckedListBox machines = Field<CheckedListBox>(form, "clbMachines");
+			for (int i = 0; i < machines.Items.Count; i++)
+				machines.SetItemChecked(i, ((DataRowView)machines.Items[i])["consumemachineid"].ToString() == _beldevia);
+			string texts = Answered(form, "RetrieveDataToXml", files[files.Length - 1]);
+			form.Close();
+			return texts;
 		}
 
 		/// <summary>充值退款管理 -> 充值处理 / 退款处理 opens ReadWriteCardForm: the issuer chosen, connected, the card read.</summary>

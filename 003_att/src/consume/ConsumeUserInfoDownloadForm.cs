@@ -651,6 +651,10 @@ namespace att.consume
 					// Table.Copy keeps the read-only flags set in DownloadUsers. Both id columns
 					// must be writable before ids are filled in below.
 					dvT.Table.Columns["attuserinfoid"].ReadOnly = false;
+					// A user made here starts with no money: collected records are taken off this amount.
+					dvT.Table.Columns["amount"].ReadOnly = false;
+					dvT[i]["amount"] = 0;
+					dvT[i].EndEdit();
 					//插入人事
 					DataView dvEmp = _employeebi.QuerySimpleByCondition("employeename='" + SqlText(dvT[i]["employeename"]) + "'");
 					// A name is matched only when exactly one staff record has it. With no match,
