@@ -364,6 +364,8 @@ namespace Tests.consume
 								texts += field.GetValue(f) + " ";
 						if (answer == DialogResult.None) f.Close(); else f.DialogResult = answer;
 					}
+					else if (f is etier.windows.ui.eTierQueryResultForm && f.Modal)
+						f.DialogResult = DialogResult.OK;   // a preview of rows (导入): confirmed
 			};
 			timer.Start();
 			try
@@ -448,11 +450,11 @@ namespace Tests.consume
 			// the same records again are not stored twice
 			Assert.Contains("有0条有效记录", Answered(form, "RetrieveDataToXml", files[files.Length - 1]));
 			form.Close();
-			// Excel: as ConsumeRecordImportForm.btnOK_Click reads it (etier IExcelAccess; 员工/消费日期/消费时间 mapped, other columns by field name)
+			// Excel报表导入 (ConsumeRecordImportForm): three swipes, 员工 / 消费日期 / 消费时间 / 消费金额 mapped by their names
 			string path = Path.Combine(Path.GetTempPath(), _id + ".xls");
 			HSSFWorkbook wb = new HSSFWorkbook();
 			ISheet sheet = wb.CreateSheet("Sheet1");
-			string[][] cells = { new string[] { "员工", "消费日期", "消费时间", "consumeamount" }, new string[] { a, "2026-01-05", "18:10", "8" }, new string[] { b, "2026-01-06", "07:20", "3.5" } };
+			string[][] cells = { new string[] { "员工", "消费日期", "消费时间", "消费金额" }, new string[] { a, "2026-01-05", "18:10", "8" }, new string[] { b, "2026-01-06", "07:20", "3.5" }, new string[] { b, "2026-01-06", "11:50", "6" } };
 			for (int i = 0; i < cells.Length; i++)
 			{
 				IRow row = sheet.CreateRow(i);
@@ -460,7 +462,6 @@ namespace Tests.consume
 					row.CreateCell(j).SetCellValue(cells[i][j]);
 			}
 			using (FileStream fs = File.Create(path)) wb.Write(fs);
-			// the sheet chosen in ConsumeRecordImportForm maps 员工 / 消费日期 / 消费时间 by their names
 			global::att.consume.ConsumeRecordImportForm import = new global::att.consume.ConsumeRecordImportForm();
 			import.Show();
 			Field<TextBox>(import, "txtReportPath").Text = path;
@@ -468,20 +469,18 @@ namespace Tests.consume
 			sheets.Items.Add("Sheet1$");
 			Assert.Equal("", Answered(delegate { sheets.SelectedIndex = 0; }));
 			DataView mapping = Field<DataView>(import, "_importFieldDV");
-			mapping.RowFilter = "导入的Excel属性='员工' and 对应的系统属性='employeeid'";
+			mapping.RowFilter = "导入的Excel属性='消费金额' and 对应的系统属性='consumeamount'";
 			Assert.Equal(1, mapping.Count);
+			// 员工对应列: 工号 (the test's employeeno is its employeeid); 导入 confirmed in the preview
+			Field<RadioButton>(import, "rbnumber").Checked = true;
+			Assert.Contains("导入成功", Answered(import, "btnOK_Click", null, EventArgs.Empty));
 			import.Close();
-			DataView excel = DBAccessFactory.GetExcelAccess(path).QueryDataView("select * from [Sheet1$]", "Sheet1$");
-			excel.Table.Columns.Add("employeeid", typeof(string));
-			excel.Table.Columns.Add("consumerecordid", typeof(int));
-			excel.Table.Columns["消费日期"].ColumnName = "consumedate";
-			excel.Table.Columns["消费时间"].ColumnName = "consumetime";
-			foreach (DataRowView r in excel)
-				r["employeeid"] = r["员工"];   // 员工对应列: 工号 (the test's employeeno is its employeeid)
-			Assert.True(ABOFactory.BOFactory.GetConsumeRecordBI().InsertRows(excel));
 			File.Delete(path);
 			DataView saved = ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("employeeid like '" + _id + "%'");
-			Assert.Equal(5, saved.Count);
+			Assert.Equal(6, saved.Count);
+			saved.RowFilter = "consumetime in ('18:10','07:20','11:50')";
+			saved.Sort = "consumeamount";
+			Assert.Equal(new decimal[] { 3.5m, 6m, 8m }, new decimal[] { (decimal)saved[0]["consumeamount"], (decimal)saved[1]["consumeamount"], (decimal)saved[2]["consumeamount"] });
 			Assert.Equal(22.5m, Users(a)[0]["amount"]);
 			Assert.Equal(22.5m, ((DataView)ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("cardno='" + Card(0) + "'"))[1]["balance"]);
 			// C6: ConsumeReportMainForm: sums by employee and day
@@ -493,7 +492,7 @@ namespace Tests.consume
 			report.Sort = "日期";
 			Assert.Equal(2, report.Count);
 			Assert.Equal(10m, Convert.ToDecimal(report[0]["消费金额"]));
-			Assert.Equal(3.5m, Convert.ToDecimal(report[1]["消费金额"]));
+			Assert.Equal(9.5m, Convert.ToDecimal(report[1]["消费金额"]));
 		}
 
 		[Fact]

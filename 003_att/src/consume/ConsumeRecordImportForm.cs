@@ -465,9 +465,13 @@ namespace att.consume
                     }
                     string timecolumn = rows[0][0].ToString();
                     // Renames the mapped file columns to the system field names so that InsertRows
-                    // finds consumedate and consumetime.
+                    // finds consumedate, consumetime and, where one is mapped, consumeamount.
                     dv.Table.Columns[datecolumn].ColumnName = "consumedate";
                     dv.Table.Columns[timecolumn].ColumnName = "consumetime";
+                    rows = _importFieldDV.Table.Select("对应的系统属性='consumeamount'");
+                    if ( rows.Length>0 ) {
+                        dv.Table.Columns[rows[0][0].ToString()].ColumnName = "consumeamount";
+                    }
                     // Every staff member is tried against every row. If two staff share a key, the
                     // one later in employeesdv wins. Writing employeeid does not change which rows
                     // the filter on empcolumn shows, so the inner loop stays stable.
