@@ -518,6 +518,16 @@ namespace Janus.Windows.GridEX
 			}
 		}
 
+		/// <summary>
+		/// As GridEX does, the row being edited is written to the data source when the grid loses the focus (a box
+		/// checked in the grid, then a button of the form pressed).
+		/// </summary>
+		protected override void OnLeave(EventArgs e)
+		{
+			UpdateData();
+			base.OnLeave(e);
+		}
+
 		protected override void OnSelectionChanged(EventArgs e)
 		{
 			base.OnSelectionChanged(e);
