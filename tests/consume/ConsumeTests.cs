@@ -44,7 +44,9 @@ namespace Tests.consume
 			_db = DBAccessFactory.GetDBAccess();
 			_id = "K" + DateTime.Now.Ticks.ToString().Substring(10);
 			_card = 3000000 + (int)(DateTime.Now.Ticks / 10000 % 1000000);
-			_db.ExecNonQuery("insert into u_department(deptid,deptname) values('" + _id + "','消费作业部')");
+			_db.ExecNonQuery("insert into u_department(deptid,deptname,parentdeptid) values('" + _id + "','消费作业部','1')");
+			// the department granted to the admin's position (权限管理), so the screens' department trees let it be checked
+			_db.ExecNonQuery("insert into t_privilege(privilegeid,deptpositionid,deptid) values('" + _id + "','ra1','" + _id + "')");
 			// C1: devices as ConsumeMachineConfigForm / IssueMachineConfigForm save them (register code typed: none)
 			_zk = Machine("1", "食堂中控", "TCP/IP", "127.0.0.1", "4391", SDKType.ZKATTCONSUMESDK);
 			_beldevia = Machine("1", "食堂依时利", "RS232/RS485", "6", null, SDKType.BELDEVIACONSUMESDK);
@@ -102,6 +104,7 @@ namespace Tests.consume
 			foreach (string m in _machines)
 				_db.ExecNonQuery("delete from t_consumemachine where consumemachineid='" + m + "'");
 			_db.ExecNonQuery("delete from t_issuemachine where issuemachineid='" + _issuer + "'");
+			_db.ExecNonQuery("delete from t_privilege where privilegeid='" + _id + "'");
 			_db.ExecNonQuery("delete from u_department where deptid='" + _id + "'");
 		}
 
@@ -117,6 +120,16 @@ namespace Tests.consume
 			Assert.True(beldevia.Connect());
 			Assert.Equal("STANDIN-COM6", beldevia.GetSerialNumber());
 			beldevia.Disconnect();
+			// ConsumeMachineConfigForm: 连接 then 取得设备信息 shows the terminal's clock
+			global::att.consume.ConsumeMachineConfigForm form = new global::att.consume.ConsumeMachineConfigForm();
+			form.IDValue = _beldevia;
+			form.Show();
+			Assert.Equal("", Answered(form, "btnConnect_Click", null, EventArgs.Empty));
+			Assert.Equal("", Answered(form, "btnGetInfo_Click", null, EventArgs.Empty));
+			string info = Field<TextBox>(form, "txtDeviceinfo").Text;
+			form.Close();
+			DateTime shown = DateTime.Parse(info.Substring(info.IndexOf("消费机时间：") + 6, 19));
+			Assert.True(Math.Abs((shown - DateTime.Now).TotalSeconds) < 60, info);
 			IIssueControl issuer = ABOFactory.BOFactory.GetIssueControl(_issuer);
 			Assert.True(issuer.Connect());
 			Assert.NotNull(issuer.GetMachineSpec());
@@ -142,6 +155,77 @@ namespace Tests.consume
 				Assert.Equal(1, down.Count);
 				Assert.Equal(u["cardno"].ToString(), down[0]["cardno"].ToString());
 			}
+			// on the terminal: 张食 and a holder the program does not know; 李食 is not
+			DataRowView li = Users(null)[1];
+			DSAttUserInfo ds = new DSAttUserInfo();
+			DataRowView stranger = ds.t_attuserinfo.DefaultView.AddNew();
+			stranger["enrollno"] = (700000 + _card % 100000).ToString(); stranger["cardno"] = Card(9); stranger["employeename"] = "新食" + _id;
+			stranger.EndEdit();
+			Assert.True(zk.Connect());
+			Assert.True(zk.DeleteUserInfo(li["enrollno"].ToString(), li["cardno"].ToString()));
+			Assert.True(zk.UploadUserInfo(ds.t_attuserinfo.DefaultView));
+			zk.Disconnect();
+			// ConsumeUserInfoDownloadForm: the terminal chosen, 连接设备
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			global::att.consume.ConsumeUserInfoDownloadForm form = new global::att.consume.ConsumeUserInfoDownloadForm();
+			form.Show();
+			Janus.Windows.GridEX.GridEX machines = Field<Janus.Windows.GridEX.GridEX>(form, "dgMachine");
+			for (int i = 0; i < machines.RowCount; i++)
+				if (_zk.Equals(machines.GetRow(i).Cells["consumemachineid"].Value))
+					machines.Row = i;
+			Assert.Equal("", Answered(form, "btndownload_Click", null, EventArgs.Empty));
+			// 消费机未登记用户: 李食 chosen, 上传选中用户 (no new download asked)
+			DataView local = (DataView)Field<Janus.Windows.GridEX.GridEX>(form, "dgLocalUser").DataSource;
+			local.RowFilter = "employeeid='" + li["employeeid"] + "'";
+			local[0]["是否选中"] = true;
+			local[0].EndEdit();
+			local.RowFilter = "";
+			Assert.Contains("用户信息上传完成", Answered(form, "btnUploadLocalUser_Click", null, EventArgs.Empty));
+			down = ABOFactory.BOFactory.GetConsumeControl(_zk).DownloadUserInfo();
+			down.RowFilter = "enrollno='" + li["enrollno"] + "'";
+			Assert.Equal(1, down.Count);
+			// 消费机上的新用户: the stranger chosen, 下载用户信息 makes the employee and the user, whose amount starts at 0
+			DataView fresh = (DataView)Field<Janus.Windows.GridEX.GridEX>(form, "dgNewUserinfo").DataSource;
+			fresh.RowFilter = "enrollno='" + stranger["enrollno"] + "'";
+			fresh[0]["是否选中"] = true;
+			fresh[0].EndEdit();
+			fresh.RowFilter = "";
+			Assert.Contains("用户信息下载成功", Answered(form, "btnSave_Click", null, EventArgs.Empty));
+			DataView made = ABOFactory.BOFactory.GetAttUserInfoBI().QueryByCondition("enrollno='" + stranger["enrollno"] + "'");
+			Assert.Equal(1, made.Count);
+			string emp = made[0]["employeeid"].ToString();
+			_emps.Add(emp);
+			Assert.Equal("新食" + _id, made[0]["employeename"]);
+			Assert.Equal(0m, made[0]["amount"]);
+			// C5: the holder pays 4.0 at the BeldeVia terminal with the 10.0 on the card; 采集消费记录 keeps the card's balance
+			Paid(emp, 10);
+			IConsumeControl terminal = ABOFactory.BOFactory.GetConsumeControl(_beldevia);
+			Assert.True(terminal.Connect());
+			Assert.True(terminal.DeleteConsumeRecords());
+			Assert.True(terminal.UploadUserInfo(Users(emp)));
+			Assert.True(BeldeViaSwipe(6, Card(9), "20260107120000", 40));
+			Assert.Equal(1, terminal.DownloadConsumeRecords(_beldevia, true).Count);
+			terminal.Disconnect();
+			Assert.Contains("有1条有效记录", Collected());
+			DataView rec = ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("employeeid='" + emp + "'");
+			Assert.Equal(1, rec.Count);
+			Assert.Equal(4m, rec[0]["consumeamount"]);
+			Assert.Equal(6m, rec[0]["balance"]);
+		}
+
+		/// <summary>ConsumeRecordRetrieveForm 从本地采集数据 with the BeldeVia terminal checked, from its latest download (attdata/*-.xml).</summary>
+		private string Collected()
+		{
+			string[] files = Directory.GetFiles(Path.Combine(Directory.GetCurrentDirectory(), "attdata"), "*-.xml");
+			Array.Sort(files);
+			global::att.consume.ConsumeRecordRetrieveForm form = new global::att.consume.ConsumeRecordRetrieveForm();
+			form.Show();
+			CheckedListBox machines = Field<CheckedListBox>(form, "clbMachines");
+			for (int i = 0; i < machines.Items.Count; i++)
+				machines.SetItemChecked(i, ((DataRowView)machines.Items[i])["consumemachineid"].ToString() == _beldevia);
+			string texts = Answered(form, "RetrieveDataToXml", files[files.Length - 1]);
+			form.Close();
+			return texts;
 		}
 
 		/// <summary>充值退款管理 -> 充值处理 / 退款处理 opens ReadWriteCardForm: the issuer chosen, connected, the card read.</summary>
@@ -183,6 +267,20 @@ namespace Tests.consume
 			Assert.Equal(-12.5m, rows[1]["chargeamount"]);
 			Assert.Equal(37.5m, rows[1]["newbalance"]);
 			Assert.Equal(37.5m, Users(emp)[0]["amount"]);
+			// 名称: the card issuer they were made at, also where a consumption machine has the issuer's id
+			if (_db.QueryOneRecord("select consumemachineid from t_consumemachine where consumemachineid='" + _issuer + "'") == null)
+			{
+				_db.ExecNonQuery("insert into t_consumemachine(consumemachineid,machinename) values('" + _issuer + "','同号消费机')");
+				_machines.Add(_issuer);
+			}
+			rows = ABOFactory.BOFactory.GetChargeRecordBI().QueryByCondition("employeeid='" + emp + "' order by newbalance desc");
+			Assert.Equal("发卡机" + _id, rows[0]["machinename"]);
+			// ChargeMainForm 删除记录: the refund goes, the top-up stays
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			Assert.Equal("是否要删除选中的充值或退款记录？", Deleted(new global::att.consume.ChargeMainForm(), "chargerecordid", rows[1]["chargerecordid"].ToString()).Trim());
+			rows = ABOFactory.BOFactory.GetChargeRecordBI().QueryByCondition("employeeid='" + emp + "'");
+			Assert.Equal(1, rows.Count);
+			Assert.Equal("充值", rows[0]["chargetype"]);
 		}
 
 		[Fact]
@@ -231,6 +329,10 @@ namespace Tests.consume
 			Assert.Equal("孙挂", lostrows[0]["employeename"]);
 			Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), lostrows[0]["replacedate"]);
 			Assert.Equal("已发卡", Users(emp)[0]["cardstatus"]);
+			// LostMainForm 删除记录
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			Assert.Equal("是否要删除选中的挂失记录？", Deleted(new global::att.consume.LostMainForm(), "lostcardid", lost.IDValue).Trim());
+			Assert.Equal(0, ABOFactory.BOFactory.GetLostCardBI().GetCountByCondition("employeeid='" + emp + "'"));
 		}
 
 		/// <summary>Runs a screen's step; the message boxes it shows are read and closed (Mono draws their text itself).</summary>
@@ -243,6 +345,12 @@ namespace Tests.consume
 
 		private static string Answered(Action step)
 		{
+			return Answered(step, DialogResult.None);
+		}
+
+		/// <summary>As above; a question is answered with answer (None: closed).</summary>
+		private static string Answered(Action step, DialogResult answer)
+		{
 			string texts = "";
 			Timer timer = new Timer();
 			timer.Interval = 100;
@@ -254,8 +362,10 @@ namespace Tests.consume
 						foreach (FieldInfo field in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
 							if (field.FieldType == typeof(string))
 								texts += field.GetValue(f) + " ";
-						f.Close();
+						if (answer == DialogResult.None) f.Close(); else f.DialogResult = answer;
 					}
+					else if (f is etier.windows.ui.eTierQueryResultForm && f.Modal)
+						f.DialogResult = DialogResult.OK;   // a preview of rows (导入): confirmed
 			};
 			timer.Start();
 			try
@@ -272,6 +382,38 @@ namespace Tests.consume
 		private static T Field<T>(Form form, string name)
 		{
 			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+		}
+
+		/// <summary>
+		/// 删除记录 on a consume main screen (ChargeMainForm, LostMainForm) as it is done there: the test's department
+		/// checked in the tree, the row whose key is id chosen in the grid, the button pressed and the question answered Yes.
+		/// </summary>
+		private string Deleted(Form form, string key, string id)
+		{
+			form.Show();
+			foreach (TreeNode n in Nodes(Field<TreeView>(form, "tvDept").Nodes))
+				n.Checked = ((etier.windows.ui.DBTreeNode)n).IDValue == _id;
+			Janus.Windows.GridEX.GridEX grid = Field<Janus.Windows.GridEX.GridEX>(form, "dgMain");
+			grid.SelectedItems.Clear();
+			for (int i = 0; i < grid.RowCount; i++)
+				if (id.Equals(grid.GetRow(i).Cells[key].Value))
+					grid.SelectedItems.Add(i);
+			Assert.Equal(1, grid.SelectedItems.Count);
+			ToolBarButton delete = Field<ToolBarButton>(form, "tbbdeleterecord");
+			string texts = Answered(delegate { form.GetType().GetMethod("toolBar2_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new ToolBarButtonClickEventArgs(delete) }); }, DialogResult.Yes);
+			form.Close();
+			return texts;
+		}
+
+		private static ArrayList Nodes(TreeNodeCollection nodes)
+		{
+			ArrayList all = new ArrayList();
+			foreach (TreeNode n in nodes)
+			{
+				all.Add(n);
+				all.AddRange(Nodes(n.Nodes));
+			}
+			return all;
 		}
 
 		private void Paid(string emp, decimal amount)
@@ -307,11 +449,11 @@ namespace Tests.consume
 			// the same records again are not stored twice
 			Assert.Contains("有0条有效记录", Answered(form, "RetrieveDataToXml", files[files.Length - 1]));
 			form.Close();
-			// Excel: as ConsumeRecordImportForm.btnOK_Click reads it (etier IExcelAccess; 员工/消费日期/消费时间 mapped, other columns by field name)
+			// Excel报表导入 (ConsumeRecordImportForm): three swipes, 员工 / 消费日期 / 消费时间 / 消费金额 mapped by their names
 			string path = Path.Combine(Path.GetTempPath(), _id + ".xls");
 			HSSFWorkbook wb = new HSSFWorkbook();
 			ISheet sheet = wb.CreateSheet("Sheet1");
-			string[][] cells = { new string[] { "员工", "消费日期", "消费时间", "consumeamount" }, new string[] { a, "2026-01-05", "18:10", "8" }, new string[] { b, "2026-01-06", "07:20", "3.5" } };
+			string[][] cells = { new string[] { "员工", "消费日期", "消费时间", "消费金额" }, new string[] { a, "2026-01-05", "18:10", "8" }, new string[] { b, "2026-01-06", "07:20", "3.5" }, new string[] { b, "2026-01-06", "11:50", "6" } };
 			for (int i = 0; i < cells.Length; i++)
 			{
 				IRow row = sheet.CreateRow(i);
@@ -319,7 +461,6 @@ namespace Tests.consume
 					row.CreateCell(j).SetCellValue(cells[i][j]);
 			}
 			using (FileStream fs = File.Create(path)) wb.Write(fs);
-			// the sheet chosen in ConsumeRecordImportForm maps 员工 / 消费日期 / 消费时间 by their names
 			global::att.consume.ConsumeRecordImportForm import = new global::att.consume.ConsumeRecordImportForm();
 			import.Show();
 			Field<TextBox>(import, "txtReportPath").Text = path;
@@ -327,20 +468,18 @@ namespace Tests.consume
 			sheets.Items.Add("Sheet1$");
 			Assert.Equal("", Answered(delegate { sheets.SelectedIndex = 0; }));
 			DataView mapping = Field<DataView>(import, "_importFieldDV");
-			mapping.RowFilter = "导入的Excel属性='员工' and 对应的系统属性='employeeid'";
+			mapping.RowFilter = "导入的Excel属性='消费金额' and 对应的系统属性='consumeamount'";
 			Assert.Equal(1, mapping.Count);
+			// 员工对应列: 工号 (the test's employeeno is its employeeid); 导入 confirmed in the preview
+			Field<RadioButton>(import, "rbnumber").Checked = true;
+			Assert.Contains("导入成功", Answered(import, "btnOK_Click", null, EventArgs.Empty));
 			import.Close();
-			DataView excel = DBAccessFactory.GetExcelAccess(path).QueryDataView("select * from [Sheet1$]", "Sheet1$");
-			excel.Table.Columns.Add("employeeid", typeof(string));
-			excel.Table.Columns.Add("consumerecordid", typeof(int));
-			excel.Table.Columns["消费日期"].ColumnName = "consumedate";
-			excel.Table.Columns["消费时间"].ColumnName = "consumetime";
-			foreach (DataRowView r in excel)
-				r["employeeid"] = r["员工"];   // 员工对应列: 工号 (the test's employeeno is its employeeid)
-			Assert.True(ABOFactory.BOFactory.GetConsumeRecordBI().InsertRows(excel));
 			File.Delete(path);
 			DataView saved = ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("employeeid like '" + _id + "%'");
-			Assert.Equal(5, saved.Count);
+			Assert.Equal(6, saved.Count);
+			saved.RowFilter = "consumetime in ('18:10','07:20','11:50')";
+			saved.Sort = "consumeamount";
+			Assert.Equal(new decimal[] { 3.5m, 6m, 8m }, new decimal[] { (decimal)saved[0]["consumeamount"], (decimal)saved[1]["consumeamount"], (decimal)saved[2]["consumeamount"] });
 			Assert.Equal(22.5m, Users(a)[0]["amount"]);
 			Assert.Equal(22.5m, ((DataView)ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("cardno='" + Card(0) + "'"))[1]["balance"]);
 			// C6: ConsumeReportMainForm: sums by employee and day
@@ -352,7 +491,7 @@ namespace Tests.consume
 			report.Sort = "日期";
 			Assert.Equal(2, report.Count);
 			Assert.Equal(10m, Convert.ToDecimal(report[0]["消费金额"]));
-			Assert.Equal(3.5m, Convert.ToDecimal(report[1]["消费金额"]));
+			Assert.Equal(9.5m, Convert.ToDecimal(report[1]["消费金额"]));
 		}
 
 		[Fact]
