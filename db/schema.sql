@@ -1103,6 +1103,21 @@ CREATE TABLE `t_customercolumn_workexperience` (
   PRIMARY KEY (`customercolumn_workexperienceid`)
 );
 
+CREATE TABLE `t_custometable1` (
+  `custometable1id` varchar(255) NOT NULL,
+  PRIMARY KEY (`custometable1id`)
+);
+
+CREATE TABLE `t_custometable2` (
+  `custometable2id` varchar(255) NOT NULL,
+  PRIMARY KEY (`custometable2id`)
+);
+
+CREATE TABLE `t_custometable3` (
+  `custometable3id` varchar(255) NOT NULL,
+  PRIMARY KEY (`custometable3id`)
+);
+
 CREATE TABLE `t_dailyreportitem` (
   `dayreportitemid` varchar(255) NOT NULL,
   `itemname` varchar(255) NULL,

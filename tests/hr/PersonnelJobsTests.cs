@@ -292,6 +292,48 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H10: 基础信息设置 > 自定义功能2 (CustomTableMainUI on t_custometable2) lists its table, and rows typed
+		/// in a column added to it are kept by 保存修改.
+		/// </summary>
+		[Fact]
+		public void CustomFunctionTableKeepsTheRowsSaved()
+		{
+			string column = "H10项" + DateTime.Now.Ticks.ToString().Substring(12);
+			HumanResource.CustomTableMainUI form = new HumanResource.CustomTableMainUI();
+			form.ModuleName = HumanResource.Util.ModuleNames.CUSTOMTABLE2;
+			form.TableName = HumanResource.Util.ParamName.CUSTOMTABLE2;
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			CustomTableBI bi = (CustomTableBI)typeof(HumanResource.CustomTableMainUI).GetField("_custombi", flags).GetValue(form);
+			string error = null;
+			bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+			try
+			{
+				Assert.True(bi.ADDColumn(column, "字符串类型", null), error);
+				form.Show();
+				typeof(HumanResource.CustomTableMainUI).GetMethod("btnQuery_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)typeof(HumanResource.CustomTableMainUI).GetField("dgMain", flags).GetValue(form);
+				DataView dv = (DataView)grid.DataSource;
+				Assert.True(dv != null, error);
+				foreach (string value in new[] { "甲", "乙" })
+				{
+					DataRowView row = dv.AddNew();
+					row[column] = value;
+					row.EndEdit();
+				}
+				Assert.Equal(new[] { "更新成功！" }, Tests.system.Dialogs.Answer(() => typeof(HumanResource.CustomTableMainUI).GetMethod("Save", flags).Invoke(form, null)));
+				DataView saved = Db.QueryDataView("select custometable2id,[" + column + "] from t_custometable2 where [" + column + "] is not null order by [" + column + "]", "t");
+				Assert.Equal(new object[] { "乙", "甲" }, new[] { saved[0][column], saved[1][column] });
+				Assert.NotEqual(saved[0]["custometable2id"], saved[1]["custometable2id"]);
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_custometable2 where [" + column + "] is not null");
+				bi.DeleteColumn(column);
+			}
+		}
+
+		/// <summary>
 		/// H1: 删除员工 (EmployeeBI.DeleteByIDs for the selected rows) removes the employees from the list query.
 		/// </summary>
 		[Fact]
