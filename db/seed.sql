@@ -626,3 +626,8 @@ INSERT INTO s_querynode(querynodeid,queryname,querynodename,tablename,fieldname,
   ('fq2','家庭关系查询','成员姓名','v_familymember','membername','字符串类型',NULL,'','是'),
   ('fq3','家庭关系查询','关系','v_familymember','relationship','字符串类型',NULL,'','是'),
   ('fq4','家庭关系查询','出生日期','v_familymember','birthday','日期类型',NULL,'','是');
+-- H13: the query nodes of EmployeeInfoUI's tree (QueryName "员工信息查询"): the department and employee dialogs, by type name
+-- (eTierQueryTreeView.AddQueryNode creates querydialog with Type.GetType, so the assembly is named).
+INSERT INTO s_querynode(querynodeid,queryname,querynodename,tablename,fieldname,fieldtype,kindname,querydialog,isvisible) VALUES
+  ('eq1','员工信息查询','按部门','v_employeex','deptid','字符串类型',NULL,'HumanResource.DeptQueryForm,HumanResourceUI','是'),
+  ('eq2','员工信息查询','按员工','v_employeex','employeeid','字符串类型',NULL,'HumanResource.EmployeeQueryForm,HumanResourceUI','是');

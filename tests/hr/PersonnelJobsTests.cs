@@ -334,6 +334,79 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H13: 员工基本信息's query tree (EmployeeInfoUI, 员工信息查询) opens DeptQueryForm from 按部门 and EmployeeQueryForm
+		/// (with the employee picker) from 按员工, and 查询 lists the employees of the department or the employee chosen.
+		/// </summary>
+		[Fact]
+		public void QueryTreeFiltersTheEmployeeListByTheDepartmentOrEmployeeChosen()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string no = "H13" + DateTime.Now.Ticks.ToString().Substring(10);
+			etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+			dept.DEPTNAME = "H13部门" + no;
+			dept.PARENTDEPTID = "1";
+			Assert.True(dept.Insert());
+			string deptid = dept.DEPTID;
+			Db.ExecNonQuery("insert into t_privilege(privilegeid,deptpositionid,deptid) values ('" + no + "','ra1','" + deptid + "')");
+			string[] ids = { NewEmployee(no + "a", deptid), NewEmployee(no + "b", "1") };
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			HumanResource.EmployeeInfoUI form = new HumanResource.EmployeeInfoUI();
+			try
+			{
+				form.Show();
+				HumanResource.common.QueryTreeView tree = (HumanResource.common.QueryTreeView)typeof(HumanResource.EmployeeInfoUI).GetField("treeQuery", flags).GetValue(form);
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)typeof(HumanResource.EmployeeInfoUI).GetField("dgMain", flags).GetValue(form);
+				etier.windows.ui.eTierQueryTreeNode byDept = null, byEmployee = null;
+				foreach (etier.windows.ui.eTierQueryTreeNode n in tree.Nodes[0].Nodes)
+				{
+					if (n.Text == "按部门") byDept = n;
+					if (n.Text == "按员工") byEmployee = n;
+				}
+				((System.Windows.Forms.TreeView)typeof(HumanResource.EmployeeInfoUI).GetField("treeDept", flags).GetValue(form)).Nodes[0].Checked = true;
+				Assert.NotNull(byDept);
+				Assert.NotNull(byEmployee);
+				Type opened = null;
+				Tests.system.Dialogs.Answer(() => tree.AddQueryNode(byDept), delegate (System.Windows.Forms.Form f)
+				{
+					opened = f.GetType();
+					HumanResource.common.PrivilegeDeptTreeView depts = (HumanResource.common.PrivilegeDeptTreeView)f.Controls.Find("treeView1", true)[0];
+					foreach (System.Windows.Forms.TreeNode n in depts.Nodes[0].Nodes)
+						if (n.Text == "H13部门" + no) depts.SelectedNode = n;
+					((System.Windows.Forms.Button)f.Controls.Find("button1", true)[0]).PerformClick();
+				});
+				Assert.Equal(typeof(HumanResource.DeptQueryForm), opened);
+				typeof(HumanResource.EmployeeInfoUI).GetMethod("btnQuery_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+				DataView shown = (DataView)grid.DataSource;
+				Assert.Equal(new object[] { no + "a" }, Array.ConvertAll(shown.Table.Select(), r => r["employeeno"]));
+
+				byDept.Nodes[0].Checked = false;
+				Tests.system.Dialogs.Answer(() => tree.AddQueryNode(byEmployee), delegate (System.Windows.Forms.Form dialog)
+				{
+					System.Windows.Forms.Form f = null;
+					foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
+						if (open is HumanResource.SelectEmployeeForm) f = open;
+					if (f == null) return;
+					((System.Windows.Forms.CheckBox)f.Controls.Find("chbSelectAll", true)[0]).Checked = false;
+					DataView rows = (DataView)((System.Windows.Forms.DataGridView)f.Controls.Find("dgEmployee", true)[0]).DataSource;
+					rows.RowFilter = "工号='" + no + "b'";
+					rows[0]["选择"] = true;
+					((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+				});
+				typeof(HumanResource.EmployeeInfoUI).GetMethod("btnQuery_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+				shown = (DataView)grid.DataSource;
+				Assert.Equal(new object[] { no + "b" }, Array.ConvertAll(shown.Table.Select(), r => r["employeeno"]));
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_employee where employeeno like '" + no + "%'");
+				Db.ExecNonQuery("delete from t_privilege where privilegeid='" + no + "'");
+				Db.ExecNonQuery("delete from u_department where deptid='" + deptid + "'");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + deptid + "'");
+			}
+		}
+
+		/// <summary>
 		/// H1: 删除员工 (EmployeeBI.DeleteByIDs for the selected rows) removes the employees from the list query.
 		/// </summary>
 		[Fact]
