@@ -21,8 +21,12 @@ namespace HumanResource
 			AddScreen(SubSystems.OrgFramework, ModuleNames.CompanyDutyInfo, delegate { return new PositionConfigForm(); }, true);
 			AddScreen(SubSystems.OrgFramework, ModuleNames.DeptInfo, delegate
 			{
+				SelectDepartmentForm dept = new SelectDepartmentForm();
+				dept.DeptID = etier.business.util.Department.ROOTID;
+				if (dept.ShowDialog(this) != DialogResult.OK)
+					return null;
 				DeptPositionModifyForm form = new DeptPositionModifyForm();
-				form.DeptID = etier.business.util.Department.ROOTID;
+				form.DeptID = dept.DeptID;
 				return form;
 			}, true);
 			AddScreen(SubSystems.OrgFramework, "组织结构图", delegate { return new OrgChartForm(); }, false);

@@ -407,6 +407,54 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H13: 组织结构管理 > 部门结构信息 asks for the department first (SelectDepartmentForm) and opens
+		/// DeptPositionModifyForm for the one chosen; cancelled, it opens nothing.
+		/// </summary>
+		[Fact]
+		public void DepartmentPositionsOpenForTheDepartmentChosen()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+			dept.DEPTNAME = "H13部门" + DateTime.Now.Ticks.ToString().Substring(10);
+			dept.PARENTDEPTID = "1";
+			Assert.True(dept.Insert());
+			string deptid = dept.DEPTID;
+			HumanResource.MainForm main = new HumanResource.MainForm();
+			try
+			{
+				main.Show();
+				HumanResource.MainForm.Screen screen = null;
+				foreach (HumanResource.MainForm.Screen s in main.Screens)
+					if (s.Module == HumanResource.Util.ModuleNames.DeptInfo) screen = s;
+				string[] shown = null;
+				Tests.system.Dialogs.Answer(() => main.OpenScreen(screen), delegate (System.Windows.Forms.Form f)
+				{
+					if (f is HumanResource.SelectDepartmentForm)
+					{
+						((HumanResource.common.PrivilegeDeptTreeView)f.Controls.Find("treeDept", true)[0]).SelectedID = deptid;
+						((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+					}
+					else
+					{
+						shown = new[] { f.GetType().Name, f.Controls.Find("txtDeptID", true)[0].Text, f.Controls.Find("txtDeptName", true)[0].Text };
+						f.Close();
+					}
+				});
+				Assert.Equal(new[] { "DeptPositionModifyForm", deptid, dept.DEPTNAME }, shown);
+
+				System.Windows.Forms.Form opened = null;
+				Tests.system.Dialogs.Answer(() => opened = main.OpenScreen(screen), f => f.Close());
+				Assert.Null(opened);
+			}
+			finally
+			{
+				main.Close();
+				Db.ExecNonQuery("delete from u_department where deptid='" + deptid + "'");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + deptid + "'");
+			}
+		}
+
+		/// <summary>
 		/// H1: 删除员工 (EmployeeBI.DeleteByIDs for the selected rows) removes the employees from the list query.
 		/// </summary>
 		[Fact]

@@ -38,6 +38,12 @@ namespace Tests.ui
 					{
 						if (f == main || f.MdiParent == main || f.Modal && ticks < 5 && f.GetType().Namespace != "System.Windows.Forms")
 							continue;
+						// a screen that asks for its department first: take the one offered
+						if (f is SelectDepartmentForm)
+						{
+							((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+							continue;
+						}
 						// a screen that offers a selection first tells that there is nothing to select: not an error
 						string text = MessageText(f);
 						if (f.GetType().Namespace == "System.Windows.Forms" && text.IndexOf(NOTHINGTOSELECT) < 0)
