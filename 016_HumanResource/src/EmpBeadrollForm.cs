@@ -118,7 +118,7 @@ namespace HumanResource
 		{
 			try
 			{
-				string rptfilepath = Application.StartupPath+@"\report";//加载文件路径
+				string rptfilepath = Application.StartupPath+"/report";//加载文件路径
 				// Looks for report files in the report subfolder, or in the startup folder when
 				// that subfolder is absent.
 				if(!System.IO.Directory.Exists(rptfilepath))
@@ -130,16 +130,16 @@ namespace HumanResource
 				switch(this.reptype.ToString())
 				{
 					case "1":
-					rptfilepath+=@"\EmployeeBeadroll.rpt";
+					rptfilepath+="/EmployeeBeadroll.rpt";
 						break;
 					case "2":
-						rptfilepath+=@"\EmployeeBeadroll4.rpt";
+						rptfilepath+="/EmployeeBeadroll4.rpt";
 						break;
 					case "3":
-						rptfilepath+=@"\EmployeeBeadroll3.rpt";
+						rptfilepath+="/EmployeeBeadroll3.rpt";
 						break;
 
-					default:rptfilepath+=@"\EmployeeBeadroll.rpt";
+					default:rptfilepath+="/EmployeeBeadroll.rpt";
 						break;
 				}
 				if(!System.IO.File.Exists(rptfilepath))

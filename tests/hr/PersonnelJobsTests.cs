@@ -455,6 +455,19 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H15: 职员工名册报表 (EmpBeadrollForm) loads its three layouts from the report folder beside hr.exe
+		/// (Application.StartupPath + "/report"), which every output referencing HumanResourceUI gets, this one's too.
+		/// </summary>
+		[Fact]
+		public void EmployeeRosterLayoutsShipInTheProgramsReportFolder()
+		{
+			string report = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "report");
+			Assert.True(File.Exists(Path.Combine(report, "EmployeeInfo.rpt")), report);
+			foreach (string layout in new[] { "EmployeeBeadroll.rpt", "EmployeeBeadroll3.rpt", "EmployeeBeadroll4.rpt" })
+				Assert.True(File.Exists(Path.Combine(report, layout)), layout);
+		}
+
+		/// <summary>
 		/// H1: 删除员工 (EmployeeBI.DeleteByIDs for the selected rows) removes the employees from the list query.
 		/// </summary>
 		[Fact]
