@@ -220,7 +220,7 @@ namespace HumanResource
 				for (int i = 0; i < dv.Count; i++)
 				{
 					_table.Rows.Add(new object[] {_isselectall, Value(dv[i], "employeeid"), Value(dv[i], "employeeno"),
-						Value(dv[i], "employeename"), Value(dv[i], "deptname"), Value(dv[i], "positionname")});
+						Value(dv[i], "employeename"), Value(dv[i], "部门名称"), Value(dv[i], "positionname")});
 				}
 			}
 			dgEmployee.DataSource = _table.DefaultView;

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using etier.db;
 using etier.report;
 using etier.util.system;
@@ -216,6 +217,42 @@ namespace Tests.hr
 			{
 				Db.ExecNonQuery("delete from t_transfer where employeeid='" + empid + "'");
 				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
+
+		/// <summary>
+		/// H5/H6: the employee picker of the transfer and contract dialogs (SelectEmployeeForm) shows each employee's
+		/// department, and 查找 by the department's name lists its employees.
+		/// </summary>
+		[Fact]
+		public void EmployeePickerShowsAndFindsByTheDepartment()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string no = "H5" + DateTime.Now.Ticks.ToString().Substring(10);
+			etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+			dept.DEPTNAME = "H5部门" + no;
+			dept.PARENTDEPTID = "1";
+			Assert.True(dept.Insert());
+			string deptid = dept.DEPTID;
+			Db.ExecNonQuery("insert into t_privilege(privilegeid,deptpositionid,deptid) values ('" + no + "','ra1','" + deptid + "')");
+			NewEmployee(no, deptid);
+			HumanResource.SelectEmployeeForm form = new HumanResource.SelectEmployeeForm();
+			try
+			{
+				form.Show();
+				DataView rows = (DataView)((System.Windows.Forms.DataGridView)form.Controls.Find("dgEmployee", true)[0]).DataSource;
+				Assert.Equal(dept.DEPTNAME, Assert.Single(rows.Table.Select("工号='" + no + "'"))["部门"]);
+				form.Controls.Find("txtSearch", true)[0].Text = dept.DEPTNAME;
+				((System.Windows.Forms.Button)form.Controls.Find("btnSearch", true)[0]).PerformClick();
+				Assert.Equal(new object[] { no }, new[] { Assert.Single(rows.Cast<DataRowView>())["工号"] });
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_employee where employeeno='" + no + "'");
+				Db.ExecNonQuery("delete from t_privilege where privilegeid='" + no + "'");
+				Db.ExecNonQuery("delete from u_department where deptid='" + deptid + "'");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + deptid + "'");
 			}
 		}
 
