@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using etier.db;
 using etier.report;
 using etier.util.system;
@@ -220,6 +221,42 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H5/H6: the employee picker of the transfer and contract dialogs (SelectEmployeeForm) shows each employee's
+		/// department, and 查找 by the department's name lists its employees.
+		/// </summary>
+		[Fact]
+		public void EmployeePickerShowsAndFindsByTheDepartment()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string no = "H5" + DateTime.Now.Ticks.ToString().Substring(10);
+			etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+			dept.DEPTNAME = "H5部门" + no;
+			dept.PARENTDEPTID = "1";
+			Assert.True(dept.Insert());
+			string deptid = dept.DEPTID;
+			Db.ExecNonQuery("insert into t_privilege(privilegeid,deptpositionid,deptid) values ('" + no + "','ra1','" + deptid + "')");
+			NewEmployee(no, deptid);
+			HumanResource.SelectEmployeeForm form = new HumanResource.SelectEmployeeForm();
+			try
+			{
+				form.Show();
+				DataView rows = (DataView)((System.Windows.Forms.DataGridView)form.Controls.Find("dgEmployee", true)[0]).DataSource;
+				Assert.Equal(dept.DEPTNAME, Assert.Single(rows.Table.Select("工号='" + no + "'"))["部门"]);
+				form.Controls.Find("txtSearch", true)[0].Text = dept.DEPTNAME;
+				((System.Windows.Forms.Button)form.Controls.Find("btnSearch", true)[0]).PerformClick();
+				Assert.Equal(new object[] { no }, new[] { Assert.Single(rows.Cast<DataRowView>())["工号"] });
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_employee where employeeno='" + no + "'");
+				Db.ExecNonQuery("delete from t_privilege where privilegeid='" + no + "'");
+				Db.ExecNonQuery("delete from u_department where deptid='" + deptid + "'");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + deptid + "'");
+			}
+		}
+
+		/// <summary>
 		/// H11: a custom column (自定义属性配置 saves through CustomerColumnBI.ADDColumn) keeps the value the employee screen writes (UpdateValue).
 		/// </summary>
 		[Fact]
@@ -289,6 +326,182 @@ namespace Tests.hr
 				Db.ExecNonQuery("drop table if exists " + table);
 				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
 			}
+		}
+
+		/// <summary>
+		/// H10: 基础信息设置 > 自定义功能2 (CustomTableMainUI on t_custometable2) lists its table, and rows typed
+		/// in a column added to it are kept by 保存修改.
+		/// </summary>
+		[Fact]
+		public void CustomFunctionTableKeepsTheRowsSaved()
+		{
+			string column = "H10项" + DateTime.Now.Ticks.ToString().Substring(12);
+			HumanResource.CustomTableMainUI form = new HumanResource.CustomTableMainUI();
+			form.ModuleName = HumanResource.Util.ModuleNames.CUSTOMTABLE2;
+			form.TableName = HumanResource.Util.ParamName.CUSTOMTABLE2;
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			CustomTableBI bi = (CustomTableBI)typeof(HumanResource.CustomTableMainUI).GetField("_custombi", flags).GetValue(form);
+			string error = null;
+			bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+			try
+			{
+				Assert.True(bi.ADDColumn(column, "字符串类型", null), error);
+				form.Show();
+				typeof(HumanResource.CustomTableMainUI).GetMethod("btnQuery_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)typeof(HumanResource.CustomTableMainUI).GetField("dgMain", flags).GetValue(form);
+				DataView dv = (DataView)grid.DataSource;
+				Assert.True(dv != null, error);
+				foreach (string value in new[] { "甲", "乙" })
+				{
+					DataRowView row = dv.AddNew();
+					row[column] = value;
+					row.EndEdit();
+				}
+				Assert.Equal(new[] { "更新成功！" }, Tests.system.Dialogs.Answer(() => typeof(HumanResource.CustomTableMainUI).GetMethod("Save", flags).Invoke(form, null)));
+				DataView saved = Db.QueryDataView("select custometable2id,[" + column + "] from t_custometable2 where [" + column + "] is not null order by [" + column + "]", "t");
+				Assert.Equal(new object[] { "乙", "甲" }, new[] { saved[0][column], saved[1][column] });
+				Assert.NotEqual(saved[0]["custometable2id"], saved[1]["custometable2id"]);
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_custometable2 where [" + column + "] is not null");
+				bi.DeleteColumn(column);
+			}
+		}
+
+		/// <summary>
+		/// H13: 员工基本信息's query tree (EmployeeInfoUI, 员工信息查询) opens DeptQueryForm from 按部门 and EmployeeQueryForm
+		/// (with the employee picker) from 按员工, and 查询 lists the employees of the department or the employee chosen.
+		/// </summary>
+		[Fact]
+		public void QueryTreeFiltersTheEmployeeListByTheDepartmentOrEmployeeChosen()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string no = "H13" + DateTime.Now.Ticks.ToString().Substring(10);
+			etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+			dept.DEPTNAME = "H13部门" + no;
+			dept.PARENTDEPTID = "1";
+			Assert.True(dept.Insert());
+			string deptid = dept.DEPTID;
+			Db.ExecNonQuery("insert into t_privilege(privilegeid,deptpositionid,deptid) values ('" + no + "','ra1','" + deptid + "')");
+			string[] ids = { NewEmployee(no + "a", deptid), NewEmployee(no + "b", "1") };
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			HumanResource.EmployeeInfoUI form = new HumanResource.EmployeeInfoUI();
+			try
+			{
+				form.Show();
+				HumanResource.common.QueryTreeView tree = (HumanResource.common.QueryTreeView)typeof(HumanResource.EmployeeInfoUI).GetField("treeQuery", flags).GetValue(form);
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)typeof(HumanResource.EmployeeInfoUI).GetField("dgMain", flags).GetValue(form);
+				etier.windows.ui.eTierQueryTreeNode byDept = null, byEmployee = null;
+				foreach (etier.windows.ui.eTierQueryTreeNode n in tree.Nodes[0].Nodes)
+				{
+					if (n.Text == "按部门") byDept = n;
+					if (n.Text == "按员工") byEmployee = n;
+				}
+				((System.Windows.Forms.TreeView)typeof(HumanResource.EmployeeInfoUI).GetField("treeDept", flags).GetValue(form)).Nodes[0].Checked = true;
+				Assert.NotNull(byDept);
+				Assert.NotNull(byEmployee);
+				Type opened = null;
+				Tests.system.Dialogs.Answer(() => tree.AddQueryNode(byDept), delegate (System.Windows.Forms.Form f)
+				{
+					opened = f.GetType();
+					HumanResource.common.PrivilegeDeptTreeView depts = (HumanResource.common.PrivilegeDeptTreeView)f.Controls.Find("treeView1", true)[0];
+					foreach (System.Windows.Forms.TreeNode n in depts.Nodes[0].Nodes)
+						if (n.Text == "H13部门" + no) depts.SelectedNode = n;
+					((System.Windows.Forms.Button)f.Controls.Find("button1", true)[0]).PerformClick();
+				});
+				Assert.Equal(typeof(HumanResource.DeptQueryForm), opened);
+				typeof(HumanResource.EmployeeInfoUI).GetMethod("btnQuery_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+				DataView shown = (DataView)grid.DataSource;
+				Assert.Equal(new object[] { no + "a" }, Array.ConvertAll(shown.Table.Select(), r => r["employeeno"]));
+
+				byDept.Nodes[0].Checked = false;
+				Tests.system.Dialogs.Answer(() => tree.AddQueryNode(byEmployee), delegate (System.Windows.Forms.Form dialog)
+				{
+					System.Windows.Forms.Form f = null;
+					foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
+						if (open is HumanResource.SelectEmployeeForm) f = open;
+					if (f == null) return;
+					((System.Windows.Forms.CheckBox)f.Controls.Find("chbSelectAll", true)[0]).Checked = false;
+					DataView rows = (DataView)((System.Windows.Forms.DataGridView)f.Controls.Find("dgEmployee", true)[0]).DataSource;
+					rows.RowFilter = "工号='" + no + "b'";
+					rows[0]["选择"] = true;
+					((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+				});
+				typeof(HumanResource.EmployeeInfoUI).GetMethod("btnQuery_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+				shown = (DataView)grid.DataSource;
+				Assert.Equal(new object[] { no + "b" }, Array.ConvertAll(shown.Table.Select(), r => r["employeeno"]));
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_employee where employeeno like '" + no + "%'");
+				Db.ExecNonQuery("delete from t_privilege where privilegeid='" + no + "'");
+				Db.ExecNonQuery("delete from u_department where deptid='" + deptid + "'");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + deptid + "'");
+			}
+		}
+
+		/// <summary>
+		/// H13: 组织结构管理 > 部门结构信息 asks for the department first (SelectDepartmentForm) and opens
+		/// DeptPositionModifyForm for the one chosen; cancelled, it opens nothing.
+		/// </summary>
+		[Fact]
+		public void DepartmentPositionsOpenForTheDepartmentChosen()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+			dept.DEPTNAME = "H13部门" + DateTime.Now.Ticks.ToString().Substring(10);
+			dept.PARENTDEPTID = "1";
+			Assert.True(dept.Insert());
+			string deptid = dept.DEPTID;
+			HumanResource.MainForm main = new HumanResource.MainForm();
+			try
+			{
+				main.Show();
+				HumanResource.MainForm.Screen screen = null;
+				foreach (HumanResource.MainForm.Screen s in main.Screens)
+					if (s.Module == HumanResource.Util.ModuleNames.DeptInfo) screen = s;
+				string[] shown = null;
+				Tests.system.Dialogs.Answer(() => main.OpenScreen(screen), delegate (System.Windows.Forms.Form f)
+				{
+					if (f is HumanResource.SelectDepartmentForm)
+					{
+						((HumanResource.common.PrivilegeDeptTreeView)f.Controls.Find("treeDept", true)[0]).SelectedID = deptid;
+						((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+					}
+					else
+					{
+						shown = new[] { f.GetType().Name, f.Controls.Find("txtDeptID", true)[0].Text, f.Controls.Find("txtDeptName", true)[0].Text };
+						f.Close();
+					}
+				});
+				Assert.Equal(new[] { "DeptPositionModifyForm", deptid, dept.DEPTNAME }, shown);
+
+				System.Windows.Forms.Form opened = null;
+				Tests.system.Dialogs.Answer(() => opened = main.OpenScreen(screen), f => f.Close());
+				Assert.Null(opened);
+			}
+			finally
+			{
+				main.Close();
+				Db.ExecNonQuery("delete from u_department where deptid='" + deptid + "'");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + deptid + "'");
+			}
+		}
+
+		/// <summary>
+		/// H15: 职员工名册报表 (EmpBeadrollForm) loads its three layouts from the report folder beside hr.exe
+		/// (Application.StartupPath + "/report"), which every output referencing HumanResourceUI gets, this one's too.
+		/// </summary>
+		[Fact]
+		public void EmployeeRosterLayoutsShipInTheProgramsReportFolder()
+		{
+			string report = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "report");
+			Assert.True(File.Exists(Path.Combine(report, "EmployeeInfo.rpt")), report);
+			foreach (string layout in new[] { "EmployeeBeadroll.rpt", "EmployeeBeadroll3.rpt", "EmployeeBeadroll4.rpt" })
+				Assert.True(File.Exists(Path.Combine(report, layout)), layout);
 		}
 
 		/// <summary>
