@@ -505,8 +505,11 @@ namespace HumanResource
 			DataView templateDv = roomDv;
 			// Pushes the text box value into the current row first, so the row being edited is
 			// counted too. That is why more than one match means another room already has this
-			// number.
+			// number. Committing a new row raises PositionChanged under Mono, whose
+			// CheckRoomBedNumber sets the bed count box to "0", so the count typed is put back.
+			string bednumber=this.txtbednumber.Text;
 			this.BindingContext[templateDv].EndCurrentEdit();
+			this.txtbednumber.Text=bednumber;
 			// Single quotes are doubled so the number stays a literal in the filter. For example,
 			// A'1 becomes roomno='A''1'.
 			string condition = "roomno='"+ this.txtRoomNo.Text.Replace("'","''")+"' ";

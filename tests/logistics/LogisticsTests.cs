@@ -106,6 +106,52 @@ namespace Tests.logistics
 			Assert.Equal(dormname, history[0]["dormitoryname"].ToString());
 		}
 
+		private static void Type(System.Windows.Forms.Form form, string field, string text)
+		{
+			System.Windows.Forms.Control box = (System.Windows.Forms.Control)form.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			box.Text = text;
+			foreach (System.Windows.Forms.Binding binding in box.DataBindings)
+				binding.WriteValue();
+		}
+
+		/// <summary>
+		/// D1: RoomConfigForm (新增, room number and bed count typed, 保存) saves a new room with its beds at once, also
+		/// after a number already given to another room of the dormitory was refused.
+		/// </summary>
+		[Fact]
+		public void NewRoomIsSavedWithTheBedsTyped()
+		{
+			DormitoryBI dorm = ABusinessFactory.BusinessFactory.DormitoryBI;
+			dorm.DORMITORYNAME = "楼D1" + Tag;
+			Assert.True(dorm.Update());
+			HumanResource.RoomConfigForm form = new HumanResource.RoomConfigForm();
+			form.DormitoryID = dorm.DORMITORYID;
+			form.DormitoryName = dorm.DORMITORYNAME;
+			form.Show();
+			try
+			{
+				string[] rooms = { "D1" + Tag, "D1" + Tag + "B" };
+				for (int i = 0; i < 2; i++)
+				{
+					Tests.system.Dialogs.Click(form, "butnewadd_Click");
+					Type(form, "txtbednumber", (i + 2).ToString());
+					if (i == 1)
+					{
+						Type(form, "txtRoomNo", rooms[0]);
+						Assert.Contains("已存在", Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click"))[0]);
+					}
+					Type(form, "txtRoomNo", rooms[i]);
+					Assert.Equal(new[] { "更新成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray());
+					Assert.Equal((i + 2).ToString(), Scalar("select bednumber from t_room where roomno='" + rooms[i] + "'"));
+					Assert.Equal(i + 2L, Convert.ToInt64(Scalar("select count(*) from t_bed b join t_room r on r.roomid=b.roomid where r.roomno='" + rooms[i] + "'")));
+				}
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
 		/// <summary>D2 rule: a bed that is taken refuses a second employee; moving to another bed leaves the first one (换床位).</summary>
 		[Fact]
 		public void TakenBedRefusesAndChangingBedMovesOutOfTheOldOne()
