@@ -68,7 +68,7 @@ namespace HumanResource
             this.lblEName.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(134)));
             this.lblEName.Location = new System.Drawing.Point(29, 72);
             this.lblEName.Name = "lblEName";
-            this.lblEName.Size = new System.Drawing.Size(80, 15);
+            this.lblEName.Size = new System.Drawing.Size(80, 18);
             this.lblEName.TabIndex = 1;
             this.lblEName.Text = "1";
             this.lblEName.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -79,7 +79,7 @@ namespace HumanResource
             this.lblBed.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(134)));
             this.lblBed.Location = new System.Drawing.Point(45, 18);
             this.lblBed.Name = "lblBed";
-            this.lblBed.Size = new System.Drawing.Size(50, 15);
+            this.lblBed.Size = new System.Drawing.Size(50, 18);
             this.lblBed.TabIndex = 4;
             this.lblBed.Text = "1";
             this.lblBed.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;

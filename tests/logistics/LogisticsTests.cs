@@ -152,6 +152,46 @@ namespace Tests.logistics
 			}
 		}
 
+		/// <summary>Dark pixels of a control drawn on its own: none means its text is not drawn.</summary>
+		private static int Ink(object owner, string field)
+		{
+			System.Windows.Forms.Control label = (System.Windows.Forms.Control)owner.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(label.Width, label.Height);
+			label.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, label.Width, label.Height));
+			int ink = 0;
+			for (int x = 0; x < bitmap.Width; x++)
+				for (int y = 0; y < bitmap.Height; y++)
+					if (bitmap.GetPixel(x, y).GetBrightness() < 0.5) ink++;
+			return ink;
+		}
+
+		/// <summary>D1: the bed tiles of 床位设置 (SetBedFrom, BedCmd) draw each bed's number and its occupant or 无人.</summary>
+		[Fact]
+		public void BedTilesShowTheBedNumberAndTheOccupant()
+		{
+			string roomid, dormname, roomno;
+			string[] beds = NewRoomWithBeds(out roomid, out dormname, out roomno);
+			Assert.True(MoveIn(beds[1], NewEmployee("DT" + Tag), "2026-11-03"));
+			HumanResource.SetBedFrom form = new HumanResource.SetBedFrom();
+			form.RoomID = roomid;
+			form.Show();
+			try
+			{
+				HumanResource.BedCmd[] tiles = (HumanResource.BedCmd[])typeof(HumanResource.SetBedFrom).GetField("cmdbed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+				Assert.Equal(new[] { "1号床-无人()-" + beds[0], "2号床-住宿DT" + Tag + "(" + Scalar("select employeeid from t_bed where bedid='" + beds[1] + "'") + ")-" + beds[1] },
+					new[] { tiles[0].FlagString, tiles[1].FlagString });
+				foreach (HumanResource.BedCmd tile in tiles)
+				{
+					Assert.NotEqual(0, Ink(tile, "lblBed"));
+					Assert.NotEqual(0, Ink(tile, "lblEName"));
+				}
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
 		/// <summary>D2 rule: a bed that is taken refuses a second employee; moving to another bed leaves the first one (换床位).</summary>
 		[Fact]
 		public void TakenBedRefusesAndChangingBedMovesOutOfTheOldOne()
