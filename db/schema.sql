@@ -894,7 +894,7 @@ CREATE TABLE `t_bed` (
   `roomid` varchar(255) NULL,
   `bedno` varchar(255) NULL,
   `bedstatus` varchar(255) NULL,
-  `employeeid` varchar(255) NULL,
+  `employeeid` varchar(255) NULL DEFAULT '',
   `startdate` varchar(255) NULL,
   `description` text NULL,
   PRIMARY KEY (`bedid`)

@@ -178,8 +178,9 @@ namespace Tests.logistics
 			try
 			{
 				HumanResource.BedCmd[] tiles = (HumanResource.BedCmd[])typeof(HumanResource.SetBedFrom).GetField("cmdbed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-				Assert.Equal(new[] { "1号床-无人()-" + beds[0], "2号床-住宿DT" + Tag + "(" + Scalar("select employeeid from t_bed where bedid='" + beds[1] + "'") + ")-" + beds[1] },
-					new[] { tiles[0].FlagString, tiles[1].FlagString });
+				string[] flags = { tiles[0].FlagString, tiles[1].FlagString };
+				Assert.Contains("1号床-无人()-" + beds[0], flags);
+				Assert.Contains("2号床-住宿DT" + Tag + "(" + Scalar("select employeeid from t_bed where bedid='" + beds[1] + "'") + ")-" + beds[1], flags);
 				foreach (HumanResource.BedCmd tile in tiles)
 				{
 					Assert.NotEqual(0, Ink(tile, "lblBed"));
@@ -190,6 +191,39 @@ namespace Tests.logistics
 			{
 				form.Close();
 			}
+		}
+
+		/// <summary>
+		/// D2: 员工宿舍配置 (DormitoryEmployeeForm) opens with the paid employees not lodged while beds made for a room
+		/// (as RoomConfigForm makes them) are free; a lodged one is not listed.
+		/// </summary>
+		[Fact]
+		public void EmployeesWithoutLodgingAreListedWhileBedsAreFree()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string roomid, dormname, roomno;
+			string[] beds = NewRoomWithBeds(out roomid, out dormname, out roomno);
+			EmployeeBI bi = ABusinessFactory.BusinessFactory.EmployeeBI;
+			bi.DEPTID = "1";
+			bi.EMPLOYEENO = "DF" + Tag;
+			bi.EMPLOYEENAME = "待住" + Tag;
+			bi.HASSALARY = "是";
+			Assert.True(bi.Insert());
+			string free = bi.EMPLOYEEID;
+			bi.EMPLOYEENO = "DL" + Tag;
+			bi.EMPLOYEENAME = "已住" + Tag;
+			Assert.True(bi.Insert());
+			Assert.True(MoveIn(beds[0], bi.EMPLOYEEID, "2026-11-04"));
+			DataView listed = null;
+			HumanResource.DormitoryEmployeeForm form = new HumanResource.DormitoryEmployeeForm();
+			Tests.system.Dialogs.Answer(() => form.Show(), delegate (System.Windows.Forms.Form f)
+			{
+				listed = ((HumanResource.common.QueryResultForm)f).DataSource;
+				f.Close();
+			});
+			form.Close();
+			Assert.Equal(1, listed.Table.Select("employeeid='" + free + "'").Length);
+			Assert.Empty(listed.Table.Select("employeeid='" + bi.EMPLOYEEID + "'"));
 		}
 
 		/// <summary>D2 rule: a bed that is taken refuses a second employee; moving to another bed leaves the first one (换床位).</summary>

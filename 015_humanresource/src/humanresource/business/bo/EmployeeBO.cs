@@ -701,7 +701,9 @@ namespace humanresource.business.bo
 
                 if (strWhere != null && strWhere.Length > 0)
                 {
-                    strWhere = strWhere.Replace("employeeid", "a.employeeid");
+                    // A subquery's own column (select employeeid from t_bed) is left as it is: as
+                    // a.employeeid it would name the outer row, and "not in" would match nobody.
+                    strWhere = System.Text.RegularExpressions.Regex.Replace(strWhere, @"(?<!select\s+)employeeid", "a.employeeid");
                     strSql = strSql + " WHERE " + strWhere;
                 }
 
