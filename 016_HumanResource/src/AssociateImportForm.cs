@@ -236,9 +236,9 @@ namespace HumanResource
 					{
 						for(int i=0;i<files.Length;i++)
 						{
-							// Keeps only the text after the last backslash, so "D:\scan\A1023.jpg"
-							// gives "A1023.jpg".
-							string filename = files[i].Substring(files[i].LastIndexOf("\\")+1);
+							// Keeps only the file's own name, so "D:\scan\A1023.jpg" (or
+							// "/scan/A1023.jpg") gives "A1023.jpg".
+							string filename = Path.GetFileName(files[i]);
 							// The staff number is everything before the first dot, so
 							// "A1023.front.jpg" gives "A1023". A name with no dot makes Substring
 							// throw, which ends the whole import in the catch below.

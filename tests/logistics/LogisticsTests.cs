@@ -332,6 +332,39 @@ namespace Tests.logistics
 			Assert.Equal("附件内容 " + Tag, File.ReadAllText(opened));
 		}
 
+		/// <summary>
+		/// O2: 关联文档 > 导入 (AssociateImportForm) stores each file of the folder chosen as a document of the employee whose
+		/// number is the file's name; a file of no employee's number is skipped.
+		/// </summary>
+		[Fact]
+		public void ImportedFilesBecomeDocumentsOfTheEmployeeOfTheirNumber()
+		{
+			string no = "O2" + Tag;
+			string emp = NewEmployee(no);
+			string dir = Path.Combine(Path.GetTempPath(), "scan.o2" + Tag);
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, no + ".txt"), "扫描件 " + Tag);
+			File.WriteAllText(Path.Combine(dir, "NOBODY" + Tag + ".txt"), "x");
+			HumanResource.AssociateImportForm form = new HumanResource.AssociateImportForm();
+			form.Show();
+			try
+			{
+				Type(form, "txtAssociateDocument", dir);
+				Assert.Equal(new[] { "导入成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnOK_Click")).ToArray());
+				object[] row = DBAccessFactory.GetDBAccess().QueryOneRecord("select documentname,filename,sourcefile from t_document where employeeid='" + emp + "'");
+				Assert.NotNull(row);
+				Assert.Equal(no + ".txt", row[0]);
+				Assert.Equal(no + ".txt", row[1]);
+				Assert.Equal("扫描件 " + Tag, System.Text.Encoding.UTF8.GetString((byte[])row[2]));
+				Assert.Null(Scalar("select documentid from t_document where documentname='NOBODY" + Tag + ".txt'"));
+			}
+			finally
+			{
+				form.Close();
+				Directory.Delete(dir, true);
+			}
+		}
+
 		/// <summary>O1/O2 error path: opening a document that has no id reports the error and gives no file.</summary>
 		[Fact]
 		public void OpeningADocumentWithoutIdGivesNoFile()
