@@ -7,7 +7,8 @@ namespace HumanResource
 {
 	/// <summary>
 	/// Fills in one goods line of a lending bill (ResBorrowForm hands in the new line as dv): the
-	/// goods picked from the goods list, and the other columns typed in. Cancel drops the line.
+	/// goods picked from the goods list (its name, unit and price unless typed), and the other
+	/// columns typed in. Cancel drops the line.
 	/// </summary>
 	public class ResBorrowDetailsForm : HumanResource.common.SimpleDialog
 	{
@@ -76,10 +77,17 @@ namespace HumanResource
 		protected override bool CheckValues()
 		{
 			this.Validate();
+			DataRowView res = cmbRes.SelectedItem as DataRowView;
 			foreach (Control c in this.Controls)
 			{
 				foreach (Binding b in c.DataBindings)
 				{
+					// The goods' name, unit and price left empty are the chosen goods' own.
+					string field = b.BindingMemberInfo.BindingField;
+					if (res != null && c.Text.Length == 0 && (field == "resourcename" || field == "units" || field == "price"))
+					{
+						c.Text = res[field == "resourcename" ? "resname" : field].ToString();
+					}
 					b.WriteValue();
 				}
 			}

@@ -411,6 +411,53 @@ namespace Tests.logistics
 			Assert.Equal(10m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
 		}
 
+		/// <summary>
+		/// O3: a goods line filled in ResBorrowDetailsForm (goods chosen, amount typed) takes the goods' name, unit and price;
+		/// the saved line is found by 物品领用查询 (RecQueryMainUI) under its employee's department.
+		/// </summary>
+		[Fact]
+		public void BorrowLineTakesTheGoodsAndIsFoundByDepartment()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			ResBI res = ABusinessFactory.BusinessFactory.CreateResBI();
+			res.RESNAME = "安全帽" + Tag;
+			res.UNITS = "顶";
+			res.PRICE = "35";
+			res.QUANTITY = "10";
+			Assert.True(res.Insert());
+			BorrowBI borrow = ABusinessFactory.BusinessFactory.BorrowBI;
+			borrow.EMPLOYEEID = NewEmployee("OQ" + Tag);
+			borrow.BORROWDATE = "2026-12-02";
+			Assert.True(borrow.Insert());
+			BorrowDetailBI detail = ABusinessFactory.BusinessFactory.BorrowDetailBI;
+			DataView lines = detail.QueryByCondition("borrowid='" + borrow.BORROWID + "'");
+			lines.AddNew();
+			HumanResource.ResBorrowDetailsForm dialog = new HumanResource.ResBorrowDetailsForm();
+			dialog.dv = lines[lines.Count - 1];
+			dialog.BorrowID = borrow.BORROWID;
+			dialog.Show();
+			((System.Windows.Forms.ComboBox)typeof(HumanResource.ResBorrowDetailsForm).GetField("cmbRes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).SelectedValue = res.RESID;
+			foreach (System.Windows.Forms.Control c in dialog.Controls)
+				if (c.DataBindings.Count > 0 && c.DataBindings[0].BindingMemberInfo.BindingField == "amount") c.Text = "2";
+			Tests.system.Dialogs.Click(dialog, "btnOK_Click");
+			Assert.Equal(new object[] { "安全帽" + Tag, "顶", 35m }, new[] { lines[0]["resourcename"], lines[0]["units"], lines[0]["price"] });
+			Assert.True(detail.InsertRows(lines));
+
+			HumanResource.RecQueryMainUI query = new HumanResource.RecQueryMainUI();
+			DataView found = null;
+			System.Collections.Generic.List<string> shown = Tests.system.Dialogs.Answer(delegate
+			{
+				query.Show();
+				((System.Windows.Forms.TreeView)typeof(HumanResource.RecQueryMainUI).GetField("treeDept", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(query)).Nodes[0].Checked = true;
+				found = (DataView)((Janus.Windows.GridEX.GridEX)typeof(HumanResource.RecQueryMainUI).GetField("dgMain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(query)).DataSource;
+			});
+			query.Close();
+			Assert.Empty(shown);
+			Assert.NotNull(found);
+			DataRow[] rows = found.Table.Select("borrowid='" + borrow.BORROWID + "'");
+			Assert.Equal("安全帽" + Tag, Assert.Single(rows)["resourcename"]);
+		}
+
 		/// <summary>O4: a product and a work procedure (ProductModifyForm, WorkProcedureForm) joined with a piece price.</summary>
 		[Fact]
 		public void ProductAndItsWorkProcedureAreSavedAndJoined()
