@@ -147,6 +147,11 @@ namespace HumanResource
 				}
 				else
 					this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
+				// Under Mono a new border style makes the picture's window anew above the labels,
+				// so both labels are raised again: the name first, as the bed number is already
+				// first among the controls and raising the first control does nothing.
+				this.lblEName.BringToFront();
+				this.lblBed.BringToFront();
 			}
 		}
 

@@ -152,20 +152,25 @@ namespace Tests.logistics
 			}
 		}
 
-		/// <summary>Dark pixels of a control drawn on its own: none means its text is not drawn.</summary>
+		/// <summary>Dark pixels of a label as the screen shows it: none means its text is not seen.</summary>
 		private static int Ink(object owner, string field)
 		{
 			System.Windows.Forms.Control label = (System.Windows.Forms.Control)owner.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
-			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(label.Width, label.Height);
-			label.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, label.Width, label.Height));
+			System.Drawing.Rectangle shown = label.RectangleToScreen(label.ClientRectangle);
+			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(shown.Width, shown.Height);
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+				g.CopyFromScreen(shown.Location, System.Drawing.Point.Empty, shown.Size);
 			int ink = 0;
 			for (int x = 0; x < bitmap.Width; x++)
 				for (int y = 0; y < bitmap.Height; y++)
-					if (bitmap.GetPixel(x, y).GetBrightness() < 0.5) ink++;
+					if (bitmap.GetPixel(x, y).GetBrightness() < 0.25) ink++;
 			return ink;
 		}
 
-		/// <summary>D1: the bed tiles of 床位设置 (SetBedFrom, BedCmd) draw each bed's number and its occupant or 无人.</summary>
+		/// <summary>
+		/// D1: the bed tiles of 床位设置 (SetBedFrom, BedCmd) show each bed's number and its occupant or 无人, also when the
+		/// beds are loaded again (after 搬入 or 搬出) and once a bed is picked.
+		/// </summary>
 		[Fact]
 		public void BedTilesShowTheBedNumberAndTheOccupant()
 		{
@@ -174,17 +179,29 @@ namespace Tests.logistics
 			Assert.True(MoveIn(beds[1], NewEmployee("DT" + Tag), "2026-11-03"));
 			HumanResource.SetBedFrom form = new HumanResource.SetBedFrom();
 			form.RoomID = roomid;
+			form.TopMost = true;
 			form.Show();
 			try
 			{
+				Tests.system.Dialogs.Click(form, "SetBedFrom_FireUpdate");
 				HumanResource.BedCmd[] tiles = (HumanResource.BedCmd[])typeof(HumanResource.SetBedFrom).GetField("cmdbed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
 				string[] flags = { tiles[0].FlagString, tiles[1].FlagString };
 				Assert.Contains("1号床-无人()-" + beds[0], flags);
 				Assert.Contains("2号床-住宿DT" + Tag + "(" + Scalar("select employeeid from t_bed where bedid='" + beds[1] + "'") + ")-" + beds[1], flags);
-				foreach (HumanResource.BedCmd tile in tiles)
+				for (int pick = 0; pick < 2; pick++)
 				{
-					Assert.NotEqual(0, Ink(tile, "lblBed"));
-					Assert.NotEqual(0, Ink(tile, "lblEName"));
+					for (int i = 0; i < 20; i++)
+					{
+						System.Windows.Forms.Application.DoEvents();
+						System.Threading.Thread.Sleep(20);
+					}
+					foreach (HumanResource.BedCmd tile in tiles)
+					{
+						Assert.NotEqual(0, Ink(tile, "lblBed"));
+						Assert.NotEqual(0, Ink(tile, "lblEName"));
+					}
+					// The second bed is clicked, as a user picks the bed to move into or out of.
+					typeof(HumanResource.BedCmd).GetMethod("pictureBox1_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tiles[1], new object[] { null, EventArgs.Empty });
 				}
 			}
 			finally
