@@ -36,11 +36,36 @@ namespace Tests.logistics
 			bi.DEPTID = "1";
 			bi.EMPLOYEENO = no;
 			bi.EMPLOYEENAME = "住宿" + no;
+			bi.HASSALARY = "是";
 			Assert.True(bi.Insert());
 			return bi.EMPLOYEEID;
 		}
 
-		/// <summary>A dormitory with one room of two beds, as DormitoryConfigForm and RoomConfigForm save them.</summary>
+		private static void Type(System.Windows.Forms.Form form, string field, string text)
+		{
+			System.Windows.Forms.Control box = (System.Windows.Forms.Control)form.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			box.Text = text;
+			foreach (System.Windows.Forms.Binding binding in box.DataBindings)
+				binding.WriteValue();
+		}
+
+		/// <summary>RoomConfigForm of a dormitory, shown, with 新增 pressed.</summary>
+		private static HumanResource.RoomConfigForm NewRoomForm(string dormid, string dormname)
+		{
+			HumanResource.RoomConfigForm form = new HumanResource.RoomConfigForm();
+			form.DormitoryID = dormid;
+			form.DormitoryName = dormname;
+			form.Show();
+			Tests.system.Dialogs.Click(form, "butnewadd_Click");
+			return form;
+		}
+
+		private static string[] Save(HumanResource.RoomConfigForm form)
+		{
+			return Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray();
+		}
+
+		/// <summary>A dormitory with one room of two beds, as DormitoryConfigForm and RoomConfigForm (D1: 新增, number and bed count typed, 保存) save them.</summary>
 		private static string[] NewRoomWithBeds(out string roomid, out string dormname, out string roomno)
 		{
 			roomno = "R" + Tag + (++rooms);
@@ -49,23 +74,31 @@ namespace Tests.logistics
 			dorm.DORMITORYNAME = dormname;
 			dorm.DORMITORYADDRESS = "一路";
 			Assert.True(dorm.Update());
-			RoomBI room = ABusinessFactory.BusinessFactory.RoomBI;
-			room.ROOMNO = roomno;
-			room.DORMITORYID = dorm.DORMITORYID;
-			room.BEDNUMBER = "2";
-			room.DEPTID = "1";
-			Assert.True(room.Update());
-			roomid = room.ROOMID;
-			string[] beds = new string[2];
-			for (int i = 0; i < 2; i++)
+			HumanResource.RoomConfigForm form = NewRoomForm(dorm.DORMITORYID, dormname);
+			Type(form, "txtbednumber", "2");
+			Type(form, "txtRoomNo", roomno);
+			Assert.Equal(new[] { "更新成功!" }, Save(form));
+			form.Close();
+			roomid = Scalar("select roomid from t_room where roomno='" + roomno + "'").ToString();
+			Assert.Equal("2", Scalar("select bednumber from t_room where roomid='" + roomid + "'"));
+			DataView beds = ABusinessFactory.BusinessFactory.BedBI.QueryByCondition("roomid='" + roomid + "'");
+			beds.Sort = "bedno";
+			Assert.Equal(2, beds.Count);
+			return new[] { beds[0]["bedid"].ToString(), beds[1]["bedid"].ToString() };
+		}
+
+		/// <summary>The employees 员工宿舍配置 (DormitoryEmployeeForm) lists on opening as having no lodging.</summary>
+		private static DataView NotLodged()
+		{
+			DataView listed = null;
+			HumanResource.DormitoryEmployeeForm form = new HumanResource.DormitoryEmployeeForm();
+			Tests.system.Dialogs.Answer(() => form.Show(), delegate (System.Windows.Forms.Form f)
 			{
-				BedBI bed = ABusinessFactory.BusinessFactory.BedBI;
-				bed.BEDNO = (i + 1) + "号床";
-				bed.ROOMID = roomid;
-				Assert.True(bed.Insert());
-				beds[i] = bed.BEDID;
-			}
-			return beds;
+				listed = ((HumanResource.common.QueryResultForm)f).DataSource;
+				f.Close();
+			});
+			form.Close();
+			return listed;
 		}
 
 		private static bool MoveIn(string bedid, string empid, string date)
@@ -78,16 +111,20 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// D1-D3: beds of a room are counted, an employee lodged in one (SetBedEmployee) and moved out (SetBedFrom 搬出)
-		/// leaves a lodging history row; LodgingStatForm counts the lodger.
+		/// D1-D3: beds of a room are counted; an employee whom 员工宿舍配置 lists as not lodged while beds are free is lodged
+		/// in one (SetBedEmployee), is no longer listed, and moved out (SetBedFrom 搬出) leaves a lodging history row;
+		/// LodgingStatForm counts the lodger.
 		/// </summary>
 		[Fact]
 		public void EmployeeIsLodgedCountedAndMovedOutIntoHistory()
 		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
 			string roomid, dormname, roomno;
 			string[] beds = NewRoomWithBeds(out roomid, out dormname, out roomno);
 			string emp = NewEmployee("D2" + Tag);
+			Assert.Single(NotLodged().Table.Select("employeeid='" + emp + "'"));
 			Assert.True(MoveIn(beds[0], emp, "2026-11-02"));
+			Assert.Empty(NotLodged().Table.Select("employeeid='" + emp + "'"));
 
 			RoomBI room = ABusinessFactory.BusinessFactory.RoomBI;
 			room.ROOMID = roomid;
@@ -106,45 +143,24 @@ namespace Tests.logistics
 			Assert.Equal(dormname, history[0]["dormitoryname"].ToString());
 		}
 
-		private static void Type(System.Windows.Forms.Form form, string field, string text)
-		{
-			System.Windows.Forms.Control box = (System.Windows.Forms.Control)form.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-			box.Text = text;
-			foreach (System.Windows.Forms.Binding binding in box.DataBindings)
-				binding.WriteValue();
-		}
-
 		/// <summary>
-		/// D1: RoomConfigForm (新增, room number and bed count typed, 保存) saves a new room with its beds at once, also
-		/// after a number already given to another room of the dormitory was refused.
+		/// D1 rule: RoomConfigForm refuses a room number the dormitory already has; the bed count typed stays, and the room
+		/// saved under another number gets its beds.
 		/// </summary>
 		[Fact]
-		public void NewRoomIsSavedWithTheBedsTyped()
+		public void TakenRoomNumberIsRefusedAndTheBedCountStays()
 		{
-			DormitoryBI dorm = ABusinessFactory.BusinessFactory.DormitoryBI;
-			dorm.DORMITORYNAME = "楼D1" + Tag;
-			Assert.True(dorm.Update());
-			HumanResource.RoomConfigForm form = new HumanResource.RoomConfigForm();
-			form.DormitoryID = dorm.DORMITORYID;
-			form.DormitoryName = dorm.DORMITORYNAME;
-			form.Show();
+			string roomid, dormname, roomno;
+			NewRoomWithBeds(out roomid, out dormname, out roomno);
+			HumanResource.RoomConfigForm form = NewRoomForm(Scalar("select dormitoryid from t_room where roomid='" + roomid + "'").ToString(), dormname);
 			try
 			{
-				string[] rooms = { "D1" + Tag, "D1" + Tag + "B" };
-				for (int i = 0; i < 2; i++)
-				{
-					Tests.system.Dialogs.Click(form, "butnewadd_Click");
-					Type(form, "txtbednumber", (i + 2).ToString());
-					if (i == 1)
-					{
-						Type(form, "txtRoomNo", rooms[0]);
-						Assert.Contains("已存在", Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click"))[0]);
-					}
-					Type(form, "txtRoomNo", rooms[i]);
-					Assert.Equal(new[] { "更新成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray());
-					Assert.Equal((i + 2).ToString(), Scalar("select bednumber from t_room where roomno='" + rooms[i] + "'"));
-					Assert.Equal(i + 2L, Convert.ToInt64(Scalar("select count(*) from t_bed b join t_room r on r.roomid=b.roomid where r.roomno='" + rooms[i] + "'")));
-				}
+				Type(form, "txtbednumber", "3");
+				Type(form, "txtRoomNo", roomno);
+				Assert.Contains("已存在", Save(form)[0]);
+				Type(form, "txtRoomNo", roomno + "B");
+				Assert.Equal(new[] { "更新成功!" }, Save(form));
+				Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from t_bed b join t_room r on r.roomid=b.roomid where r.roomno='" + roomno + "B'")));
 			}
 			finally
 			{
@@ -208,39 +224,6 @@ namespace Tests.logistics
 			{
 				form.Close();
 			}
-		}
-
-		/// <summary>
-		/// D2: 员工宿舍配置 (DormitoryEmployeeForm) opens with the paid employees not lodged while beds made for a room
-		/// (as RoomConfigForm makes them) are free; a lodged one is not listed.
-		/// </summary>
-		[Fact]
-		public void EmployeesWithoutLodgingAreListedWhileBedsAreFree()
-		{
-			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
-			string roomid, dormname, roomno;
-			string[] beds = NewRoomWithBeds(out roomid, out dormname, out roomno);
-			EmployeeBI bi = ABusinessFactory.BusinessFactory.EmployeeBI;
-			bi.DEPTID = "1";
-			bi.EMPLOYEENO = "DF" + Tag;
-			bi.EMPLOYEENAME = "待住" + Tag;
-			bi.HASSALARY = "是";
-			Assert.True(bi.Insert());
-			string free = bi.EMPLOYEEID;
-			bi.EMPLOYEENO = "DL" + Tag;
-			bi.EMPLOYEENAME = "已住" + Tag;
-			Assert.True(bi.Insert());
-			Assert.True(MoveIn(beds[0], bi.EMPLOYEEID, "2026-11-04"));
-			DataView listed = null;
-			HumanResource.DormitoryEmployeeForm form = new HumanResource.DormitoryEmployeeForm();
-			Tests.system.Dialogs.Answer(() => form.Show(), delegate (System.Windows.Forms.Form f)
-			{
-				listed = ((HumanResource.common.QueryResultForm)f).DataSource;
-				f.Close();
-			});
-			form.Close();
-			Assert.Equal(1, listed.Table.Select("employeeid='" + free + "'").Length);
-			Assert.Empty(listed.Table.Select("employeeid='" + bi.EMPLOYEEID + "'"));
 		}
 
 		/// <summary>D2 rule: a bed that is taken refuses a second employee; moving to another bed leaves the first one (换床位).</summary>
@@ -395,56 +378,23 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// O3: goods lent on an audited borrow bill leave the store (RecBorrowMainUI 审核) and come back when the line is
-		/// returned (ResReturnForm).
+		/// O3: a line of a borrow bill filled in ResBorrowDetailsForm (goods chosen, amount typed) takes the goods' name, unit
+		/// and price; lent on the audited bill the goods leave the store (RecBorrowMainUI 审核), 物品领用查询 (RecQueryMainUI)
+		/// finds the line under the employee's department, and the goods come back when the line is returned (ResReturnForm).
 		/// </summary>
 		[Fact]
 		public void LentGoodsLeaveTheStoreAndComeBackOnReturn()
 		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
 			ResBI res = ABusinessFactory.BusinessFactory.CreateResBI();
 			res.RESNAME = "笔记本" + Tag;
+			res.UNITS = "本";
+			res.PRICE = "35";
 			res.QUANTITY = "10";
 			Assert.True(res.Insert());
 			BorrowBI borrow = ABusinessFactory.BusinessFactory.BorrowBI;
 			borrow.EMPLOYEEID = NewEmployee("O3" + Tag);
 			borrow.BORROWDATE = "2026-12-01";
-			Assert.True(borrow.Insert());
-			BorrowDetailBI detail = ABusinessFactory.BusinessFactory.BorrowDetailBI;
-			detail.BORROWID = borrow.BORROWID;
-			detail.RESID = res.RESID;
-			detail.AMOUNT = "3";
-			detail.NEEDRETURN = "是";
-			Assert.True(detail.Insert());
-			Assert.True(borrow.Audit("admin"));
-			Assert.Equal(7m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
-
-			DataView open = detail.QueryReturnByCondition("borrowid='" + borrow.BORROWID + "'");
-			Assert.Equal(1, open.Count);
-			detail.BORROWDETAILSID = open[0]["borrowdetailsid"].ToString();
-			detail.HASRETURN = "是";
-			detail.RETURNDATE = "2026-12-05";
-			Assert.True(detail.Update());
-			Assert.True(ABusinessFactory.BusinessFactory.CreateResBI().ReturnRes(res.RESID, (decimal)open[0]["amount"]));
-			Assert.Equal(10m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
-		}
-
-		/// <summary>
-		/// O3: a goods line filled in ResBorrowDetailsForm (goods chosen, amount typed) takes the goods' name, unit and price;
-		/// the saved line is found by 物品领用查询 (RecQueryMainUI) under its employee's department.
-		/// </summary>
-		[Fact]
-		public void BorrowLineTakesTheGoodsAndIsFoundByDepartment()
-		{
-			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
-			ResBI res = ABusinessFactory.BusinessFactory.CreateResBI();
-			res.RESNAME = "安全帽" + Tag;
-			res.UNITS = "顶";
-			res.PRICE = "35";
-			res.QUANTITY = "10";
-			Assert.True(res.Insert());
-			BorrowBI borrow = ABusinessFactory.BusinessFactory.BorrowBI;
-			borrow.EMPLOYEEID = NewEmployee("OQ" + Tag);
-			borrow.BORROWDATE = "2026-12-02";
 			Assert.True(borrow.Insert());
 			BorrowDetailBI detail = ABusinessFactory.BusinessFactory.BorrowDetailBI;
 			DataView lines = detail.QueryByCondition("borrowid='" + borrow.BORROWID + "'");
@@ -455,10 +405,16 @@ namespace Tests.logistics
 			dialog.Show();
 			((System.Windows.Forms.ComboBox)typeof(HumanResource.ResBorrowDetailsForm).GetField("cmbRes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).SelectedValue = res.RESID;
 			foreach (System.Windows.Forms.Control c in dialog.Controls)
-				if (c.DataBindings.Count > 0 && c.DataBindings[0].BindingMemberInfo.BindingField == "amount") c.Text = "2";
+				if (c.DataBindings.Count > 0)
+				{
+					if (c.DataBindings[0].BindingMemberInfo.BindingField == "amount") c.Text = "3";
+					if (c.DataBindings[0].BindingMemberInfo.BindingField == "needreturn") c.Text = "是";
+				}
 			Tests.system.Dialogs.Click(dialog, "btnOK_Click");
-			Assert.Equal(new object[] { "安全帽" + Tag, "顶", 35m }, new[] { lines[0]["resourcename"], lines[0]["units"], lines[0]["price"] });
+			Assert.Equal(new object[] { "笔记本" + Tag, "本", 35m }, new[] { lines[0]["resourcename"], lines[0]["units"], lines[0]["price"] });
 			Assert.True(detail.InsertRows(lines));
+			Assert.True(borrow.Audit("admin"));
+			Assert.Equal(7m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
 
 			HumanResource.RecQueryMainUI query = new HumanResource.RecQueryMainUI();
 			DataView found = null;
@@ -471,8 +427,16 @@ namespace Tests.logistics
 			query.Close();
 			Assert.Empty(shown);
 			Assert.NotNull(found);
-			DataRow[] rows = found.Table.Select("borrowid='" + borrow.BORROWID + "'");
-			Assert.Equal("安全帽" + Tag, Assert.Single(rows)["resourcename"]);
+			Assert.Equal("笔记本" + Tag, Assert.Single(found.Table.Select("borrowid='" + borrow.BORROWID + "'"))["resourcename"]);
+
+			DataView open = detail.QueryReturnByCondition("borrowid='" + borrow.BORROWID + "'");
+			Assert.Equal(1, open.Count);
+			detail.BORROWDETAILSID = open[0]["borrowdetailsid"].ToString();
+			detail.HASRETURN = "是";
+			detail.RETURNDATE = "2026-12-05";
+			Assert.True(detail.Update());
+			Assert.True(ABusinessFactory.BusinessFactory.CreateResBI().ReturnRes(res.RESID, (decimal)open[0]["amount"]));
+			Assert.Equal(10m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
 		}
 
 		/// <summary>O4: a product and a work procedure (ProductModifyForm, WorkProcedureForm) joined with a piece price.</summary>
