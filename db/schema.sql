@@ -894,7 +894,7 @@ CREATE TABLE `t_bed` (
   `roomid` varchar(255) NULL,
   `bedno` varchar(255) NULL,
   `bedstatus` varchar(255) NULL,
-  `employeeid` varchar(255) NULL,
+  `employeeid` varchar(255) NULL DEFAULT '',
   `startdate` varchar(255) NULL,
   `description` text NULL,
   PRIMARY KEY (`bedid`)
@@ -3152,7 +3152,7 @@ CREATE VIEW `v_attovertimebill` AS SELECT b.*, j1.`employeename`, j1.`deptid`, j
 CREATE VIEW `v_attrecord` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`startdate`, j1.`status`, j1.`deptid`, j2.`deptname`, j3.`machinename` FROM `t_attrecord` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid` LEFT JOIN `t_attmachine` j3 ON j3.`attmachineid` = b.`attmachineid`;
 CREATE VIEW `v_attuserinfo` AS SELECT b.*, j1.`deptid`, j1.`employeeno`, j1.`employeename`, j1.`status`, j1.`startdate`, j1.`outdate`, j2.`deptname` FROM `t_attuserinfo` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid`;
 CREATE VIEW `v_borrow` AS SELECT b.*, j1.`deptid`, (select d.deptname from t_employee e join u_department d on d.deptid=e.deptid where e.employeeid=b.employeeid) AS `deptname` FROM `t_borrow` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid`;
-CREATE VIEW `v_borrowdetail` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`borrowdate`, j1.`employeeid`, j1.`status`, (select d.deptname from t_borrow w join t_employee e on e.employeeid=w.employeeid join u_department d on d.deptid=e.deptid where w.borrowid=b.borrowid) AS `deptname` FROM `t_borrowdetail` b LEFT JOIN `t_borrow` j1 ON j1.`borrowid` = b.`borrowid`;
+CREATE VIEW `v_borrowdetail` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`borrowdate`, j1.`employeeid`, j1.`status`, (select d.deptname from t_borrow w join t_employee e on e.employeeid=w.employeeid join u_department d on d.deptid=e.deptid where w.borrowid=b.borrowid) AS `deptname`, j2.`deptid` FROM `t_borrowdetail` b LEFT JOIN `t_borrow` j1 ON j1.`borrowid` = b.`borrowid` LEFT JOIN `t_employee` j2 ON j2.`employeeid` = j1.`employeeid`;
 CREATE VIEW `v_changeafterdetail` AS SELECT b.*, j1.`attclassname`, j1.`checkintime`, j1.`checkouttime` FROM `t_changeafterdetail` b LEFT JOIN `t_attclass` j1 ON j1.`attclassid` = b.`attclassid`;
 CREATE VIEW `v_changebeforedetail` AS SELECT b.*, j1.`attclassname`, j1.`checkintime`, j1.`checkouttime` FROM `t_changebeforedetail` b LEFT JOIN `t_attclass` j1 ON j1.`attclassid` = b.`attclassid`;
 CREATE VIEW `v_chargerecord` AS SELECT b.*, j1.`employeeno`, j1.`employeename`, j1.`deptid`, j1.`status`, j2.`deptname`, j3.`machinename` FROM `t_chargerecord` b LEFT JOIN `t_employee` j1 ON j1.`employeeid` = b.`employeeid` LEFT JOIN `u_department` j2 ON j2.`deptid` = j1.`deptid` LEFT JOIN `t_issuemachine` j3 ON j3.`issuemachineid` = b.`machineid`;

@@ -36,11 +36,36 @@ namespace Tests.logistics
 			bi.DEPTID = "1";
 			bi.EMPLOYEENO = no;
 			bi.EMPLOYEENAME = "住宿" + no;
+			bi.HASSALARY = "是";
 			Assert.True(bi.Insert());
 			return bi.EMPLOYEEID;
 		}
 
-		/// <summary>A dormitory with one room of two beds, as DormitoryConfigForm and RoomConfigForm save them.</summary>
+		private static void Type(System.Windows.Forms.Form form, string field, string text)
+		{
+			System.Windows.Forms.Control box = (System.Windows.Forms.Control)form.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			box.Text = text;
+			foreach (System.Windows.Forms.Binding binding in box.DataBindings)
+				binding.WriteValue();
+		}
+
+		/// <summary>RoomConfigForm of a dormitory, shown, with 新增 pressed.</summary>
+		private static HumanResource.RoomConfigForm NewRoomForm(string dormid, string dormname)
+		{
+			HumanResource.RoomConfigForm form = new HumanResource.RoomConfigForm();
+			form.DormitoryID = dormid;
+			form.DormitoryName = dormname;
+			form.Show();
+			Tests.system.Dialogs.Click(form, "butnewadd_Click");
+			return form;
+		}
+
+		private static string[] Save(HumanResource.RoomConfigForm form)
+		{
+			return Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray();
+		}
+
+		/// <summary>A dormitory with one room of two beds, as DormitoryConfigForm and RoomConfigForm (D1: 新增, number and bed count typed, 保存) save them.</summary>
 		private static string[] NewRoomWithBeds(out string roomid, out string dormname, out string roomno)
 		{
 			roomno = "R" + Tag + (++rooms);
@@ -49,23 +74,31 @@ namespace Tests.logistics
 			dorm.DORMITORYNAME = dormname;
 			dorm.DORMITORYADDRESS = "一路";
 			Assert.True(dorm.Update());
-			RoomBI room = ABusinessFactory.BusinessFactory.RoomBI;
-			room.ROOMNO = roomno;
-			room.DORMITORYID = dorm.DORMITORYID;
-			room.BEDNUMBER = "2";
-			room.DEPTID = "1";
-			Assert.True(room.Update());
-			roomid = room.ROOMID;
-			string[] beds = new string[2];
-			for (int i = 0; i < 2; i++)
+			HumanResource.RoomConfigForm form = NewRoomForm(dorm.DORMITORYID, dormname);
+			Type(form, "txtbednumber", "2");
+			Type(form, "txtRoomNo", roomno);
+			Assert.Equal(new[] { "更新成功!" }, Save(form));
+			form.Close();
+			roomid = Scalar("select roomid from t_room where roomno='" + roomno + "'").ToString();
+			Assert.Equal("2", Scalar("select bednumber from t_room where roomid='" + roomid + "'"));
+			DataView beds = ABusinessFactory.BusinessFactory.BedBI.QueryByCondition("roomid='" + roomid + "'");
+			beds.Sort = "bedno";
+			Assert.Equal(2, beds.Count);
+			return new[] { beds[0]["bedid"].ToString(), beds[1]["bedid"].ToString() };
+		}
+
+		/// <summary>The employees 员工宿舍配置 (DormitoryEmployeeForm) lists on opening as having no lodging.</summary>
+		private static DataView NotLodged()
+		{
+			DataView listed = null;
+			HumanResource.DormitoryEmployeeForm form = new HumanResource.DormitoryEmployeeForm();
+			Tests.system.Dialogs.Answer(() => form.Show(), delegate (System.Windows.Forms.Form f)
 			{
-				BedBI bed = ABusinessFactory.BusinessFactory.BedBI;
-				bed.BEDNO = (i + 1) + "号床";
-				bed.ROOMID = roomid;
-				Assert.True(bed.Insert());
-				beds[i] = bed.BEDID;
-			}
-			return beds;
+				listed = ((HumanResource.common.QueryResultForm)f).DataSource;
+				f.Close();
+			});
+			form.Close();
+			return listed;
 		}
 
 		private static bool MoveIn(string bedid, string empid, string date)
@@ -78,16 +111,20 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// D1-D3: beds of a room are counted, an employee lodged in one (SetBedEmployee) and moved out (SetBedFrom 搬出)
-		/// leaves a lodging history row; LodgingStatForm counts the lodger.
+		/// D1-D3: beds of a room are counted; an employee whom 员工宿舍配置 lists as not lodged while beds are free is lodged
+		/// in one (SetBedEmployee), is no longer listed, and moved out (SetBedFrom 搬出) leaves a lodging history row;
+		/// LodgingStatForm counts the lodger.
 		/// </summary>
 		[Fact]
 		public void EmployeeIsLodgedCountedAndMovedOutIntoHistory()
 		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
 			string roomid, dormname, roomno;
 			string[] beds = NewRoomWithBeds(out roomid, out dormname, out roomno);
 			string emp = NewEmployee("D2" + Tag);
+			Assert.Single(NotLodged().Table.Select("employeeid='" + emp + "'"));
 			Assert.True(MoveIn(beds[0], emp, "2026-11-02"));
+			Assert.Empty(NotLodged().Table.Select("employeeid='" + emp + "'"));
 
 			RoomBI room = ABusinessFactory.BusinessFactory.RoomBI;
 			room.ROOMID = roomid;
@@ -104,6 +141,89 @@ namespace Tests.logistics
 			Assert.Equal(1, history.Count);
 			Assert.Equal("2026-11-20", history[0]["enddate"].ToString());
 			Assert.Equal(dormname, history[0]["dormitoryname"].ToString());
+		}
+
+		/// <summary>
+		/// D1 rule: RoomConfigForm refuses a room number the dormitory already has; the bed count typed stays, and the room
+		/// saved under another number gets its beds.
+		/// </summary>
+		[Fact]
+		public void TakenRoomNumberIsRefusedAndTheBedCountStays()
+		{
+			string roomid, dormname, roomno;
+			NewRoomWithBeds(out roomid, out dormname, out roomno);
+			HumanResource.RoomConfigForm form = NewRoomForm(Scalar("select dormitoryid from t_room where roomid='" + roomid + "'").ToString(), dormname);
+			try
+			{
+				Type(form, "txtbednumber", "3");
+				Type(form, "txtRoomNo", roomno);
+				Assert.Contains("已存在", Save(form)[0]);
+				Type(form, "txtRoomNo", roomno + "B");
+				Assert.Equal(new[] { "更新成功!" }, Save(form));
+				Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from t_bed b join t_room r on r.roomid=b.roomid where r.roomno='" + roomno + "B'")));
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		/// <summary>Dark pixels of a label as the screen shows it: none means its text is not seen.</summary>
+		private static int Ink(object owner, string field)
+		{
+			System.Windows.Forms.Control label = (System.Windows.Forms.Control)owner.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+			System.Drawing.Rectangle shown = label.RectangleToScreen(label.ClientRectangle);
+			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(shown.Width, shown.Height);
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+				g.CopyFromScreen(shown.Location, System.Drawing.Point.Empty, shown.Size);
+			int ink = 0;
+			for (int x = 0; x < bitmap.Width; x++)
+				for (int y = 0; y < bitmap.Height; y++)
+					if (bitmap.GetPixel(x, y).GetBrightness() < 0.25) ink++;
+			return ink;
+		}
+
+		/// <summary>
+		/// D1: the bed tiles of 床位设置 (SetBedFrom, BedCmd) show each bed's number and its occupant or 无人, also when the
+		/// beds are loaded again (after 搬入 or 搬出) and once a bed is picked.
+		/// </summary>
+		[Fact]
+		public void BedTilesShowTheBedNumberAndTheOccupant()
+		{
+			string roomid, dormname, roomno;
+			string[] beds = NewRoomWithBeds(out roomid, out dormname, out roomno);
+			Assert.True(MoveIn(beds[1], NewEmployee("DT" + Tag), "2026-11-03"));
+			HumanResource.SetBedFrom form = new HumanResource.SetBedFrom();
+			form.RoomID = roomid;
+			form.TopMost = true;
+			form.Show();
+			try
+			{
+				Tests.system.Dialogs.Click(form, "SetBedFrom_FireUpdate");
+				HumanResource.BedCmd[] tiles = (HumanResource.BedCmd[])typeof(HumanResource.SetBedFrom).GetField("cmdbed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+				string[] flags = { tiles[0].FlagString, tiles[1].FlagString };
+				Assert.Contains("1号床-无人()-" + beds[0], flags);
+				Assert.Contains("2号床-住宿DT" + Tag + "(" + Scalar("select employeeid from t_bed where bedid='" + beds[1] + "'") + ")-" + beds[1], flags);
+				for (int pick = 0; pick < 2; pick++)
+				{
+					for (int i = 0; i < 20; i++)
+					{
+						System.Windows.Forms.Application.DoEvents();
+						System.Threading.Thread.Sleep(20);
+					}
+					foreach (HumanResource.BedCmd tile in tiles)
+					{
+						Assert.NotEqual(0, Ink(tile, "lblBed"));
+						Assert.NotEqual(0, Ink(tile, "lblEName"));
+					}
+					// The second bed is clicked, as a user picks the bed to move into or out of.
+					typeof(HumanResource.BedCmd).GetMethod("pictureBox1_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tiles[1], new object[] { null, EventArgs.Empty });
+				}
+			}
+			finally
+			{
+				form.Close();
+			}
 		}
 
 		/// <summary>D2 rule: a bed that is taken refuses a second employee; moving to another bed leaves the first one (换床位).</summary>
@@ -310,6 +430,39 @@ namespace Tests.logistics
 			Assert.Equal("附件内容 " + Tag, File.ReadAllText(opened));
 		}
 
+		/// <summary>
+		/// O2: 关联文档 > 导入 (AssociateImportForm) stores each file of the folder chosen as a document of the employee whose
+		/// number is the file's name; a file of no employee's number is skipped.
+		/// </summary>
+		[Fact]
+		public void ImportedFilesBecomeDocumentsOfTheEmployeeOfTheirNumber()
+		{
+			string no = "O2" + Tag;
+			string emp = NewEmployee(no);
+			string dir = Path.Combine(Path.GetTempPath(), "scan.o2" + Tag);
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, no + ".txt"), "扫描件 " + Tag);
+			File.WriteAllText(Path.Combine(dir, "NOBODY" + Tag + ".txt"), "x");
+			HumanResource.AssociateImportForm form = new HumanResource.AssociateImportForm();
+			form.Show();
+			try
+			{
+				Type(form, "txtAssociateDocument", dir);
+				Assert.Equal(new[] { "导入成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnOK_Click")).ToArray());
+				object[] row = DBAccessFactory.GetDBAccess().QueryOneRecord("select documentname,filename,sourcefile from t_document where employeeid='" + emp + "'");
+				Assert.NotNull(row);
+				Assert.Equal(no + ".txt", row[0]);
+				Assert.Equal(no + ".txt", row[1]);
+				Assert.Equal("扫描件 " + Tag, System.Text.Encoding.UTF8.GetString((byte[])row[2]));
+				Assert.Null(Scalar("select documentid from t_document where documentname='NOBODY" + Tag + ".txt'"));
+			}
+			finally
+			{
+				form.Close();
+				Directory.Delete(dir, true);
+			}
+		}
+
 		/// <summary>O1/O2 error path: opening a document that has no id reports the error and gives no file.</summary>
 		[Fact]
 		public void OpeningADocumentWithoutIdGivesNoFile()
@@ -323,14 +476,18 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// O3: goods lent on an audited borrow bill leave the store (RecBorrowMainUI 审核) and come back when the line is
-		/// returned (ResReturnForm).
+		/// O3: a line of a borrow bill filled in ResBorrowDetailsForm (goods chosen, amount typed) takes the goods' name, unit
+		/// and price; lent on the audited bill the goods leave the store (RecBorrowMainUI 审核), 物品领用查询 (RecQueryMainUI)
+		/// finds the line under the employee's department, and the goods come back when the line is returned (ResReturnForm).
 		/// </summary>
 		[Fact]
 		public void LentGoodsLeaveTheStoreAndComeBackOnReturn()
 		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
 			ResBI res = ABusinessFactory.BusinessFactory.CreateResBI();
 			res.RESNAME = "笔记本" + Tag;
+			res.UNITS = "本";
+			res.PRICE = "35";
 			res.QUANTITY = "10";
 			Assert.True(res.Insert());
 			BorrowBI borrow = ABusinessFactory.BusinessFactory.BorrowBI;
@@ -338,13 +495,37 @@ namespace Tests.logistics
 			borrow.BORROWDATE = "2026-12-01";
 			Assert.True(borrow.Insert());
 			BorrowDetailBI detail = ABusinessFactory.BusinessFactory.BorrowDetailBI;
-			detail.BORROWID = borrow.BORROWID;
-			detail.RESID = res.RESID;
-			detail.AMOUNT = "3";
-			detail.NEEDRETURN = "是";
-			Assert.True(detail.Insert());
+			DataView lines = detail.QueryByCondition("borrowid='" + borrow.BORROWID + "'");
+			lines.AddNew();
+			HumanResource.ResBorrowDetailsForm dialog = new HumanResource.ResBorrowDetailsForm();
+			dialog.dv = lines[lines.Count - 1];
+			dialog.BorrowID = borrow.BORROWID;
+			dialog.Show();
+			((System.Windows.Forms.ComboBox)typeof(HumanResource.ResBorrowDetailsForm).GetField("cmbRes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).SelectedValue = res.RESID;
+			foreach (System.Windows.Forms.Control c in dialog.Controls)
+				if (c.DataBindings.Count > 0)
+				{
+					if (c.DataBindings[0].BindingMemberInfo.BindingField == "amount") c.Text = "3";
+					if (c.DataBindings[0].BindingMemberInfo.BindingField == "needreturn") c.Text = "是";
+				}
+			Tests.system.Dialogs.Click(dialog, "btnOK_Click");
+			Assert.Equal(new object[] { "笔记本" + Tag, "本", 35m }, new[] { lines[0]["resourcename"], lines[0]["units"], lines[0]["price"] });
+			Assert.True(detail.InsertRows(lines));
 			Assert.True(borrow.Audit("admin"));
 			Assert.Equal(7m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
+
+			HumanResource.RecQueryMainUI query = new HumanResource.RecQueryMainUI();
+			DataView found = null;
+			System.Collections.Generic.List<string> shown = Tests.system.Dialogs.Answer(delegate
+			{
+				query.Show();
+				((System.Windows.Forms.TreeView)typeof(HumanResource.RecQueryMainUI).GetField("treeDept", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(query)).Nodes[0].Checked = true;
+				found = (DataView)((Janus.Windows.GridEX.GridEX)typeof(HumanResource.RecQueryMainUI).GetField("dgMain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(query)).DataSource;
+			});
+			query.Close();
+			Assert.Empty(shown);
+			Assert.NotNull(found);
+			Assert.Equal("笔记本" + Tag, Assert.Single(found.Table.Select("borrowid='" + borrow.BORROWID + "'"))["resourcename"]);
 
 			DataView open = detail.QueryReturnByCondition("borrowid='" + borrow.BORROWID + "'");
 			Assert.Equal(1, open.Count);
