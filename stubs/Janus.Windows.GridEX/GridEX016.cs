@@ -242,7 +242,10 @@ namespace Janus.Windows.GridEX
 	/// <summary>The values a column offers; the grid shows the item text for a stored value.</summary>
 	public partial class GridEXValueListItemCollection : CollectionBase
 	{
+		internal DataGridViewComboBoxColumn PickList = null;
+
 		public int Add(GridEXValueListItem item) { return List.Add(item); }
+		protected override void OnInsertComplete(int index, object value) { if (PickList != null) PickList.Items.Add(value); }
 		public GridEXValueListItem this[int index] { get { return (GridEXValueListItem)List[index]; } }
 
 		public string GetText(object value)
@@ -267,7 +270,31 @@ namespace Janus.Windows.GridEX
 		private ColumnType _columnType = ColumnType.Text;
 
 		public GridEXValueListItemCollection ValueList { get { return _valueList; } }
-		public bool HasValueList { get { return _hasValueList; } set { _hasValueList = value; } }
+		public bool HasValueList { get { return _hasValueList; } set { _hasValueList = value; if (value) ShowAsPickList(); } }
+
+		/// <summary>A column with a value list is shown in its place as a pick list of the items' texts, storing their values.</summary>
+		private void ShowAsPickList()
+		{
+			DataGridView grid = _view.DataGridView;
+			if (grid == null || _valueList.PickList != null) return;
+			DataGridViewComboBoxColumn combo = new DataGridViewComboBoxColumn();
+			combo.Name = _view.Name;
+			combo.DataPropertyName = _view.DataPropertyName;
+			combo.HeaderText = _view.HeaderText;
+			combo.ValueType = _view.ValueType;
+			combo.Width = _view.Width;
+			combo.Visible = _view.Visible;
+			combo.ReadOnly = _view.ReadOnly;
+			combo.DisplayMember = "Text";
+			combo.ValueMember = "Value";
+			foreach (GridEXValueListItem item in _valueList) combo.Items.Add(item);
+			int index = _view.Index, position = _view.DisplayIndex;
+			grid.Columns.RemoveAt(index);
+			grid.Columns.Insert(index, combo);
+			combo.DisplayIndex = position;
+			_view = combo;
+			_valueList.PickList = combo;
+		}
 		/// <summary>The value a new record gets in this column.</summary>
 		public object DefaultValue { get { return _defaultValue; } set { _defaultValue = value; } }
 		public EditTarget EditTarget { get { return _editTarget; } set { _editTarget = value; } }

@@ -443,6 +443,7 @@ namespace Tests.system
 			string rpt = Path.Combine(Path.GetTempPath(), "family" + tag + ".rpt");
 			File.WriteAllText(rpt, "report");
 			ReportTemplateBI template = ABusinessFactory.BusinessFactory.CreateReportTemplateBI();
+			ReportModuleBI module = ABusinessFactory.BusinessFactory.CreateReportModuleBI();
 			FileBI file = ABusinessFactory.BusinessFactory.CreateFileBI();
 			try
 			{
@@ -450,11 +451,39 @@ namespace Tests.system
 				Assert.True(file.Insert());
 				file.FILEID = file.IDValue;
 				Assert.True(file.UpdateFromFile(rpt));
-				template.REPORTMODULEID = "s7" + tag;
-				template.REPORTTEMPLATENAME = "家庭关系表";
-				template.TEMPLATETYPE = "水晶报表";
+				module.MODULENAME = "人事档案管理";
+				module.REPORTMODULENAME = "家庭关系" + tag;
+				Assert.True(module.Insert());
+
+				// 报表配置: the module picked in the tree, a template typed into the new row with its type picked from the list
+				HumanResource.report.ReportConfigForm form = new HumanResource.report.ReportConfigForm();
+				form.Show();
+				System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)form.Controls.Find("tvModule", true)[0];
+				foreach (System.Windows.Forms.TreeNode area in tree.Nodes)
+					foreach (System.Windows.Forms.TreeNode node in area.Nodes)
+						if (module.IDValue.Equals(node.Tag)) tree.SelectedNode = node;
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls.Find("dgtemp", true)[0];
+				grid.Focus();
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["reporttemplatename"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "家庭关系表";
+				grid.CurrentCell = grid.Rows[0].Cells["templatetype"];
+				System.Windows.Forms.Application.DoEvents();
+				grid.CurrentCell = grid.Rows[0].Cells["templatetype"];
+				Assert.True(grid.BeginEdit(true));
+				System.Windows.Forms.ComboBox pick = (System.Windows.Forms.ComboBox)grid.EditingControl;
+				pick.SelectedIndex = pick.FindStringExact("水晶报表");
+				grid.CurrentCell = grid.Rows[0].Cells["reporttemplatename"];
+				Assert.Equal(new string[] { "报表保存成功！" }, Dialogs.Answer(() => Dialogs.Click(form, "btnsavetemp_Click")).ToArray());
+				form.Close();
+
+				DataView saved = template.QueryByCondition("reportmoduleid='" + module.IDValue + "'");
+				Assert.Equal(1, saved.Count);
+				Assert.Equal(new object[] { "家庭关系表", "水晶报表" }, new object[] { saved[0]["reporttemplatename"], saved[0]["templatetype"] });
+				template.IDValue = saved[0]["reporttemplateid"].ToString();
+				Assert.True(template.Retrieve());
 				template.FILEID = file.IDValue;
-				Assert.True(template.Insert());
+				Assert.True(template.Update());
 				foreach (string[] param in new string[][] { new string[] { "employeename", "" }, new string[] { "deptname", "公司" } })
 				{
 					RTempParamsBI p = ABusinessFactory.BusinessFactory.CreateRTempParamsBI();
@@ -489,7 +518,8 @@ namespace Tests.system
 			finally
 			{
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_rtempparams where reporttemplateid='" + template.IDValue + "'");
-				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reporttemplate where reportmoduleid='s7" + tag + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reporttemplate where reportmoduleid='" + module.IDValue + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reportmodule where reportmoduleid='" + module.IDValue + "'");
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_file where filename='家庭关系表" + tag + "'");
 				etier.report.PrintCenter.PrintReport = null;
 				File.Delete(rpt);

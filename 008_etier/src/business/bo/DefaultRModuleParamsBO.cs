@@ -381,7 +381,7 @@ namespace etier.business.bo
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
 				ProcessException("更新多条记录失败",e.Message);
 			}
-			dv.RowStateFilter=DataViewRowState.OriginalRows|DataViewRowState.CurrentRows;
+			dv.RowStateFilter=DataViewRowState.CurrentRows;
 			return result;
 		}
 		#endregion
