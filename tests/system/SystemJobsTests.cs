@@ -177,6 +177,23 @@ namespace Tests.system
 				form.Dispose();
 			}
 		}
+
+		[Fact]
+		public void RowLeftByCancelledNewTypeGoesAndTheListCanBeClicked()
+		{
+			TypeConfigForm form = new TypeConfigForm();
+			form.KindName = KindName.DEGREE;
+			form.Show();
+			etier.windows.ui.eTierDataGrid grid = (etier.windows.ui.eTierDataGrid)form.Controls.Find("dgTypeDetails", true)[0];
+			int rows = ((DataView)grid.DataSource).Count;
+			// 新增 then 取消: the pending row is removed again
+			Dialogs.Click(form, "butnewadd_Click");
+			Dialogs.Click(form, "butCancel_Click");
+			Assert.Equal(rows, ((DataView)grid.DataSource).Count);
+			Dialogs.ClickGrid(grid, rows - 2, 1);
+			Assert.Equal(rows - 2, grid.CurrentRowIndex);
+			form.Dispose();
+		}
 	}
 
 	/// <summary>
@@ -310,6 +327,66 @@ namespace Tests.system
 		}
 	}
 	/// <summary>
+	/// S10/R2: in 简历审核 (RecruitAuditMainForm) 操作 with one status listed moves the row whose cell was clicked; the list
+	/// then holds fewer rows and can still be clicked.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class RecruitAuditScreenTests
+	{
+		public RecruitAuditScreenTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+			Assert.True(LoginForm.Login("admin", "admin"));
+		}
+
+		private static string Status(string id)
+		{
+			return (string)DBAccessFactory.GetDBAccess().QueryOneRecord("select status from t_recruitaudit where recruitauditid='" + id + "'")[0];
+		}
+
+		[Fact]
+		public void OperationMovesTheClickedRowAndTheShorterListCanBeClicked()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			// the lowest ids, so that the row clicked is the last of the list (ordered by id, descending)
+			string first = "0s10a" + tag, second = "0s10b" + tag;
+			foreach (string id in new string[] { first, second })
+				DBAccessFactory.GetDBAccess().ExecNonQuery("insert into t_recruitaudit(recruitauditid,deptid,positionname,status) values ('" + id + "','1','文员','待审核')");
+			try
+			{
+				global::FlowApp.RecruitAuditMainForm form = new global::FlowApp.RecruitAuditMainForm();
+				form.Show();
+				((System.Windows.Forms.TreeView)form.Controls.Find("tvDept", true)[0]).Nodes[0].Checked = true;
+				etier.windows.ui.eTierDataGrid grid = (etier.windows.ui.eTierDataGrid)form.Controls.Find("dgMain", true)[0];
+				DataView listed = (DataView)grid.DataSource;
+				int row = listed.Count - 1;
+				Assert.Equal(first, listed[row][0]);
+
+				Dialogs.ClickGrid(grid, row, 1);
+				Dialogs.Answer(() => form.GetType().GetMethod("Execute", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null), delegate (System.Windows.Forms.Form f)
+				{
+					if (f is etier.flow.SelectNextActivityForm)
+						((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+				});
+				Assert.Equal("部门审核通过", Status(first));
+				Assert.Equal("待审核", Status(second));
+
+				Assert.Equal(row, ((DataView)grid.DataSource).Count);
+				Dialogs.ClickGrid(grid, 0, -1);
+				Assert.True(grid.IsSelected(0));
+				form.Close();
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_flowlog where flowobjectid in ('" + first + "','" + second + "')");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_reminder where remindertype='流程审批提醒' and associatedid in ('" + first + "','" + second + "')");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_recruitaudit where recruitauditid in ('" + first + "','" + second + "')");
+			}
+		}
+	}
+
+	/// <summary>
 	/// Closes the message boxes a screen shows while action runs and returns their texts.
 	/// </summary>
 	internal static class Dialogs
@@ -345,6 +422,18 @@ namespace Tests.system
 			try { action(); }
 			finally { timer.Stop(); timer.Dispose(); }
 			return texts;
+		}
+
+		/// <summary>A left click on a cell of a DataGrid (row header: col -1), as the mouse gives it.</summary>
+		public static void ClickGrid(System.Windows.Forms.DataGrid grid, int row, int col)
+		{
+			System.Drawing.Rectangle cell = grid.GetCellBounds(row, Math.Max(col, 0));
+			int x = col < 0 ? cell.X - 5 : cell.X + 5, y = cell.Y;
+			while ((grid.HitTest(x, y).Row != row || grid.HitTest(x, y).Type != (col < 0 ? System.Windows.Forms.DataGrid.HitTestType.RowHeader : System.Windows.Forms.DataGrid.HitTestType.Cell)) && y < cell.Bottom + 40) y++;
+			grid.Focus();
+			foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
+				typeof(System.Windows.Forms.Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(grid, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0) });
 		}
 
 		public static void Click(System.Windows.Forms.Form form, string handler)

@@ -88,6 +88,32 @@ namespace etier.windows.ui
 		}
 
 		/// <summary>
+		/// A click on a cell selects its row as well, so the screens that act on the selected rows
+		/// (IsSelected) act on the row clicked.
+		/// </summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			HitTestInfo hit = HitTest(e.X, e.Y);
+			if (e.Button == MouseButtons.Left && hit.Type == HitTestType.Cell && ListManager != null && hit.Row < ListManager.Count)
+				Select(hit.Row);
+		}
+
+		/// <summary>
+		/// The data shown. Mono's DataGrid keeps the selected row numbers when another list is
+		/// bound and fails on them once that list is shorter: the selection is cleared first.
+		/// </summary>
+		public new object DataSource
+		{
+			get { return base.DataSource; }
+			set
+			{
+				ResetSelection();
+				base.DataSource = value;
+			}
+		}
+
+		/// <summary>
 		/// Mono's DataGrid ends the list's edit on Leave without asking whether it is bound: a grid
 		/// with no data source (e.g. an emptied log grid) throws there once it had the focus.
 		/// </summary>

@@ -493,6 +493,14 @@ namespace etier.windows.ui
 			// Count and caption follow the view, so filtering or deleting rows updates "共N条记录".
 			count=((DataView)sender).Count;
 			CaptionText="共"+count+"条记录";
+			// Mono's DataGrid leaves its current cell on a row the list no longer has (the last row
+			// deleted): bound again, the grid takes up the list's position.
+			if(count>0 && CurrentCell.RowNumber>=count && ListManager!=null)
+			{
+				int position=ListManager.Position;
+				SetDataBinding(DataSource,DataMember);
+				CurrentRowIndex=position;
+			}
 		}
 		#endregion
 
