@@ -11,7 +11,7 @@ namespace HumanResource
 	/// </summary>
 	public class JanusUpdateForm : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.DataGridView dgMain;
+		private Janus.Windows.GridEX.GridEX dgMain;
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Button btnSave;
 		private System.Windows.Forms.Button btnClose;
@@ -20,7 +20,7 @@ namespace HumanResource
 
 		public JanusUpdateForm()
 		{
-			this.dgMain = new System.Windows.Forms.DataGridView();
+			this.dgMain = new Janus.Windows.GridEX.GridEX();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.btnSave = new System.Windows.Forms.Button();
 			this.btnClose = new System.Windows.Forms.Button();
@@ -28,10 +28,12 @@ namespace HumanResource
 			this.SuspendLayout();
 			this.dgMain.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dgMain.Name = "dgMain";
+			this.dgMain.AllowAddNew = Janus.Windows.GridEX.InheritableBoolean.True;
+			this.dgMain.AllowDelete = Janus.Windows.GridEX.InheritableBoolean.True;
 			this.panel1.Controls.Add(this.btnSave);
 			this.panel1.Controls.Add(this.btnClose);
 			this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.panel1.Height = 40;
+			this.panel1.Size = new System.Drawing.Size(640, 40);
 			this.btnSave.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
 			this.btnSave.Location = new System.Drawing.Point(472, 8);
 			this.btnSave.Size = new System.Drawing.Size(75, 23);
@@ -64,6 +66,7 @@ namespace HumanResource
 		{
 			_dv = _bi.QueryByCondition(null);
 			dgMain.DataSource = _dv;
+			dgMain.RetrieveStructure();
 			if (_dv != null && _dv.Table.Columns.Count > 0)
 			{
 				dgMain.Columns[0].ReadOnly = true;

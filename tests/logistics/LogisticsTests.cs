@@ -258,6 +258,47 @@ namespace Tests.logistics
 			Assert.Equal(10m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
 		}
 
+		/// <summary>
+		/// O3: 物资管理 (JanusUpdateForm over the goods): its buttons stand on the form, goods typed into the new row are
+		/// saved, and a new row deleted again is not.
+		/// </summary>
+		[Fact]
+		public void GoodsTypedIntoTheNewRowAreSavedAndADeletedNewRowIsNot()
+		{
+			HumanResource.JanusUpdateForm form = new HumanResource.JanusUpdateForm();
+			form.BusinessInterface = ABusinessFactory.BusinessFactory.CreateResBI();
+			form.Show();
+			System.Windows.Forms.Control save = (System.Windows.Forms.Control)form.GetType().GetField("btnSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(save.RectangleToScreen(save.ClientRectangle))));
+			Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls.Find("dgMain", true)[0];
+			grid.Focus();
+			foreach (string name in new string[] { "订书机" + Tag, "胶水" + Tag, "剪刀" + Tag })
+			{
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["resname"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = name;
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["units"];
+				System.Windows.Forms.Application.DoEvents();
+			}
+			// the last one is deleted again (Delete on its row)
+			grid.CurrentCell = grid.Rows[grid.NewRowIndex - 1].Cells["resname"];
+			grid.Rows[grid.NewRowIndex - 1].Selected = true;
+			typeof(System.Windows.Forms.DataGridView).GetMethod("ProcessDeleteKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(grid, new object[] { System.Windows.Forms.Keys.Delete });
+			System.Windows.Forms.Application.DoEvents();
+			Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click"));
+			form.Close();
+			try
+			{
+				Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from t_res where resname in ('订书机" + Tag + "','胶水" + Tag + "')")));
+				Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from t_res where resname='剪刀" + Tag + "'")));
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_res where resname like '%" + Tag + "'");
+			}
+		}
+
 		/// <summary>O4: a product and a work procedure (ProductModifyForm, WorkProcedureForm) joined with a piece price.</summary>
 		[Fact]
 		public void ProductAndItsWorkProcedureAreSavedAndJoined()
