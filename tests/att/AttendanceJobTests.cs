@@ -301,4 +301,51 @@ namespace Tests.att
 			Assert.True(global::att.web.WebService.RegisterCompany("考勤测试公司", "张三", "010-1234567", "a@b.c"));
 		}
 	}
+	/// <summary>
+	/// A9: 请假类型 of LeaveBillMainForm (eTierUpdateForm over t_attleavetype): types typed into the new row are saved.
+	/// </summary>
+	[Collection("attendance")]
+	public class LeaveTypeTests
+	{
+		public LeaveTypeTests()
+		{
+			GlobalParams.applicationName = HumanResource.Program.APPLICATIONNAME;
+			Assert.True(HumanResource.Program.InitConnection());
+		}
+
+		[Fact]
+		public void LeaveTypesTypedIntoTheNewRowAreSaved()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			// as ConfigLeaveType opens it
+			etier.windows.ui.eTierUpdateForm form = new etier.windows.ui.eTierUpdateForm();
+			form.BusinessInterface = ABOFactory.BOFactory.GetAttLeaveTypeBI();
+			form.Show();
+			Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls[0];
+			grid.Focus();
+			foreach (string[] type in new string[][] { new string[] { "病假" + tag, "0.5" }, new string[] { "婚假" + tag, "1" } })
+			{
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["attleavetype"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = type[0];
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["timeratio"];
+				System.Windows.Forms.Application.DoEvents();
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex - 1].Cells["timeratio"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = type[1];
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex - 1].Cells["attleavetype"];
+			}
+			Assert.Equal(new string[] { "保存成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+			form.Close();
+			try
+			{
+				DataView saved = DBAccessFactory.GetDBAccess().QueryDataView("select attleavetype,timeratio from t_attleavetype where attleavetype like '%" + tag + "' order by timeratio", "t");
+				Assert.Equal(new string[] { "病假" + tag + "=0.5", "婚假" + tag + "=1" }, Array.ConvertAll(saved.Table.Select(), r => r[0] + "=" + r[1]));
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_attleavetype where attleavetype like '%" + tag + "'");
+			}
+		}
+	}
 }

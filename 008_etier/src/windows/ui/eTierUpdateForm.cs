@@ -13,7 +13,7 @@ namespace etier.windows.ui
 	/// </summary>
 	public class eTierUpdateForm : Form
 	{
-		private DataGridView dgData;
+		private Janus.Windows.GridEX.GridEX dgData;
 		private Button btnSave;
 		private Button btnDelete;
 		private Button btnClose;
@@ -24,7 +24,7 @@ namespace etier.windows.ui
 
 		public eTierUpdateForm()
 		{
-			this.dgData = new DataGridView();
+			this.dgData = new Janus.Windows.GridEX.GridEX();
 			this.btnSave = new Button();
 			this.btnDelete = new Button();
 			this.btnClose = new Button();
@@ -32,9 +32,8 @@ namespace etier.windows.ui
 			this.dgData.Location = new Point(8, 8);
 			this.dgData.Size = new Size(576, 320);
 			this.dgData.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.dgData.AllowUserToAddRows = true;
-			this.dgData.AllowUserToDeleteRows = true;
-			this.dgData.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
+			this.dgData.AllowAddNew = Janus.Windows.GridEX.InheritableBoolean.True;
+			this.dgData.AllowDelete = Janus.Windows.GridEX.InheritableBoolean.True;
 			this.dgData.DataError += new DataGridViewDataErrorEventHandler(dgData_DataError);
 			this.btnSave.Text = "保存";
 			this.btnSave.Location = new Point(344, 336);
@@ -90,6 +89,7 @@ namespace etier.windows.ui
 			dgData.DataSource = _dv;
 			if (_dv == null)
 				return;
+			dgData.RetrieveStructure();
 			foreach (DataGridViewColumn column in dgData.Columns)
 			{
 				DataColumn dc = _dv.Table.Columns[column.DataPropertyName];
