@@ -323,7 +323,7 @@ namespace Tests.att
 			form.Show();
 			Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls[0];
 			grid.Focus();
-			foreach (string[] type in new string[][] { new string[] { "病假" + tag, "0.5" }, new string[] { "婚假" + tag, "1" } })
+			foreach (string[] type in new string[][] { new string[] { "病假" + tag, "0.5" }, new string[] { "婚假" + tag, "1" }, new string[] { "错假" + tag, "2" } })
 			{
 				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["attleavetype"];
 				grid.BeginEdit(true);
@@ -335,6 +335,10 @@ namespace Tests.att
 				grid.EditingControl.Text = type[1];
 				grid.CurrentCell = grid.Rows[grid.NewRowIndex - 1].Cells["attleavetype"];
 			}
+			// the mistaken last one is taken out again (删除 on its row)
+			grid.ClearSelection();
+			grid.Rows[grid.NewRowIndex - 1].Selected = true;
+			Tests.system.Dialogs.Click(form, "btnDelete_Click");
 			Assert.Equal(new string[] { "保存成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
 			form.Close();
 			try

@@ -103,11 +103,7 @@ namespace etier.windows.ui
 
 		private void btnDelete_Click(object sender, EventArgs e)
 		{
-			foreach (DataGridViewRow row in dgData.SelectedRows)
-			{
-				if (!row.IsNewRow)
-					dgData.Rows.Remove(row);
-			}
+			dgData.Delete();
 		}
 
 		private void btnSave_Click(object sender, EventArgs e)
