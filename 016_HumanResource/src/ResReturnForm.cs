@@ -185,7 +185,7 @@ namespace HumanResource
 			textColumnusers.Width = 100; 
 			textColumnusers.ReadOnly =true; 
 
-			DataGridBoolColumn boolColumn = new DataGridBoolColumn(); 
+			DataGridBoolColumn boolColumn = new ReturnColumn(); 
 			// Unticking writes DBNull back, not a false value, so unticked rows never match the
 			// "是" filter.
 			boolColumn.FalseValue=DBNull.Value;		
@@ -218,20 +218,32 @@ namespace HumanResource
 			BindingDgDeils(); 
 		} 
 
+		/// <summary>
+		/// 是否归还: a tick is written as the column's TrueValue (Mono's DataGridBoolColumn writes true/false).
+		/// </summary>
+		private class ReturnColumn : DataGridBoolColumn
+		{
+			protected override void SetColumnValueAtRow(CurrencyManager source, int rowNum, object value)
+			{
+				PropertyDescriptor.SetValue(source.List[rowNum], value);
+			}
+		}
+
 		//点击归还按钮 
 		private void butOK_Click(object sender, System.EventArgs e) 
 		{ 
-			// Ticked rows hold "是" (the bool column's TrueValue) and unticked rows hold DBNull, so
-			// this filter leaves only the ticked items.
-			borrowDataView.RowFilter = "hasreturn='是'"; 
-			if(borrowDataView.Count == 0) 
+			// A box ticked last is written to its row first.
+			dgDetails.EndEdit(dgDetails.TableStyles[0].GridColumnStyles["hasreturn"], dgDetails.CurrentRowIndex, false);
+			this.BindingContext[borrowDataView].EndCurrentEdit();
+			// Ticked rows hold "是" (the bool column's TrueValue) and unticked rows hold DBNull. With
+			// none ticked the list is left unfiltered (Mono's DataGrid shows no rows again once a
+			// filter has emptied it).
+			if(borrowDataView.Table.Select("hasreturn='是'").Length == 0) 
 			{ 
 				MessageBox.Show("物品归还失败，没有选中要归还的物品!","提示",MessageBoxButtons.OK,MessageBoxIcon.Information); 
-				// Clear the filter so the grid shows every row again. On the success path it stays
-				// set until the form closes.
-				borrowDataView.RowFilter =null; 
 				return; 
 			} 
+			borrowDataView.RowFilter = "hasreturn='是'"; 
 
 			bool bSucceed = true; 
 			for(int i = 0;i < borrowDataView.Count ;i ++) 

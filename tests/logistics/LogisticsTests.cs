@@ -248,13 +248,18 @@ namespace Tests.logistics
 			Assert.True(borrow.Audit("admin"));
 			Assert.Equal(7m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
 
-			DataView open = detail.QueryReturnByCondition("borrowid='" + borrow.BORROWID + "'");
-			Assert.Equal(1, open.Count);
-			detail.BORROWDETAILSID = open[0]["borrowdetailsid"].ToString();
-			detail.HASRETURN = "是";
-			detail.RETURNDATE = "2026-12-05";
-			Assert.True(detail.Update());
-			Assert.True(ABusinessFactory.BusinessFactory.CreateResBI().ReturnRes(res.RESID, (decimal)open[0]["amount"]));
+			// 归还 as RecBorrowMainUI opens it: first with no box ticked, then with the line's 是否归还 ticked
+			HumanResource.ResReturnForm form = new HumanResource.ResReturnForm();
+			form.IsAudit = true;
+			form.Strwhere = "borrowid='" + borrow.BORROWID + "' and needreturn='是' and (hasreturn is null or hasreturn<>'是')";
+			form.Show();
+			System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid)form.Controls.Find("dgDetails", true)[0];
+			Assert.Equal(new string[] { "物品归还失败，没有选中要归还的物品!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butOK_Click")).ToArray());
+			// the first click makes the box's cell current; in Mono's grid an empty box is then unticked, then ticked
+			for (int i = 0; i < 3; i++)
+				Tests.system.Dialogs.ClickGrid(grid, 0, 3);
+			Assert.Equal(new string[] { "物品归还成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butOK_Click")).ToArray());
+			Assert.Equal("是", Scalar("select hasreturn from t_borrowdetail where borrowid='" + borrow.BORROWID + "'"));
 			Assert.Equal(10m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
 		}
 
