@@ -696,10 +696,6 @@ namespace HumanResource
 			#region
 			if(CheckOnlyValue())
 			{
-				isEdit = false;
-				UpdateButEnabled();
-				dgDetails.Enabled = true;
-
 				_typebi.TYPEID = _typeid;
 				// The kind is created on first save if it is missing, so KINDID always has a
 				// value. The name must match the one queried at load.
@@ -723,8 +719,13 @@ namespace HumanResource
                 }
 				_typebi.DESCRIPTION= this.txtDesc.Text;
 
+				// A record refused (a name saved meanwhile) stays in edit, as one refused by
+				// CheckOnlyValue does, so it is changed or cancelled.
 				if(_typebi.Update())
 				{
+					isEdit = false;
+					UpdateButEnabled();
+					dgDetails.Enabled = true;
 					// The id returned by the save is stored in the row, so later Cancel or Delete
 					// treat it as a saved row.
 					_dvMain[dgDetails.CurrentRowIndex]["typeid"] = _typebi.IDValue;

@@ -51,6 +51,42 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H13: 企业职务管理 (PositionConfigForm): a position another user saved meanwhile is refused by TypeBO and does not
+		/// stay in the list; a new one is saved; the list is filtered and the screen closed.
+		/// </summary>
+		[Fact]
+		public void PositionRefusedAsDuplicateLeavesTheListAndANewOneIsSaved()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			HumanResource.PositionConfigForm form = new HumanResource.PositionConfigForm();
+			form.Show();
+			DataView listed = (DataView)((System.Windows.Forms.DataGrid)form.Controls.Find("dgDetails", true)[0]).DataSource;
+			int rows = listed.Count;
+			Db.ExecNonQuery("insert into u_type(typeid,typename,kindid,parenttypeid) select 'h13" + tag + "','h13a" + tag + "',kindid,'-1' from u_kind where kindname='职务类型'");
+			try
+			{
+				Tests.system.Dialogs.Click(form, "butnewadd_Click");
+				form.Controls.Find("txtTypeName", true)[0].Text = "h13a" + tag;
+				Assert.Equal(new string[] { "同名的类型已经存在！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray());
+				// the refused one is still being edited: 取消 takes it out of the list
+				Assert.True(form.Controls.Find("butCancel", true)[0].Enabled);
+				Tests.system.Dialogs.Click(form, "butCancel_Click");
+				Assert.Equal(rows, listed.Count);
+				Tests.system.Dialogs.Click(form, "butnewadd_Click");
+				form.Controls.Find("txtTypeName", true)[0].Text = "h13b" + tag;
+				Assert.Empty(Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")));
+				Assert.Equal(rows + 1, listed.Count);
+				form.Controls.Find("txtQuery", true)[0].Text = "h13";
+				Tests.system.Dialogs.Click(form, "butEixt_Click");
+				Assert.Equal(1L, Convert.ToInt64(Db.QueryOneRecord("select count(*) from u_type where typename='h13b" + tag + "'")[0]));
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from u_type where typename like 'h13_" + tag + "'");
+			}
+		}
+
+		/// <summary>
 		/// H8: education rows from a sheet, matched to employees by their number (EducationImportForm's steps).
 		/// </summary>
 		[Fact]
