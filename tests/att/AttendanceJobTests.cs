@@ -352,4 +352,50 @@ namespace Tests.att
 			}
 		}
 	}
+	/// <summary>
+	/// A3: 发送考勤机信息 (AttMessageUploadForm): the message typed into the grid is sent to the clock ticked.
+	/// </summary>
+	[Collection("attendance")]
+	public class MessageUploadTests
+	{
+		public MessageUploadTests()
+		{
+			GlobalParams.applicationName = HumanResource.Program.APPLICATIONNAME;
+			Assert.True(HumanResource.Program.InitConnection());
+		}
+
+		[Fact]
+		public void MessageTypedIntoTheGridIsSentToTheClockTicked()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			System.IO.File.Delete("msg.xml");
+			DBAccessFactory.GetDBAccess().ExecNonQuery("insert into t_attmachine(attmachineid,attmachineno,machinename,connecttype,ipaddress,ipport,sdktype,spec) values('a3" + tag + "','1','信息机" + tag + "','TCP/IP','127.0.0.1','14373','中控-10','1')");
+			try
+			{
+				global::att.config.AttMessageUploadForm form = new global::att.config.AttMessageUploadForm();
+				form.Show();
+				System.Windows.Forms.CheckedListBox machines = (System.Windows.Forms.CheckedListBox)form.Controls.Find("clbMachines", true)[0];
+				for (int i = 0; i < machines.Items.Count; i++)
+					if (((DataRowView)machines.Items[i])["machinename"].ToString() == "信息机" + tag) machines.SetItemChecked(i, true);
+				System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid)form.Controls.Find("dgMsg", true)[0];
+				// the new message has its row to type into
+				Assert.Equal(1, ((DataTable)grid.DataSource).Rows.Count);
+				grid.Focus();
+				grid.CurrentCell = new System.Windows.Forms.DataGridCell(0, 0);
+				foreach (System.Windows.Forms.Control c in grid.Controls)
+					if (c is System.Windows.Forms.TextBox && c.Visible) c.Text = "请按时打卡" + tag;
+				form.Controls.Find("btnSave", true)[0].Focus();
+				Assert.Equal(new string[] { "所有考勤机上传完成！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+				form.Close();
+				IMachineControl clock = ABOFactory.BOFactory.GetMachineControl("", SDKType.ZKNEW, MachineConnType.TCPIP, "127.0.0.1", 1, "14373", "", "");
+				Assert.True(clock.Connect());
+				Assert.Equal("请按时打卡" + tag + "-" + DateTime.Now.ToString("yyyy-MM-dd"), clock.GetMSG());
+				clock.Disconnect();
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_attmachine where attmachineid='a3" + tag + "'");
+			}
+		}
+	}
 }

@@ -327,6 +327,9 @@ namespace att.config
 			// table would have no DataSet to write.
 			DataTable dt = new DataTable("消息");
 			dt.Columns.Add("消息内容");
+			// The new message is a row of its own, typed into like any other (what is typed into
+			// the grid's empty last line is lost under Mono).
+			dt.Rows.Add(new object[] { "" });
 			ds2.Tables.Add(dt);
 			dgMsg.DataSource=dt;
 
