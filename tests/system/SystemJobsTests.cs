@@ -350,7 +350,7 @@ namespace Tests.system
 		{
 			string tag = DateTime.Now.Ticks.ToString().Substring(10);
 			// the lowest ids, so that the row clicked is the last of the list (ordered by id, descending)
-			string first = "0s10a" + tag, second = "0s10b" + tag;
+			string first = "00s10a" + tag, second = "00s10b" + tag;
 			foreach (string id in new string[] { first, second })
 				DBAccessFactory.GetDBAccess().ExecNonQuery("insert into t_recruitaudit(recruitauditid,deptid,positionname,status) values ('" + id + "','1','文员','待审核')");
 			try

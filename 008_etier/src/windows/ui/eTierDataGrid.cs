@@ -495,7 +495,7 @@ namespace etier.windows.ui
 			CaptionText="共"+count+"条记录";
 			// Mono's DataGrid leaves its current cell on a row the list no longer has (the last row
 			// deleted): bound again, the grid takes up the list's position.
-			if(count>0 && CurrentCell.RowNumber>=count && ListManager!=null)
+			if(e.ListChangedType==ListChangedType.ItemDeleted && count>0 && CurrentCell.RowNumber>=count && ListManager!=null)
 			{
 				int position=ListManager.Position;
 				SetDataBinding(DataSource,DataMember);
