@@ -225,7 +225,7 @@ namespace HumanResource
 		{
 			protected override void SetColumnValueAtRow(CurrencyManager source, int rowNum, object value)
 			{
-				PropertyDescriptor.SetValue(source.List[rowNum], value);
+				((DataRowView)source.List[rowNum]).Row[MappingName] = value;
 			}
 		}
 
@@ -235,22 +235,22 @@ namespace HumanResource
 			// A box ticked last is written to its row first.
 			dgDetails.EndEdit(dgDetails.TableStyles[0].GridColumnStyles["hasreturn"], dgDetails.CurrentRowIndex, false);
 			this.BindingContext[borrowDataView].EndCurrentEdit();
-			// Ticked rows hold "是" (the bool column's TrueValue) and unticked rows hold DBNull. With
-			// none ticked the list is left unfiltered (Mono's DataGrid shows no rows again once a
-			// filter has emptied it).
-			if(borrowDataView.Table.Select("hasreturn='是'").Length == 0) 
+			// Ticked rows hold "是" (the bool column's TrueValue) and unticked rows hold DBNull. They
+			// are picked from the table: the grid's list is not filtered under it (Mono's DataGrid
+			// loses the rows of a filtered list).
+			DataRow[] ticked = borrowDataView.Table.Select("hasreturn='是'");
+			if(ticked.Length == 0) 
 			{ 
 				MessageBox.Show("物品归还失败，没有选中要归还的物品!","提示",MessageBoxButtons.OK,MessageBoxIcon.Information); 
 				return; 
 			} 
-			borrowDataView.RowFilter = "hasreturn='是'"; 
 
 			bool bSucceed = true; 
-			for(int i = 0;i < borrowDataView.Count ;i ++) 
+			for(int i = 0;i < ticked.Length ;i ++) 
 			{ 
 				// The same BI object is reused for every row, so every field Update needs is set
 				// again each time.
-				borrowDetailBI.BORROWDETAILSID = borrowDataView[i]["borrowdetailsid"].ToString(); 
+				borrowDetailBI.BORROWDETAILSID = ticked[i]["borrowdetailsid"].ToString(); 
 				borrowDetailBI.HASRETURN = "是"; 
 				borrowDetailBI.RETURNDATE = DateTime.Now.Date.ToString("yyyy-MM-dd"); 
 				if(borrowDetailBI.Update() == false) 
@@ -265,7 +265,7 @@ namespace HumanResource
 				{ 
 					// Stock is only put back after the row's update has succeeded. The unboxing
 					// cast needs the amount column to hold decimal values.
-					BusinessFactory.CreateResBI().ReturnRes(borrowDataView[i]["resid"].ToString(),(decimal)borrowDataView[i]["amount"]); 
+					BusinessFactory.CreateResBI().ReturnRes(ticked[i]["resid"].ToString(),(decimal)ticked[i]["amount"]); 
 				} 
 			} 
 

@@ -258,6 +258,8 @@ namespace Tests.logistics
 			// the first click makes the box's cell current; in Mono's grid an empty box is then unticked, then ticked
 			for (int i = 0; i < 3; i++)
 				Tests.system.Dialogs.ClickGrid(grid, 0, 3);
+			form.Controls.Find("butOK", true)[0].Focus();
+			System.Windows.Forms.Application.DoEvents();
 			Assert.Equal(new string[] { "物品归还成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butOK_Click")).ToArray());
 			Assert.Equal("是", Scalar("select hasreturn from t_borrowdetail where borrowid='" + borrow.BORROWID + "'"));
 			Assert.Equal(10m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
