@@ -185,7 +185,7 @@ namespace HumanResource
 			textColumnusers.Width = 100; 
 			textColumnusers.ReadOnly =true; 
 
-			DataGridBoolColumn boolColumn = new DataGridBoolColumn(); 
+			DataGridBoolColumn boolColumn = new ReturnColumn(); 
 			// Unticking writes DBNull back, not a false value, so unticked rows never match the
 			// "是" filter.
 			boolColumn.FalseValue=DBNull.Value;		
@@ -218,27 +218,39 @@ namespace HumanResource
 			BindingDgDeils(); 
 		} 
 
+		/// <summary>
+		/// 是否归还: a tick is written as the column's TrueValue (Mono's DataGridBoolColumn writes true/false).
+		/// </summary>
+		private class ReturnColumn : DataGridBoolColumn
+		{
+			protected override void SetColumnValueAtRow(CurrencyManager source, int rowNum, object value)
+			{
+				((DataRowView)source.List[rowNum]).Row[MappingName] = value;
+			}
+		}
+
 		//点击归还按钮 
 		private void butOK_Click(object sender, System.EventArgs e) 
 		{ 
-			// Ticked rows hold "是" (the bool column's TrueValue) and unticked rows hold DBNull, so
-			// this filter leaves only the ticked items.
-			borrowDataView.RowFilter = "hasreturn='是'"; 
-			if(borrowDataView.Count == 0) 
+			// A box ticked last is written to its row first.
+			dgDetails.EndEdit(dgDetails.TableStyles[0].GridColumnStyles["hasreturn"], dgDetails.CurrentRowIndex, false);
+			this.BindingContext[borrowDataView].EndCurrentEdit();
+			// Ticked rows hold "是" (the bool column's TrueValue) and unticked rows hold DBNull. They
+			// are picked from the table: the grid's list is not filtered under it (Mono's DataGrid
+			// loses the rows of a filtered list).
+			DataRow[] ticked = borrowDataView.Table.Select("hasreturn='是'");
+			if(ticked.Length == 0) 
 			{ 
 				MessageBox.Show("物品归还失败，没有选中要归还的物品!","提示",MessageBoxButtons.OK,MessageBoxIcon.Information); 
-				// Clear the filter so the grid shows every row again. On the success path it stays
-				// set until the form closes.
-				borrowDataView.RowFilter =null; 
 				return; 
 			} 
 
 			bool bSucceed = true; 
-			for(int i = 0;i < borrowDataView.Count ;i ++) 
+			for(int i = 0;i < ticked.Length ;i ++) 
 			{ 
 				// The same BI object is reused for every row, so every field Update needs is set
 				// again each time.
-				borrowDetailBI.BORROWDETAILSID = borrowDataView[i]["borrowdetailsid"].ToString(); 
+				borrowDetailBI.BORROWDETAILSID = ticked[i]["borrowdetailsid"].ToString(); 
 				borrowDetailBI.HASRETURN = "是"; 
 				borrowDetailBI.RETURNDATE = DateTime.Now.Date.ToString("yyyy-MM-dd"); 
 				if(borrowDetailBI.Update() == false) 
@@ -253,7 +265,7 @@ namespace HumanResource
 				{ 
 					// Stock is only put back after the row's update has succeeded. The unboxing
 					// cast needs the amount column to hold decimal values.
-					BusinessFactory.CreateResBI().ReturnRes(borrowDataView[i]["resid"].ToString(),(decimal)borrowDataView[i]["amount"]); 
+					BusinessFactory.CreateResBI().ReturnRes(ticked[i]["resid"].ToString(),(decimal)ticked[i]["amount"]); 
 				} 
 			} 
 

@@ -398,4 +398,101 @@ namespace Tests.att
 			return (string[])values.ToArray(typeof(string));
 		}
 	}
+	/// <summary>
+	/// A9: 请假类型 of LeaveBillMainForm (eTierUpdateForm over t_attleavetype): types typed into the new row are saved.
+	/// </summary>
+	[Collection("attendance")]
+	public class LeaveTypeTests
+	{
+		public LeaveTypeTests()
+		{
+			GlobalParams.applicationName = HumanResource.Program.APPLICATIONNAME;
+			Assert.True(HumanResource.Program.InitConnection());
+		}
+
+		[Fact]
+		public void LeaveTypesTypedIntoTheNewRowAreSaved()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			// as ConfigLeaveType opens it
+			etier.windows.ui.eTierUpdateForm form = new etier.windows.ui.eTierUpdateForm();
+			form.BusinessInterface = ABOFactory.BOFactory.GetAttLeaveTypeBI();
+			form.Show();
+			Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls[0];
+			grid.Focus();
+			foreach (string[] type in new string[][] { new string[] { "病假" + tag, "0.5" }, new string[] { "婚假" + tag, "1" }, new string[] { "错假" + tag, "2" } })
+			{
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["attleavetype"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = type[0];
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["timeratio"];
+				System.Windows.Forms.Application.DoEvents();
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex - 1].Cells["timeratio"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = type[1];
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex - 1].Cells["attleavetype"];
+			}
+			// the mistaken last one is taken out again (删除 on its row)
+			grid.ClearSelection();
+			grid.Rows[grid.NewRowIndex - 1].Selected = true;
+			Tests.system.Dialogs.Click(form, "btnDelete_Click");
+			Assert.Equal(new string[] { "保存成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+			form.Close();
+			try
+			{
+				DataView saved = DBAccessFactory.GetDBAccess().QueryDataView("select attleavetype,timeratio from t_attleavetype where attleavetype like '%" + tag + "' order by timeratio", "t");
+				Assert.Equal(new string[] { "病假" + tag + "=0.5", "婚假" + tag + "=1" }, Array.ConvertAll(saved.Table.Select(), r => r[0] + "=" + r[1]));
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_attleavetype where attleavetype like '%" + tag + "'");
+			}
+		}
+	}
+	/// <summary>
+	/// A3: 发送考勤机信息 (AttMessageUploadForm): the message typed into the grid is sent to the clock ticked.
+	/// </summary>
+	[Collection("attendance")]
+	public class MessageUploadTests
+	{
+		public MessageUploadTests()
+		{
+			GlobalParams.applicationName = HumanResource.Program.APPLICATIONNAME;
+			Assert.True(HumanResource.Program.InitConnection());
+		}
+
+		[Fact]
+		public void MessageTypedIntoTheGridIsSentToTheClockTicked()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			System.IO.File.Delete("msg.xml");
+			DBAccessFactory.GetDBAccess().ExecNonQuery("insert into t_attmachine(attmachineid,attmachineno,machinename,connecttype,ipaddress,ipport,sdktype,spec) values('a3" + tag + "','1','信息机" + tag + "','TCP/IP','127.0.0.1','14373','中控-10','1')");
+			try
+			{
+				global::att.config.AttMessageUploadForm form = new global::att.config.AttMessageUploadForm();
+				form.Show();
+				System.Windows.Forms.CheckedListBox machines = (System.Windows.Forms.CheckedListBox)form.Controls.Find("clbMachines", true)[0];
+				for (int i = 0; i < machines.Items.Count; i++)
+					if (((DataRowView)machines.Items[i])["machinename"].ToString() == "信息机" + tag) machines.SetItemChecked(i, true);
+				System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid)form.Controls.Find("dgMsg", true)[0];
+				// the new message has its row to type into
+				Assert.Equal(1, ((DataTable)grid.DataSource).Rows.Count);
+				grid.Focus();
+				grid.CurrentCell = new System.Windows.Forms.DataGridCell(0, 0);
+				foreach (System.Windows.Forms.Control c in grid.Controls)
+					if (c is System.Windows.Forms.TextBox && c.Visible) c.Text = "请按时打卡" + tag;
+				form.Controls.Find("btnSave", true)[0].Focus();
+				Assert.Equal(new string[] { "所有考勤机上传完成！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+				form.Close();
+				IMachineControl clock = ABOFactory.BOFactory.GetMachineControl("", SDKType.ZKNEW, MachineConnType.TCPIP, "127.0.0.1", 1, "14373", "", "");
+				Assert.True(clock.Connect());
+				Assert.Equal("请按时打卡" + tag + "-" + DateTime.Now.ToString("yyyy-MM-dd"), clock.GetMSG());
+				clock.Disconnect();
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_attmachine where attmachineid='a3" + tag + "'");
+			}
+		}
+	}
 }

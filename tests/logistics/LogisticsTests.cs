@@ -527,14 +527,62 @@ namespace Tests.logistics
 			Assert.NotNull(found);
 			Assert.Equal("笔记本" + Tag, Assert.Single(found.Table.Select("borrowid='" + borrow.BORROWID + "'"))["resourcename"]);
 
-			DataView open = detail.QueryReturnByCondition("borrowid='" + borrow.BORROWID + "'");
-			Assert.Equal(1, open.Count);
-			detail.BORROWDETAILSID = open[0]["borrowdetailsid"].ToString();
-			detail.HASRETURN = "是";
-			detail.RETURNDATE = "2026-12-05";
-			Assert.True(detail.Update());
-			Assert.True(ABusinessFactory.BusinessFactory.CreateResBI().ReturnRes(res.RESID, (decimal)open[0]["amount"]));
+			// 归还 as RecBorrowMainUI opens it: first with no box ticked, then with the line's 是否归还 ticked
+			HumanResource.ResReturnForm form = new HumanResource.ResReturnForm();
+			form.IsAudit = true;
+			form.Strwhere = "borrowid='" + borrow.BORROWID + "' and needreturn='是' and (hasreturn is null or hasreturn<>'是')";
+			form.Show();
+			System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid)form.Controls.Find("dgDetails", true)[0];
+			Assert.Equal(new string[] { "物品归还失败，没有选中要归还的物品!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butOK_Click")).ToArray());
+			// the first click makes the box's cell current; in Mono's grid an empty box is then unticked, then ticked
+			for (int i = 0; i < 3; i++)
+				Tests.system.Dialogs.ClickGrid(grid, 0, 3);
+			form.Controls.Find("butOK", true)[0].Focus();
+			System.Windows.Forms.Application.DoEvents();
+			Assert.Equal(new string[] { "物品归还成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butOK_Click")).ToArray());
+			Assert.Equal("是", Scalar("select hasreturn from t_borrowdetail where borrowid='" + borrow.BORROWID + "'"));
 			Assert.Equal(10m, Convert.ToDecimal(Scalar("select quantity from t_res where resid='" + res.RESID + "'")));
+		}
+
+		/// <summary>
+		/// O3: 物资管理 (JanusUpdateForm over the goods): its buttons stand on the form, goods typed into the new row are
+		/// saved, and a new row deleted again is not.
+		/// </summary>
+		[Fact]
+		public void GoodsTypedIntoTheNewRowAreSavedAndADeletedNewRowIsNot()
+		{
+			HumanResource.JanusUpdateForm form = new HumanResource.JanusUpdateForm();
+			form.BusinessInterface = ABusinessFactory.BusinessFactory.CreateResBI();
+			form.Show();
+			System.Windows.Forms.Control save = (System.Windows.Forms.Control)form.GetType().GetField("btnSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(save.RectangleToScreen(save.ClientRectangle))));
+			Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls.Find("dgMain", true)[0];
+			grid.Focus();
+			foreach (string name in new string[] { "订书机" + Tag, "胶水" + Tag, "剪刀" + Tag })
+			{
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["resname"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = name;
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["units"];
+				System.Windows.Forms.Application.DoEvents();
+			}
+			// the last one is deleted again (Delete on its row)
+			grid.CurrentCell = grid.Rows[grid.NewRowIndex - 1].Cells["resname"];
+			grid.Rows[grid.NewRowIndex - 1].Selected = true;
+			typeof(System.Windows.Forms.DataGridView).GetMethod("ProcessDeleteKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(grid, new object[] { System.Windows.Forms.Keys.Delete });
+			System.Windows.Forms.Application.DoEvents();
+			Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click"));
+			form.Close();
+			try
+			{
+				Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from t_res where resname in ('订书机" + Tag + "','胶水" + Tag + "')")));
+				Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from t_res where resname='剪刀" + Tag + "'")));
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_res where resname like '%" + Tag + "'");
+			}
 		}
 
 		/// <summary>O4: a product and a work procedure (ProductModifyForm, WorkProcedureForm) joined with a piece price.</summary>

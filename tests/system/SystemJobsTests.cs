@@ -187,6 +187,23 @@ namespace Tests.system
 				form.Dispose();
 			}
 		}
+
+		[Fact]
+		public void RowLeftByCancelledNewTypeGoesAndTheListCanBeClicked()
+		{
+			TypeConfigForm form = new TypeConfigForm();
+			form.KindName = KindName.DEGREE;
+			form.Show();
+			etier.windows.ui.eTierDataGrid grid = (etier.windows.ui.eTierDataGrid)form.Controls.Find("dgTypeDetails", true)[0];
+			int rows = ((DataView)grid.DataSource).Count;
+			// 新增 then 取消: the pending row is removed again
+			Dialogs.Click(form, "butnewadd_Click");
+			Dialogs.Click(form, "butCancel_Click");
+			Assert.Equal(rows, ((DataView)grid.DataSource).Count);
+			Dialogs.ClickGrid(grid, rows - 2, 1);
+			Assert.Equal(rows - 2, grid.CurrentRowIndex);
+			form.Dispose();
+		}
 	}
 
 	/// <summary>
@@ -320,6 +337,66 @@ namespace Tests.system
 		}
 	}
 	/// <summary>
+	/// S10/R2: in 简历审核 (RecruitAuditMainForm) 操作 with one status listed moves the row whose cell was clicked; the list
+	/// then holds fewer rows and can still be clicked.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class RecruitAuditScreenTests
+	{
+		public RecruitAuditScreenTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+			Assert.True(LoginForm.Login("admin", "admin"));
+		}
+
+		private static string Status(string id)
+		{
+			return (string)DBAccessFactory.GetDBAccess().QueryOneRecord("select status from t_recruitaudit where recruitauditid='" + id + "'")[0];
+		}
+
+		[Fact]
+		public void OperationMovesTheClickedRowAndTheShorterListCanBeClicked()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			// the lowest ids, so that the row clicked is the last of the list (ordered by id, descending)
+			string first = "00s10a" + tag, second = "00s10b" + tag;
+			foreach (string id in new string[] { first, second })
+				DBAccessFactory.GetDBAccess().ExecNonQuery("insert into t_recruitaudit(recruitauditid,deptid,positionname,status) values ('" + id + "','1','文员','待审核')");
+			try
+			{
+				global::FlowApp.RecruitAuditMainForm form = new global::FlowApp.RecruitAuditMainForm();
+				form.Show();
+				((System.Windows.Forms.TreeView)form.Controls.Find("tvDept", true)[0]).Nodes[0].Checked = true;
+				etier.windows.ui.eTierDataGrid grid = (etier.windows.ui.eTierDataGrid)form.Controls.Find("dgMain", true)[0];
+				DataView listed = (DataView)grid.DataSource;
+				int row = listed.Count - 1;
+				Assert.Equal(first, listed[row][0]);
+
+				Dialogs.ClickGrid(grid, row, 1);
+				Dialogs.Answer(() => form.GetType().GetMethod("Execute", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null), delegate (System.Windows.Forms.Form f)
+				{
+					if (f is etier.flow.SelectNextActivityForm)
+						((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+				});
+				Assert.Equal("部门审核通过", Status(first));
+				Assert.Equal("待审核", Status(second));
+
+				Assert.Equal(row, ((DataView)grid.DataSource).Count);
+				Dialogs.ClickGrid(grid, 0, -1);
+				Assert.True(grid.IsSelected(0));
+				form.Close();
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_flowlog where flowobjectid in ('" + first + "','" + second + "')");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_reminder where remindertype='流程审批提醒' and associatedid in ('" + first + "','" + second + "')");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_recruitaudit where recruitauditid in ('" + first + "','" + second + "')");
+			}
+		}
+	}
+
+	/// <summary>
 	/// Closes the message boxes a screen shows while action runs and returns their texts.
 	/// </summary>
 	internal static class Dialogs
@@ -355,6 +432,18 @@ namespace Tests.system
 			try { action(); }
 			finally { timer.Stop(); timer.Dispose(); }
 			return texts;
+		}
+
+		/// <summary>A left click on a cell of a DataGrid (row header: col -1), as the mouse gives it.</summary>
+		public static void ClickGrid(System.Windows.Forms.DataGrid grid, int row, int col)
+		{
+			System.Drawing.Rectangle cell = grid.GetCellBounds(row, Math.Max(col, 0));
+			int x = col < 0 ? cell.X - 5 : cell.X + 5, y = cell.Y;
+			while ((grid.HitTest(x, y).Row != row || grid.HitTest(x, y).Type != (col < 0 ? System.Windows.Forms.DataGrid.HitTestType.RowHeader : System.Windows.Forms.DataGrid.HitTestType.Cell)) && y < cell.Bottom + 40) y++;
+			grid.Focus();
+			foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
+				typeof(System.Windows.Forms.Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(grid, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0) });
 		}
 
 		public static void Click(System.Windows.Forms.Form form, string handler)
@@ -453,6 +542,7 @@ namespace Tests.system
 			string rpt = Path.Combine(Path.GetTempPath(), "family" + tag + ".rpt");
 			File.WriteAllText(rpt, "report");
 			ReportTemplateBI template = ABusinessFactory.BusinessFactory.CreateReportTemplateBI();
+			ReportModuleBI module = ABusinessFactory.BusinessFactory.CreateReportModuleBI();
 			FileBI file = ABusinessFactory.BusinessFactory.CreateFileBI();
 			try
 			{
@@ -460,11 +550,39 @@ namespace Tests.system
 				Assert.True(file.Insert());
 				file.FILEID = file.IDValue;
 				Assert.True(file.UpdateFromFile(rpt));
-				template.REPORTMODULEID = "s7" + tag;
-				template.REPORTTEMPLATENAME = "家庭关系表";
-				template.TEMPLATETYPE = "水晶报表";
+				module.MODULENAME = "人事档案管理";
+				module.REPORTMODULENAME = "家庭关系" + tag;
+				Assert.True(module.Insert());
+
+				// 报表配置: the module picked in the tree, a template typed into the new row with its type picked from the list
+				HumanResource.report.ReportConfigForm form = new HumanResource.report.ReportConfigForm();
+				form.Show();
+				System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)form.Controls.Find("tvModule", true)[0];
+				foreach (System.Windows.Forms.TreeNode area in tree.Nodes)
+					foreach (System.Windows.Forms.TreeNode node in area.Nodes)
+						if (module.IDValue.Equals(node.Tag)) tree.SelectedNode = node;
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls.Find("dgtemp", true)[0];
+				grid.Focus();
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["reporttemplatename"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "家庭关系表";
+				grid.CurrentCell = grid.Rows[0].Cells["templatetype"];
+				System.Windows.Forms.Application.DoEvents();
+				grid.CurrentCell = grid.Rows[0].Cells["templatetype"];
+				Assert.True(grid.BeginEdit(true));
+				System.Windows.Forms.ComboBox pick = (System.Windows.Forms.ComboBox)grid.EditingControl;
+				pick.SelectedIndex = pick.FindStringExact("水晶报表");
+				grid.CurrentCell = grid.Rows[0].Cells["reporttemplatename"];
+				Assert.Equal(new string[] { "报表保存成功！" }, Dialogs.Answer(() => Dialogs.Click(form, "btnsavetemp_Click")).ToArray());
+				form.Close();
+
+				DataView saved = template.QueryByCondition("reportmoduleid='" + module.IDValue + "'");
+				Assert.Equal(1, saved.Count);
+				Assert.Equal(new object[] { "家庭关系表", "水晶报表" }, new object[] { saved[0]["reporttemplatename"], saved[0]["templatetype"] });
+				template.IDValue = saved[0]["reporttemplateid"].ToString();
+				Assert.True(template.Retrieve());
 				template.FILEID = file.IDValue;
-				Assert.True(template.Insert());
+				Assert.True(template.Update());
 				foreach (string[] param in new string[][] { new string[] { "employeename", "" }, new string[] { "deptname", "公司" } })
 				{
 					RTempParamsBI p = ABusinessFactory.BusinessFactory.CreateRTempParamsBI();
@@ -499,7 +617,8 @@ namespace Tests.system
 			finally
 			{
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_rtempparams where reporttemplateid='" + template.IDValue + "'");
-				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reporttemplate where reportmoduleid='s7" + tag + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reporttemplate where reportmoduleid='" + module.IDValue + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reportmodule where reportmoduleid='" + module.IDValue + "'");
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_file where filename='家庭关系表" + tag + "'");
 				etier.report.PrintCenter.PrintReport = null;
 				File.Delete(rpt);
