@@ -102,7 +102,8 @@ namespace Janus.Windows.GridEX
 
 		/// <summary>
 		/// A value typed into the new row of a DataView makes a record of the table (with the columns' DefaultValue), which the
-		/// grid shows above the new row; the edit of the new row is then dropped and the record's row made current.
+		/// grid shows above the new row; the edit of the new row is then dropped and the record's row made current, at the
+		/// column the user went to (the cell clicked, else the next column, as Tab goes).
 		/// </summary>
 		protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
 		{
@@ -119,7 +120,13 @@ namespace Janus.Windows.GridEX
 			string key = Columns[e.ColumnIndex].DataPropertyName;
 			if (view.Table.Columns.Contains(key)) row[key] = ConvertTo(e.FormattedValue, view.Table.Columns[key].DataType);
 			view.Table.Rows.Add(row);
-			int col = e.ColumnIndex;
+			int col = _clickedColumn;
+			if (col < 0)
+			{
+				col = e.ColumnIndex;
+				foreach (DataGridViewColumn c in Columns)
+					if (c.Visible && c.DisplayIndex > Columns[e.ColumnIndex].DisplayIndex && (col == e.ColumnIndex || c.DisplayIndex < Columns[col].DisplayIndex)) col = c.Index;
+			}
 			BeginInvoke(new MethodInvoker(delegate
 			{
 				_newRecordMade = false;
@@ -130,6 +137,28 @@ namespace Janus.Windows.GridEX
 		}
 
 		private bool _newRecordMade = false;
+
+		/// <summary>Tab out of a value typed into the new row of a DataView ends the edit, so OnCellValidating makes its record.</summary>
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			if ((keyData & Keys.KeyCode) == Keys.Tab && IsCurrentCellInEditMode && CurrentCell != null && Rows[CurrentCell.RowIndex].IsNewRow && base.DataSource is DataView)
+			{
+				EndEdit();
+				return true;
+			}
+			return base.ProcessDialogKey(keyData);
+		}
+
+		/// <summary>The column of the cell clicked, while the click moves the current cell (-1: moved otherwise).</summary>
+		private int _clickedColumn = -1;
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			HitTestInfo hit = HitTest(e.X, e.Y);
+			_clickedColumn = hit.Type == DataGridViewHitTestType.Cell ? hit.ColumnIndex : -1;
+			try { base.OnMouseDown(e); }
+			finally { _clickedColumn = -1; }
+		}
 		private DataView _boundView = null;
 
 		protected override void OnDataSourceChanged(EventArgs e)

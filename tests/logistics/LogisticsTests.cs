@@ -563,6 +563,13 @@ namespace Tests.logistics
 				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["resname"];
 				grid.BeginEdit(true);
 				grid.EditingControl.Text = name;
+				// Tab makes the record and goes on to the next column, where the next value is typed
+				typeof(Janus.Windows.GridEX.GridEX).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(grid, new object[] { System.Windows.Forms.Keys.Tab });
+				System.Windows.Forms.Application.DoEvents();
+				Assert.Equal(new object[] { name, "restype" }, new object[] { grid.CurrentRow.Cells["resname"].Value, grid.CurrentCell.OwningColumn.DataPropertyName });
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "文具";
 				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["units"];
 				System.Windows.Forms.Application.DoEvents();
 			}
@@ -576,7 +583,7 @@ namespace Tests.logistics
 			form.Close();
 			try
 			{
-				Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from t_res where resname in ('订书机" + Tag + "','胶水" + Tag + "')")));
+				Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from t_res where restype='文具' and resname in ('订书机" + Tag + "','胶水" + Tag + "')")));
 				Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from t_res where resname='剪刀" + Tag + "'")));
 			}
 			finally
