@@ -519,8 +519,8 @@ namespace Janus.Windows.GridEX
 		}
 
 		/// <summary>
-		/// As GridEX does, the row being edited is written to the data source when the grid loses the focus (a box
-		/// checked in the grid, then a button of the form pressed).
+		/// The row being edited is written to the data source when the grid loses the focus (a box checked in the
+		/// grid, then a button of the form pressed, as in 下载消费用户's 上传选中用户).
 		/// </summary>
 		protected override void OnLeave(EventArgs e)
 		{
