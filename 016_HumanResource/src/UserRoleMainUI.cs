@@ -709,6 +709,9 @@ namespace HumanResource
 				}
 				// With the root selected, cond stays empty and every user is shown.
 				this.Userdv.RowFilter=cond;
+				// The list only shows users: with no new row, Mono's DataGrid does not edit a row
+				// an empty list lacks when it is clicked.
+				this.Userdv.AllowNew=false;
 			}
 			catch(Exception e)
 			{

@@ -110,6 +110,17 @@ namespace Tests.system
 					grants.MODULEID = moduleid;
 					Assert.True(grants.Insert());
 				}
+				// 用户与角色: the new role has no user yet; its empty list can be clicked
+				using (UserRoleMainUI roles = new UserRoleMainUI())
+				{
+					roles.Show();
+					System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)roles.Controls.Find("trvRoleUser", true)[0];
+					foreach (System.Windows.Forms.TreeNode node in tree.Nodes[0].Nodes)
+						if (node.Tag.ToString() == role.ROLEID) tree.SelectedNode = node;
+					System.Windows.Forms.DataGrid list = (System.Windows.Forms.DataGrid)roles.Controls.Find("dgList", true)[0];
+					Assert.Equal(0, ((DataView)list.DataSource).Count);
+					list.Focus();
+				}
 				// 用户与角色: 添加用户 with the role selected (UserModifyForm, RoleiID preset)
 				UserModifyForm userform = new UserModifyForm();
 				userform.IDValue = "";
