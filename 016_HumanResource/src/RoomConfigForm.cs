@@ -778,6 +778,9 @@ namespace HumanResource
 							bedBI.ROOMID=roomBI.ROOMID;
 							bedBI.Insert(); 
 						}
+						// The beds made are counted by CheckRoomBedNumber when the room is shown again.
+						bedBI.ROOMID=null;
+						bedDv=bedBI.BedDataView;
 					}
 					MessageBox.Show("更新成功!","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);				
 

@@ -168,6 +168,34 @@ namespace Tests.logistics
 			}
 		}
 
+		/// <summary>
+		/// D1: a room just saved in RoomConfigForm shows its beds when it is the current room again, so 修改 and 保存 keep
+		/// its bed count instead of writing 0.
+		/// </summary>
+		[Fact]
+		public void SavedRoomShowsItsBedsWhenChosenAgain()
+		{
+			string roomid, dormname, roomno;
+			NewRoomWithBeds(out roomid, out dormname, out roomno);
+			HumanResource.RoomConfigForm form = NewRoomForm(Scalar("select dormitoryid from t_room where roomid='" + roomid + "'").ToString(), dormname);
+			try
+			{
+				Type(form, "txtbednumber", "3");
+				Type(form, "txtRoomNo", roomno + "C");
+				Assert.Equal(new[] { "更新成功!" }, Save(form));
+				System.Windows.Forms.BindingManagerBase rooms = form.BindingContext[form.GetType().GetField("roomDv", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)];
+				rooms.Position = 0;
+				rooms.Position = 1;
+				System.Windows.Forms.TextBox count = (System.Windows.Forms.TextBox)form.GetType().GetField("txtbednumber", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+				Assert.Equal("3", count.Text);
+				Assert.True(count.ReadOnly);
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
 		/// <summary>Dark pixels of a label as the screen shows it: none means its text is not seen.</summary>
 		private static int Ink(object owner, string field)
 		{
