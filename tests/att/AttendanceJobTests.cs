@@ -214,32 +214,10 @@ namespace Tests.att
 		/// <summary>Runs a screen's step; its message boxes are read and answered yes, its item dialog with 确定.</summary>
 		private static string Answered(Form form, string method, params object[] args)
 		{
-			string texts = "";
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach (Form f in new ArrayList(Application.OpenForms))
-					if (f.GetType().Namespace == "System.Windows.Forms")
-					{
-						foreach (FieldInfo field in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-							if (field.FieldType == typeof(string))
-								texts += field.GetValue(f) + " ";
-						f.DialogResult = DialogResult.Yes;
-					}
-					else if (f is global::att.data.SelectCalItemsForm && f.Visible)
-						typeof(global::att.data.SelectCalItemsForm).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
-			};
-			timer.Start();
-			try
-			{
-				form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args.Length == 0 ? null : args);
-				return texts;
-			}
-			finally
-			{
-				timer.Stop();
-			}
+			return string.Join(" ", Tests.system.Dialogs.Answer(
+				() => form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args.Length == 0 ? null : args),
+				f => { if (f is global::att.data.SelectCalItemsForm) Tests.system.Dialogs.Click(f, "btnOK_Click"); },
+				DialogResult.Yes));
 		}
 
 		[Theory]

@@ -420,6 +420,12 @@ namespace Tests.system
 		/// <summary>Also hands every other open form to other (which may inspect and close it).</summary>
 		public static System.Collections.Generic.List<string> Answer(Action action, Action<System.Windows.Forms.Form> other)
 		{
+			return Answer(action, other, System.Windows.Forms.DialogResult.None);
+		}
+
+		/// <summary>As above; a question is answered with answer (None: the box is closed).</summary>
+		public static System.Collections.Generic.List<string> Answer(Action action, Action<System.Windows.Forms.Form> other, System.Windows.Forms.DialogResult answer)
+		{
 			System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 200;
@@ -430,7 +436,7 @@ namespace Tests.system
 					{
 						foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
 							if (fi.Name == "msgbox_text") texts.Add((string)fi.GetValue(f));
-						f.Close();
+						if (answer == System.Windows.Forms.DialogResult.None) f.Close(); else f.DialogResult = answer;
 						break;
 					}
 					else if (other != null && f.Modal)
