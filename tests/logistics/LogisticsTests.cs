@@ -573,6 +573,39 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
+		/// O3: on a new borrow bill (ResBorrowForm) with three lines added through 添加明细, a click on line 3 and 删除明细 delete
+		/// line 3, and the bill is saved with lines 1 and 2.
+		/// </summary>
+		[Fact]
+		public void TheLineClickedOnANewBorrowBillIsTheLineDeleted()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string emp = NewEmployee("O3D" + Tag);
+			HumanResource.ResBorrowForm form = new HumanResource.ResBorrowForm();
+			form.Edit("");
+			Tests.system.Dialogs.Answer(form.Show, delegate (System.Windows.Forms.Form f)
+			{
+				((System.Windows.Forms.CheckBox)f.Controls.Find("chbSelectAll", true)[0]).Checked = false;
+				DataView rows = (DataView)((System.Windows.Forms.DataGridView)f.Controls.Find("dgEmployee", true)[0]).DataSource;
+				rows.RowFilter = "工号='O3D" + Tag + "'";
+				rows[0]["选择"] = true;
+				((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+			});
+			for (int i = 1; i <= 3; i++)
+				Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butAdd_Click"), delegate (System.Windows.Forms.Form f)
+				{
+					foreach (System.Windows.Forms.Control c in f.Controls)
+						if (c.DataBindings.Count > 0 && c.DataBindings[0].BindingMemberInfo.BindingField == "resourcename") c.Text = "行" + i + Tag;
+					Tests.system.Dialogs.Click(f, "btnOK_Click");
+				});
+			Tests.system.Dialogs.ClickGrid((System.Windows.Forms.DataGrid)form.Controls.Find("dgDetails", true)[0], 2, 0);
+			Tests.system.Dialogs.Click(form, "butDetel_Click");
+			Assert.Equal(new string[] { "保存成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butOk_Click")).ToArray());
+			DataView saved = DBAccessFactory.GetDBAccess().QueryDataView("select d.resourcename from t_borrowdetail d join t_borrow b on b.borrowid=d.borrowid where b.employeeid='" + emp + "' order by d.resourcename", "t");
+			Assert.Equal(new object[] { "行1" + Tag, "行2" + Tag }, Array.ConvertAll(saved.Table.Select(), r => r[0]));
+		}
+
+		/// <summary>
 		/// O3: 物资管理 (JanusUpdateForm over the goods): its buttons stand on the form, goods typed into the new row are
 		/// saved, and a new row deleted again is not.
 		/// </summary>
