@@ -349,7 +349,7 @@ namespace Tests.system
 	}
 	/// <summary>
 	/// S10/R2: in 简历审核 (RecruitAuditMainForm) 操作 with one status listed moves the row whose cell was clicked; the list
-	/// then holds fewer rows and can still be clicked.
+	/// then holds fewer rows and can still be clicked. The 操作记录 grid names the user and the employee of each step.
 	/// </summary>
 	[Collection("SystemJobs")]
 	public class RecruitAuditScreenTests
@@ -403,6 +403,44 @@ namespace Tests.system
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_flowlog where flowobjectid in ('" + first + "','" + second + "')");
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_reminder where remindertype='流程审批提醒' and associatedid in ('" + first + "','" + second + "')");
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_recruitaudit where recruitauditid in ('" + first + "','" + second + "')");
+			}
+		}
+
+		[Fact]
+		public void LogGridNamesTheUserAndEmployeeOfEachStep()
+		{
+			string id = "00s10c" + DateTime.Now.Ticks.ToString().Substring(10);
+			DBAccessFactory.GetDBAccess().ExecNonQuery("insert into t_recruitaudit(recruitauditid,deptid,positionname,status) values ('" + id + "','1','文员','待审核')");
+			try
+			{
+				global::FlowApp.RecruitAuditMainForm form = new global::FlowApp.RecruitAuditMainForm();
+				form.Show();
+				((System.Windows.Forms.CheckBox)form.Controls.Find("chbDisplayAll", true)[0]).Checked = true;
+				((System.Windows.Forms.TreeView)form.Controls.Find("tvDept", true)[0]).Nodes[0].Checked = true;
+				etier.windows.ui.eTierDataGrid grid = (etier.windows.ui.eTierDataGrid)form.Controls.Find("dgMain", true)[0];
+				// two steps (部门审核, 人事录用) on the last row (the lowest id), then the row clicked again shows its log
+				for (int step = 0; step < 2; step++)
+				{
+					Dialogs.ClickGrid(grid, ((DataView)grid.DataSource).Count - 1, 1);
+					Dialogs.Answer(() => form.GetType().GetMethod("Execute", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null), delegate (System.Windows.Forms.Form f)
+					{
+						if (f is etier.flow.SelectNextActivityForm)
+							((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+					});
+				}
+				Dialogs.ClickGrid(grid, ((DataView)grid.DataSource).Count - 1, 1);
+				Assert.Equal("已录用", Status(id));
+				DataView log = (DataView)((System.Windows.Forms.DataGrid)form.Controls.Find("dgLog", true)[0]).DataSource;
+				Assert.Equal(2, log.Count);
+				foreach (DataRowView row in log)
+					Assert.Equal("admin 系统管理员", row["username"] + " " + row["employeename"]);
+				form.Close();
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_flowlog where flowobjectid='" + id + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_reminder where remindertype='流程审批提醒' and associatedid='" + id + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_recruitaudit where recruitauditid='" + id + "'");
 			}
 		}
 	}
