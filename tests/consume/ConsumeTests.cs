@@ -141,6 +141,28 @@ namespace Tests.consume
 		}
 
 		[Fact]
+		public void C1_TerminalsOpenedAgainAndSavedKeepTheirInterfaceAndPort()
+		{
+			_db.ExecNonQuery("update t_consumemachine set baudrate='19200',commpwd='12' where consumemachineid='" + _zk + "'");
+			_db.ExecNonQuery("update t_consumemachine set ipport='0',baudrate='38400',commpwd='34' where consumemachineid='" + _beldevia + "'");
+			foreach (string m in new string[] { _zk, _beldevia })
+			{
+				string sql = "select sdktype,ipport,baudrate,commpwd from t_consumemachine where consumemachineid='" + m + "'";
+				object[] stored = _db.QueryOneRecord(sql);
+				// 消费机登记: the terminal opened again and 保存
+				global::att.consume.ConsumeMachineConfigForm form = new global::att.consume.ConsumeMachineConfigForm();
+				form.IDValue = m;
+				form.Show();
+				Assert.Contains("保存成功！", Answered(form, "btnSave_Click", null, EventArgs.Empty));
+				form.Close();
+				Assert.Equal(stored, _db.QueryOneRecord(sql));
+				IConsumeControl control = ABOFactory.BOFactory.GetConsumeControl(m);
+				Assert.True(control.Connect());
+				control.Disconnect();
+			}
+		}
+
+		[Fact]
 		public void C2_UsersUploadedToTheTerminalAreDownloadedBack()
 		{
 			Employee("张食", 10); Employee("李食", 20);

@@ -869,6 +869,10 @@ namespace att.consume
 					// first serial port for serial links. The stored port must therefore be
 					// assigned after this line, or it gets overwritten.
 					cmbconnecttype.Text = _consumemachinebi.CONNECTTYPE;
+					cmbsdktype.Text = _consumemachinebi.SDKTYPE;
+					txtcommpwd.Text = _consumemachinebi.COMMPWD;
+					txtipport.Text = _consumemachinebi.IPPORT;
+					cmbbaudrate.Text = _consumemachinebi.BAUDRATE;
 					if(_consumemachinebi.CONNECTTYPE == "TCP/IP")
 					{
 						txtipaddress.Text = _consumemachinebi.IPADDRESS;
