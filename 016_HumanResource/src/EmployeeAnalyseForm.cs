@@ -135,6 +135,7 @@ namespace HumanResource
             // 
             // cmbItem3
             // 
+            this.cmbItem3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbItem3.Enabled = false;
             this.cmbItem3.Location = new System.Drawing.Point(104, 88);
             this.cmbItem3.Name = "cmbItem3";
@@ -173,6 +174,7 @@ namespace HumanResource
             // 
             // cmbItem2
             // 
+            this.cmbItem2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbItem2.Enabled = false;
             this.cmbItem2.Location = new System.Drawing.Point(104, 64);
             this.cmbItem2.Name = "cmbItem2";
@@ -190,6 +192,7 @@ namespace HumanResource
             // 
             // cmbItem1
             // 
+            this.cmbItem1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbItem1.Location = new System.Drawing.Point(104, 40);
             this.cmbItem1.Name = "cmbItem1";
             this.cmbItem1.Size = new System.Drawing.Size(184, 20);
@@ -198,6 +201,7 @@ namespace HumanResource
             // 
             // cmbNumber
             // 
+            this.cmbNumber.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbNumber.Location = new System.Drawing.Point(192, 16);
             this.cmbNumber.Name = "cmbNumber";
             this.cmbNumber.Size = new System.Drawing.Size(96, 20);

@@ -541,6 +541,37 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H15: 人事统计分析 (EmployeeAnalyseForm): 分组二 chosen with the keyboard (list opened, Down, Return) is counted by 重新统计.
+		/// </summary>
+		[Fact]
+		public void SecondGroupingChosenWithTheKeyboardIsCounted()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			HumanResource.EmployeeAnalyseForm form = new HumanResource.EmployeeAnalyseForm();
+			form.StaticsticsName = "员工信息统计";
+			form.Show();
+			try
+			{
+				((System.Windows.Forms.TreeView)form.Controls.Find("treeDept", true)[0]).Nodes[0].Checked = true;
+				((System.Windows.Forms.CheckBox)form.Controls.Find("chbItem2", true)[0]).Checked = true;
+				System.Windows.Forms.ComboBox item2 = (System.Windows.Forms.ComboBox)form.Controls.Find("cmbItem2", true)[0];
+				item2.Focus();
+				item2.DroppedDown = true;
+				// Down and Return as the keyboard gives them to the focused box: WM_KEYDOWN, WM_KEYDOWN, WM_CHAR
+				foreach (int[] key in new[] { new[] { 0x100, 0x28 }, new[] { 0x100, 0x0D }, new[] { 0x102, 0x0D } })
+					typeof(System.Windows.Forms.Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(item2, new object[] { System.Windows.Forms.Message.Create(item2.Handle, key[0], (IntPtr)key[1], IntPtr.Zero) });
+				Assert.Equal("性别", item2.Text);
+				Tests.system.Dialogs.Click(form, "btnQuery_Click");
+				Assert.NotEqual(0, ((DataView)((etier.windows.ui.janus.JanusDataGrid)form.Controls.Find("dgMain", true)[0]).DataSource).Count);
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		/// <summary>
 		/// H1: 删除员工 (EmployeeBI.DeleteByIDs for the selected rows) removes the employees from the list query.
 		/// </summary>
 		[Fact]
