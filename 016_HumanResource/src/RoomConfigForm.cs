@@ -778,7 +778,7 @@ namespace HumanResource
 							bedBI.ROOMID=roomBI.ROOMID;
 							bedBI.Insert(); 
 						}
-						// The beds made are counted by CheckRoomBedNumber when the room is shown again.
+						// The beds made are counted by CheckRoomBedNumber once the room's id is in its row.
 						bedBI.ROOMID=null;
 						bedDv=bedBI.BedDataView;
 					}
@@ -795,6 +795,7 @@ namespace HumanResource
 
 					//提交修改
 					roomDv[this.BindingContext[roomDv].Position].Row.AcceptChanges();
+					CheckRoomBedNumber();
 				}
 			}
 		}

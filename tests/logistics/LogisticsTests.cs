@@ -196,6 +196,33 @@ namespace Tests.logistics
 			}
 		}
 
+		/// <summary>
+		/// D1: a new room of 3 beds saved in RoomConfigForm, then 修改 and 保存 twice straight after, still has 3 beds.
+		/// </summary>
+		[Fact]
+		public void NewRoomSavedAgainKeepsItsBeds()
+		{
+			string roomid, dormname, roomno;
+			NewRoomWithBeds(out roomid, out dormname, out roomno);
+			HumanResource.RoomConfigForm form = NewRoomForm(Scalar("select dormitoryid from t_room where roomid='" + roomid + "'").ToString(), dormname);
+			try
+			{
+				Type(form, "txtbednumber", "3");
+				Type(form, "txtRoomNo", roomno + "D");
+				Assert.Equal(new[] { "更新成功!" }, Save(form));
+				for (int i = 0; i < 2; i++)
+				{
+					Tests.system.Dialogs.Click(form, "butmodify_Click");
+					Assert.Equal(new[] { "更新成功!" }, Save(form));
+				}
+				Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from t_bed b join t_room r on r.roomid=b.roomid where r.roomno='" + roomno + "D'")));
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
 		/// <summary>Dark pixels of a label as the screen shows it: none means its text is not seen.</summary>
 		private static int Ink(object owner, string field)
 		{
