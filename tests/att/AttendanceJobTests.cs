@@ -298,6 +298,35 @@ namespace Tests.att
 		}
 
 		[Fact]
+		public void A9_OvertimeBillEndTimeMovedWithThePickersUpButtonIsSavedWithItsMinutes()
+		{
+			string emp = Employee("加班");
+			_db.ExecNonQuery("insert into t_overtimetype(overtimetypeid,overtimetype,timeratio) values('" + _id + "','平时" + _id + "','1.5')");
+			try
+			{
+				Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+				global::att.apply.OvertimeBillDetailForm form = new global::att.apply.OvertimeBillDetailForm();
+				form.EmployeeID = emp;
+				form.CurrentDate = "2024-03-06";	// 18:00 to 20:00
+				form.Show();
+				DateTimePicker end = (DateTimePicker)typeof(global::att.apply.OvertimeBillDetailForm).GetField("dtpendtime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				end.Focus();
+				// Right to the hour (year, month, day, hour), then a click on the upper half of the picker's button
+				for (int i = 0; i < 4; i++)
+					typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(end, new object[] { new KeyEventArgs(Keys.Right) });
+				foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
+					typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(end, new object[] { new MouseEventArgs(MouseButtons.Left, 1, end.Width - 6, 3, 0) });
+				Tests.system.Dialogs.Click(form, "btnSave_Click");
+				form.Close();
+				Assert.Equal("2024-03-06 18:00|2024-03-06 21:00|180", string.Join("|", _db.QueryOneRecord("select starttime,endtime,countminute from t_attovertimebill where employeeid='" + emp + "'")));
+			}
+			finally
+			{
+				_db.ExecNonQuery("delete from t_overtimetype where overtimetypeid='" + _id + "'");
+			}
+		}
+
+		[Fact]
 		public void A4A6_GeneratedPunchesMakeAnOnTimeWeekAndImportedAndDeletedRecordsGoThroughTheRecordBO()
 		{
 			string emp = Employee("产生");

@@ -91,11 +91,13 @@ namespace att.apply
 			this.cmbovertimetype.Size = new System.Drawing.Size(160, 20);
 			this.dtpstarttime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 			this.dtpstarttime.CustomFormat = "yyyy-MM-dd HH:mm";
+			this.dtpstarttime.ShowUpDown = true;
 			this.dtpstarttime.Location = new System.Drawing.Point(300, 46);
 			this.dtpstarttime.Size = new System.Drawing.Size(160, 21);
 			this.dtpstarttime.ValueChanged += new System.EventHandler(this.dtptime_ValueChanged);
 			this.dtpendtime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 			this.dtpendtime.CustomFormat = "yyyy-MM-dd HH:mm";
+			this.dtpendtime.ShowUpDown = true;
 			this.dtpendtime.Location = new System.Drawing.Point(300, 76);
 			this.dtpendtime.Size = new System.Drawing.Size(160, 21);
 			this.dtpendtime.ValueChanged += new System.EventHandler(this.dtptime_ValueChanged);
