@@ -731,17 +731,19 @@ namespace HumanResource
 				string tmpautorecruit=this.cmbAutoRecruit.Text;
 				string tmpdescription=cmbPositionLevel.Text;
 				string tmppositionname=cboPost.Text;
-				dv[this.DgDeptDetails.CurrentRowIndex]["showalarm"]=tmpshowalarm;
-                dv[this.DgDeptDetails.CurrentRowIndex]["autorecruit"]=tmpautorecruit;
-				dv[this.DgDeptDetails.CurrentRowIndex]["description"]=tmpdescription;
-				dv[this.DgDeptDetails.CurrentRowIndex]["positionname"]=tmppositionname;
+				// The row edited is the list's position: Mono's grid, bound to an empty list, no
+				// longer follows it once the first row is added.
+				dv[this.BindingContext[dv].Position]["showalarm"]=tmpshowalarm;
+                dv[this.BindingContext[dv].Position]["autorecruit"]=tmpautorecruit;
+				dv[this.BindingContext[dv].Position]["description"]=tmpdescription;
+				dv[this.BindingContext[dv].Position]["positionname"]=tmppositionname;
 
-				dv[this.DgDeptDetails.CurrentRowIndex]["deptid"]=this.deptID;
+				dv[this.BindingContext[dv].Position]["deptid"]=this.deptID;
 				// A blank or non-numeric headcount throws here. The catch below shows the message,
 				// and the save stops before the business object is updated.
-				dv[this.DgDeptDetails.CurrentRowIndex]["establishment"]=int.Parse(this.txtEstablishment.Text);
+				dv[this.BindingContext[dv].Position]["establishment"]=int.Parse(this.txtEstablishment.Text);
 
-                dv[this.DgDeptDetails.CurrentRowIndex].EndEdit();
+                dv[this.BindingContext[dv].Position].EndEdit();
 
 				// This runs after EndEdit, so the row being saved is already in the table and
 				// matches itself. A count above 1 means another row has the same name.

@@ -644,6 +644,7 @@ namespace HumanResource
 			UpdateButEnabled();
 			
 			_typebi.IDValue = "";
+			_typeid = "";
 
 			if(iscancel)
 			{
@@ -806,6 +807,12 @@ namespace HumanResource
 		{
 			try
 			{
+				// Mono's CurrencyManager keeps its position when a filter leaves fewer rows, and the
+				// grid and the bound boxes then fail on it: the list is filtered from its first row.
+				if(_dvMain.Count>0)
+				{
+					this.BindingContext[_dvMain].Position = 0;
+				}
 				switch(cboQuery.SelectedIndex)
 				{
 					case 0:

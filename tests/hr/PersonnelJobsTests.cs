@@ -79,11 +79,74 @@ namespace Tests.hr
 				Assert.Equal(rows + 1, listed.Count);
 				form.Controls.Find("txtQuery", true)[0].Text = "h13";
 				Tests.system.Dialogs.Click(form, "butEixt_Click");
+				Assert.True(form.IsDisposed);
 				Assert.Equal(1L, Convert.ToInt64(Db.QueryOneRecord("select count(*) from u_type where typename='h13b" + tag + "'")[0]));
 			}
 			finally
 			{
 				Db.ExecNonQuery("delete from u_type where typename like 'h13_" + tag + "'");
+			}
+		}
+
+		/// <summary>
+		/// H13: 企业职务管理: a position added after another was modified is a new one; the modified one keeps its name.
+		/// </summary>
+		[Fact]
+		public void PositionAddedAfterAModifiedOneIsNew()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			HumanResource.PositionConfigForm form = new HumanResource.PositionConfigForm();
+			form.Show();
+			try
+			{
+				foreach (string name in new string[] { "h13a", "h13b", "h13c" })
+				{
+					Tests.system.Dialogs.Click(form, name == "h13b" ? "butmodify_Click" : "butnewadd_Click");
+					form.Controls.Find("txtTypeName", true)[0].Text = name + tag;
+					Assert.Empty(Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")));
+				}
+				Assert.Equal(new object[] { "h13b" + tag, "h13c" + tag }, Array.ConvertAll(Db.QueryDataView("select typename from u_type where typename like 'h13_" + tag + "' order by typename", "t").Table.Select(), r => r[0]));
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from u_type where typename like 'h13_" + tag + "'");
+			}
+		}
+
+		/// <summary>
+		/// H13: 部门结构信息 (DeptPositionModifyForm): two positions added to a department without any are listed as chosen.
+		/// </summary>
+		[Fact]
+		public void TwoPositionsAddedToADepartmentAreListedAsChosen()
+		{
+			etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+			dept.DEPTNAME = "H13部门" + DateTime.Now.Ticks.ToString().Substring(10);
+			dept.PARENTDEPTID = "1";
+			Assert.True(dept.Insert());
+			HumanResource.DeptPositionModifyForm form = new HumanResource.DeptPositionModifyForm();
+			form.DeptID = dept.DEPTID;
+			form.Show();
+			try
+			{
+				System.Windows.Forms.ComboBox post = (System.Windows.Forms.ComboBox)form.Controls.Find("cboPost", true)[0];
+				string[] chosen = new string[2];
+				for (int i = 0; i < 2; i++)
+				{
+					Tests.system.Dialogs.Click(form, "butnewadd_Click");
+					post.SelectedIndex = i;
+					chosen[i] = post.Text;
+					Assert.Equal(new string[] { "更新成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray());
+				}
+				DataView listed = (DataView)((System.Windows.Forms.DataGrid)form.Controls.Find("DgDeptDetails", true)[0]).DataSource;
+				Assert.Equal(chosen, Array.ConvertAll(listed.Table.Select(), r => (string)r["positionname"]));
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_deptposition where deptid='" + dept.DEPTID + "'");
+				Db.ExecNonQuery("delete from u_department where deptid='" + dept.DEPTID + "'");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + dept.DEPTID + "'");
 			}
 		}
 
