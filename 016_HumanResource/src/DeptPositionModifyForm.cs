@@ -656,7 +656,11 @@ namespace HumanResource
 			// An empty id marks the next Update as a new position, not an edit of the row last
 			// selected.
 			deptpositionBI.DEPTPOSITIONID="";
+			// Mono's DataGrid stops following clicks once the empty list it is bound to gets a row,
+			// so the row is added with the grid unbound.
+			DgDeptDetails.DataSource=null;
 			deptPostdv.AddNew();
+			DgDeptDetails.DataSource=deptPostdv;
 			// AddNew appends the row at the end. Moving the binding position there makes the bound
 			// controls edit the new row.
 			this.BindingContext[deptPostdv].Position=deptPostdv.Count-1;
@@ -731,19 +735,17 @@ namespace HumanResource
 				string tmpautorecruit=this.cmbAutoRecruit.Text;
 				string tmpdescription=cmbPositionLevel.Text;
 				string tmppositionname=cboPost.Text;
-				// The row edited is the list's position: Mono's grid, bound to an empty list, no
-				// longer follows it once the first row is added.
-				dv[this.BindingContext[dv].Position]["showalarm"]=tmpshowalarm;
-                dv[this.BindingContext[dv].Position]["autorecruit"]=tmpautorecruit;
-				dv[this.BindingContext[dv].Position]["description"]=tmpdescription;
-				dv[this.BindingContext[dv].Position]["positionname"]=tmppositionname;
+				dv[this.DgDeptDetails.CurrentRowIndex]["showalarm"]=tmpshowalarm;
+                dv[this.DgDeptDetails.CurrentRowIndex]["autorecruit"]=tmpautorecruit;
+				dv[this.DgDeptDetails.CurrentRowIndex]["description"]=tmpdescription;
+				dv[this.DgDeptDetails.CurrentRowIndex]["positionname"]=tmppositionname;
 
-				dv[this.BindingContext[dv].Position]["deptid"]=this.deptID;
+				dv[this.DgDeptDetails.CurrentRowIndex]["deptid"]=this.deptID;
 				// A blank or non-numeric headcount throws here. The catch below shows the message,
 				// and the save stops before the business object is updated.
-				dv[this.BindingContext[dv].Position]["establishment"]=int.Parse(this.txtEstablishment.Text);
+				dv[this.DgDeptDetails.CurrentRowIndex]["establishment"]=int.Parse(this.txtEstablishment.Text);
 
-                dv[this.BindingContext[dv].Position].EndEdit();
+                dv[this.DgDeptDetails.CurrentRowIndex].EndEdit();
 
 				// This runs after EndEdit, so the row being saved is already in the table and
 				// matches itself. A count above 1 means another row has the same name.

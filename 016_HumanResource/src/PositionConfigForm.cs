@@ -808,11 +808,13 @@ namespace HumanResource
 			try
 			{
 				// Mono's CurrencyManager keeps its position when a filter leaves fewer rows, and the
-				// grid and the bound boxes then fail on it: the list is filtered from its first row.
+				// bound boxes then fail on it: the list is filtered from its first row. Mono's DataGrid
+				// fails once an empty list gets rows again, so the filter is set with the grid unbound.
 				if(_dvMain.Count>0)
 				{
 					this.BindingContext[_dvMain].Position = 0;
 				}
+				dgDetails.DataSource=null;
 				switch(cboQuery.SelectedIndex)
 				{
 					case 0:
@@ -825,6 +827,8 @@ namespace HumanResource
 						break;
 
 				}
+				dgDetails.DataSource=_dvMain;
+				BindingDgDeils();
 			}
 			catch(Exception ex)
 			{

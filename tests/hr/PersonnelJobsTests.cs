@@ -77,6 +77,11 @@ namespace Tests.hr
 				form.Controls.Find("txtTypeName", true)[0].Text = "h13b" + tag;
 				Assert.Empty(Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")));
 				Assert.Equal(rows + 1, listed.Count);
+				// a filter that matches nothing, cleared: the row clicked is the row shown
+				form.Controls.Find("txtQuery", true)[0].Text = "h13z" + tag;
+				form.Controls.Find("txtQuery", true)[0].Text = "";
+				Tests.system.Dialogs.ClickGrid((System.Windows.Forms.DataGrid)form.Controls.Find("dgDetails", true)[0], rows, 0);
+				Assert.Equal("h13b" + tag, form.Controls.Find("txtTypeName", true)[0].Text);
 				form.Controls.Find("txtQuery", true)[0].Text = "h13";
 				Tests.system.Dialogs.Click(form, "butEixt_Click");
 				Assert.True(form.IsDisposed);
@@ -138,8 +143,10 @@ namespace Tests.hr
 					chosen[i] = post.Text;
 					Assert.Equal(new string[] { "更新成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray());
 				}
-				DataView listed = (DataView)((System.Windows.Forms.DataGrid)form.Controls.Find("DgDeptDetails", true)[0]).DataSource;
-				Assert.Equal(chosen, Array.ConvertAll(listed.Table.Select(), r => (string)r["positionname"]));
+				System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid)form.Controls.Find("DgDeptDetails", true)[0];
+				Assert.Equal(chosen, Array.ConvertAll(((DataView)grid.DataSource).Table.Select(), r => (string)r["positionname"]));
+				Tests.system.Dialogs.ClickGrid(grid, 0, 0);
+				Assert.Equal(chosen[0], post.Text);
 			}
 			finally
 			{
