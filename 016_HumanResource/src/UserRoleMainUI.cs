@@ -520,8 +520,6 @@ namespace HumanResource
 				// be the old root.
 				this.trvRoleUser.Nodes[0].Nodes[i].Tag = this.Roledv[i]["roleid"].ToString();
 
-				this.Userdv.RowFilter = "roleid='" + this.Roledv[i]["roleid"].ToString() + "'";
-
 				this.trvRoleUser.Nodes[0].Nodes[i].ImageIndex = 1;
 				this.trvRoleUser.Nodes[0].Nodes[i].SelectedImageIndex = 2;
 			}
@@ -707,11 +705,18 @@ namespace HumanResource
 						this.roleid = string.Empty;
 					}
 				}
+				// Mono's DataGrid does not follow a list that fills again after it was empty (a role
+				// without users): it keeps no rows for it and no longer moves with the clicks. The grid
+				// lets go of such a list while it is filtered, and takes it up again from its first row.
+				if(this.Userdv.Count==0)
+					this.dgList.DataSource=null;
 				// With the root selected, cond stays empty and every user is shown.
 				this.Userdv.RowFilter=cond;
 				// The list only shows users: with no new row, Mono's DataGrid does not edit a row
 				// an empty list lacks when it is clicked.
 				this.Userdv.AllowNew=false;
+				this.BindingContext[this.Userdv].Position=0;
+				this.dgList.DataSource=this.Userdv;
 			}
 			catch(Exception e)
 			{

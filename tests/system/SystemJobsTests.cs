@@ -157,6 +157,80 @@ namespace Tests.system
 		}
 	}
 	/// <summary>
+	/// S4: 用户与角色 (UserRoleMainUI) with a role without users and a role with two: the user list follows the roles
+	/// clicked, the user row clicked is the one acted on, and 所有角色 after 新增角色 lists every user.
+	/// </summary>
+	[Collection("SystemJobs")]
+	public class UserRoleScreenTests : IDisposable
+	{
+		private readonly string tag = DateTime.Now.Ticks.ToString().Substring(10);
+		private readonly UserRoleMainUI form;
+		private readonly System.Windows.Forms.TreeView tree;
+		private readonly System.Windows.Forms.DataGrid list;
+
+		public UserRoleScreenTests()
+		{
+			GlobalParams.applicationName = Program.APPLICATIONNAME;
+			Assert.True(Program.InitConnection());
+			// the role without users comes before the role with users
+			DBAccessFactory.GetDBAccess().ExecNonQuery("insert into u_role(roleid,rolename) values ('s4a" + tag + "','审核员" + tag + "'),('s4b" + tag + "','录入员" + tag + "')");
+			DBAccessFactory.GetDBAccess().ExecNonQuery("insert into u_user(userid,username,roleid) values ('s4a" + tag + "','clerk1" + tag + "','s4b" + tag + "'),('s4b" + tag + "','clerk2" + tag + "','s4b" + tag + "')");
+			form = new UserRoleMainUI();
+			form.Show();
+			tree = (System.Windows.Forms.TreeView)form.Controls.Find("trvRoleUser", true)[0];
+			list = (System.Windows.Forms.DataGrid)form.Controls.Find("dgList", true)[0];
+		}
+
+		public void Dispose()
+		{
+			form.Dispose();
+			DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_user where userid like 's4%" + tag + "'");
+			DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_role where rolename like '%" + tag + "'");
+		}
+
+		private void Role(string roleid)
+		{
+			foreach (System.Windows.Forms.TreeNode node in tree.Nodes[0].Nodes)
+				if (node.Tag.ToString() == roleid) tree.SelectedNode = node;
+		}
+
+		private System.Collections.Generic.List<string> Press(string button, Action<System.Windows.Forms.Form> dialog)
+		{
+			foreach (System.Windows.Forms.ToolBarButton b in ((System.Windows.Forms.ToolBar)form.Controls.Find("toolBar1", true)[0]).Buttons)
+				if ((string)b.Tag == button)
+					return Dialogs.Answer(() => typeof(UserRoleMainUI).GetMethod("toolBar1_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(form, new object[] { null, new System.Windows.Forms.ToolBarButtonClickEventArgs(b) }), dialog, System.Windows.Forms.DialogResult.No);
+			throw new Exception(button);
+		}
+
+		[Fact]
+		public void UserRowClickedAfterTheEmptyListOfARoleIsTheOneDeleted()
+		{
+			Role("s4a" + tag);
+			list.Focus();
+			Role("s4b" + tag);
+			Dialogs.ClickGrid(list, 1, 0);
+			Assert.Equal(new string[] { "确定要删除用户【clerk2" + tag + "】?" }, Press("删除用户", null).ToArray());
+		}
+
+		[Fact]
+		public void AllRolesAfterANewRoleListsEveryUser()
+		{
+			Role("s4b" + tag);
+			Press("新增角色", delegate (System.Windows.Forms.Form f)
+			{
+				f.Controls.Find("txtrolename", true)[0].Text = "新角色" + tag;
+				Dialogs.Answer(() => Dialogs.Click(f, "btnSave_Click"));
+			});
+			Assert.Same(tree.Nodes[0], tree.SelectedNode);
+			int users = Convert.ToInt32(DBAccessFactory.GetDBAccess().QueryOneRecord("select count(*) from u_user")[0]);
+			Assert.Equal(users, ((DataView)list.DataSource).Count);
+			Dialogs.ClickGrid(list, users - 1, 0);
+			Assert.Equal(users - 1, list.CurrentRowIndex);
+		}
+	}
+
+	/// <summary>
 	/// S6: a type added as TypeConfigForm saves it shows where that kind is listed.
 	/// </summary>
 	[Collection("SystemJobs")]
