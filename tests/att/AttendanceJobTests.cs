@@ -307,18 +307,18 @@ namespace Tests.att
 				Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
 				global::att.apply.OvertimeBillDetailForm form = new global::att.apply.OvertimeBillDetailForm();
 				form.EmployeeID = emp;
-				form.CurrentDate = "2024-03-06";	// 18:00 to 20:00
-				form.Show();
+				form.Show();	// 新增加班: start and end at the minute the dialog opened
+				Assert.Contains("结束时间必须晚于开始时间!", Answered(form, "btnSave_Click", null, EventArgs.Empty));
 				DateTimePicker end = (DateTimePicker)typeof(global::att.apply.OvertimeBillDetailForm).GetField("dtpendtime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 				end.Focus();
-				// Right to the hour (year, month, day, hour), then a click on the upper half of the picker's button
-				for (int i = 0; i < 4; i++)
-					typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(end, new object[] { new KeyEventArgs(Keys.Right) });
+				// Right to the year, then a click on the upper half of the picker's button
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(end, new object[] { new KeyEventArgs(Keys.Right) });
 				foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
 					typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(end, new object[] { new MouseEventArgs(MouseButtons.Left, 1, end.Width - 6, 3, 0) });
 				Tests.system.Dialogs.Click(form, "btnSave_Click");
 				form.Close();
-				Assert.Equal("2024-03-06 18:00|2024-03-06 21:00|180", string.Join("|", _db.QueryOneRecord("select starttime,endtime,countminute from t_attovertimebill where employeeid='" + emp + "'")));
+				object[] bill = _db.QueryOneRecord("select starttime,endtime,countminute from t_attovertimebill where employeeid='" + emp + "'");
+				Assert.Equal(DateTime.Parse((string)bill[0]).AddYears(1).ToString("yyyy-MM-dd HH:mm") + "|" + (int)(DateTime.Parse((string)bill[1]) - DateTime.Parse((string)bill[0])).TotalMinutes, bill[1] + "|" + bill[2]);
 			}
 			finally
 			{

@@ -200,6 +200,8 @@ namespace att.apply
 			cmbovertimetype.ValueMember = "timeratio";
 			cmbovertimetype.DataSource = _overtimetypebi.QueryByCondition(null);
 			cmbovertimetype.SelectedIndexChanged += new EventHandler(cmbovertimetype_SelectedIndexChanged);
+			// 时间只显示到分钟，打开时也取到分钟，加班分钟才与显示的时间相符
+			dtpstarttime.Value = dtpendtime.Value = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd HH:mm"));
 			if (_currentdate != null && _currentdate.Length > 0)
 			{
 				DateTime date = DateTime.Parse(_currentdate);
