@@ -809,12 +809,13 @@ namespace HumanResource
 			{
 				// Mono's CurrencyManager keeps its position when a filter leaves fewer rows, and the
 				// bound boxes then fail on it: the list is filtered from its first row. Mono's DataGrid
-				// fails once an empty list gets rows again, so the filter is set with the grid unbound.
+				// fails once an empty list gets rows again, and takes the focus from the query box when
+				// the position moves, so both are done with the grid unbound.
+				dgDetails.DataSource=null;
 				if(_dvMain.Count>0)
 				{
 					this.BindingContext[_dvMain].Position = 0;
 				}
-				dgDetails.DataSource=null;
 				switch(cboQuery.SelectedIndex)
 				{
 					case 0:

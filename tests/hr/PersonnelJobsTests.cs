@@ -82,7 +82,10 @@ namespace Tests.hr
 				form.Controls.Find("txtQuery", true)[0].Text = "";
 				Tests.system.Dialogs.ClickGrid((System.Windows.Forms.DataGrid)form.Controls.Find("dgDetails", true)[0], rows, 0);
 				Assert.Equal("h13b" + tag, form.Controls.Find("txtTypeName", true)[0].Text);
+				// typed from that row, the filter keeps the focus in the query box
+				form.Controls.Find("txtQuery", true)[0].Focus();
 				form.Controls.Find("txtQuery", true)[0].Text = "h13";
+				Assert.True(form.Controls.Find("txtQuery", true)[0].Focused);
 				Tests.system.Dialogs.Click(form, "butEixt_Click");
 				Assert.True(form.IsDisposed);
 				Assert.Equal(1L, Convert.ToInt64(Db.QueryOneRecord("select count(*) from u_type where typename='h13b" + tag + "'")[0]));
