@@ -652,7 +652,11 @@ namespace HumanResource
 			{
                 CheckDataViewCount();
 			}
+			// Mono's DataGrid stops following clicks once the empty list it is bound to gets a
+			// row, so the room is added with the grid unbound.
+			dgRoomDetails.DataSource=null;
 			roomDv.AddNew();
+			dgRoomDetails.DataSource=roomDv;
 			// Moves the current position to the appended row so the bound text boxes edit it.
 			this.BindingContext[roomDv].Position=roomDv.Count-1;
 
@@ -731,6 +735,9 @@ namespace HumanResource
 			if(roomid.Length==0)
 			{
 				roomDv[this.BindingContext[roomDv].Position].Delete();
+				// The row added leaves the list without telling the grid, so the grid is bound again.
+				dgRoomDetails.DataSource=null;
+				dgRoomDetails.DataSource=roomDv;
 			}
 			else
 			{

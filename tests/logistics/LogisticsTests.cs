@@ -223,6 +223,39 @@ namespace Tests.logistics
 			}
 		}
 
+		/// <summary>
+		/// D1: in a dormitory without rooms, 新增 and 取消 leave the room list empty; two rooms added in RoomConfigForm, then a
+		/// click on the first room shows it for 修改.
+		/// </summary>
+		[Fact]
+		public void FirstRoomsOfADormitoryFollowTheRowClicked()
+		{
+			DormitoryBI dorm = ABusinessFactory.BusinessFactory.DormitoryBI;
+			string roomno = "R" + Tag + (++rooms);
+			dorm.DORMITORYNAME = "楼" + roomno;
+			Assert.True(dorm.Update());
+			HumanResource.RoomConfigForm form = NewRoomForm(dorm.DORMITORYID, dorm.DORMITORYNAME);
+			System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid)form.Controls.Find("dgRoomDetails", true)[0];
+			try
+			{
+				Tests.system.Dialogs.Click(form, "butCancel_Click");
+				Assert.Equal("共0条记录", grid.CaptionText);
+				foreach (string no in new[] { roomno + "A", roomno + "B" })
+				{
+					Tests.system.Dialogs.Click(form, "butnewadd_Click");
+					Type(form, "txtbednumber", "1");
+					Type(form, "txtRoomNo", no);
+					Assert.Equal(new[] { "更新成功!" }, Save(form));
+				}
+				Tests.system.Dialogs.ClickGrid(grid, 0, 1);
+				Assert.Equal(roomno + "A", form.Controls.Find("txtRoomNo", true)[0].Text);
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
 		/// <summary>Dark pixels of a label as the screen shows it: none means its text is not seen.</summary>
 		private static int Ink(object owner, string field)
 		{
