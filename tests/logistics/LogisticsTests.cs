@@ -169,8 +169,8 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// D1: a room just saved in RoomConfigForm shows its beds when it is the current room again, so 修改 and 保存 keep
-		/// its bed count instead of writing 0.
+		/// D1: a room just saved in RoomConfigForm keeps its beds through 修改 and 保存 twice straight after, and shows them
+		/// when it is the current room again, so 修改 and 保存 keep its bed count instead of writing 0.
 		/// </summary>
 		[Fact]
 		public void SavedRoomShowsItsBedsWhenChosenAgain()
@@ -183,39 +183,18 @@ namespace Tests.logistics
 				Type(form, "txtbednumber", "3");
 				Type(form, "txtRoomNo", roomno + "C");
 				Assert.Equal(new[] { "更新成功!" }, Save(form));
+				for (int i = 0; i < 2; i++)
+				{
+					Tests.system.Dialogs.Click(form, "butmodify_Click");
+					Assert.Equal(new[] { "更新成功!" }, Save(form));
+				}
+				Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from t_bed b join t_room r on r.roomid=b.roomid where r.roomno='" + roomno + "C'")));
 				System.Windows.Forms.BindingManagerBase rooms = form.BindingContext[form.GetType().GetField("roomDv", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)];
 				rooms.Position = 0;
 				rooms.Position = 1;
 				System.Windows.Forms.TextBox count = (System.Windows.Forms.TextBox)form.GetType().GetField("txtbednumber", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
 				Assert.Equal("3", count.Text);
 				Assert.True(count.ReadOnly);
-			}
-			finally
-			{
-				form.Close();
-			}
-		}
-
-		/// <summary>
-		/// D1: a new room of 3 beds saved in RoomConfigForm, then 修改 and 保存 twice straight after, still has 3 beds.
-		/// </summary>
-		[Fact]
-		public void NewRoomSavedAgainKeepsItsBeds()
-		{
-			string roomid, dormname, roomno;
-			NewRoomWithBeds(out roomid, out dormname, out roomno);
-			HumanResource.RoomConfigForm form = NewRoomForm(Scalar("select dormitoryid from t_room where roomid='" + roomid + "'").ToString(), dormname);
-			try
-			{
-				Type(form, "txtbednumber", "3");
-				Type(form, "txtRoomNo", roomno + "D");
-				Assert.Equal(new[] { "更新成功!" }, Save(form));
-				for (int i = 0; i < 2; i++)
-				{
-					Tests.system.Dialogs.Click(form, "butmodify_Click");
-					Assert.Equal(new[] { "更新成功!" }, Save(form));
-				}
-				Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from t_bed b join t_room r on r.roomid=b.roomid where r.roomno='" + roomno + "D'")));
 			}
 			finally
 			{
