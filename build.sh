@@ -40,7 +40,17 @@ build() {
 case "${1:-test}" in
   test)
     install; bash db/start.sh; display; build
-    dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo -v q --logger "console;verbosity=normal"
+    # Mono's drawing library (libgdiplus) now and then aborts the test host while the finalizer frees a font,
+    # and Mono's crash report can then leave the host hanging: a test still running after 5 minutes ends the
+    # run, and a run whose test host died is made again, on a database loaded afresh, up to three runs in all.
+    for run in 1 2 3; do
+      dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo -v q --logger "console;verbosity=normal" \
+        --blame-hang-timeout 5m --blame-hang-dump-type none 2>&1 | tee "$ROOT/.run/tests.log"
+      rc=${PIPESTATUS[0]}
+      if [ $rc -eq 0 ] || [ $run -eq 3 ] || ! grep -q "Test host process crashed" "$ROOT/.run/tests.log"; then exit $rc; fi
+      echo "The test host died: the tests run again."
+      bash db/start.sh --reload
+    done
     ;;
   run)
     install; bash db/start.sh; display; build
