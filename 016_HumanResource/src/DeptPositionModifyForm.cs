@@ -656,11 +656,7 @@ namespace HumanResource
 			// An empty id marks the next Update as a new position, not an edit of the row last
 			// selected.
 			deptpositionBI.DEPTPOSITIONID="";
-			// Mono's DataGrid stops following clicks once the empty list it is bound to gets a row,
-			// so the row is added with the grid unbound.
-			DgDeptDetails.DataSource=null;
 			deptPostdv.AddNew();
-			DgDeptDetails.DataSource=deptPostdv;
 			// AddNew appends the row at the end. Moving the binding position there makes the bound
 			// controls edit the new row.
 			this.BindingContext[deptPostdv].Position=deptPostdv.Count-1;

@@ -418,11 +418,8 @@ namespace HumanResource
 		{
 			ResBorrowDetailsForm frm = new ResBorrowDetailsForm();
 			// AddNew appends at the end, so the last row is the new line handed to the detail
-			// dialog. Mono's DataGrid stops following clicks once the empty list it is bound to gets
-			// a row, so the line is added with the grid unbound.
-			this.dgDetails.DataSource=null;
+			// dialog.
 			this.borrowDetaildv.AddNew();
-			this.dgDetails.DataSource=this.borrowDetaildv;
 			this.borrowDetaildv[this.borrowDetaildv.Count-1]["description"]=0;
 			
 			frm.dv=this.borrowDetaildv[this.borrowDetaildv.Count-1];

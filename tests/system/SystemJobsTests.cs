@@ -289,6 +289,36 @@ namespace Tests.system
 			Assert.Equal(rows - 2, grid.CurrentRowIndex);
 			form.Dispose();
 		}
+
+		/// <summary>
+		/// S6: in a kind without types, two types saved, then a click on the first shows it for 修改 (the grid follows clicks
+		/// once its empty list got rows).
+		/// </summary>
+		[Fact]
+		public void FirstTypesOfAnEmptyKindFollowTheRowClicked()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			TypeConfigForm form = new TypeConfigForm();
+			form.KindName = "小类" + tag;
+			form.Show();
+			etier.windows.ui.eTierDataGrid grid = (etier.windows.ui.eTierDataGrid)form.Controls.Find("dgTypeDetails", true)[0];
+			System.Windows.Forms.Control name = form.Controls.Find("txtTypeName", true)[0];
+			try
+			{
+				foreach (string type in new[] { "S1" + tag, "S2" + tag })
+				{
+					Dialogs.Click(form, "butnewadd_Click");
+					name.Text = type;
+					Assert.Equal(new[] { "更新成功!" }, Dialogs.Answer(() => Dialogs.Click(form, "butSave_Click")).ToArray());
+				}
+				Dialogs.ClickGrid(grid, 0, 1);
+				Assert.Equal("S1" + tag, name.Text);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
 	}
 
 	/// <summary>

@@ -89,10 +89,12 @@ namespace etier.windows.ui
 
 		/// <summary>
 		/// A click on a cell selects its row as well, so the screens that act on the selected rows
-		/// (IsSelected) act on the row clicked.
+		/// (IsSelected) act on the row clicked. A grid that stopped following its list takes it up first.
 		/// </summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
+			if (IsCurrentCellStuck())
+				TakeUpList();
 			base.OnMouseDown(e);
 			HitTestInfo hit = HitTest(e.X, e.Y);
 			if (e.Button == MouseButtons.Left && hit.Type == HitTestType.Cell && ListManager != null && hit.Row < ListManager.Count)

@@ -10,6 +10,7 @@ using System.Xml;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Collections;
+using System.Reflection;
 using etier.business.bo;
 using etier.business.bi;
 using DataGridTableStyle = System.Windows.Forms.DataGridTableStyle;
@@ -494,13 +495,36 @@ namespace etier.windows.ui
 			count=((DataView)sender).Count;
 			CaptionText="共"+count+"条记录";
 			// Mono's DataGrid leaves its current cell on a row the list no longer has (the last row
-			// deleted): bound again, the grid takes up the list's position.
-			if(e.ListChangedType==ListChangedType.ItemDeleted && count>0 && CurrentCell.RowNumber>=count && ListManager!=null)
+			// deleted), or stops following the list once its empty list got a row: bound again, the
+			// grid takes up the list's position.
+			if(e.ListChangedType==ListChangedType.ItemDeleted && count>0 && CurrentCell.RowNumber>=count && ListManager!=null || IsCurrentCellStuck())
 			{
-				int position=ListManager.Position;
-				SetDataBinding(DataSource,DataMember);
-				CurrentRowIndex=position;
+				TakeUpList();
 			}
+		}
+
+		/// <summary>
+		/// Mono's DataGrid takes up the new position of an empty list that gets a row before it has
+		/// made its rows; that fails (the list swallows the error) and leaves its setting_current_cell
+		/// flag set, so from then on it ignores every new current cell: clicks no longer move the list.
+		/// </summary>
+		private static readonly FieldInfo settingCurrentCell=typeof(DataGrid).GetField("setting_current_cell",BindingFlags.NonPublic|BindingFlags.Instance);
+
+		private bool IsCurrentCellStuck()
+		{
+			return settingCurrentCell!=null && ListManager!=null && (bool)settingCurrentCell.GetValue(this);
+		}
+
+		/// <summary>
+		/// Binds the grid again (its rows made afresh) on the list's position, the stuck flag cleared.
+		/// </summary>
+		private void TakeUpList()
+		{
+			if(settingCurrentCell!=null)
+				settingCurrentCell.SetValue(this,false);
+			int position=ListManager.Position;
+			SetDataBinding(DataSource,DataMember);
+			CurrentRowIndex=position;
 		}
 		#endregion
 
