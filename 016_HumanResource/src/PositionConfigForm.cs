@@ -727,9 +727,11 @@ namespace HumanResource
 					isEdit = false;
 					UpdateButEnabled();
 					dgDetails.Enabled = true;
-					// The id returned by the save is stored in the row, so later Cancel or Delete
-					// treat it as a saved row.
+					this.BindingContext[_dvMain].EndCurrentEdit();
+					// The id returned by the save is stored in the row and the row accepted, so a
+					// later Cancel or Delete treat it as a saved row with these values.
 					_dvMain[dgDetails.CurrentRowIndex]["typeid"] = _typebi.IDValue;
+					_dvMain[dgDetails.CurrentRowIndex].Row.AcceptChanges();
                     tabControl1.SelectedTab = tbList;
 				}
 			}

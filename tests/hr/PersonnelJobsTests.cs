@@ -123,6 +123,35 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H13: 企业职务管理: a position saved, then 修改 and 取消 with nothing changed, stays in the list and the filter finds it.
+		/// </summary>
+		[Fact]
+		public void PositionSavedThenModifiedAndCancelledStaysListed()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			HumanResource.PositionConfigForm form = new HumanResource.PositionConfigForm();
+			form.Show();
+			DataView listed = (DataView)((System.Windows.Forms.DataGrid)form.Controls.Find("dgDetails", true)[0]).DataSource;
+			try
+			{
+				Tests.system.Dialogs.Click(form, "butnewadd_Click");
+				form.Controls.Find("txtTypeName", true)[0].Text = "h13a" + tag;
+				Assert.Empty(Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")));
+				int rows = listed.Count;
+				Tests.system.Dialogs.Click(form, "butmodify_Click");
+				Tests.system.Dialogs.Click(form, "butCancel_Click");
+				Assert.Equal(rows, listed.Count);
+				form.Controls.Find("txtQuery", true)[0].Text = "h13a" + tag;
+				Assert.Equal(new object[] { "h13a" + tag }, listed.Cast<DataRowView>().Select(r => r["typename"]).ToArray());
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from u_type where typename like 'h13_" + tag + "'");
+			}
+		}
+
+		/// <summary>
 		/// H13: 部门结构信息 (DeptPositionModifyForm): two positions added to a department without any are listed as chosen.
 		/// </summary>
 		[Fact]
