@@ -172,10 +172,13 @@ namespace Janus.Windows.GridEX
 		public void MoveNext() { MoveTo(Row + 1); }
 		public void MovePrevious() { MoveTo(Row - 1); }
 
+		/// <summary>The visible column first on screen; -1 where there is none (Mono's Columns.GetFirstColumn gives none).</summary>
 		private int FirstVisibleColumn()
 		{
-			DataGridViewColumn c = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-			return c == null ? -1 : c.Index;
+			int first = -1;
+			foreach (DataGridViewColumn c in Columns)
+				if (c.Visible && (first < 0 || c.DisplayIndex < Columns[first].DisplayIndex)) first = c.Index;
+			return first;
 		}
 
 		public new int RowCount { get { return Rows.Count; } }

@@ -152,10 +152,13 @@ namespace Janus.Windows.GridEX
 		/// <summary>The column of the cell clicked, while the click moves the current cell (-1: moved otherwise).</summary>
 		private int _clickedColumn = -1;
 
+		/// <summary>A click on a row header makes its row current, as a click on a cell does (Mono's grid only selects the row).</summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			HitTestInfo hit = HitTest(e.X, e.Y);
 			_clickedColumn = hit.Type == DataGridViewHitTestType.Cell ? hit.ColumnIndex : -1;
+			if (hit.Type == DataGridViewHitTestType.RowHeader && FirstVisibleColumn() >= 0)
+				SetCurrentCellAddressCore(FirstVisibleColumn(), hit.RowIndex, false, true, true);
 			try { base.OnMouseDown(e); }
 			finally { _clickedColumn = -1; }
 		}

@@ -394,6 +394,39 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H11: in 员工合同's 自定义属性配置 a click on the second kind's row header makes it current, and 配置小类 opens that kind.
+		/// </summary>
+		[Fact]
+		public void RowHeaderClickOnTheConfigScreenChoosesTheKindConfigured()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(12);
+			ContractCustomerColumnBO cust = new ContractCustomerColumnBO();
+			HumanResource.CustomerColumnConfigForm form = new HumanResource.CustomerColumnConfigForm();
+			try
+			{
+				Assert.True(cust.ADDColumn("KindA" + tag, "小类类型", null) && cust.ADDColumn("KindB" + tag, "小类类型", null));
+				form.CustomerColumnBI = cust;
+				form.Show();
+				System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)form.Controls.Find("dgMain", true)[0];
+				System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(-1, 1, false);
+				grid.Focus();
+				foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
+					typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(grid, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0) });
+				string opened = null;
+				Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnCongfigKind_Click"), delegate (System.Windows.Forms.Form f) { opened = f.Text; f.Close(); });
+				Assert.Equal("KindB" + tag + "配置", opened);
+			}
+			finally
+			{
+				form.Close();
+				cust.DeleteColumn("KindA" + tag);
+				cust.DeleteColumn("KindB" + tag);
+				Db.ExecNonQuery("delete from t_columndefinition where dbobjectname='t_customercolumn_contract' and dbcolumnname like 'Kind_" + tag + "'");
+			}
+		}
+
+		/// <summary>
 		/// H10: a custom employee sub-table (its table made when the name is set, a column added) keeps the rows
 		/// entered for an employee, and the employee screen's sub-table page (EmployeeCustomTableDetailUC) lists them.
 		/// </summary>
