@@ -203,6 +203,39 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
+		/// D1: 新增 and 取消 in a dormitory of two rooms with beds show the current room again with its beds locked, so
+		/// 修改 and 保存 keep its bed count and beds.
+		/// </summary>
+		[Fact]
+		public void CancelledNewRoomShowsTheCurrentRoomAgain()
+		{
+			string roomid, dormname, roomno;
+			NewRoomWithBeds(out roomid, out dormname, out roomno);
+			HumanResource.RoomConfigForm form = NewRoomForm(Scalar("select dormitoryid from t_room where roomid='" + roomid + "'").ToString(), dormname);
+			try
+			{
+				Type(form, "txtbednumber", "3");
+				Type(form, "txtRoomNo", roomno + "D");
+				Assert.Equal(new[] { "更新成功!" }, Save(form));
+				Tests.system.Dialogs.Click(form, "butnewadd_Click");
+				Tests.system.Dialogs.Click(form, "butCancel_Click");
+				Assert.Equal(1, ((System.Windows.Forms.DataGrid)form.Controls.Find("dgRoomDetails", true)[0]).CurrentRowIndex);
+				Assert.Equal(roomno + "D", form.Controls.Find("txtRoomNo", true)[0].Text);
+				System.Windows.Forms.TextBox count = (System.Windows.Forms.TextBox)form.Controls.Find("txtbednumber", true)[0];
+				Assert.Equal("3", count.Text);
+				Assert.True(count.ReadOnly);
+				Tests.system.Dialogs.Click(form, "butmodify_Click");
+				Assert.Equal(new[] { "更新成功!" }, Save(form));
+				Assert.Equal("3", Scalar("select bednumber from t_room where roomno='" + roomno + "D'"));
+				Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from t_bed b join t_room r on r.roomid=b.roomid where r.roomno='" + roomno + "D'")));
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		/// <summary>
 		/// D1: in a dormitory without rooms, 新增 and 取消 leave the room list empty; two rooms added in RoomConfigForm, then a
 		/// click on the first room shows it for 修改.
 		/// </summary>
