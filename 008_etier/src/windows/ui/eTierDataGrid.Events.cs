@@ -33,6 +33,9 @@ namespace etier.windows.ui
 			dv.ListChanged += new System.ComponentModel.ListChangedEventHandler(dv_ListChanged);
 			count = dv.Count;
 			CaptionText = "共" + count + "条记录";
+			// Bound again to the same list (TakeUpList), the grid keeps the columns the screen shows.
+			if (takingUpList)
+				return;
 
 			string tablename = dv.Table.TableName;
 			if (tableStyle == null || tableStyle.MappingName != tablename || tableStyle.GridColumnStyles.Count == 0)

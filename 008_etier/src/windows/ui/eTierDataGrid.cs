@@ -523,9 +523,19 @@ namespace etier.windows.ui
 			if(settingCurrentCell!=null)
 				settingCurrentCell.SetValue(this,false);
 			int position=ListManager.Position;
-			SetDataBinding(DataSource,DataMember);
+			takingUpList=true;
+			try
+			{
+				SetDataBinding(DataSource,DataMember);
+			}
+			finally
+			{
+				takingUpList=false;
+			}
 			CurrentRowIndex=position;
 		}
+
+		private bool takingUpList=false;
 		#endregion
 
 		#region 鼠标相关
