@@ -615,6 +615,8 @@ namespace HumanResource
 
 				//房间绑定事件
 				this.BindingContext[roomDv].PositionChanged +=new EventHandler(RoomConfigForm_PositionChanged);
+				// Mono raises only CurrentChanged when the current room leaves the list (删除, 取消 of a new room).
+				this.BindingContext[roomDv].CurrentChanged +=new EventHandler(RoomConfigForm_PositionChanged);
 			}
 			catch (Exception exp)
 			{
@@ -735,9 +737,6 @@ namespace HumanResource
 			if(roomid.Length==0)
 			{
 				roomDv[this.BindingContext[roomDv].Position].Delete();
-				// The row added leaves the list without telling the grid, so the grid is bound again.
-				dgRoomDetails.DataSource=null;
-				dgRoomDetails.DataSource=roomDv;
 			}
 			else
 			{
@@ -747,6 +746,9 @@ namespace HumanResource
 			if(roomDv.Count==0)
 			{
 				this.iscancel=true;
+				// The only row, added and removed, leaves the list without telling the grid, so the grid is bound again.
+				dgRoomDetails.DataSource=null;
+				dgRoomDetails.DataSource=roomDv;
 			}
 		}
 

@@ -235,6 +235,42 @@ namespace Tests.logistics
 			}
 		}
 
+		/// <summary>
+		/// D1: in RoomConfigForm, after 新增 and 取消 the grid marks the last room, and after 删除 of the first room the
+		/// room left is shown with its own bed count, so 修改 and 保存 keep it.
+		/// </summary>
+		[Fact]
+		public void RoomLeftAfterCancelOrDeleteShowsItsOwnBeds()
+		{
+			DormitoryBI dorm = ABusinessFactory.BusinessFactory.DormitoryBI;
+			string roomno = "R" + Tag + (++rooms);
+			dorm.DORMITORYNAME = "楼" + roomno;
+			Assert.True(dorm.Update());
+			HumanResource.RoomConfigForm form = NewRoomForm(dorm.DORMITORYID, dorm.DORMITORYNAME);
+			System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid)form.Controls.Find("dgRoomDetails", true)[0];
+			System.Windows.Forms.Control count = form.Controls.Find("txtbednumber", true)[0];
+			try
+			{
+				foreach (string beds in new[] { "2", "1" })
+				{
+					Type(form, "txtbednumber", beds);
+					Type(form, "txtRoomNo", roomno + beds);
+					Assert.Equal(new[] { "更新成功!" }, Save(form));
+					Tests.system.Dialogs.Click(form, "butnewadd_Click");
+				}
+				Tests.system.Dialogs.Click(form, "butCancel_Click");
+				Assert.Equal(1, grid.CurrentRowIndex);
+				Assert.Equal("1", count.Text);
+				Tests.system.Dialogs.ClickGrid(grid, 0, 1);
+				Tests.system.Dialogs.Click(form, "butdel_Click");
+				Assert.Equal("1", count.Text);
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
 		/// <summary>Dark pixels of a label as the screen shows it: none means its text is not seen.</summary>
 		private static int Ink(object owner, string field)
 		{
