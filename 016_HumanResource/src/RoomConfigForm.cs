@@ -750,13 +750,6 @@ namespace HumanResource
 				dgRoomDetails.DataSource=null;
 				dgRoomDetails.DataSource=roomDv;
 			}
-			else
-			{
-				// The grid bound again has its arrow on the first row, so the arrow is put back on the current
-				// room, whose department and beds are shown again in place of those of the row cancelled.
-				dgRoomDetails.CurrentRowIndex=this.BindingContext[roomDv].Position;
-				RoomConfigForm_PositionChanged(sender,e);
-			}
 		}
 
 		/// <summary>

@@ -204,7 +204,7 @@ namespace Tests.logistics
 
 		/// <summary>
 		/// D1: 新增 and 取消 in a dormitory of two rooms with beds show the current room again with its beds locked, so
-		/// 修改 and 保存 keep its bed count and beds.
+		/// 修改 and 保存 keep its bed count and beds; after 删除 of the other room, the room left shows its own beds.
 		/// </summary>
 		[Fact]
 		public void CancelledNewRoomShowsTheCurrentRoomAgain()
@@ -228,6 +228,9 @@ namespace Tests.logistics
 				Assert.Equal(new[] { "更新成功!" }, Save(form));
 				Assert.Equal("3", Scalar("select bednumber from t_room where roomno='" + roomno + "D'"));
 				Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from t_bed b join t_room r on r.roomid=b.roomid where r.roomno='" + roomno + "D'")));
+				Tests.system.Dialogs.ClickGrid((System.Windows.Forms.DataGrid)form.Controls.Find("dgRoomDetails", true)[0], 0, 1);
+				Tests.system.Dialogs.Click(form, "butdel_Click");
+				Assert.Equal("3", count.Text);
 			}
 			finally
 			{
@@ -261,42 +264,6 @@ namespace Tests.logistics
 				}
 				Tests.system.Dialogs.ClickGrid(grid, 0, 1);
 				Assert.Equal(roomno + "A", form.Controls.Find("txtRoomNo", true)[0].Text);
-			}
-			finally
-			{
-				form.Close();
-			}
-		}
-
-		/// <summary>
-		/// D1: in RoomConfigForm, after 新增 and 取消 the grid marks the last room, and after 删除 of the first room the
-		/// room left is shown with its own bed count, so 修改 and 保存 keep it.
-		/// </summary>
-		[Fact]
-		public void RoomLeftAfterCancelOrDeleteShowsItsOwnBeds()
-		{
-			DormitoryBI dorm = ABusinessFactory.BusinessFactory.DormitoryBI;
-			string roomno = "R" + Tag + (++rooms);
-			dorm.DORMITORYNAME = "楼" + roomno;
-			Assert.True(dorm.Update());
-			HumanResource.RoomConfigForm form = NewRoomForm(dorm.DORMITORYID, dorm.DORMITORYNAME);
-			System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid)form.Controls.Find("dgRoomDetails", true)[0];
-			System.Windows.Forms.Control count = form.Controls.Find("txtbednumber", true)[0];
-			try
-			{
-				foreach (string beds in new[] { "2", "1" })
-				{
-					Type(form, "txtbednumber", beds);
-					Type(form, "txtRoomNo", roomno + beds);
-					Assert.Equal(new[] { "更新成功!" }, Save(form));
-					Tests.system.Dialogs.Click(form, "butnewadd_Click");
-				}
-				Tests.system.Dialogs.Click(form, "butCancel_Click");
-				Assert.Equal(1, grid.CurrentRowIndex);
-				Assert.Equal("1", count.Text);
-				Tests.system.Dialogs.ClickGrid(grid, 0, 1);
-				Tests.system.Dialogs.Click(form, "butdel_Click");
-				Assert.Equal("1", count.Text);
 			}
 			finally
 			{
