@@ -654,11 +654,7 @@ namespace HumanResource
 			{
                 CheckDataViewCount();
 			}
-			// Mono's DataGrid stops following clicks once the empty list it is bound to gets a
-			// row, so the room is added with the grid unbound.
-			dgRoomDetails.DataSource=null;
 			roomDv.AddNew();
-			dgRoomDetails.DataSource=roomDv;
 			// Moves the current position to the appended row so the bound text boxes edit it.
 			this.BindingContext[roomDv].Position=roomDv.Count-1;
 
@@ -746,9 +742,6 @@ namespace HumanResource
 			if(roomDv.Count==0)
 			{
 				this.iscancel=true;
-				// The only row, added and removed, leaves the list without telling the grid, so the grid is bound again.
-				dgRoomDetails.DataSource=null;
-				dgRoomDetails.DataSource=roomDv;
 			}
 		}
 
