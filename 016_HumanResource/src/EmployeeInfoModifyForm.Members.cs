@@ -60,6 +60,7 @@ namespace HumanResource
 			this.usePeople.KindName = KindName.Nation;
 			this.typMarriage.KindName = KindName.MARRIAGE;
 			this.typPositiontype.KindName = KindName.POSITIONTYPE;
+			this.typEmployeeType.KindName = KindName.EMPLOYEETYPE;
 			this.useQuality.KindName = KindName.DEGREE;
 			this.useTitle1.KindName = KindName.TITLE;
 			this.usePolitics.KindName = KindName.Politics;

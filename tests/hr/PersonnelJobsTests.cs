@@ -814,5 +814,36 @@ namespace Tests.hr
 				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
 			}
 		}
+
+		/// <summary>
+		/// H1: 详细信息 (EmployeeInfoModifyForm) of an employee whose 员工类型 调动管理 wrote opens without an error; its
+		/// 员工类型 box lists that kind's types, the one picked is saved, and no type without a kind is left.
+		/// </summary>
+		[Fact]
+		public void EmployeeTypeBoxListsItsKindAndSavesTheTypePicked()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string no = "H1" + DateTime.Now.Ticks.ToString().Substring(10);
+			string empid = NewEmployee(no, "1");
+			Db.ExecNonQuery("update t_employee set employeetype='合同工' where employeeid='" + empid + "'");
+			HumanResource.EmployeeInfoModifyForm form = new HumanResource.EmployeeInfoModifyForm();
+			try
+			{
+				form.employeeId = empid;
+				form.IsEdit = true;
+				Assert.Empty(Tests.system.Dialogs.Answer(() => form.Show()));
+				System.Windows.Forms.ComboBox box = (System.Windows.Forms.ComboBox)form.Controls.Find("typEmployeeType", true)[0].Controls.Find("cboCategory", true)[0];
+				box.SelectedIndex = box.FindStringExact("临时工");
+				Assert.Equal(new string[] { "保存成功，是否关闭？" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray());
+				Assert.Equal("临时工", Db.QueryOneRecord("select employeetype from t_employee where employeeid='" + empid + "'")[0]);
+				Assert.Equal(0L, Convert.ToInt64(Db.QueryOneRecord("select count(*) from u_type where kindid is null or kindid=''")[0]));
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from u_type where typename='合同工' or kindid is null or kindid=''");
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
 	}
 }
