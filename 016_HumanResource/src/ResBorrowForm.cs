@@ -484,6 +484,8 @@ namespace HumanResource
 				System.Data.DataView dv = this.borrowBI.GetAllWareHouseMen();
 				this.cboWarehouSeman.DisplayMember = "warehouseman";
 				this.cboWarehouSeman.DataSource = dv;
+				// Binding selects the first warehouseman, so an edited slip gets its own back.
+				if(this.clbEmployee.Enabled==false) this.cboWarehouSeman.Text=this.borrowBI.WAREHOUSEMAN;
 				this.dgDetails.DataSource = borrowDetaildv;
 
 			}

@@ -680,6 +680,28 @@ namespace Tests.logistics
 			Assert.Equal(new object[] { "行1" + Tag, "行2" + Tag }, Array.ConvertAll(saved.Table.Select(), r => r[0]));
 		}
 
+		/// <summary>O3: 编辑 of the second of two borrow bills (ResBorrowForm as RecBorrowMainUI opens it) shows its own 仓管员, and 确定 keeps it.</summary>
+		[Fact]
+		public void AnEditedBorrowBillKeepsItsOwnWarehouseman()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string emp = NewEmployee("O3W" + Tag);
+			BorrowBI borrow = null;
+			foreach (string man in new[] { "甲" + Tag, "乙" + Tag })
+			{
+				borrow = ABusinessFactory.BusinessFactory.BorrowBI;
+				borrow.EMPLOYEEID = emp;
+				borrow.WAREHOUSEMAN = man;
+				Assert.True(borrow.Insert());
+			}
+			HumanResource.ResBorrowForm form = new HumanResource.ResBorrowForm();
+			form.Edit(borrow.BORROWID);
+			form.Show();
+			Assert.Equal("乙" + Tag, form.Controls.Find("cboWarehouSeman", true)[0].Text);
+			Assert.Equal(new string[] { "保存成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butOk_Click")).ToArray());
+			Assert.Equal("乙" + Tag, Scalar("select warehouseman from t_borrow where borrowid='" + borrow.BORROWID + "'"));
+		}
+
 		/// <summary>
 		/// O3: 物资管理 (JanusUpdateForm over the goods): its buttons stand on the form, goods typed into the new row are
 		/// saved, and a new row deleted again is not.
