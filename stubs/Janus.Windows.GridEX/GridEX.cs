@@ -505,11 +505,19 @@ namespace Janus.Windows.GridEX
 		}
 
 		/// <summary>
-		/// A column with a DropDown shows the DisplayMember of the row whose ValueMember is the value.
+		/// A column with a DropDown shows the DisplayMember of the row whose ValueMember is the value; the cells of a row that
+		/// meets a format condition of RootTable get its colours.
 		/// </summary>
 		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
 		{
 			base.OnCellFormatting(e);
+			if (_rootTable != null && e.RowIndex >= 0)
+				foreach (GridEXFormatCondition condition in _rootTable.FormatConditions)
+					if (condition.Matches(GetCellValue(e.RowIndex, condition.Column)))
+					{
+						if (condition.FormatStyle.BackColor != Color.Empty) e.CellStyle.BackColor = condition.FormatStyle.BackColor;
+						if (condition.FormatStyle.ForeColor != Color.Empty) e.CellStyle.ForeColor = condition.FormatStyle.ForeColor;
+					}
 			if (_rootTable == null || e.ColumnIndex < 0 || e.Value == null) return;
 			GridEXColumn column = _rootTable.Columns.FromView(Columns[e.ColumnIndex]);
 			if (column == null || column.DropDown == null) return;

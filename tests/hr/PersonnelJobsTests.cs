@@ -814,5 +814,43 @@ namespace Tests.hr
 				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
 			}
 		}
+
+		/// <summary>
+		/// H14: 员工合同 (ContractMainUI, 有效合同 ticked) draws the row of a contract whose end date has come in red; a contract
+		/// still running keeps the grid's colour.
+		/// </summary>
+		[Fact]
+		public void EndedContractRowIsDrawnRed()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string no = "H14" + DateTime.Now.Ticks.ToString().Substring(10), empid = NewEmployee(no, "1");
+			Db.ExecNonQuery("insert into t_contract(contractid,employeeid,contractname,enddate) values ('" + no + "a','" + empid + "','" + no + "','2020-01-31'),('" + no + "b','" + empid + "','" + no + "','2099-12-31')");
+			HumanResource.ContractMainUI form = new HumanResource.ContractMainUI();
+			try
+			{
+				Tests.system.Dialogs.Answer(form.Show, f => f.Close());
+				System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+				((System.Windows.Forms.TreeView)typeof(HumanResource.ContractMainUI).GetField("treeDept", flags).GetValue(form)).Nodes[0].Checked = true;
+				Tests.system.Dialogs.Click(form, "btnQuery_Click");
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls.Find("dgMain", true)[0];
+				grid.ClearSelection();
+				System.Drawing.Bitmap shown = new System.Drawing.Bitmap(grid.Width, grid.Height);
+				grid.DrawToBitmap(shown, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+				Func<string, int> colour = id =>
+				{
+					int i = Array.FindIndex(grid.GetDataRows(), r => r.Cells["contractid"].Value.ToString() == id);
+					System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns["enddate"].Index, i, true);
+					return shown.GetPixel(cell.Right - 3, cell.Bottom - 3).ToArgb();
+				};
+				Assert.Equal(System.Drawing.Color.Red.ToArgb(), colour(no + "a"));
+				Assert.NotEqual(System.Drawing.Color.Red.ToArgb(), colour(no + "b"));
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_contract where employeeid='" + empid + "'");
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
 	}
 }
