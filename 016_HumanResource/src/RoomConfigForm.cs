@@ -819,6 +819,8 @@ namespace HumanResource
 		/// <param name="e"></param>
 		private void RoomConfigForm_PositionChanged(object sender, EventArgs e)
 		{
+			// The last room gone (删除, 取消 of a new room), no room is shown: the list swallows a throw here and keeps its change from the grid.
+			if(roomDv.Count==0) return;
 			string deptid=roomDv[this.BindingContext[roomDv].Position]["deptid"].ToString();
 			// An empty deptid clears the name. If Retrieve fails, the previous name stays shown.
 			if(deptid.Length > 0)

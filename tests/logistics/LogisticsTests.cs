@@ -271,6 +271,31 @@ namespace Tests.logistics
 			}
 		}
 
+		/// <summary>D1: 删除 of the only room of a dormitory leaves RoomConfigForm's room list empty: 共0条记录 and no row where the room was.</summary>
+		[Fact]
+		public void DeletedLastRoomLeavesNoRowInTheList()
+		{
+			string roomid, dormname, roomno;
+			NewRoomWithBeds(out roomid, out dormname, out roomno);
+			HumanResource.RoomConfigForm form = new HumanResource.RoomConfigForm();
+			form.DormitoryID = Scalar("select dormitoryid from t_room where roomid='" + roomid + "'").ToString();
+			form.DormitoryName = dormname;
+			form.Show();
+			System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid)form.Controls.Find("dgRoomDetails", true)[0];
+			try
+			{
+				System.Drawing.Rectangle room = grid.GetCellBounds(0, 0);
+				Tests.system.Dialogs.Click(form, "butdel_Click");
+				Assert.Null(Scalar("select roomid from t_room where roomid='" + roomid + "'"));
+				Assert.Equal("共0条记录", grid.CaptionText);
+				Assert.Equal(System.Windows.Forms.DataGrid.HitTestType.None, grid.HitTest(room.X + 5, room.Y + 5).Type);
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
 		/// <summary>Dark pixels of a label as the screen shows it: none means its text is not seen.</summary>
 		private static int Ink(object owner, string field)
 		{
