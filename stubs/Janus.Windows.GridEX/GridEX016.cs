@@ -103,7 +103,8 @@ namespace Janus.Windows.GridEX
 		/// <summary>
 		/// A value typed into the new row of a DataView makes a record of the table (with the columns' DefaultValue), which the
 		/// grid shows above the new row; the edit of the new row is then dropped and the record's row made current, at the
-		/// column the user went to (the cell clicked, else the next column, as Tab goes).
+		/// column the user went to (the cell clicked, else the next column, as Tab goes). A click under the record, on the new row
+		/// that then stands there, makes that cell current: the next record is begun there.
 		/// </summary>
 		protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
 		{
@@ -127,11 +128,14 @@ namespace Janus.Windows.GridEX
 				foreach (DataGridViewColumn c in Columns)
 					if (c.Visible && c.DisplayIndex > Columns[e.ColumnIndex].DisplayIndex && (col == e.ColumnIndex || c.DisplayIndex < Columns[col].DisplayIndex)) col = c.Index;
 			}
+			Point at = _clickedAt;
 			BeginInvoke(new MethodInvoker(delegate
 			{
 				_newRecordMade = false;
 				CancelEdit();
-				if (NewRowIndex > 0) CurrentCell = Rows[NewRowIndex - 1].Cells[col];
+				HitTestInfo hit = HitTest(at.X, at.Y);
+				if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex == NewRowIndex) CurrentCell = Rows[NewRowIndex].Cells[hit.ColumnIndex];
+				else if (NewRowIndex > 0) CurrentCell = Rows[NewRowIndex - 1].Cells[col];
 				Focus();
 			}));
 		}
@@ -149,18 +153,20 @@ namespace Janus.Windows.GridEX
 			return base.ProcessDialogKey(keyData);
 		}
 
-		/// <summary>The column of the cell clicked, while the click moves the current cell (-1: moved otherwise).</summary>
+		/// <summary>The column of the cell clicked, while the click moves the current cell (-1: moved otherwise), and the point clicked.</summary>
 		private int _clickedColumn = -1;
+		private Point _clickedAt = Point.Empty;
 
 		/// <summary>A click on a row header makes its row current, as a click on a cell does (Mono's grid only selects the row).</summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			HitTestInfo hit = HitTest(e.X, e.Y);
 			_clickedColumn = hit.Type == DataGridViewHitTestType.Cell ? hit.ColumnIndex : -1;
+			_clickedAt = e.Location;
 			if (hit.Type == DataGridViewHitTestType.RowHeader && FirstVisibleColumn() >= 0)
 				SetCurrentCellAddressCore(FirstVisibleColumn(), hit.RowIndex, false, true, true);
 			try { base.OnMouseDown(e); }
-			finally { _clickedColumn = -1; }
+			finally { _clickedColumn = -1; _clickedAt = Point.Empty; }
 		}
 		private DataView _boundView = null;
 

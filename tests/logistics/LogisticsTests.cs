@@ -728,6 +728,38 @@ namespace Tests.logistics
 			}
 		}
 
+		/// <summary>O3: in 物资管理 a click under the goods typed into the new row, on the new row then standing there, begins the next goods.</summary>
+		[Fact]
+		public void AClickUnderGoodsTypedIntoTheNewRowBeginsTheNextGoods()
+		{
+			HumanResource.JanusUpdateForm form = new HumanResource.JanusUpdateForm();
+			form.BusinessInterface = ABusinessFactory.BusinessFactory.CreateResBI();
+			form.Show();
+			System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)form.Controls.Find("dgMain", true)[0];
+			grid.Focus();
+			grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["resname"];
+			foreach (string name in new string[] { "钉子" + Tag, "螺丝" + Tag })
+			{
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = name;
+				System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, grid.NewRowIndex, false);
+				foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
+					typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(grid, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, cell.X + 5, cell.Bottom + cell.Height / 2, 0) });
+				System.Windows.Forms.Application.DoEvents();
+			}
+			Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click"));
+			form.Close();
+			try
+			{
+				Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from t_res where units is null and resname in ('钉子" + Tag + "','螺丝" + Tag + "')")));
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_res where resname like '%" + Tag + "'");
+			}
+		}
+
 		/// <summary>O4: a product and a work procedure (ProductModifyForm, WorkProcedureForm) joined with a piece price.</summary>
 		[Fact]
 		public void ProductAndItsWorkProcedureAreSavedAndJoined()
