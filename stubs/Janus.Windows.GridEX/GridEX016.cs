@@ -157,16 +157,24 @@ namespace Janus.Windows.GridEX
 		private int _clickedColumn = -1;
 		private Point _clickedAt = Point.Empty;
 
-		/// <summary>A click on a row header makes its row current, as a click on a cell does (Mono's grid only selects the row).</summary>
+		/// <summary>
+		/// A click on a row header makes its row current, as a click on a cell does (Mono's grid only selects the row). Ctrl+click adds
+		/// the row to the rows selected, or takes it out (Mono's grid, moving the current row, keeps that row alone and then switches it).
+		/// </summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			HitTestInfo hit = HitTest(e.X, e.Y);
+			bool adding = MultiSelect && (ModifierKeys & Keys.Control) == Keys.Control && hit.RowIndex >= 0;
+			ArrayList chosen = new ArrayList(SelectedRows);
 			_clickedColumn = hit.Type == DataGridViewHitTestType.Cell ? hit.ColumnIndex : -1;
 			_clickedAt = e.Location;
 			if (hit.Type == DataGridViewHitTestType.RowHeader && FirstVisibleColumn() >= 0)
 				SetCurrentCellAddressCore(FirstVisibleColumn(), hit.RowIndex, false, true, true);
 			try { base.OnMouseDown(e); }
 			finally { _clickedColumn = -1; _clickedAt = Point.Empty; }
+			if (!adding) return;
+			foreach (DataGridViewRow r in chosen) r.Selected = r.Index != hit.RowIndex;
+			if (!chosen.Contains(Rows[hit.RowIndex])) Rows[hit.RowIndex].Selected = true;
 		}
 		private DataView _boundView = null;
 

@@ -297,6 +297,41 @@ namespace Tests.att
 			_db.ExecNonQuery("delete from t_attchangebill where attchangebillid='" + change.IDValue + "'");
 		}
 
+		/// <summary>A8: in 日报表管理 ctrl+click adds a day to the days chosen (a second one takes it out), and 当前选择的记录 recalculates just those.</summary>
+		[Fact]
+		public void A8_DaysChosenWithCtrlClickAreTheOnesRecalculated()
+		{
+			Assert.True(global::HumanResource.LoginForm.Login("admin", "admin"));
+			string emp = Employee("多选");
+			DailyReport(emp, "2024-03-04", "2024-03-07");
+			_db.ExecNonQuery("update t_attdailyreport set att00=99 where employeeid='" + emp + "'");
+			global::att.data.DailyReportMainForm1 form = new global::att.data.DailyReportMainForm1();
+			form.Show();
+			Field<DateTimePicker>(form, "dtpstartdate").Value = new DateTime(2024, 3, 4);
+			Field<DateTimePicker>(form, "dtpenddate").Value = new DateTime(2024, 3, 7);
+			Field<global::HumanResource.common.SelectEmployeeUC>(form, "selectEmployeeUC1").EmployeeID = emp;
+			Tests.system.Dialogs.Click(form, "btnQuery_Click");
+			DataGridView grid = Field<DataGridView>(form, "dgMain");
+			byte[] keys = (byte[])typeof(Control).Assembly.GetType("System.Windows.Forms.X11Keyboard").GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic)
+				.GetValue(typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+			try
+			{
+				foreach (int row in new int[] { 0, 2, 3, 3 })   // a click on the first day, then ctrl (held down as the X server reports it) on the others
+				{
+					System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns["reportdate"].Index, row, false);
+					keys[0x11] = (byte)(row == 0 ? 0 : 0x80);
+					foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
+						typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+				}
+			}
+			finally { keys[0x11] = 0; }
+			Tests.system.Dialogs.Answer(() => typeof(global::att.data.DailyReportMainForm1).GetMethod("Recalculate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null),
+				f => { Field<RadioButton>(f, "rbSelected").Checked = true; Tests.system.Dialogs.Click(f, "btnOK_Click"); });
+			form.Close();
+			DataView recalculated = ABOFactory.BOFactory.GetAttDailyReportBI().QueryByCondition("employeeid='" + emp + "' and att00<>99");
+			Assert.Equal(new object[] { "2024-03-04", "2024-03-06" }, Array.ConvertAll(recalculated.Table.Select("", "reportdate"), r => r["reportdate"]));
+		}
+
 		[Fact]
 		public void A9_OvertimeBillEndTimeMovedWithThePickersUpButtonIsSavedWithItsMinutes()
 		{
