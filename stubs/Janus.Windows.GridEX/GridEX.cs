@@ -531,11 +531,13 @@ namespace Janus.Windows.GridEX
 
 		/// <summary>
 		/// The row being edited is written to the data source when the grid loses the focus (a box checked in the
-		/// grid, then a button of the form pressed, as in 下载消费用户's 上传选中用户).
+		/// grid, then a button of the form pressed, as in 下载消费用户's 上传选中用户). A value typed into the new row, made a record by
+		/// OnCellValidating, ends the new row's edit at once, before the button's work reloads the list (报表配置's 保存).
 		/// </summary>
 		protected override void OnLeave(EventArgs e)
 		{
 			UpdateData();
+			if (_newRecordMade) CancelEdit();
 			base.OnLeave(e);
 		}
 

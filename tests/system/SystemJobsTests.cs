@@ -784,6 +784,44 @@ namespace Tests.system
 				File.Delete(Path.GetFileName(rpt));
 			}
 		}
+
+		[Fact]
+		public void TemplateTypedIntoTheNewRowIsSavedWhenSaveIsClickedWhileStillEditing()
+		{
+			ReportModuleBI module = ABusinessFactory.BusinessFactory.CreateReportModuleBI();
+			module.MODULENAME = "人事档案管理";
+			module.REPORTMODULENAME = "员工合同" + DateTime.Now.Ticks.ToString().Substring(10);
+			Assert.True(module.Insert());
+			HumanResource.report.ReportConfigForm form = new HumanResource.report.ReportConfigForm();
+			try
+			{
+				form.Show();
+				System.Windows.Forms.TreeNode node = null;
+				foreach (System.Windows.Forms.TreeNode area in ((System.Windows.Forms.TreeView)form.Controls.Find("tvModule", true)[0]).Nodes)
+					foreach (System.Windows.Forms.TreeNode n in area.Nodes)
+						if (module.IDValue.Equals(n.Tag)) node = n;
+				node.TreeView.SelectedNode = node;
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls.Find("dgtemp", true)[0];
+				grid.Focus();
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["reporttemplatename"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "TplA";
+				// 保存 clicked: the focus goes to the button while the cell is still being edited
+				form.Controls.Find("btnsavetemp", true)[0].Focus();
+				Assert.Equal(new string[] { "报表保存成功！" }, Dialogs.Answer(() => Dialogs.Click(form, "btnsavetemp_Click")).ToArray());
+				Assert.Equal("TplA", grid.Rows[0].Cells["reporttemplatename"].Value);
+				node.TreeView.SelectedNode = node.Parent;
+				node.TreeView.SelectedNode = node;
+				Assert.Equal(new object[] { 2, "TplA" }, new object[] { grid.Rows.Count, grid.Rows[0].Cells["reporttemplatename"].Value });
+				Assert.Equal(1, ABusinessFactory.BusinessFactory.CreateReportTemplateBI().GetCountByCondition("reportmoduleid='" + module.IDValue + "' and reporttemplatename='TplA'"));
+			}
+			finally
+			{
+				form.Close();
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reporttemplate where reportmoduleid='" + module.IDValue + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reportmodule where reportmoduleid='" + module.IDValue + "'");
+			}
+		}
 	}
 	/// <summary>
 	/// S7: report/ExportReport fills contract template one (report/合同模版一.xls) for a contract; the workbook Excel shows is read back.
