@@ -103,8 +103,8 @@ namespace Janus.Windows.GridEX
 		/// <summary>
 		/// A value typed into the new row of a DataView makes a record of the table (with the columns' DefaultValue), which the
 		/// grid shows above the new row; the edit of the new row is then dropped and the record's row made current, at the
-		/// column the user went to (the cell clicked, else the next column, as Tab goes). A click under the record, on the new row
-		/// that then stands there, makes that cell current: the next record is begun there.
+		/// column the user went to (the next column, as Tab goes). A click on a cell makes the cell then standing at that point
+		/// current: under the record, on the new row, the next record is begun there; on another row, that row's cell is edited.
 		/// </summary>
 		protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
 		{
@@ -134,7 +134,7 @@ namespace Janus.Windows.GridEX
 				_newRecordMade = false;
 				CancelEdit();
 				HitTestInfo hit = HitTest(at.X, at.Y);
-				if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex == NewRowIndex) CurrentCell = Rows[NewRowIndex].Cells[hit.ColumnIndex];
+				if (hit.Type == DataGridViewHitTestType.Cell) CurrentCell = Rows[hit.RowIndex].Cells[hit.ColumnIndex];
 				else if (NewRowIndex > 0) CurrentCell = Rows[NewRowIndex - 1].Cells[col];
 				Focus();
 			}));

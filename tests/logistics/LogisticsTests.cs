@@ -775,7 +775,10 @@ namespace Tests.logistics
 			}
 		}
 
-		/// <summary>O3: in 物资管理 a click under the goods typed into the new row, on the new row then standing there, begins the next goods.</summary>
+		/// <summary>
+		/// O3: in 物资管理 a click under the goods typed into the new row, on the new row then standing there, begins the next goods;
+		/// a click on the first goods' cell makes that cell current.
+		/// </summary>
 		[Fact]
 		public void AClickUnderGoodsTypedIntoTheNewRowBeginsTheNextGoods()
 		{
@@ -785,21 +788,23 @@ namespace Tests.logistics
 			System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)form.Controls.Find("dgMain", true)[0];
 			grid.Focus();
 			grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["resname"];
-			foreach (string name in new string[] { "钉子" + Tag, "螺丝" + Tag })
+			foreach (string name in new string[] { "钉子" + Tag, "螺丝" + Tag, "垫片" + Tag })
 			{
 				grid.BeginEdit(true);
 				grid.EditingControl.Text = name;
-				System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, grid.NewRowIndex, false);
+				bool onFirst = name.StartsWith("垫片");
+				System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, onFirst ? 0 : grid.NewRowIndex, false);
 				foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
 					typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-						.Invoke(grid, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, cell.X + 5, cell.Bottom + cell.Height / 2, 0) });
+						.Invoke(grid, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, cell.X + 5, onFirst ? cell.Y + cell.Height / 2 : cell.Bottom + cell.Height / 2, 0) });
 				System.Windows.Forms.Application.DoEvents();
 			}
+			Assert.Equal(0, grid.CurrentCell.RowIndex);
 			Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click"));
 			form.Close();
 			try
 			{
-				Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from t_res where units is null and resname in ('钉子" + Tag + "','螺丝" + Tag + "')")));
+				Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from t_res where units is null and resname in ('钉子" + Tag + "','螺丝" + Tag + "','垫片" + Tag + "')")));
 			}
 			finally
 			{
