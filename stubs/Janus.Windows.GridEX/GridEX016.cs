@@ -121,19 +121,15 @@ namespace Janus.Windows.GridEX
 			string key = Columns[e.ColumnIndex].DataPropertyName;
 			if (view.Table.Columns.Contains(key)) row[key] = ConvertTo(e.FormattedValue, view.Table.Columns[key].DataType);
 			view.Table.Rows.Add(row);
-			int col = _clickedColumn;
-			if (col < 0)
-			{
-				col = e.ColumnIndex;
-				foreach (DataGridViewColumn c in Columns)
-					if (c.Visible && c.DisplayIndex > Columns[e.ColumnIndex].DisplayIndex && (col == e.ColumnIndex || c.DisplayIndex < Columns[col].DisplayIndex)) col = c.Index;
-			}
-			Point at = _clickedAt;
+			int col = e.ColumnIndex;
+			foreach (DataGridViewColumn c in Columns)
+				if (c.Visible && c.DisplayIndex > Columns[e.ColumnIndex].DisplayIndex && (col == e.ColumnIndex || c.DisplayIndex < Columns[col].DisplayIndex)) col = c.Index;
+			Point? at = _clickedAt;
 			BeginInvoke(new MethodInvoker(delegate
 			{
 				_newRecordMade = false;
 				CancelEdit();
-				HitTestInfo hit = HitTest(at.X, at.Y);
+				HitTestInfo hit = at.HasValue ? HitTest(at.Value.X, at.Value.Y) : HitTestInfo.Nowhere;
 				if (hit.Type == DataGridViewHitTestType.Cell) CurrentCell = Rows[hit.RowIndex].Cells[hit.ColumnIndex];
 				else if (NewRowIndex > 0) CurrentCell = Rows[NewRowIndex - 1].Cells[col];
 				Focus();
@@ -153,9 +149,8 @@ namespace Janus.Windows.GridEX
 			return base.ProcessDialogKey(keyData);
 		}
 
-		/// <summary>The column of the cell clicked, while the click moves the current cell (-1: moved otherwise), and the point clicked.</summary>
-		private int _clickedColumn = -1;
-		private Point _clickedAt = Point.Empty;
+		/// <summary>The point clicked, while the click moves the current cell (null: moved otherwise).</summary>
+		private Point? _clickedAt = null;
 
 		/// <summary>
 		/// A click on a row header makes its row current, as a click on a cell does (Mono's grid only selects the row). Ctrl+click adds
@@ -166,12 +161,11 @@ namespace Janus.Windows.GridEX
 			HitTestInfo hit = HitTest(e.X, e.Y);
 			bool adding = MultiSelect && (ModifierKeys & Keys.Control) == Keys.Control && hit.RowIndex >= 0;
 			ArrayList chosen = new ArrayList(SelectedRows);
-			_clickedColumn = hit.Type == DataGridViewHitTestType.Cell ? hit.ColumnIndex : -1;
 			_clickedAt = e.Location;
 			if (hit.Type == DataGridViewHitTestType.RowHeader && FirstVisibleColumn() >= 0)
 				SetCurrentCellAddressCore(FirstVisibleColumn(), hit.RowIndex, false, true, true);
 			try { base.OnMouseDown(e); }
-			finally { _clickedColumn = -1; _clickedAt = Point.Empty; }
+			finally { _clickedAt = null; }
 			if (!adding) return;
 			foreach (DataGridViewRow r in chosen) r.Selected = r.Index != hit.RowIndex;
 			if (!chosen.Contains(Rows[hit.RowIndex])) Rows[hit.RowIndex].Selected = true;
