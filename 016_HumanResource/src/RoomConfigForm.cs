@@ -654,7 +654,12 @@ namespace HumanResource
 			{
                 CheckDataViewCount();
 			}
+			// Mono's grid fails on the first room of an empty list and the handlers after it (the boxes, the bed count) do
+			// not run: that room is added with the grid unbound.
+			bool first=roomDv.Count==0;
+			if(first) dgRoomDetails.DataSource=null;
 			roomDv.AddNew();
+			if(first) dgRoomDetails.DataSource=roomDv;
 			// Moves the current position to the appended row so the bound text boxes edit it.
 			this.BindingContext[roomDv].Position=roomDv.Count-1;
 

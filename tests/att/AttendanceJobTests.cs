@@ -311,25 +311,60 @@ namespace Tests.att
 			Field<DateTimePicker>(form, "dtpenddate").Value = new DateTime(2024, 3, 7);
 			Field<global::HumanResource.common.SelectEmployeeUC>(form, "selectEmployeeUC1").EmployeeID = emp;
 			Tests.system.Dialogs.Click(form, "btnQuery_Click");
-			DataGridView grid = Field<DataGridView>(form, "dgMain");
-			byte[] keys = (byte[])typeof(Control).Assembly.GetType("System.Windows.Forms.X11Keyboard").GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic)
-				.GetValue(typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
-			try
-			{
-				foreach (int row in new int[] { 0, 2, 3, 3 })   // a click on the first day, then ctrl (held down as the X server reports it) on the others
-				{
-					System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns["reportdate"].Index, row, false);
-					keys[0x11] = (byte)(row == 0 ? 0 : 0x80);
-					foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
-						typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
-				}
-			}
-			finally { keys[0x11] = 0; }
+			ClickThenCtrlClick(Field<DataGridView>(form, "dgMain"), "reportdate", 0, 2, 3, 3);
 			Tests.system.Dialogs.Answer(() => typeof(global::att.data.DailyReportMainForm1).GetMethod("Recalculate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null),
 				f => { Field<RadioButton>(f, "rbSelected").Checked = true; Tests.system.Dialogs.Click(f, "btnOK_Click"); });
 			form.Close();
 			DataView recalculated = ABOFactory.BOFactory.GetAttDailyReportBI().QueryByCondition("employeeid='" + emp + "' and att00<>99");
 			Assert.Equal(new object[] { "2024-03-04", "2024-03-06" }, Array.ConvertAll(recalculated.Table.Select("", "reportdate"), r => r["reportdate"]));
+		}
+
+		/// <summary>A click on the cell of the first row given, then ctrl (held down as the X server reports it) and a click on the others'.</summary>
+		private static void ClickThenCtrlClick(DataGridView grid, string column, params int[] rows)
+		{
+			byte[] keys = (byte[])typeof(Control).Assembly.GetType("System.Windows.Forms.X11Keyboard").GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic)
+				.GetValue(typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+			try
+			{
+				for (int i = 0; i < rows.Length; i++)
+				{
+					System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, rows[i], false);
+					keys[0x11] = (byte)(i == 0 ? 0 : 0x80);
+					foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
+						typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+				}
+			}
+			finally { keys[0x11] = 0; }
+		}
+
+		/// <summary>A5: the people picker of 登记用户 (AttUserInfoUploadForm) hands on every user ctrl+clicked on the name (a second ctrl+click takes one out).</summary>
+		[Fact]
+		public void A5_UsersCtrlClickedInThePickerAreTheOnesListedForUpload()
+		{
+			Assert.True(global::HumanResource.LoginForm.Login("admin", "admin"));
+			string[] emps = { Employee("张三"), Employee("李四"), Employee("赵二") };
+			_db.ExecNonQuery("insert into t_privilege(privilegeid,deptpositionid,deptid) values('" + _id + "','ra1','" + _id + "')");
+			global::att.data.AttUserInfoUploadForm form = new global::att.data.AttUserInfoUploadForm();
+			try
+			{
+				Tests.system.Dialogs.Answer(() => form.Show(), f =>   // the form opens on the picker
+				{
+					try
+					{
+						Field<TextBox>(f, "txtSearch").Text = _id;
+						Tests.system.Dialogs.Click(f, "btnSearch_Click");
+						DataView listed = (DataView)Field<DataGridView>(f, "dataGrid").DataSource;
+						int[] rows = Array.ConvertAll(new[] { 0, 2, 1, 1 }, k => { int i = 0; while (!listed[i]["employeeid"].Equals(emps[k])) i++; return i; });
+						ClickThenCtrlClick(Field<DataGridView>(f, "dataGrid"), "employeename", rows);
+						Tests.system.Dialogs.Click(f, "btnSelect_Click");
+					}
+					finally { f.Close(); }
+				});
+			}
+			finally { _db.ExecNonQuery("delete from t_privilege where privilegeid='" + _id + "'"); }
+			DataView upload = (DataView)Field<CheckedListBox>(form, "clbUserInfos").DataSource;
+			form.Close();
+			Assert.Equal(new object[] { emps[0], emps[2] }, Array.ConvertAll(upload.Table.Select("", "employeeid"), r => r["employeeid"]));
 		}
 
 		[Fact]

@@ -271,7 +271,7 @@ namespace Tests.logistics
 			}
 		}
 
-		/// <summary>D1: 删除 of the only room of a dormitory leaves RoomConfigForm's room list empty: 共0条记录 and no row where the room was.</summary>
+		/// <summary>D1: 删除 of the only room of a dormitory leaves RoomConfigForm's room list empty: 共0条记录 and no row where the room was; 新增 then saves a room with the beds typed.</summary>
 		[Fact]
 		public void DeletedLastRoomLeavesNoRowInTheList()
 		{
@@ -289,6 +289,17 @@ namespace Tests.logistics
 				Assert.Null(Scalar("select roomid from t_room where roomid='" + roomid + "'"));
 				Assert.Equal("共0条记录", grid.CaptionText);
 				Assert.Equal(System.Windows.Forms.DataGrid.HitTestType.None, grid.HitTest(room.X + 5, room.Y + 5).Type);
+				// 新增 then starts a room of its own: empty boxes, a bed count of 0 that can be typed, and 保存 makes the beds typed.
+				Tests.system.Dialogs.Click(form, "butnewadd_Click");
+				Assert.Equal("", form.Controls.Find("txtRoomNo", true)[0].Text);
+				Assert.Equal("0", form.Controls.Find("txtbednumber", true)[0].Text);
+				Assert.False(((System.Windows.Forms.TextBox)form.Controls.Find("txtbednumber", true)[0]).ReadOnly);
+				Type(form, "txtRoomNo", roomno + "N");
+				Type(form, "txtbednumber", "3");
+				Assert.Equal(new[] { "更新成功!" }, Save(form));
+				string newroom = Scalar("select roomid from t_room where roomno='" + roomno + "N'").ToString();
+				Assert.Equal("3", Scalar("select bednumber from t_room where roomid='" + newroom + "'"));
+				Assert.Equal(3, ABusinessFactory.BusinessFactory.BedBI.QueryByCondition("roomid='" + newroom + "'").Count);
 			}
 			finally
 			{

@@ -118,6 +118,8 @@ namespace HumanResource.common
 			this.dataGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.dataGrid.TabIndex = 0;
 			this.dataGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGrid_CellDoubleClick);
+			this.dataGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dataGrid_MouseDown);
+			this.dataGrid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGrid_CellMouseDown);
 			this.dataGrid.Enter += new System.EventHandler(this.dataGrid_Enter);
 			// 
 			// SelectWithPrivilegeDialog
@@ -271,6 +273,25 @@ namespace HumanResource.common
 			{
 				btnSelect_Click(null, null);
 			}
+		}
+
+		/// <summary>The rows chosen before a ctrl+click (null: a click without ctrl).</summary>
+		private ArrayList chosen = null;
+
+		private void dataGrid_MouseDown(object sender, MouseEventArgs e)
+		{
+			chosen = (Control.ModifierKeys & Keys.Control) == Keys.Control ? new ArrayList(dataGrid.SelectedRows) : null;
+		}
+
+		/// <summary>
+		/// Mono's grid makes the row of a ctrl+clicked cell current before it switches that row, and the move leaves that row
+		/// alone chosen: the rows chosen before are given back first, so the click adds its row to them or takes it out.
+		/// </summary>
+		private void dataGrid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			if(chosen == null) return;
+			dataGrid.ClearSelection();
+			foreach(DataGridViewRow row in chosen) row.Selected = true;
 		}
 
 		private void dataGrid_Enter(object sender, System.EventArgs e)
