@@ -655,11 +655,10 @@ namespace HumanResource
                 CheckDataViewCount();
 			}
 			// Mono's grid fails on the first room of an empty list and the handlers after it (the boxes, the bed count) do
-			// not run: that room is added with the grid unbound.
+			// not run: the list is refreshed once that room is there.
 			bool first=roomDv.Count==0;
-			if(first) dgRoomDetails.DataSource=null;
 			roomDv.AddNew();
-			if(first) dgRoomDetails.DataSource=roomDv;
+			if(first) ((CurrencyManager)this.BindingContext[roomDv]).Refresh();
 			// Moves the current position to the appended row so the bound text boxes edit it.
 			this.BindingContext[roomDv].Position=roomDv.Count-1;
 
