@@ -158,9 +158,10 @@ namespace att.business
 			{
 				_machinecontrol.Disconnect();
 			}
-			// The id is recorded before the lookup, so if Retrieve fails the previous driver is
-			// returned under the new id.
+			// The id is recorded before the lookup and the previous driver is dropped, so if
+			// Retrieve fails null is returned.
 			_machineid = machineid;
+			_machinecontrol = null;
 			AttMachineBI attmachine = GetAttMachineBI();
 			attmachine.IDValue = machineid;
 			if (attmachine.Retrieve())
@@ -229,6 +230,7 @@ namespace att.business
 				_machinecontrol.Disconnect();
 			}
 
+			_machineid = null;
             if (sdktype == SDKType.ETIER)
             {
                 _machinecontrol = new EtierControl();
