@@ -170,24 +170,23 @@ namespace att.business.bo{
             {
                 // Day indexes are drawn with replacement, so the same day can be picked more than
                 // once and fewer distinct days than iLateCount may be affected.
-                // rand.Next(length-1) never picks the last two days, and it throws when length is
-                // 0.
+                // rand.Next(length+1) picks any day from 0 to length inclusive.
                 for(int i=0;i<iLateCount;i++)
-                    lateArrayList.Add(rand.Next(length-1));
+                    lateArrayList.Add(rand.Next(length+1));
             }
 
             System.Collections.ArrayList leaveArrayList=new System.Collections.ArrayList();
             if(iLeaveCount>0&&iLeaveMin>0)
             {
                 for(int i=0;i<iLeaveCount;i++)
-                    leaveArrayList.Add(rand.Next(length-1));
+                    leaveArrayList.Add(rand.Next(length+1));
             }
 
             System.Collections.ArrayList missArrayList=new System.Collections.ArrayList();
             if(iMissCount>0)
             {
                 for(int i=0;i<iMissCount;i++)
-                    missArrayList.Add(rand.Next(length-1));
+                    missArrayList.Add(rand.Next(length+1));
             }
             // Days are compared as yyyy-MM-dd strings, which sort in the same order as the dates
             // they represent.
@@ -195,7 +194,7 @@ namespace att.business.bo{
             {
                 string tDate=startdate.AddDays(i).ToString("yyyy-MM-dd");
                 // Generation stops at the leave date; days before the start date are skipped.
-                if(outDate.Length>0&&tDate.CompareTo(outDate)>=0)break;
+                if(outDate!=null&&outDate.Length>0&&tDate.CompareTo(outDate)>=0)break;
                 if(tDate.CompareTo(startDate)>=0)
                 {
                     // A temporary shift for the day overrides the regular schedule and also
@@ -331,12 +330,12 @@ namespace att.business.bo{
                                     else if(employeeShiftView[0]["cycleunit"].ToString()=="月")
                                     {
                                         System.DateTime dtTemp=System.DateTime.Parse(employeeShiftView[0]["startdate"].ToString());
-                                        int iTemp=(startdate.Month-dtTemp.Month)%System.Int32.Parse(employeeShiftView[0]["cycle"].ToString());;
+                                        System.DateTime dtDay=startdate.AddDays(i);
+                                        int iTemp=((dtDay.Year-dtTemp.Year)*12+dtDay.Month-dtTemp.Month)%System.Int32.Parse(employeeShiftView[0]["cycle"].ToString());;
                                         // Monthly cycles give each month a block of 31 day
                                         // numbers, so day d of the k-th month in the cycle is
-                                        // k*31+d-1. Only startdate.Day is used, so a range that
-                                        // crosses a month end keeps counting past 31.
-                                        dayno=startdate.Day+i+iTemp*31-1 ;
+                                        // k*31+d-1. The day and month of the current day are used.
+                                        dayno=dtDay.Day+iTemp*31-1 ;
                                     }
                                     System.Data.DataView shiftDetailView=shiftDetailBO.QueryByCondition("shiftid="+employeeShiftView[0]["shiftid"]+" and startday="+dayno);
 
