@@ -525,7 +525,10 @@ namespace att.business.bo
 				for(int n=0;n<dv.Count;n++)
 				{
 					IDValue = dv[n]["addcheckbillid"].ToString();
-					this.Delete();
+					if(!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
