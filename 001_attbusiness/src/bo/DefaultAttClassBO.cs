@@ -607,7 +607,8 @@ namespace att.business.bo
 				for (int i = 0; i < dv.Count; ++i)
 				{
 					IDValue = dv[i]["attclassid"].ToString();
-					Delete();
+					if (!Delete())
+						throw new Exception("删除记录失败");
 				}				
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
