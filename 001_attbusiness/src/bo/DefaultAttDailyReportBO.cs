@@ -2084,7 +2084,10 @@ namespace att.business.bo
 				for (int n = 0; n < dv.Count; n++)
 				{
 					IDValue = dv[n]["attdailyreportid"].ToString();
-					Delete();
+					if (!Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
