@@ -485,7 +485,7 @@ namespace att.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["attleavebillid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
