@@ -302,7 +302,7 @@ namespace att.business.bo
                         else 
                             sql+=items[j]+"='"+StringConvert.ToSqlString(dv[i][items[j].ToString()].ToString().Trim())+"'";
                     }
-                    sql+=" WHERE attleavetypeid='"+StringConvert.ToSqlString(dv[i]["attleavetypeid"].ToString())+"'";
+                    sql+=" WHERE attleavetypeid='"+StringConvert.ToSqlString(dv[i].Row["attleavetypeid",DataRowVersion.Original].ToString())+"'";
                     DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
                 }
 
@@ -340,7 +340,8 @@ namespace att.business.bo
                 for(int i=0;i<dv.Count;i++)
                 {
                     IDValue=dv[i]["attleavetypeid"].ToString();
-                    Delete();
+                    if(!Delete())
+                        throw new Exception("删除记录失败");
                 }
 
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
