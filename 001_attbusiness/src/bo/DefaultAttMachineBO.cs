@@ -445,7 +445,8 @@ namespace att.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["attmachineid"].ToString();
-					Delete();
+					if(!Delete() && IDValue.Trim().Length>0)
+						throw new Exception("删除记录失败");
 				}
 
 				//结束事务
