@@ -2369,7 +2369,10 @@ namespace att.business.bo
 				for (int i=0;i<dv.Count;i++) 
 				{
 					this.IDValue=dv[i]["attmonthreportid"].ToString();
-					this.Delete();
+					if (!this.Delete())
+					{
+						throw new System.Exception("删除记录失败");
+					}
 				}
 
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
