@@ -576,7 +576,10 @@ if(TIMERATIO != null && TIMERATIO.Trim().Length > 0)
 				for(int j=0; j<dv.Count; j++)
 				{
      	            this.IDValue = dv[j]["attovertimebillid"].ToString();
-     	            this.Delete();
+     	            if(!this.Delete())
+     	            {
+     	                throw new Exception("删除记录失败");
+     	            }
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
