@@ -374,7 +374,7 @@ namespace att.business.bo
               dv.RowStateFilter = DataViewRowState.Deleted;
               for (int i = 0; i < dv.Count; ++i) {
                   IDValue = dv[i]["attrawrecordid"].ToString();
-                  Delete();
+                  if (!Delete() && IDValue.Length > 0) throw new Exception("删除记录失败");
               }
               DBAccessFactory.GetDBAccess().EndTransaction(true);
               dv.Table.AcceptChanges();
