@@ -470,7 +470,10 @@ namespace att.business.bo
                  for (int i = 0; i < dv.Count; i++)
                  {
                      IDValue=dv[i]["attrecordid"].ToString();
-                     Delete();
+                     if (!Delete())
+                     {
+                         throw new Exception("删除记录失败");
+                     }
                  }
                  DBAccessFactory.GetDBAccess().EndTransaction(true);
                  dv.Table.AcceptChanges();
