@@ -526,7 +526,10 @@ namespace att.business.bo
 				for(int i=0; i<dv.Count; i++)
 				{
 					IDValue=dv[i]["attuserinfoid"].ToString();
-					Delete();
+					if(!Delete())
+					{
+						throw new System.Exception("删除记录失败");
+					}
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
