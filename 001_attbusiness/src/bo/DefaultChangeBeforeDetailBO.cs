@@ -412,7 +412,8 @@ namespace att.business.bo
 				for(int k=0;k<dv.Count;k++)
 				{
 					this.IDValue = dv[k]["changebeforedetailid"].ToString();
-					this.Delete();
+					if (!this.Delete())
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
