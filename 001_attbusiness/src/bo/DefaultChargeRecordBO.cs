@@ -556,7 +556,10 @@ namespace att.business.bo
 				for (int iRowIndex = 0; iRowIndex < dv.Count; iRowIndex++)
 				{
 					IDValue = dv[iRowIndex]["chargerecordid"].ToString();
-					this.Delete();	
+					if (!this.Delete() && IDValue.Length > 0)
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				
 				// 提交事务
