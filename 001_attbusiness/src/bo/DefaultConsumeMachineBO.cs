@@ -444,7 +444,10 @@ public class DefaultConsumeMachineBO:att.business.bi.DefaultConsumeMachineBI
 			{
 				//根据主键来删除
 				this.IDValue=dv[i]["consumemachineid"].ToString();
-				this.Delete();
+				if (!this.Delete())
+				{
+					throw new Exception("删除记录失败");
+				}
 			}
 			DBAccessFactory.GetDBAccess().EndTransaction(true);
 			dv.Table.AcceptChanges();
