@@ -503,7 +503,8 @@ namespace att.business.bo
 				for( int i=0;i<dv.Count; i++ )
 				{
 					IDValue=dv[i]["consumerecordid"].ToString();
-					this.Delete();
+					if(!this.Delete())
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
