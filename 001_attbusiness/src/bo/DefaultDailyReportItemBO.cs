@@ -619,6 +619,7 @@ namespace att.business.bo
 		public virtual bool InsertRows(DataView dv)
 		{
 			bool bReturn=false;
+			DataViewRowState oldFilter = dv.RowStateFilter;
 			try 
 			{
 				ArrayList al = new ArrayList();
@@ -632,6 +633,7 @@ namespace att.business.bo
 				IDBAccess dbAccess = DBAccessFactory.GetDBAccess();
 				dbAccess.BeginTransaction();
 				string strSQL;
+				dv.RowStateFilter = DataViewRowState.Added;
 				for(int i=0;i<dv.Count;i++)
 				{
 					//插入新记录
@@ -680,6 +682,7 @@ namespace att.business.bo
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
 				ProcessException("新增多条记录失败",ex.Message);
 			}
+			dv.RowStateFilter = oldFilter;
 			return bReturn;
 		}
 		
