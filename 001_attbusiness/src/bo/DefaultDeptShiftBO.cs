@@ -369,7 +369,10 @@ namespace att.business.bo
 				{
 					//删除记录
 					IDValue = dv[i]["deptshiftid"].ToString();
-					Delete();
+					if(!Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				dbAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
