@@ -467,7 +467,10 @@ namespace att.business.bo
                 for (int i = 0; i < dv.Count; i++)
                 {
                     this.IDValue=dv[i]["issuemachineid"].ToString();
-                    this.Delete();
+                    if (!this.Delete())
+                    {
+                        throw new Exception("删除记录失败");
+                    }
                 }
 
 
