@@ -560,7 +560,8 @@ namespace att.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["lostcardid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 				etier.db.DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
