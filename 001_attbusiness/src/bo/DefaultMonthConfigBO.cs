@@ -480,7 +480,8 @@ namespace att.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["monthconfigid"].ToString();
-					Delete();
+					if(!Delete() && IDValue.Length>0)
+						throw new Exception("删除记录失败");
 				}
 				etier.db.DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
