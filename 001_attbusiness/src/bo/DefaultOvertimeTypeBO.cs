@@ -386,7 +386,7 @@ namespace att.business.bo
 				for (int i = 0; i < dv.Count; i++) 
 				{
 					IDValue=dv[i]["overtimetypeid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				} 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges(); //表示新增、修改和删除等必须都提交后才能调用
