@@ -388,7 +388,8 @@ namespace att.business.bo
 				for(int nRowsIndex=0;nRowsIndex<dv.Count;nRowsIndex++)
 				{
 					IDValue = dv[nRowsIndex]["shiftid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 			
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
