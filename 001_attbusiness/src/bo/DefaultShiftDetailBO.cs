@@ -362,7 +362,8 @@ namespace att.business.bo
 				for(int nRowsIndex=0;nRowsIndex<dv.Count;nRowsIndex++)
 				{
 					IDValue = dv[nRowsIndex]["shiftdetailid"].ToString();
-					Delete();
+					if(!Delete() && IDValue.Length != 0)
+						throw new Exception("删除记录失败");
 				}
 			
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
