@@ -434,7 +434,7 @@ namespace att.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["tempshiftid"].ToString();
-					Delete();
+					if (!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
 				dv.Table.AcceptChanges();
