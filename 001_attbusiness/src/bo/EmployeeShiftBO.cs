@@ -175,7 +175,7 @@ namespace att.business.bo
 						else if(tempshift[0]["cycleunit"].ToString()=="月")
 						{
 							DateTime firstday = DateTime.Parse(tempshift[0]["startdate"].ToString());
-							int offset = (startdate.Month-firstday.Month) % shiftcycle;
+							int offset = ((startdate.AddDays(i).Year-firstday.Year)*12 + startdate.AddDays(i).Month-firstday.Month) % shiftcycle;
 							countday = startdate.AddDays(i).Day + offset*31 -1;
 						}
 						sddv.RowFilter = "shiftid="+tempshift[0]["shiftid"]+" and startday="+countday;						
@@ -251,7 +251,7 @@ namespace att.business.bo
 					else if(shifts[0]["cycleunit"].ToString()=="月")
 					{
 						DateTime firstday = DateTime.Parse(shifts[0]["startdate"].ToString());
-						int offset = (selecteddate.Month-firstday.Month) % int.Parse(shifts[0]["cycle"].ToString());
+						int offset = ((selecteddate.Year-firstday.Year)*12 + selecteddate.Month-firstday.Month) % int.Parse(shifts[0]["cycle"].ToString());
 						countday = selecteddate.Day + offset*31 -1;
 					}
 					DataView dvshiftdetail = sdBO.QueryByCondition("shiftid="+shifts[0]["shiftid"]+" and startday="+countday);
