@@ -209,8 +209,8 @@ namespace att.business.function
 			{
 				return false;
 			}
-			StringBuilder icCardno = new StringBuilder();
-			StringBuilder cardName = new StringBuilder();
+			StringBuilder icCardno = new StringBuilder(256);
+			StringBuilder cardName = new StringBuilder(256);
 			int money = 0;
 			int times = 0;
 			int ver = 0;
