@@ -478,6 +478,8 @@ namespace att.business.function
                     this.progressBar1.Maximum = logcount;
                     this.txtAll.Text = logcount.ToString();
                     int dwenrollnumber1 = 0;
+                    int dwtmachinenumber = 0;
+                    int dwemachinenumber = 0;
                     int dwverifymode = 0;
                     int idwyear = 0;
                     int idwmonth = 0;
@@ -493,7 +495,7 @@ namespace att.business.function
 						// description. Because the session is already open, this does not
 						// reconnect.
 						string description=this.GetSerialNumber();
-                        while(_axrealand.GetGeneralLogData(_machinenumber,ref this._machinenumber,ref dwenrollnumber1,ref this._machinenumber ,ref dwverifymode ,ref idwyear ,ref idwmonth,ref idwday, ref idwhour ,ref idwminute , ref idwsecond))
+                        while(_axrealand.GetGeneralLogData(_machinenumber,ref dwtmachinenumber,ref dwenrollnumber1,ref dwemachinenumber ,ref dwverifymode ,ref idwyear ,ref idwmonth,ref idwday, ref idwhour ,ref idwminute , ref idwsecond))
                         {
                             DataRowView row = dv.AddNew();
                             row["cardno"]=dwenrollnumber1;
