@@ -379,7 +379,7 @@ namespace att.business.function
 					{
 						IntArr2ByArr(byTmpInfo, vals, SZ_PWD_LEN);
 
-						strname = System.Text.Encoding.ASCII.GetString(byTmpInfo);
+						strname = System.Text.Encoding.ASCII.GetString(byTmpInfo, 0, SZ_PWD_LEN);
 
 						//先找到'\0'的位置，因为在这之后则表示字符串结束
 						int i = strname.IndexOf('\0');
@@ -589,7 +589,7 @@ namespace att.business.function
 
 			if(all)
 			{
-				int[] vals = new int[899999];
+				int[] vals = new int[MAX_GLOG_COUNT * GENERALLOG_SIZE / 4];
 
 				//声明指针，方法名是Alloc
 				GCHandle gch = GCHandle.Alloc(vals, GCHandleType.Pinned);
@@ -619,6 +619,8 @@ namespace att.business.function
 
 			//调用SDK内部禁用机器方法
 			_axrealand.EnableDevice(_machinenumber, 0);
+			try
+			{
 
 			string status;
 			int machinenumber = 0;
@@ -678,12 +680,15 @@ namespace att.business.function
 			//获取考勤记录数
 			_axrealand.GetDeviceStatus(_machinenumber, 6, ref machinenumber);
 			status += "考勤记录数:" + machinenumber + Environment.NewLine;
-			//调用SDK内部让机器能使用方法
-			_axrealand.EnableDevice(_machinenumber, 1);
-
 			gch.Free();
 
 			return status;
+			}
+			finally
+			{
+				//调用SDK内部让机器能使用方法
+				_axrealand.EnableDevice(_machinenumber, 1);
+			}
 		}
 
 		public override bool SetBellTime(int bellcount, string[] belltime, bool[] bellstatus)
