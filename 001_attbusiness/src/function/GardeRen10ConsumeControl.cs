@@ -180,11 +180,16 @@ namespace att.business.function
             if (!IsConnected)
                 return false;
 
+            string name, password;
+            int privilege;
+            bool enabled;
+            if (!_attmachinecontrol._axCZKEM.SSR_GetUserInfo(MachineNumber, strEnrollno, out name, out password, out privilege, out enabled))
+                return false;
             // 取消卡号
             _attmachinecontrol._axCZKEM.SetStrCardNumber("");
-            // The empty name and password, privilege 0 and enabled true overwrite those fields on
-            // the terminal as well as the card.
-            return _attmachinecontrol._axCZKEM.SSR_SetUserInfo(MachineNumber, strEnrollno, "", "", 0, true);
+            // The user's existing name, password, privilege and enabled state are written back, so
+            // only the card is cleared on the terminal.
+            return _attmachinecontrol._axCZKEM.SSR_SetUserInfo(MachineNumber, strEnrollno, name, password, privilege, enabled);
         }
 
         /// <summary>
