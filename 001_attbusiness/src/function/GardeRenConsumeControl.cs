@@ -181,11 +181,18 @@ namespace att.business.function
             if (!IsConnected)
                 return false;
 
+            // Name, password, privilege and enabled state are read back and kept as they are.
+            // A user not found on the terminal gets a blank name and password, privilege 0, enabled.
+            string name, password;
+            int privilege;
+            bool enabled;
+            if (!_attmachinecontrol._axCZKEM.SSR_GetUserInfo(MachineNumber, strEnrollno, out name, out password, out privilege, out enabled))
+            {
+                name = ""; password = ""; privilege = 0; enabled = true;
+            }
             // 取消卡号
             _attmachinecontrol._axCZKEM.SetStrCardNumber("");
-            // Name and password are blanked, privilege is set to 0 and the user stays enabled. Any
-            // previous values for these fields on the terminal are lost.
-            return _attmachinecontrol._axCZKEM.SSR_SetUserInfo(MachineNumber, strEnrollno, "", "", 0, true);
+            return _attmachinecontrol._axCZKEM.SSR_SetUserInfo(MachineNumber, strEnrollno, name, password, privilege, enabled);
         }
 
         /// <summary>
