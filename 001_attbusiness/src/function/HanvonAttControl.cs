@@ -337,7 +337,7 @@ namespace att.business.function
 				// The reply buffer is owned by the native library: the reply is copied into a
 				// managed string first, and only then is it handed back through HwDev_Finish, so
 				// the pointer must not be read after that call.
-				pRecvBuf = Marshal.PtrToStringAnsi(pRecv);
+				pRecvBuf = pRecv == IntPtr.Zero ? "" : Marshal.PtrToStringAnsi(pRecv);
 				att.business.function.HanvonAttControl.HwDev_Finish(ref pRecv);
 			}
 			catch(System.Exception)
@@ -429,9 +429,8 @@ namespace att.business.function
 			uint pRecvLen=0;
 			pDevInfoBuf=GetDeviceInfo();
 			string sendstr;
-			// The time sent is the current local clock, not the dt argument, and the weekday field
-			// is always "6".
-			sendstr="SetDeviceInfo(time=\"" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\" week=\"6\")";			
+			// The time sent is the dt argument, with the weekday field taken from dt.
+			sendstr="SetDeviceInfo(time=\"" + dt.ToString("yyyy-MM-dd HH:mm:ss") + "\" week=\"" + ((int)dt.DayOfWeek).ToString() + "\")";			
 			myCallBack =new CallBack(BeCalled);
 			HwDev_Execute(pDevInfoBuf, pDevInfoBuf.Length, sendstr, sendstr.Length, ref stateInfoBuf, ref pRecvLen, myCallBack);
 			// IndexOf greater than 0 counts a match only past the first character, so a reply that
@@ -887,9 +886,9 @@ namespace att.business.function
 		{
 			if(e.Button==System.Windows.Forms.MouseButtons.Left)
 			{
-				// MouseMove is already wired in InitializeComponent, so each left press adds one
-				// more handler and MouseUp removes only one; the form follows the cursor between
-				// presses as well.
+				// Any existing MouseMove handler is removed first, so only one is attached while
+				// dragging; MouseUp removes it again.
+				this.MouseMove-=new MouseEventHandler(this.ZKMachineControl_MouseMove);
 				this.MouseMove+=new MouseEventHandler(this.ZKMachineControl_MouseMove);
 				_mouseDownX=e.X;
 				_mouseDownY=e.Y;
@@ -901,6 +900,7 @@ namespace att.business.function
 		{
 			// The offset from the press point is added to the form location, so the grabbed point
 			// stays under the cursor while dragging.
+			if(e.Button!=System.Windows.Forms.MouseButtons.Left) return;
 			this.Location = new System.Drawing.Point(this.Location.X + (e.X - _mouseDownX), this.Location.Y + (e.Y - _mouseDownY));
 		}
 
