@@ -108,7 +108,11 @@ namespace att.business.function
                 Disconnect();
                 _bconnected = false;
             }
-            _inpuparams.Port = "1";
+            // The configured port is kept, unpadded like the former fixed "1": Port (SizeConst 3,
+            // terminator included) carries two characters, so the setter's "003" would arrive as "00".
+            if (string.IsNullOrEmpty(_inpuparams.Port))
+                _inpuparams.Port = "1";
+            _inpuparams.Port = int.Parse(_inpuparams.Port).ToString();
             _inpuparams.Params = string.Empty;
             _inpuparams.CtrlID = string.Empty;
             _inpuparams.IP = string.Empty;
@@ -242,7 +246,7 @@ namespace att.business.function
                     {
                         retustr += Convert.ToChar(Convert.ToInt32(itmessage, 16));
                         num += 4;
-                        itmessage = txtvalue.Substring(num, 4);
+                        itmessage = num + 4 <= txtvalue.Length ? txtvalue.Substring(num, 4) : "";
                     }
                 }
                 catch
