@@ -198,6 +198,7 @@ namespace att.business.function
 
 		public bool Connect()
 		{
+			_axCZKEM.SetCommPassword(_commpassword);
 			if(_connecttype=="TCP/IP")
 			{
 				// For TCP/IP the address is passed to the SDK as is; only the serial branch checks
@@ -380,11 +381,12 @@ namespace att.business.function
                     {
                         // A record that fails to parse, such as a non-numeric card number or an
                         // invalid date, is dropped silently and the loop goes on.
+                        DataRowView rowview = null;
                         try
                         {
-                            DataRowView rowview = dv.AddNew();
-                            // Records with an empty card number are skipped. A row has still been
-                            // started for them by AddNew and is never ended.
+                            rowview = dv.AddNew();
+                            // Records with an empty card number are skipped. The row started for
+                            // them by AddNew is cancelled.
                             if (strCardNumber.Length > 0)
                             {
                                 rowview["cardno"] = int.Parse(strCardNumber);
@@ -416,8 +418,12 @@ namespace att.business.function
                                     }
                                 }
                             }
+                            else
+                            {
+                                rowview.CancelEdit();
+                            }
                         }
-                        catch { }
+                        catch { if (rowview != null) rowview.CancelEdit(); }
                     }
                 }
                 catch (Exception e)
@@ -682,9 +688,9 @@ namespace att.business.function
 					int iTemplateLength=0;
 					if(!_axCZKEM.SSR_GetUserTmpStr(_machinenumber,enrollno,i,out strtmpStr,out iTemplateLength))
 					{
-						// Reading stops at the first missing finger index, so templates after a
-						// gap are not read for version 9.
-						break;
+						// A missing finger index is skipped, and reading goes on with the next
+						// index.
+						continue;
 					}
 					DataRowView newrow=dv.AddNew();
 					newrow["fingerindex"]=i;
@@ -1114,9 +1120,10 @@ namespace att.business.function
 					{
 						newrow["employeename"]=strname;
 					}
-					// The user's own enroll number is passed as the message id. int.Parse throws
-					// if the enroll number is not numeric.
-					if(_axCZKEM.GetSMS(_machinenumber,int.Parse(strenrollnumber),ref startyear,ref startday,ref mtmpstr,ref msgstr))
+					// The user's own enroll number is passed as the message id. A non-numeric
+					// enroll number reads no message.
+					int smsid=0;
+					if(int.TryParse(strenrollnumber,out smsid) && _axCZKEM.GetSMS(_machinenumber,smsid,ref startyear,ref startday,ref mtmpstr,ref msgstr))
 					{
 						nindex=msgstr.IndexOf("\0");
 						if(nindex>=0)
@@ -1282,9 +1289,9 @@ namespace att.business.function
         {
             if (e.Button == MouseButtons.Left)
             {
-                // Each press adds one more MouseMove handler, and the one wired in
-                // InitializeComponent is never removed. After several drags the window moves by a
-                // multiple of the mouse offset.
+                // Any existing MouseMove handler, including the one wired in InitializeComponent,
+                // is removed first, so exactly one handler is active while dragging.
+                this.MouseMove -= new System.Windows.Forms.MouseEventHandler(this.ZKMachineControl_MouseMove);
                 this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ZKMachineControl_MouseMove);
                 _mouseDownX = e.X;
                 _mouseDownY = e.Y;
@@ -1298,6 +1305,7 @@ namespace att.business.function
         {
             // The window is moved by the cursor's offset from the point pressed, so the grab point
             // stays under the cursor.
+            if (e.Button != MouseButtons.Left) return;
             Point p = new Point(this.Location.X + (e.X - _mouseDownX), this.Location.Y + (e.Y - _mouseDownY));
             this.Location = p;
         }
