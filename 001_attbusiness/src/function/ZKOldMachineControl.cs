@@ -346,9 +346,9 @@ namespace att.business.function
 			if(!_bconnected) return null;
 
 			int year=0,month=0,day=0,hour=0,minute=0,second=0;
-			_axCZKEM.GetDeviceTime(_machinenumber,ref year,ref month,ref day,ref hour,ref minute,ref second);
-			// An all-zero reply from a failed read makes this DateTime constructor throw, since
-			// month and day must be at least 1.
+			if(!_axCZKEM.GetDeviceTime(_machinenumber,ref year,ref month,ref day,ref hour,ref minute,ref second)) return null;
+			// A failed read returns null above, since an all-zero reply would make this DateTime
+			// constructor throw.
 			DateTime dttime=new DateTime(year,month,day,hour,minute,second);
 			return dttime.ToString("yyyy-MM-dd HH:mm:ss");
 		}
@@ -485,9 +485,10 @@ namespace att.business.function
 					}
 					
 				}
-				catch
+				catch(Exception ex)
 				{
-                    
+					ProcessException("下载考勤记录失败",ex.Message);
+					return null;
 				}
 
 				//备份记录
@@ -631,9 +632,11 @@ namespace att.business.function
 
 			if(dv!=null)
 			{	
-				// The device is disabled during the bulk write and re-enabled after; an exception
-				// from int.Parse leaves it disabled.
+				// The device is disabled during the bulk write and re-enabled after, even when an
+				// exception is thrown.
 				_axCZKEM.EnableDevice(_machinenumber,false);
+				try
+				{
 				progressBar1.Value=0;
 				progressBar1.Maximum=dv.Count;
 				txtAll.Text=dv.Count.ToString();
@@ -679,7 +682,11 @@ namespace att.business.function
 					}
 					
 				}
-				_axCZKEM.EnableDevice(_machinenumber,true);
+				}
+				finally
+				{
+					_axCZKEM.EnableDevice(_machinenumber,true);
+				}
 				return true;
 			}
 			else
@@ -1307,6 +1314,7 @@ namespace att.business.function
 			{   
 				// Adds the move handler on press and removes it on release, so the form follows
 				// the mouse only while the left button is held.
+				this.MouseMove-=new MouseEventHandler(ZKMachineControl_MouseMove);
 				this.MouseMove+=new MouseEventHandler(ZKMachineControl_MouseMove);
 				_mouseDownX = e.X;
 				_mouseDownY = e.Y;
@@ -1317,6 +1325,7 @@ namespace att.business.function
 		{
 			// Moves the form by the cursor's offset from where it was pressed, e.g. press at
 			// (10,5) and move to (15,8) shifts the form by (5,3).
+			if(e.Button != MouseButtons.Left) return;
 			Location = new Point(Location.X + (e.X-_mouseDownX),Location.Y + (e.Y - _mouseDownY));
 		}
 
