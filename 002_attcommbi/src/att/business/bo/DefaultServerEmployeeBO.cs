@@ -194,7 +194,7 @@ namespace att.business.bo
 										+ "serveremployeeid,"
 										+ "employeeno "
 										+ "FROM t_serveremployee WHERE "
-										+ "serveremployeeid" + "=" + this.SERVEREMPLOYEEID ;
+										+ "serveremployeeid" + "='" + StringConvert.ToSqlString(this.SERVEREMPLOYEEID) + "'";
 
 				object[] oArray = DBAccessFactory.GetDBAccess().QueryOneRecord(strSQL);
 				if (oArray != null)
@@ -246,7 +246,7 @@ namespace att.business.bo
 			{
 				try
 				{
-					string strSQL = "DELETE FROM t_serveremployee WHERE " + "serveremployeeid" + "=" + this.SERVEREMPLOYEEID;
+					string strSQL = "DELETE FROM t_serveremployee WHERE " + "serveremployeeid" + "='" + StringConvert.ToSqlString(this.SERVEREMPLOYEEID) + "'";
 
 					DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
 
@@ -298,7 +298,7 @@ namespace att.business.bo
 
 				if(this.SERVEREMPLOYEEID != null && this.SERVEREMPLOYEEID.Trim().Length > 0)
 				{
-					strSQL += "serveremployeeid" + "=" + this.SERVEREMPLOYEEID;
+					strSQL += "serveremployeeid" + "='" + StringConvert.ToSqlString(this.SERVEREMPLOYEEID) + "'";
 				}
 
 				if(this.EMPLOYEENO != null)
@@ -307,7 +307,7 @@ namespace att.business.bo
 					strSQL += "employeeno" + "='" + StringConvert.ToSqlString(this.EMPLOYEENO) + "'";
 				}
 
-				strSQL += " WHERE serveremployeeid=" + this.SERVEREMPLOYEEID;
+				strSQL += " WHERE serveremployeeid='" + StringConvert.ToSqlString(this.SERVEREMPLOYEEID) + "'";
 
 				try
 				{			
@@ -431,7 +431,10 @@ namespace att.business.bo
 				for (int i = 0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["serveremployeeid"].ToString();
-					this.Delete();
+					if (!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 
 
