@@ -114,6 +114,8 @@ namespace att.tools
 
 		private bool _isRun = false;
 
+		private bool _bmachineschecked = false;
+
         private CheckBox chbCalMonth;
         private CheckBox chbCalDaily;
 
@@ -1866,13 +1868,25 @@ namespace att.tools
 		{
 			if (chbServerAddress.Checked)
 			{
-				DataSet ds=this._bfc.QueryDataSetByArrayByte(this._attendanceservice.GetReportItem());
-				if (ds.Tables[0].DefaultView != null && ds.Tables[0].DefaultView.Count>0 && ds.Tables[1].DefaultView != null && ds.Tables[1].DefaultView.Count>0 && ds.Tables[2].DefaultView != null && ds.Tables[2].DefaultView.Count>0)
+				try
 				{
+					if (this._attendanceservice == null)
+					{
+						this._attendanceservice = new att.tools.AttService.AttendanceService();
+						this._attendanceservice.Url = this.txtServerAddress.Text+"/service/AttendanceService.asmx";
+					}
+					DataSet ds=this._bfc.QueryDataSetByArrayByte(this._attendanceservice.GetReportItem());
+					if (ds.Tables[0].DefaultView != null && ds.Tables[0].DefaultView.Count>0 && ds.Tables[1].DefaultView != null && ds.Tables[1].DefaultView.Count>0 && ds.Tables[2].DefaultView != null && ds.Tables[2].DefaultView.Count>0)
+					{
 					
 
-					this._attdataupoperateclass.UpdataReportItem(ds);
-					MessageBox.Show("匹配成功!");
+						this._attdataupoperateclass.UpdataReportItem(ds);
+						MessageBox.Show("匹配成功!");
+					}
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show("连接不上服务器或服务器地址不正确,请检查网络或验证地址！\n(" + ex.Message + ")");
 				}
 			}
 		}
@@ -2038,6 +2052,10 @@ namespace att.tools
 
 		private void AttRetrieveForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
+			if (this._bmachineschecked)
+			{
+				return;
+			}
 			DataRow[] rows = this._dssetting.Parameters.Select("paramname='选中考勤机'");
             if (rows.Length > 0)
             {
@@ -2056,6 +2074,10 @@ namespace att.tools
                     }
                 }
             }
+			if (this.clbMachines.Items.Count > 0)
+			{
+				this._bmachineschecked = true;
+			}
 		}
 
 		private void btnImportType2_Click(object sender, System.EventArgs e)
