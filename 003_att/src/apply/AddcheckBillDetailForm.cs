@@ -766,6 +766,8 @@ namespace att.apply
 				clbEmployee.SetItemChecked(i,false);
 			}
 			this._aldates.Clear();
+			lbDates.DataSource = null;
+			lbDates.DataSource = this._aldates;
 		}
 
 		private void miSelectAll_Click(object sender, System.EventArgs e)
