@@ -630,6 +630,8 @@ namespace att.apply
 
 		private void dgMain_DoubleClick(object sender, System.EventArgs e)
 		{
+			if (!CanAccessFunction(tbbEditCheckBill.Tag.ToString()))
+				return;
 			EditBill(false);
 		}
 	}
