@@ -723,12 +723,13 @@ namespace att.apply
 			// bill and its employees are saved before the slot dialog opens.
 			if(IDValue == null || IDValue.Length == 0)
 			{
-				if(ValidateValues())
+				if(ValidateValues() && SaveValue())
 				{
-					if(SaveValue())
-					{
-						_bUpdated = true;
-					}
+					_bUpdated = true;
+				}
+				else
+				{
+					return;
 				}
 			}
 			ChangeBillShiftAddForm cbsaf = new ChangeBillShiftAddForm();
@@ -763,7 +764,7 @@ namespace att.apply
 							{
 								if(etime.CompareTo(beforestime) < 0)
 								{
-									break;
+									continue;
 								}
 								else
 								{
