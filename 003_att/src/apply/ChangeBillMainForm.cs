@@ -522,6 +522,8 @@ namespace att.apply
 
 		private void dgMain_DoubleClick(object sender, System.EventArgs e)
 		{
+			if(CanAccessFunction("编辑调班") == false)
+				return;
 			EditBill(false);
 		}
 
