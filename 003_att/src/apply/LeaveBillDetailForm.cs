@@ -730,7 +730,7 @@ namespace att.apply
 				condition+="','"+SqlText(((DataRowView)clbEmployee.CheckedItems[i])["employeeid"]);
 			condition+="')";
 			
-			if(startdate!=enddate && _attleavebillbi.GetCountByCondition("('"+startdate+"' between starttime and endtime or '"+enddate +"' between starttime and endtime) and "+condition)>0)
+			if(startdate!=enddate && _attleavebillbi.GetCountByCondition("('"+startdate+"' between starttime and endtime or '"+enddate +"' between starttime and endtime or starttime between '"+startdate+"' and '"+enddate+"') and "+condition)>0)
 			{
 				MessageBox.Show("选中的员工中在"+startdate+"至"+enddate+"有请假记录！","保存失败");
 				return false;
@@ -756,8 +756,8 @@ namespace att.apply
 					drv["status"]="已审核";
 					drv["auditor"]=etier.util.system.AppGlobalParams.loginBI.Username;
 				}
-				else if(_attleavebillbi.STATUS==null || _attleavebillbi.STATUS.Length==0)
-					_attleavebillbi.STATUS="初始状态";
+				else
+					drv["status"]="初始状态";
 				
 				drv.EndEdit();
 			}
