@@ -538,6 +538,8 @@ namespace att.apply
 
 		private void dgMain_DoubleClick(object sender, System.EventArgs e)
 		{
+			if(!CanAccessFunction("编辑加班"))
+				return;
 			EditBill(false);
 		}
 	}
