@@ -107,6 +107,7 @@ namespace att.common{
         {
             if(dv!=null && dv.Count>0)
             {
+                int terminalcount=dv.Count;
                 // Sorting is required so that the loop below can walk from the marker second
                 // forward and so that the first and last rows give the report date range.
                 dv.Sort="checkdate,checktime";
@@ -149,9 +150,9 @@ namespace att.common{
                 {
                     return false;
                 }
-                // Counts the rows left after dedup, not the total held by the terminal; terminal
+                // Counts all rows downloaded from the terminal; terminal
                 // memory is cleared only after the raw insert succeeded.
-                if(isautodelete && dv.Count>maxcount)
+                if(isautodelete && terminalcount>maxcount)
                 {
                     etier.business.Log.AddLog("自动采集程序删除了考勤机"+machineid+"上的考勤记录！");
                     _machinecontrol.DeleteAttRecords();
@@ -241,6 +242,11 @@ namespace att.common{
 							pbf.TopMost=false;
 							txtstatus.Text=txtstatus.Text+"\r\n共采集"+dv.Count+"条有效记录！";
 						}
+						else
+						{
+							pbf.Hide();
+							return false;
+						}
 					}
 					else
 					{
@@ -295,6 +301,11 @@ namespace att.common{
                     if(_attrecordbi.InsertRows(dv))
                     {
                         txtstatus.Text=txtstatus.Text+"\r\n共采集"+dv.Count+"条有效记录！";
+                    }
+                    else
+                    {
+                        pbf.Hide();
+                        return false;
                     }
                 }
             }
@@ -421,17 +432,21 @@ namespace att.common{
 				if (bcalmonth) 
 				{
 					#region 采集数据后生成月报表
+					DateTime lastmonth=Convert.ToDateTime(enddate.Substring(0,7)+"-01");
+					for(DateTime month=Convert.ToDateTime(startdate.Substring(0,7)+"-01");month<=lastmonth;month=month.AddMonths(1))
+					{
+					string monthtext=month.Year.ToString("0000")+"-"+month.Month.ToString("00");
 					//可能已经存在了这个月的配置了，所以在插入月配置考勤表之间先查询出来
-					DataView dvM=_monthconfigbi.QueryByCondition("workmonth="+SqlText(startdate.Substring(0,7)));
+					DataView dvM=_monthconfigbi.QueryByCondition("workmonth="+SqlText(monthtext));
 					string workmonth = null,monthstartdate=null,monthenddate=null;
 					// If no month config exists one is created for the whole calendar month, for
 					// example 2024-02 gives 01 to 29.
 					if(null==dvM || 0==dvM.Count)
 					{
-						((DefaultMonthConfigBI)_monthconfigbi).WORKMONTH=startdate.Substring(0,7);
+						((DefaultMonthConfigBI)_monthconfigbi).WORKMONTH=monthtext;
 						((DefaultMonthConfigBI)_monthconfigbi).STARTDATE=((DefaultMonthConfigBI)_monthconfigbi).WORKMONTH+"-01";
 						((DefaultMonthConfigBI)_monthconfigbi).ENDDATE=((DefaultMonthConfigBI)_monthconfigbi).WORKMONTH+"-"+
-							DateTime.DaysInMonth(int.Parse(startdate.Substring(0,4)),int.Parse(startdate.Substring(5,2)));
+							DateTime.DaysInMonth(month.Year,month.Month);
 						// If the insert fails, the month values stay null and are passed on as
 						// null.
 						if(((DefaultMonthConfigBI)_monthconfigbi).Insert())
@@ -456,6 +471,7 @@ namespace att.common{
 						if (aStrCurrentUserEmployee != null && aStrCurrentUserEmployee.Length > 0)
 							monthCondision += " and " + aStrCurrentUserEmployee;
 						_attmonthreportbi.RecalculateItem(monthCondision,null);
+					}
 					}
 					#endregion
 				}
