@@ -221,6 +221,11 @@ namespace att.config
 			AddParamNameForm frm = new AddParamNameForm();
 			if(frm.ShowDialog()==DialogResult.OK)
 			{
+				// Edits not yet saved are saved first, for a role that may save parameters, as the list is
+				// read again after the insert; for any other role they are dropped, as before.
+				DataView dv=(DataView) this.dgMain.DataSource;
+				if(dv!=null&&dv.Table!=null&&dv.Table.GetChanges()!=null&&etier.privilege.PrivilegeHelper.CanRoleAccessProcess(etier.util.system.AppGlobalParams.loginBI.RoleID, "考勤参数管理", "保存参数")&&!_attparambi.UpdateRows(dv))
+					return;
 				((DefaultAttParamBI)_attparambi).PARAMNAME = frm.ParamName;
 				((DefaultAttParamBI)_attparambi).PARAMTYPE ="自定义参数";
 				if(_attparambi.Insert())
