@@ -318,9 +318,10 @@ namespace att.config
 				return;
 			}
 			DataView dv=dgMain.DataSource as DataView;
-			dv[dgMain.Row]["displaycolor"]="";
+			DataRowView drv=dgMain.GetRow().DataRow as DataRowView;
+			drv["displaycolor"]="";
 			// Commits the pending edit on the row before the view is handed to UpdateRows.
-			dv[dgMain.Row].EndEdit();
+			drv.EndEdit();
 			_attclassbi.UpdateRows(dv);
 		}
 
