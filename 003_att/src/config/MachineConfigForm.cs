@@ -2356,7 +2356,7 @@ namespace att.config
 					string sourcepath = fbd.SelectedPath ;
 					foreach (object o in lbphotos.SelectedItems)
 					{
-                        _machinecontrol.SavePhotoTo(o.ToString(), sourcepath);
+                        _machinecontrol.SavePhotoTo(((DataRowView)o)["value"].ToString(), sourcepath);
 					}
 				}
 			}
