@@ -539,6 +539,11 @@ namespace att.config
 		private void btnClearDetail_Click(object sender, System.EventArgs e)
 		{
 			//清除班次时段
+			if(tvShift.SelectedNode==null || tvShift.SelectedNode.Tag==null)
+			{
+				MessageBox.Show("请选中班次!","清除",MessageBoxButtons.OK,MessageBoxIcon.Information);
+				return;
+			}
 			if(MessageBox.Show("是否要清除选中的班次时段？","清除",MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				if(dgShiftDetail.SelectedItems.Count>0)
@@ -569,6 +574,11 @@ namespace att.config
 
 		private void btnAddDetail_Click(object sender, System.EventArgs e)
 		{
+			if(tvShift.SelectedNode==null || tvShift.SelectedNode.Tag==null)
+			{
+				MessageBox.Show("请选中班次!","选择",MessageBoxButtons.OK,MessageBoxIcon.Information);
+				return;
+			}
 			ShiftDetailAddForm f=new ShiftDetailAddForm();
 			// The dialog receives the grid's current view object itself, not a copy made here.
 			f.DetailDataView=(DataView)dgShiftDetail.DataSource;
