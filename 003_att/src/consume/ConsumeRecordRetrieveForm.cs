@@ -281,7 +281,7 @@ namespace att.consume
                                     - decimal.Parse(dv[i]["consumeamount"].ToString());
                                 // A nonzero balance reported by the terminal is kept. Only a zero
                                 // balance is replaced with the newly computed amount.
-                                decimal d1 = (decimal)dv[i]["balance"];
+                                decimal d1 = dv[i]["balance"].ToString().Length > 0 ? Convert.ToDecimal(dv[i]["balance"]) : 0;
                                 decimal d2 = 0;
                                 if (d1 == d2)
                                 {
