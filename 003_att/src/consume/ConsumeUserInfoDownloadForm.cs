@@ -821,7 +821,11 @@ namespace att.consume
 					else
 					{
 						// When nothing matched, every staff record within strCondition is listed.
-						dgLocalUser.DataSource = _attuserinfobi.QueryByCondition(strCondition);
+						DataView dvtemp = _attuserinfobi.QueryByCondition(strCondition);
+						dvtemp.Table.Columns.Add("是否选中", typeof(bool));
+						dgLocalUser.DataSource = dvtemp;
+						dgLocalUser.RetrieveStructure();
+						dgLocalUser.RootTable.Columns["是否选中"].Position = 0;
 					}
 				}
 				else
@@ -838,14 +842,14 @@ namespace att.consume
 			{
 				dgMachine.DataSource = dvMachine;
 				dgMachine.RetrieveStructure();
-				// Preselects the row whose attmachineid equals MachineID. If none matches, nothing
+				// Preselects the row whose consumemachineid equals MachineID. If none matches, nothing
 				// stays selected.
 				if (_machineid != null && _machineid.Length > 0)
 				{
 					dgMachine.SelectedItems.Clear();
 					for (int i = 0; i < dvMachine.Count; i++)
 					{
-						if (dvMachine[i]["attmachineid"].ToString() == _machineid)
+						if (dvMachine[i]["consumemachineid"].ToString() == _machineid)
 						{
 							dgMachine.Row = i;
 							break;
