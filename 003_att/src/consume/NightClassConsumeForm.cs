@@ -329,9 +329,9 @@ namespace att.consume
 		private void btnQuery_Click(object sender, System.EventArgs e)
 		{
 			string sdate = System.DateTime.Now.ToString("yyyy-MM-dd");
-			string sSql = "employeeid in (select employeeid from t_tempshift where startdate<='"+sdate+"' and enddate>='"+sdate+"' and attclassid in(select attclassid from t_attclass where checkouttime>='"+this.dtpstarttime.Text+"' or (checkouttime<checkintime and checkintime<='"+this.dtpEndTime.Text+"'))) " + 
+			string sSql = "(employeeid in (select employeeid from t_tempshift where startdate<='"+sdate+"' and enddate>='"+sdate+"' and attclassid in(select attclassid from t_attclass where checkouttime>='"+this.dtpstarttime.Text+"' or (checkouttime<checkintime and checkintime<='"+this.dtpEndTime.Text+"'))) " + 
 					"or (employeeid in (select employeeid from t_employeeshift where startdate<='"+sdate+"' and enddate>='"+sdate+"' and shiftid in (select shiftid from t_shiftdetail where attclassid in(select attclassid from t_attclass where checkouttime>='"+this.dtpstarttime.Text+"' or (checkouttime<checkintime and checkintime<='"+this.dtpEndTime.Text+"')))) " +
-					"and employeeid not in(select employeeid from t_tempshift where startdate<='"+sdate+"' and enddate>='"+sdate+"' )) and " + this.tvDept.QueryString;
+					"and employeeid not in(select employeeid from t_tempshift where startdate<='"+sdate+"' and enddate>='"+sdate+"' ))) and " + this.tvDept.QueryString;
 			DataView ret = _attuserinfobi.QueryByCondition(sSql);
 			this.dgMain.DataSource = ret;
 			this.dgMain.RetrieveStructure();
