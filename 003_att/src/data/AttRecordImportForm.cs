@@ -96,10 +96,10 @@ namespace att.data
                         {
                             return;
                         }
-                        // The copy is named from everything before the first '.' in the full path,
-                        // for example "C:\in\a.dat" becomes "C:\in\a.txt". An existing file of
+                        // The copy is named by replacing the file's own extension, if any, in the
+                        // same folder, for example "C:\in\a.dat" becomes "C:\in\a.txt". An existing file of
                         // that name is overwritten.
-                        string destFileName = reportPath.Substring(0, reportPath.IndexOf('.')) + ".txt";
+                        string destFileName = Path.ChangeExtension(reportPath, ".txt");
                         File.Copy(reportPath, destFileName, true);
                         reportPath = destFileName;
                         this.txtReportPath.Text = destFileName;
