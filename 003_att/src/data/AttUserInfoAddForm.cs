@@ -283,7 +283,7 @@ namespace att.data
 			// btncancelshift
 			// 
 			this.btncancelshift.BackColor = System.Drawing.SystemColors.Control;
-			this.btncancelshift.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btncancelshift.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btncancelshift.Location = new System.Drawing.Point(168, 48);
 			this.btncancelshift.Name = "btncancelshift";
 			this.btncancelshift.Size = new System.Drawing.Size(48, 23);
@@ -492,8 +492,10 @@ namespace att.data
 						{
 							if(MessageBox.Show("员工'"+((DataRowView)clbEmployee.CheckedItems[i])["employeename"]+"'，工号'"+sEmployeeNO+"'不能转换成登记号，是否继续？","警告",MessageBoxButtons.YesNo)==DialogResult.No)
 							{
-								// Answering No returns before the batched shift rows are written,
-								// while users inserted earlier in this loop stay inserted.
+								// Answering No writes the shift rows batched so far and returns;
+								// users inserted earlier in this loop stay inserted.
+								if(dvshift.Count>0)
+									_employeeshiftbi.InsertRows(dvshift);
 								return false;
 							}
 							else
