@@ -230,7 +230,7 @@ namespace att.data
             this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
             this.BackColor = System.Drawing.SystemColors.Control;
             this.CancelButton = this.btnClose;
-            this.ClientSize = new System.Drawing.Size(450, 415);
+            this.ClientSize = new System.Drawing.Size(640, 415);
             this.Controls.Add(this.chbCancelIssued);
             this.Controls.Add(this.groupBox3);
             this.Controls.Add(this.rbdeletefingerprint);
@@ -328,8 +328,8 @@ namespace att.data
             }
 
             // Terminals are always cleared before the database is changed. With IsDeleteUser the
-            // records are deleted and the cancel-card box is ignored.
-            if (this._bIsDeleteUser)
+            // records are deleted in "delete all" mode, and the cancel-card box is ignored.
+            if (this._bIsDeleteUser && this.rbdeleteuserinfo.Checked)
             {
                 for (int j = 0; j < this.clbUserInfos.CheckedItems.Count; j++)
                 {
