@@ -839,6 +839,10 @@ namespace att.data
 
         private void btnEditFingerPrint_Click(object sender, EventArgs e)
         {
+            if (!CanAccessFunction("编辑用户"))
+            {
+                return;
+            }
             AttFingerPrintMainForm frm = new AttFingerPrintMainForm();
             frm.ShowDialog();
         }
