@@ -1210,7 +1210,7 @@ namespace att.data
                 return;
             }
             att.apply.OvertimeBillDetailForm detailform = new att.apply.OvertimeBillDetailForm();
-            if (dgMain.GetRow().RowType == RowType.Record)
+            if (dgMain.Row >= 0 && dgMain.GetRow() != null && dgMain.GetRow().RowType == RowType.Record)
             {
                 detailform.CurrentDate = dgMain.GetValue("reportdate").ToString();
                 detailform.EmployeeID = dgMain.GetValue("employeeid").ToString();
