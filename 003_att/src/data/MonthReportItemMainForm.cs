@@ -261,12 +261,23 @@ namespace att.data
                     }
                     // The file is fully read before anything is deleted, so an unreadable file
                     // throws above, the toolbar handler shows the message, and the existing items
-                    // stay in place. New rows are inserted only after the delete succeeds.
-                    if (this._monthreportitembi.DeleteByCondition(null))
+                    // stay in place. The delete and the insert run in one transaction, so a
+                    // failed insert leaves the existing items in place as well.
+                    if (dataView.Count == 0)
                     {
-                        this._monthreportitembi.InsertRows(dataView);
+                        MessageBox.Show("导入文件中没有可导入的项目！", "提示");
+                        return;
+                    }
+                    etier.db.DBAccessFactory.GetDBAccess().BeginTransaction();
+                    if (this._monthreportitembi.DeleteByCondition(null) && this._monthreportitembi.InsertRows(dataView))
+                    {
+                        etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
                         MessageBox.Show("导入成功！", "提示");
                         this.InitDataGrid();
+                    }
+                    else
+                    {
+                        etier.db.DBAccessFactory.GetDBAccess().EndTransaction(false);
                     }
                 }
             }
