@@ -13,6 +13,7 @@ using etier.db;
 using System.IO;
 using etier.util.zip;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 
 namespace ClientUpdater
 {
@@ -182,6 +183,22 @@ namespace ClientUpdater
 			_bDownloaded = true;
 		}
 
+		private static int CompareVersion(string a, string b)
+		{
+			string[] pa = a.Split('.');
+			string[] pb = b.Split('.');
+			for (int i = 0; i < pa.Length && i < pb.Length; i++)
+			{
+				int na, nb;
+				int c = (int.TryParse(pa[i], out na) && int.TryParse(pb[i], out nb)) ? na.CompareTo(nb) : string.Compare(pa[i], pb[i]);
+				if (c != 0)
+				{
+					return c;
+				}
+			}
+			return pa.Length.CompareTo(pb.Length);
+		}
+
 		#region 成员变量
 		private string soft;
 		private string versionno;
@@ -238,6 +255,7 @@ namespace ClientUpdater
 								{
 									txtStatus.Text = "正在更新数据库脚本....";
 									System.Windows.Forms.Application.DoEvents();
+									DataTable dtApplied = ds.Tables[0].Clone();
 									foreach (DataRowView drv in dv)
 									{
 										try
@@ -246,7 +264,7 @@ namespace ClientUpdater
 											if (drv[DBUpdateEnColumn.SQLSCRIPT].ToString().Length > 0)
 											{
 												sqlscript = drv[DBUpdateEnColumn.SQLSCRIPT].ToString();
-												sqlscript=sqlscript.Replace("GO",";");
+												sqlscript=Regex.Replace(sqlscript, @"^\s*GO\s*$", ";", RegexOptions.Multiline);
 												string[] cmds=sqlscript.Split(new char[]{';'});
 
 												DBAccessFactory.GetDBAccess().BeginTransaction();
@@ -268,11 +286,13 @@ namespace ClientUpdater
 												txtStatus.Text = "数据库脚本更新失败！";
 												break;
 											}
+											continue;
 										}
 										drv[DBUpdateEnColumn.DBUPDATEID] = System.DBNull.Value;
 										drv.EndEdit();
+										dtApplied.ImportRow(drv.Row);
 									}
-									if (_dbupdatebi.InsertRows(dv))
+									if (dtApplied.Rows.Count > 0 && _dbupdatebi.InsertRows(dtApplied.DefaultView))
 									{
 										MessageBox.Show("数据库更新成功！");
 									}
@@ -287,14 +307,14 @@ namespace ClientUpdater
 				}
 			}
 			//系统版本判断与处理
-			if (txtNewVersion.Text.CompareTo(txtCurrentVersion.Text)>0)
+			if (CompareVersion(txtNewVersion.Text, txtCurrentVersion.Text)>0)
 			{
 				btnUpdateServer.Visible = false;
 				btnOk.Enabled = true;
                 this.Visible = true;
                 return;
 			}
-			else if (File.Exists("filelist.xml")&&(txtNewVersion.Text.CompareTo(txtCurrentVersion.Text)<0))
+			else if (File.Exists("filelist.xml")&&(CompareVersion(txtNewVersion.Text, txtCurrentVersion.Text)<0))
 			{
                 this.Visible = true;
 				if (MessageBox.Show("客户端已经升级了版本，是否更新到服务器，让所有其它客户端同步更新？","提示",MessageBoxButtons.YesNo)==DialogResult.Yes)
@@ -316,6 +336,7 @@ namespace ClientUpdater
 		{
 			if (txtNewVersion.Text.Length>0)
 			{
+				_bDownloaded = false;
 				thread = new Thread(new ThreadStart(DownloadFiles));
 				thread.IsBackground = true;
 				thread.Start();
@@ -386,6 +407,7 @@ namespace ClientUpdater
 						File.Delete("updatefiles");
 					}
 					ZipUtility.Zip("updatefiles", _filenames, ".",null,ZipUtility.CompressLevel.Best);
+					_bDownloaded = false;
 					thread = new Thread(new ThreadStart(UploadFiles));
 					thread.IsBackground = true;
 					thread.Start();
