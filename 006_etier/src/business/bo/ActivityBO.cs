@@ -15,7 +15,7 @@ namespace etier.business.bo
 			bool success = false ;
 			try
 			{
-				string strSQL = "SELECT activityid,flowid,activityname,isaction,description FROM u_activity WHERE flowid=" + flowid + " and activityname='" + SqlString.Escape(activityname) + "'";
+				string strSQL = "SELECT activityid,flowid,activityname,isaction,description FROM u_activity WHERE flowid='" + SqlString.Escape(flowid) + "' and activityname='" + SqlString.Escape(activityname) + "'";
 				
 				object[] objs = etier.db.DBAccessFactory.GetDBAccess().QueryOneRecord(strSQL);
 				
@@ -43,7 +43,7 @@ namespace etier.business.bo
 			{
 				this.ProcessException("查询动作失败","请设置流程编号!");
 			}
-			string strWhere = "flowid=" + flowid; 
+			string strWhere = "flowid='" + SqlString.Escape(flowid) + "'"; 
 			return this.QueryByCondition(strWhere);
 		}
 
