@@ -196,6 +196,10 @@ namespace etier.business.bo
 					}
 				}
 			}
+			if(i==dv.Count)
+			{
+				return;
+			}
 			columnStatusBO.COLUMNSTATUSID=dv[i][0].ToString();
 			columnStatusBO.TABLENAME=dv[i][1].ToString();
 			columnStatusBO.USERID=dv[i][2].ToString();
@@ -254,6 +258,10 @@ namespace etier.business.bo
 					dv[i][5]=nWidth;
 					break;
 				}
+			}
+			if(i==dv.Count)
+			{
+				return;
 			}
 			columnStatusBO.COLUMNSTATUSID=dv[i][0].ToString();
 			columnStatusBO.TABLENAME=dv[i][1].ToString();
