@@ -480,7 +480,8 @@ namespace etier.business.bo
         for (int r = 0; r < dv.Count; r++)
         {
           IDValue = dv[r]["activityid"].ToString();
-          Delete();
+          if (!Delete())
+            throw new Exception("删除记录失败");
         }
         
         DBAccessFactory.GetDBAccess(null).EndTransaction(true);
