@@ -386,7 +386,10 @@ namespace etier.business.bo
 				for(i=0;i<dv.Count;i++)
 				{
 				   IDValue=dv[i]["activity_statusid"].ToString();
-				   this.Delete();
+				   if(!this.Delete() && IDValue.Length != 0)
+				   {
+					   throw new Exception("删除记录失败");
+				   }
 				}
 
 				   
