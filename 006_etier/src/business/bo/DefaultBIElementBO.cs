@@ -575,7 +575,8 @@ namespace etier.business.bo
         for(int r=0; r<dv.Count; r++)
         {
           IDValue = dv[r]["bielementid"].ToString();
-          Delete();
+          if(!Delete())
+            throw new Exception("删除记录失败");
         }
         
         DBAccessFactory.GetDBAccess(null).EndTransaction(true);
