@@ -484,7 +484,7 @@ public event BusinessErrorEventHandler FireBusinessError
 		for(int i = 0;i < dv.Count ;i ++)
 		{
 			IDValue = dv[i]["biobjectid"].ToString();
-            Delete();	
+            if(!Delete() && IDValue.Length!=0) throw new Exception("删除记录失败");	
 		}
 		
 		DBAccessFactory.GetDBAccess().EndTransaction(true);
