@@ -318,7 +318,7 @@ public String CITYNAME
 					strSql = strSql +columns[j]+ "='"+StringConvert.ToSqlString(dv[i][columns[j].ToString()].ToString().Trim())+"'";
 				}
 			}
-			strSql=strSql+" WHERE "+"cityid='"+StringConvert.ToSqlString(dv[i]["cityid"].ToString())+"'";
+			strSql=strSql+" WHERE "+"cityid='"+StringConvert.ToSqlString(dv[i].Row["cityid", DataRowVersion.Original].ToString())+"'";
 			DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 		  }
 		}
@@ -361,7 +361,10 @@ public String CITYNAME
 		for(int i = 0;i < dv.Count ;i ++)
 		{
 			IDValue = dv[i]["cityid"].ToString();
-            Delete();	
+            if(!Delete() && IDValue.Length!=0)
+            {
+                throw new Exception("删除记录失败");
+            }
 		}
 		
 		DBAccessFactory.GetDBAccess().EndTransaction(true);
