@@ -467,7 +467,8 @@ namespace etier.business.bo
 				for(int i = 0; i < dv.Count; i ++)
 				{
 					IDValue = dv[i]["columnstatusid"].ToString();
-					Delete();
+					if (!Delete() && IDValue.Length>0)
+						throw new Exception("删除记录失败");
 				}
 
 				//提交事务
