@@ -351,7 +351,7 @@ namespace etier.business.bo
 						else
 							sqlUpdate += saCol[j]+"='"+StringConvert.ToSqlString(dv[i][saCol[j].ToString()].ToString().Trim())+"'";
 					}
-					sqlUpdate += " WHERE countyid='" + StringConvert.ToSqlString(dv[i]["countyid"].ToString()) + "'";
+					sqlUpdate += " WHERE countyid='" + StringConvert.ToSqlString(dv[i].Row["countyid", DataRowVersion.Original].ToString()) + "'";
 
 					DBAccessFactory.GetDBAccess().ExecNonQuery(sqlUpdate);
 				}
@@ -392,7 +392,8 @@ namespace etier.business.bo
 				for(int i = 0; i < dv.Count; i ++)
 				{
 					IDValue = dv[i]["countyid"].ToString();
-					Delete();
+					if (!Delete() && IDValue.Length>0)
+						throw new Exception("删除记录失败");
 				}
 
 				//提交事务
