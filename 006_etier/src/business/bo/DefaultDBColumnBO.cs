@@ -598,7 +598,10 @@ namespace etier.business.bo
 				{
 					//设定删除行的ID
 					this.IDValue = dv[i]["dbcolumnid"].ToString();
-					this.Delete();					
+					if( !this.Delete() )
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bSuccess = true;
