@@ -342,7 +342,7 @@ public class DefaultDBObjectBO:DefaultDBObjectBI,BusinessInterface {
 
 			for(int rowindex=0;rowindex<dv.Count;rowindex++) {
 				IDValue=dv[rowindex]["dbobjectid"].ToString();
-				Delete();
+				if(!Delete()) throw new Exception("删除记录失败");
 			}
 
 			DBAccessFactory.GetDBAccess(null).EndTransaction(true);
