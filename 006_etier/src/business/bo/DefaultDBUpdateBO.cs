@@ -398,7 +398,8 @@ namespace etier.business.bo
 				for(i=0;i<dv.Count;i++)
 				{
 				  IDValue = dv[i]["dbupdateid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
