@@ -489,7 +489,10 @@ namespace etier.business.bo
 				for (int i = 0; i < dv.Count; i++)
 				{
 					this.IDValue = dv[i]["fileid"].ToString();
-					this.Delete();
+					if (!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
