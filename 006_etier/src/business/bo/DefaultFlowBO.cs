@@ -344,7 +344,7 @@ namespace etier.business.bo
 							else
 								strSql += arrEnColumn[i] + "='" + StringConvert.ToSqlString(dv[j][arrEnColumn[i].ToString()].ToString().Trim()) + "'";
 						}
-						strSql += " WHERE flowid='" + StringConvert.ToSqlString(dv[j]["flowid"].ToString()) +  "'";
+						strSql += " WHERE flowid='" + StringConvert.ToSqlString(dv[j].Row["flowid", DataRowVersion.Original].ToString()) +  "'";
 						DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 					}
 				}
@@ -385,7 +385,8 @@ namespace etier.business.bo
 				for (int j=0; j<dv.Count; j++)
 				{
 					this.IDValue = dv[j]["flowid"].ToString();
-					Delete();
+					if (!Delete())
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				bRet = true;
