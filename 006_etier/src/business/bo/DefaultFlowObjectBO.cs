@@ -436,7 +436,10 @@ namespace etier.business.bo
 				for(i=0 ; i<dv.Count; i++)
 				{
 					IDValue = dv[i]["flowobjectid"].ToString();
-					Delete();
+					if(!Delete() && IDValue.Length != 0)
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bSuccess = true;
