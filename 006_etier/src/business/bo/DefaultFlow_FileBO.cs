@@ -362,7 +362,8 @@ namespace etier.business.bo
 				for (int j=0; j<dv.Count; j++)
 				{
 					this.IDValue = dv[j]["flow_fileid"].ToString();
-					Delete();
+					if (!Delete())
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				bRet = true;
