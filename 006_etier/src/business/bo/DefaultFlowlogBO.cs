@@ -556,7 +556,8 @@ namespace etier.business.bo
 				for (int j=0; j<dv.Count; j++)
 				{
 					IDValue = dv[j]["flowlogid"].ToString();
-					Delete();
+					if (!Delete())
+						throw new Exception("删除记录失败");
 				}
 
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
