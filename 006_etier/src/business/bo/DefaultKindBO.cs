@@ -434,7 +434,7 @@ namespace etier.business.bo
 						strSql = strSql + strColumns[j] + "='" + etier.util.StringConvert.ToSqlString(dv[i][strColumns[j].ToString()].ToString().Trim()) + "'";
 						}
 					}
-					strSql = strSql + " WHERE kindid='" + etier.util.StringConvert.ToSqlString(dv[i]["kindid"].ToString()) + "'";
+					strSql = strSql + " WHERE kindid='" + etier.util.StringConvert.ToSqlString(dv[i].Row["kindid", DataRowVersion.Original].ToString()) + "'";
 					etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery( strSql );
 				}
 				//新增的记录插入表
@@ -478,7 +478,10 @@ namespace etier.business.bo
 				for(i=0 ; i<dv.Count; i++)
 				{
 					IDValue = dv[i]["kindid"].ToString();
-					Delete();
+					if(!Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bSuccess = true;
