@@ -392,7 +392,10 @@ namespace etier.business.bo
 				for(int i = 0; i < dv.Count; i++)
 				{					
 					IDValue = dv[i]["moduleid"].ToString();				
-					Delete();
+					if(!Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}				
 				
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
