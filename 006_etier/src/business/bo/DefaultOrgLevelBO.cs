@@ -348,7 +348,7 @@ namespace etier.business.bo
 							else
 								strSql+=(String)arColumn[j]+"='"+StringConvert.ToSqlString(dv[i][(String)arColumn[j]].ToString().Trim())+"'";
 						}
-						strSql+=" WHERE orglevelid='" + StringConvert.ToSqlString(dv[i]["orglevelid"].ToString()) + "'";
+						strSql+=" WHERE orglevelid='" + StringConvert.ToSqlString(dv[i].Row["orglevelid", DataRowVersion.Original].ToString()) + "'";
 
 						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 					}
@@ -387,7 +387,7 @@ namespace etier.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["orglevelid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				
 				// 提交事物
