@@ -461,7 +461,7 @@ namespace etier.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["deptid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				
 				// 提交事物
