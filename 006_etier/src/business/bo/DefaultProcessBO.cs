@@ -335,7 +335,10 @@ namespace etier.business.bo{
 				for (int i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["processid"].ToString();
-					this.Delete();
+					if (!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				flag=true;
