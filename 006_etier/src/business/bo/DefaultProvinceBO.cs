@@ -301,7 +301,10 @@ namespace etier.business.bo{
 				for (int i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["provinceid"].ToString();
-					this.Delete();
+					if (!this.Delete() && this.PROVINCEID.Length!=0)
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				flag=true;
