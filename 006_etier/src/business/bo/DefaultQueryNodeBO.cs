@@ -551,7 +551,8 @@ public class DefaultQueryNodeBO:DefaultQueryNodeBI,BusinessInterface
 			{
 				//Delete the current record from database
 				this.IDValue=dv[i]["querynodeid"].ToString();
-				Delete();
+				if (!Delete())
+					throw new Exception("删除记录失败");
 			}
 			DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 			bReturn=true;
