@@ -419,7 +419,10 @@ public class DefaultRole_activityBO:DefaultRole_activityBI,BusinessInterface
 			{
 				//Delete the current record from database
 				this.IDValue=dv[i]["role_activityid"].ToString();
-				Delete();
+				if (!Delete())
+				{
+					throw new Exception("删除记录失败");
+				}
 			}
 			DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 			bReturn=true;
