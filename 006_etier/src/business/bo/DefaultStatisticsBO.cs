@@ -439,7 +439,7 @@ namespace etier.business.bo
                 for (int i = 0; i < dv.Count; i++)
                 {
                     IDValue = dv[i]["statisticsid"].ToString();
-                    Delete();
+                    if (!Delete() && IDValue.Length > 0) throw new Exception("删除记录失败");
                 }
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
