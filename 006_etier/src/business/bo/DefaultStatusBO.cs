@@ -429,7 +429,10 @@ namespace etier.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue = dv[i]["statusid"].ToString();
-					this.Delete();
+					if(!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				bReturnValue = true;
