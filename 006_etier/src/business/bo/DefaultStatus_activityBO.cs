@@ -406,7 +406,10 @@ namespace etier.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue = dv[i]["status_activityid"].ToString();
-					this.Delete();
+					if(!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				bReturnValue = true;
