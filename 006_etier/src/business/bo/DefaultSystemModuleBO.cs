@@ -444,7 +444,8 @@ if( dv[i][lstColName[j].ToString()].ToString().Trim().Length == 0)
 				for(int i=0; i<dv.Count; i++)
 				{
 					this.IDValue = dv[i]["moduleid"].ToString();
-					this.Delete();
+					if(!this.Delete() && this.IDValue.Length > 0)
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bResult = true;
