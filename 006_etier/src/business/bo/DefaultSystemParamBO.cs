@@ -461,7 +461,10 @@ namespace etier.business.bo
 				for (int x=0;x<dv.Count;x++)
 				{
 					IDValue=dv[x]["paramid"].ToString(); 
-					Delete();
+					if (IDValue.Length > 0 && !Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 					
 				//提交事务
