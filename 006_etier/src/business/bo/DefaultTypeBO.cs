@@ -553,7 +553,10 @@ namespace etier.business.bo
 				for (int x=0;x<dv.Count;x++)
 				{
 					IDValue=dv[x]["typeid"].ToString(); 
-					Delete();
+					if (!Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 					
 				//提交事务
