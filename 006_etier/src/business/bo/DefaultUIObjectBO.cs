@@ -444,7 +444,7 @@ namespace etier.business.bo
 							else 
 								strSql += alCol[j]+"='"+StringConvert.ToSqlString(dv[i][alCol[j].ToString()].ToString().Trim())+"'";
 						}
-						strSql += " WHERE uiobjectid='"+StringConvert.ToSqlString(dv[i]["uiobjectid"].ToString())+"'";
+						strSql += " WHERE uiobjectid='"+StringConvert.ToSqlString(dv[i].Row["uiobjectid",DataRowVersion.Original].ToString())+"'";
 
 						//执行该条更新语句
 						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
@@ -483,7 +483,8 @@ namespace etier.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["uiobjectid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 				//如果到了这一行说明该事务执行成功
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
