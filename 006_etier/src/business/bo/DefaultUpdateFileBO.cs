@@ -375,7 +375,8 @@ namespace etier.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["updatefileid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 				//如果到了这一行说明该事务执行成功
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
