@@ -474,7 +474,8 @@ namespace etier.business.bo
 				for (int i = 0; i < dv.Count; i++)
 				{
 					IDValue = dv[i]["userid"].ToString();
-					Delete();
+					if (!Delete())
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bResult = true;
