@@ -99,6 +99,10 @@ namespace etier.business.bo
                     {
                         myDataView[0][deptindex] = parentdepts[deptindex - 1];
                     }
+                    else
+                    {
+                        myDataView[0][deptindex] = DBNull.Value;
+                    }
                 }
                 return _parentdeptsbi.UpdateRows(myDataView);
             }
@@ -126,6 +130,10 @@ namespace etier.business.bo
                         if (deptindex <= parentdepts.Count)
                         {
                             childdataview[0][deptindex] = parentdepts[deptindex - 1];
+                        }
+                        else
+                        {
+                            childdataview[0][deptindex] = DBNull.Value;
                         }
                     }
                 }
