@@ -56,11 +56,12 @@ namespace etier.business.bo
 					fs.Close();
 					string strConn=GlobalParams.dbConnectionString;
 					string strSql= "update u_file set PHYSICALNAME='" + SqlText.Escape(this.PHYSICALNAME) + "', sourcefile=@sourcefile where fileid='" + SqlText.Escape(this.FILEID) + "'";
+					string strSqlPos= "update u_file set PHYSICALNAME='" + SqlText.Escape(this.PHYSICALNAME) + "', sourcefile=? where fileid='" + SqlText.Escape(this.FILEID) + "'";
 					if(GlobalParams.dbType==DatabaseType.OleDB)
 					{
 						OleDbConnection conn= new OleDbConnection(strConn);
 						conn.Open();
-						OleDbCommand cmd= new OleDbCommand(strSql,conn);
+						OleDbCommand cmd= new OleDbCommand(strSqlPos,conn);
 						cmd.Parameters.Add("@sourcefile",mydata);
 						cmd.ExecuteNonQuery();
 						conn.Close();
@@ -78,7 +79,7 @@ namespace etier.business.bo
 					{
 						OdbcConnection conn= new OdbcConnection(strConn);
 						conn.Open();
-						OdbcCommand cmd= new OdbcCommand(strSql,conn);
+						OdbcCommand cmd= new OdbcCommand(strSqlPos,conn);
 						cmd.Parameters.Add("@sourcefile",mydata);
 						cmd.ExecuteNonQuery();
 						conn.Close();
