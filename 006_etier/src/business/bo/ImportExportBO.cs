@@ -175,7 +175,7 @@ namespace etier.business.bo
 			string strSQL="UPDATE  " + dbtablename + " SET ";
 			string strSQLPart="";
 			int i;
-			int keyfieldIndex = 0;
+			int keyfieldIndex = -1;
 			for(i = 0;i < fieldMap.Count;i++)
 			{
 				if(fieldMap[i][1].ToString().Length == 0) continue;
@@ -191,6 +191,11 @@ namespace etier.business.bo
 				strSQLPart = ",";
 			}
 			strSQL+= " WHERE " + keyfield + "='{0}'";
+			if(keyfieldIndex < 0)
+			{
+				errmsg = "导入失败：关键字段未映射！";
+				return false;
+			}
 
 			StringBuilder sb;
 			int j,k;
