@@ -11,11 +11,11 @@ namespace etier.business.bo
 	{
 		public DataView QueryBySystemID(string systemid)
 		{
-			if(this.SYSTEMID==null||this.SYSTEMID.Length==0)
+			if(systemid==null||systemid.Length==0)
 			{
 				return this.QueryByCondition(null);
 			}
-			string strWhere="systemid='"+this.SYSTEMID.Replace("'","''")+"'";
+			string strWhere="systemid='"+systemid.Replace("'","''")+"'";
 			return this.QueryByCondition(strWhere);
 		}
 	}
