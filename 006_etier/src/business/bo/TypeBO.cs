@@ -73,7 +73,7 @@ namespace etier.business.bo
 					{
 						throw new BusinessException("大类编号不能为空！");
 					}
-					string strWhere = "kindid="+this.KINDID;
+					string strWhere = "kindid='"+this.KINDID.Replace("'","''")+"'";
 
 					return this.QueryByCondition(strWhere);
 				}
@@ -134,7 +134,7 @@ namespace etier.business.bo
 				{
 					throw new BusinessException("大类编号不能为空！");
 				}
-				string strWhere = "kindid="+strKindID;
+				string strWhere = "kindid='"+strKindID.Replace("'","''")+"'";
 
 				return this.QueryByCondition(strWhere);
 			}
@@ -157,7 +157,7 @@ namespace etier.business.bo
 				{
 					throw new BusinessException("编号不能为空！");
 				}
-				string strWhere="parenttypeid="+this.TYPEID;
+				string strWhere="parenttypeid='"+this.TYPEID.Replace("'","''")+"'";
 				return this.QueryByCondition(strWhere);
 			}
 			catch(Exception ex)
