@@ -175,7 +175,14 @@ namespace etier.business.bo
 					VERSIONNOS = versionno;
 					if(this.Insert())
 					{
-						ret=this.UpdateFromFile(filenames[i]);
+						if(!this.UpdateFromFile(filenames[i]))
+						{
+							ret=false;
+						}
+					}
+					else
+					{
+						ret=false;
 					}
 				}
 			}
