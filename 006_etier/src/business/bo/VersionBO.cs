@@ -21,7 +21,7 @@ namespace etier.business.bo
 		{
 			if(softid!=null&&softid.Length>0)
 			{
-				string sCondition="softid="+softid;
+				string sCondition="softid='"+softid.Replace("'","''")+"'";
 				return QueryByCondition(sCondition);
 			}
 			else
