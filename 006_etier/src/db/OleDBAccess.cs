@@ -285,6 +285,7 @@ namespace etier.db
 				OleDbDataAdapter cscda = new OleDbDataAdapter(cmd);
 				// Every entry must be a non-null OleDbParameter. A null entry stops the call
 				// before execution, and the catch below rewraps it in a DBException.
+				cscda.SelectCommand.Parameters.Clear();
 				for(int i=0;i<parameters.Length;i++)
 				{
 					if(parameters[i]==null)
@@ -318,15 +319,24 @@ namespace etier.db
 			// throws.
 			if(this.bTransaction)
 				throw new DBException("异常：有事务没有正常退出！");
-			this.bTransaction = true;
 			OleDbConnection con = new OleDbConnection(connectionstring);
-			con.Open();
-			OleDbTransaction ots = con.BeginTransaction();
+			OleDbTransaction ots;
+			try
+			{
+				con.Open();
+				ots = con.BeginTransaction();
+			}
+			catch
+			{
+				con.Close();
+				throw;
+			}
 			// The stored command carries the connection and the transaction, so every later call
 			// reuses both.
 			this.Command = new OleDbCommand();
 			this.Command.Connection = con;
 			this.Command.Transaction = ots;
+			this.bTransaction = true;
 		}
 
 		/// <summary>
