@@ -52,7 +52,7 @@ namespace etier.db
 			// becomes one table, so named results are read as dataset.Tables[name].
 			OleDbDataAdapter da = new OleDbDataAdapter(this.Command);
 			da.SelectCommand.CommandType = CommandType.StoredProcedure;
-			for(int i=0;i<parameters.Length;i++)
+			for(int i=0;parameters!=null && i<parameters.Length;i++)
 			{
 				// Exceptions other than this one pass through unwrapped, because this method has
 				// no catch.
