@@ -77,6 +77,7 @@ namespace etier.db
 
 			// The object name is built as table.[old]; for example, "T1" and "Col" give
 			// "T1.[Col]". The new name is passed without brackets.
+			cmd.Parameters.Clear();
 			cmd.Parameters.Add(new SqlParameter("@objname",SqlDbType.VarChar)).Value = tableName+".["+oldName+"]";
 			cmd.Parameters.Add(new SqlParameter("@newname",SqlDbType.VarChar)).Value = newName;
 			cmd.Parameters.Add(new SqlParameter("@objtype", SqlDbType.VarChar)).Value = "Column";
@@ -314,6 +315,7 @@ namespace etier.db
 				SqlDataAdapter cscda = new SqlDataAdapter(cmd);
 				// Every entry must be a non-null SqlParameter. A null entry stops the call before
 				// execution, and the catch below rewraps it in a DBException.
+				cmd.Parameters.Clear();
 				for(int i=0;i<parameters.Length;i++)
 				{
 					if(parameters[i]==null)
@@ -346,10 +348,19 @@ namespace etier.db
 			// throws.
 			if(this.bTransaction)
 				throw new DBException("异常：有事务没有正常退出！");
-			this.bTransaction = true;
 			SqlConnection con = new SqlConnection(connectionstring);
-			con.Open();
-			SqlTransaction ots = con.BeginTransaction();
+			SqlTransaction ots;
+			try
+			{
+				con.Open();
+				ots = con.BeginTransaction();
+			}
+			catch
+			{
+				con.Close();
+				throw;
+			}
+			this.bTransaction = true;
 			// The stored command carries the connection and the transaction, so every later call
 			// reuses both.
 			this.Command = new SqlCommand();
