@@ -32,7 +32,7 @@ namespace etier.db
         private static System.Data.SqlClient.SqlConnection cn = null;
 
         private static string SqlString =
-            "create  proc  killspid  (@dbname  varchar(20)) " +
+            "create  proc  killspid  (@dbname  sysname) " +
             System.Environment.NewLine +
             "as " +
             System.Environment.NewLine +
@@ -198,6 +198,11 @@ namespace etier.db
 			}
 			try
 			{
+				if(dbfilepath==null)
+				{
+					ERROR_MESSAGE="请选择还原的路径！";
+					return false;
+				}
 				if(!isnew)
 				{
 					deletecomm.Connection=cn;
