@@ -30,7 +30,7 @@ namespace etier.flow
 		/// <summary>
 		/// 流程日志的日期格式
 		/// </summary>
-		public static string DATETIMEFORMAT="yyyy-MM-dd hh:mm:ss";
+		public static string DATETIMEFORMAT="yyyy-MM-dd HH:mm:ss";
 		
 		/// <summary>
 		/// 进行业务操作
@@ -351,7 +351,7 @@ namespace etier.flow
 			{
 				for(int i=0;i<dv.Count;i++)
 				{
-					condition+="roleid="+dv[i]["roleid"]+" or ";
+					condition+="roleid='"+QuoteValue(Convert.ToString(dv[i]["roleid"]))+"' or ";
 				}
 				condition=condition.Remove(condition.Length-4,4);
 			}
