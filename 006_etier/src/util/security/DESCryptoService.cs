@@ -46,9 +46,12 @@ namespace etier.util.security
 			CryptoStream cryptostreamDecr = new CryptoStream(fsread, desdecrypt, CryptoStreamMode.Read);
 			//Write the contents of the decrypted file.
 			StreamWriter fsDecrypted = new StreamWriter(sOutputFilename);
-			fsDecrypted.Write(new StreamReader(cryptostreamDecr).ReadToEnd());
+			StreamReader srDecr = new StreamReader(cryptostreamDecr);
+			fsDecrypted.Write(srDecr.ReadToEnd());
 			fsDecrypted.Flush();
 			fsDecrypted.Close();
+			srDecr.Close();
+			fsread.Close();
 		}
 
 		public static string Decode(string userLicense)
