@@ -638,7 +638,10 @@ namespace humanresource.business.bo
 					//直接删除
 					//这里要求必须是有主键
 					IDValue=dv[i]["columndefinitionid"].ToString();
-					this.Delete();        
+					if(!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 
 				//提交事务
