@@ -429,7 +429,8 @@ namespace etier.business.bo
 				for(int i=0; i<dv.Count; i++)
 				{
 					this.IDValue = dv[i]["changeremindid"].ToString() ;
-					Delete();
+					if(!Delete() && this.IDValue.Length>0)
+						throw new Exception("删除记录失败");
 				}
 
 				dao.EndTransaction(true);
