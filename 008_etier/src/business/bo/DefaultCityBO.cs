@@ -303,7 +303,8 @@ namespace etier.business.bo
 				dv.RowStateFilter =  DataViewRowState .Deleted ;
 				for(int i=0; i<dv.Count; i++) {
 					this.IDValue = dv[i]["cityid"].ToString() ;
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 
 				dao.EndTransaction(true);
