@@ -482,7 +482,7 @@ namespace etier.business.bo
 				for (int i=0; i<dv.Count; i++)
 				{
 					IDValue=dv[i]["dbobjectid"].ToString();
-					Delete();
+					if (!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bln = true;
