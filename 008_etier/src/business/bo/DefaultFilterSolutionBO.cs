@@ -272,7 +272,9 @@ namespace etier.business.bo {
                 dv.RowStateFilter = DataViewRowState.Deleted;
                 for(int i=0;i<dv.Count;i++){
                     IDValue = dv[i]["filtersolutionid"].ToString();
-                    Delete();
+                    if(!Delete()){
+                        throw new Exception("删除记录失败");
+                    }
                 }
                 etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
                 dv.Table.AcceptChanges();
