@@ -407,7 +407,8 @@ namespace etier.business.bo
 				for(int i=0; i<dv.Count; i++)
 				{
 					IDValue = dv[i]["flowid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
