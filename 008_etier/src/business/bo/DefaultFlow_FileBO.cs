@@ -232,7 +232,9 @@ namespace etier.business.bo {
                 dv.RowStateFilter = DataViewRowState.Deleted;
                 for(int i=0;i<dv.Count;i++){
                     IDValue = dv[i]["flow_fileid"].ToString();
-                    Delete();
+                    if(!Delete()){
+                        throw new Exception("删除记录失败");
+                    }
                 }
                 etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
                 bSucceed = true;
