@@ -506,7 +506,8 @@ namespace etier.business.bo
 				for(int i=0; i<dv.Count; i++)
 				{
 					IDValue = dv[i]["flowlogid"].ToString();
-					Delete();
+					if(!Delete() && IDValue.Length > 0)
+						throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
