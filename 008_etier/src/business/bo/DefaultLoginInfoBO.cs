@@ -557,7 +557,10 @@ namespace etier.business.bo
 				for(int i = 0 ; i < dv.Count ; i ++)
 				{
 					IDValue = dv[i]["logininfoid"].ToString();
-					Delete();
+					if(!Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
