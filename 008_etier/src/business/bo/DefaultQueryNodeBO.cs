@@ -469,7 +469,7 @@ namespace etier.business.bo
 				for (int i=0;i<dv.Count;i++)
 				{
 					this.IDValue = dv[i]["querynodeid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}	
 		
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
