@@ -398,7 +398,10 @@ namespace etier.business.bo
 				for (int i=0;i<dv.Count;i++)
 				{
 					this.IDValue = dv[i]["reportmoduleid"].ToString();
-					this.Delete();
+					if (!this.Delete() && this.IDValue.Length>0)
+					{
+						throw new Exception("删除记录失败");
+					}
 				}	
 		
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
