@@ -369,7 +369,8 @@ namespace etier.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
                     IDValue=dv[i]["reporttemplateid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
