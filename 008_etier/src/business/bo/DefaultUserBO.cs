@@ -439,7 +439,7 @@ public class DefaultUserBO: DefaultUserBI, BusinessInterface
                             strSQL = strSQL + (string)(arlColumn[j]) + "=" + "'"+StringConvert.ToSqlString(dv[i][(string)(arlColumn[j])].ToString().Trim()) + "'";
                         }
                     }
-                    strSQL = strSQL + " WHERE "  + "userid" + "=" + "'" + StringConvert.ToSqlString(dv[i]["userid"].ToString()) +"'";
+                    strSQL = strSQL + " WHERE "  + "userid" + "=" + "'" + StringConvert.ToSqlString(dv[i].Row["userid", DataRowVersion.Original].ToString()) +"'";
 
                     DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
                 }
@@ -490,7 +490,10 @@ public class DefaultUserBO: DefaultUserBI, BusinessInterface
             {
                 //用主键删除
                 IDValue = dv[i]["userid"].ToString();
-                Delete();
+                if(!Delete())
+                {
+                    throw new Exception("删除记录失败");
+                }
 
             }
 
