@@ -461,7 +461,10 @@ public class DefaultUserParamBO: DefaultUserParamBI, BusinessInterface
             {
                 //用主键删除
                 IDValue = dv[i]["userparamid"].ToString();
-                Delete();
+                if(!Delete())
+                {
+                    throw new Exception("删除记录失败");
+                }
 
             }
 
