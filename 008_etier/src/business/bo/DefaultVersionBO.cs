@@ -378,7 +378,10 @@ namespace etier.business.bo
 				for(i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["versionid"].ToString();
-					this.Delete();
+					if(!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}//end of for
 				
 				//关闭事务
