@@ -497,7 +497,8 @@ namespace att.business.bo
 				{
 					//删除记录
 					IDValue = dv[i]["dayreportitemid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 				dbAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
