@@ -81,7 +81,8 @@ namespace att.business.bo
 				}
 				else //修改项目名称
 				{
-					this.UpdateRows(dv);
+					if(!this.UpdateRows(dv))
+						return false;
 					//暂存一份其他数据项目
 					DataView dvtemp=this.QueryByCondition(null);
 					if(itemType=="数值项目")
