@@ -419,6 +419,41 @@ namespace Tests.att
 		}
 
 		[Fact]
+		public void A4_PunchesGeneratedForOneDayWithALateArrivalAreLate()
+		{
+			string emp = Employee("一天");
+			AttRecordBI records = ABOFactory.BOFactory.GetAttRecordBI();
+			Assert.True(records.GenerateAttRecord(new DateTime(2024, 3, 4), new DateTime(2024, 3, 4), emp, 5, 5, 1, 1, 10, 0, 0, 0));
+			Assert.Equal(2, records.GetCountByCondition("employeeid='" + emp + "'"));
+			Assert.Equal(1, records.GetCountByCondition("employeeid='" + emp + "' and checktype='上班签卡' and checktime>='08:00'"));
+		}
+
+		[Fact]
+		public void A4_PunchesGeneratedForAMonthlyShiftCountItsMonthsAcrossTheYearEnd()
+		{
+			string emp = Employee("月班");
+			ShiftBI shift = ABOFactory.BOFactory.GetShiftBI();
+			shift.SHIFTNAME = "月班" + _id; shift.STARTDATE = "2024-12-01"; shift.ENDDATE = "2030-12-31"; shift.CYCLEUNIT = "月"; shift.CYCLE = "2"; shift.SHIFTTYPE = ShiftType.SHIFT;
+			Assert.True(shift.Insert());
+			try
+			{
+				// 2025-01-06 is day 6 of the second month of a two-month cycle begun in December 2024: day number 1*31+6-1
+				ShiftDetailBI detail = ABOFactory.BOFactory.GetShiftDetailBI();
+				detail.SHIFTID = shift.IDValue; detail.STARTDAY = "36"; detail.ENDDAY = "36"; detail.ATTCLASSID = _classid; detail.COUNTOVERTIME = "0";
+				Assert.True(detail.Insert());
+				_db.ExecNonQuery("update t_employeeshift set shiftid='" + shift.IDValue + "',startdate='2024-12-01' where employeeid='" + emp + "'");
+				AttRecordBI records = ABOFactory.BOFactory.GetAttRecordBI();
+				Assert.True(records.GenerateAttRecord(new DateTime(2025, 1, 6), new DateTime(2025, 1, 6), emp, 5, 5, 1, 0, 0, 0, 0, 0));
+				Assert.Equal(2, records.GetCountByCondition("employeeid='" + emp + "'"));
+			}
+			finally
+			{
+				_db.ExecNonQuery("delete from t_shiftdetail where shiftid='" + shift.IDValue + "'");
+				_db.ExecNonQuery("delete from t_shift where shiftid='" + shift.IDValue + "'");
+			}
+		}
+
+		[Fact]
 		public void A1_RegisterCheckRefusesAWrongCodeForTheClocksSerial()
 		{
 			IMachineControl clock = ABOFactory.BOFactory.GetMachineControl("", SDKType.ZKNEW, MachineConnType.TCPIP, "127.0.0.1", 1, "4370", "", "");
