@@ -86,7 +86,6 @@ namespace zkemkeeper
 		public virtual bool SSR_DelUserTmp(int dwMachineNumber, string dwEnrollNumber, int dwFingerIndex) { lastError = -4; return default(bool); }
 		public virtual bool SSR_SetUserTmp(int dwMachineNumber, string dwEnrollNumber, int dwFingerIndex, ref byte tmpData) { lastError = -4; return default(bool); }
 		public virtual bool SSR_GetUserTmp(int dwMachineNumber, string dwEnrollNumber, int dwFingerIndex, out byte tmpData, out int tmpLength) { tmpData = default(byte); tmpLength = default(int); lastError = -4; return default(bool); }
-		public virtual bool SSR_GetUserInfo(int dwMachineNumber, string dwEnrollNumber, out string name, out string password, out int privilege, out bool enabled) { name = default(string); password = default(string); privilege = default(int); enabled = default(bool); lastError = -4; return default(bool); }
 		public virtual bool DeleteUserInfoEx(int dwMachineNumber, int dwEnrollNumber) { lastError = -4; return default(bool); }
 		public virtual bool GetUserInfoEx(int dwMachineNumber, int dwEnrollNumber, out int verifyStyle, out byte reserved) { verifyStyle = default(int); reserved = default(byte); lastError = -4; return default(bool); }
 		public virtual bool SetUserInfoEx(int dwMachineNumber, int dwEnrollNumber, int verifyStyle, ref byte reserved) { lastError = -4; return default(bool); }
@@ -156,7 +155,6 @@ namespace zkemkeeper
 		public virtual bool GetTZInfo(int dwMachineNumber, int tZIndex, ref string tZ) { lastError = -4; return default(bool); }
 		public virtual bool SetUserGroup(int dwMachineNumber, int dwEnrollNumber, int userGrp) { lastError = -4; return default(bool); }
 		public virtual bool GetUserGroup(int dwMachineNumber, int dwEnrollNumber, ref int userGrp) { lastError = -4; return default(bool); }
-		public virtual bool SetCommPassword(int commKey) { lastError = -4; return default(bool); }
 		public virtual bool FPTempConvert(ref byte tmpData1, ref byte tmpData2, ref int size) { lastError = -4; return default(bool); }
 		public virtual bool DelUserTmp(int dwMachineNumber, int dwEnrollNumber, int dwFingerIndex) { lastError = -4; return default(bool); }
 		public virtual bool SetUserTmp(int dwMachineNumber, int dwEnrollNumber, int dwFingerIndex, ref byte tmpData) { lastError = -4; return default(bool); }

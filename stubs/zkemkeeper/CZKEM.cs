@@ -116,6 +116,9 @@ namespace zkemkeeper
 			return false;
 		}
 
+		/// <summary>The key the next connection presents: the stand-in clocks are set with no key, so any key connects.</summary>
+		public virtual bool SetCommPassword(int commKey) { return true; }
+
 		public virtual void Disconnect() { device = null; }
 
 		public virtual void GetLastError(ref int dwErrorCode) { dwErrorCode = lastError; }
@@ -302,6 +305,16 @@ namespace zkemkeeper
 			if (u == null) return false;
 			name = u.Name; password = u.Password; privilege = u.Privilege; enabled = u.Enabled;
 			return true;
+		}
+
+		/// <summary>One user by enroll number; like the user cursor it leaves the user's card for GetStrCardNumber.</summary>
+		public virtual bool SSR_GetUserInfo(int dwMachineNumber, string dwEnrollNumber, out string name, out string password, out int privilege, out bool enabled)
+		{
+			User u = Ready() ? FindUser(dwEnrollNumber) : null;
+			name = u == null ? null : u.Name; password = u == null ? null : u.Password;
+			privilege = u == null ? 0 : u.Privilege; enabled = u != null && u.Enabled;
+			if (u != null) lastCard = u.Card;
+			return u != null;
 		}
 
 		public virtual bool GetStrCardNumber(out string aCardNumber)
