@@ -253,6 +253,7 @@ namespace att.business.function
 		public bool Connect()
 		{	
 			//1.连接设备并取得通信句柄 
+			_axCZKEM.SetCommPassword(_commpassword);
 			if(_connecttype=="TCP/IP") 
 			{
 				_bconnected=_axCZKEM.Connect_Net(_ipaddress,_ipport);
