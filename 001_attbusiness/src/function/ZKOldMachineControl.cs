@@ -750,15 +750,15 @@ namespace att.business.function
 
 			DSAttFingerPrint DS=new DSAttFingerPrint();
 			DataView DV=DS.t_attfingerprint.DefaultView;	
-			// Finger indexes 0 to 9 are tried in order, and the first missing template stops the
-			// scan, so templates after a gap are not read.
+			// Finger indexes 0 to 9 are tried in order; a missing template is skipped, so templates
+			// after a gap are read too.
 			for(int idx=0;idx<10;idx++)
 			{
 				string  strTmp= string.Empty;
 				int length=0;
 				if(!_axCZKEM.GetUserTmpStr(_machinenumber,int.Parse(enrollno),idx,ref strTmp, ref length))
 				{
-					break;
+					continue;
 				}
 				DataRowView newRow=DV.AddNew();
 				newRow["fingerindex"]=idx;
