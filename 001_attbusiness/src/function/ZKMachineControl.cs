@@ -280,8 +280,9 @@ namespace att.business.function
 				return null;
 			}
 			int idwYear=0,idwMonth=0,idwDay=0,idwHour=0,idwMinute=0,idwSecond=0;
-			_axCZKEM.GetDeviceTime(_machinenumber,ref idwYear,ref idwMonth,ref idwDay,ref idwHour,ref idwMinute,ref idwSecond);
-			// If the device read fails, the fields stay 0 and the DateTime constructor throws.
+			if(!_axCZKEM.GetDeviceTime(_machinenumber,ref idwYear,ref idwMonth,ref idwDay,ref idwHour,ref idwMinute,ref idwSecond)) return null;
+			// A failed read returns null above, since the fields left at 0 would make the DateTime
+			// constructor throw.
 			DateTime dtZK=new DateTime(idwYear,idwMonth,idwDay,idwHour,idwMinute,idwSecond);
 			return dtZK.ToString("yyyy-MM-dd HH:mm:ss");
 		}
