@@ -844,6 +844,8 @@ namespace att.business.function
 			string strinfo="";
 			
 			_axCZKEM.EnableDevice(_machinenumber,false);
+			try
+			{
 			int iValue=0;
 			_axCZKEM.GetDeviceInfo(_machinenumber,2,ref iValue);
 			strinfo="机器号："+iValue +Environment.NewLine;
@@ -872,7 +874,11 @@ namespace att.business.function
 			strinfo+="用户容量:"+iValue+Environment.NewLine;
 			_axCZKEM.GetDeviceStatus(_machinenumber,9,ref iValue);
 			strinfo+="记录容量:"+iValue+Environment.NewLine;
-			_axCZKEM.EnableDevice(_machinenumber,true);
+			}
+			finally
+			{
+				_axCZKEM.EnableDevice(_machinenumber,true);
+			}
 			return strinfo;
 		}
 
