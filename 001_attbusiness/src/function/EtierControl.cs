@@ -563,6 +563,8 @@ namespace att.business.function
             if (_axrealand.ReadAllGLogData(_machinenumber))
             {
                 int EnrollNumber = 0;
+                int dwTMachineNumber = 0;
+                int dwEMachineNumber = 0;
                 int idwVerifyMode = 0;
                 int idwYear = 0;
                 int idwMonth = 0;
@@ -575,7 +577,7 @@ namespace att.business.function
                 try 
                 {
                     string description = this.GetSerialNumber();
-                    while(_axrealand.GetAllGLogData(_machinenumber, ref this._machinenumber,ref EnrollNumber,ref this._machinenumber , ref idwVerifyMode, ref idwYear, ref idwMonth, ref idwDay, ref idwHour, ref idwMinute, ref idwSecond))
+                    while(_axrealand.GetAllGLogData(_machinenumber, ref dwTMachineNumber,ref EnrollNumber,ref dwEMachineNumber , ref idwVerifyMode, ref idwYear, ref idwMonth, ref idwDay, ref idwHour, ref idwMinute, ref idwSecond))
                     {
                         DataRowView row = dv.AddNew();
                         row["cardno"]=EnrollNumber;
@@ -785,11 +787,12 @@ namespace att.business.function
                     int dwEnrollNumber = 0; 
                     int dwBackupNumber = 0;
                     int dwEnable = 0;
-                    while(_axrealand.GetAllUserID(this._machinenumber, ref dwEnrollNumber,ref this._machinenumber,  ref dwBackupNumber,ref dwPrivilege,ref dwEnable))
+                    int dwEMachineNumber = 0;
+                    while(_axrealand.GetAllUserID(this._machinenumber, ref dwEnrollNumber,ref dwEMachineNumber,  ref dwBackupNumber,ref dwPrivilege,ref dwEnable))
                     {
                         if(dwPrivilege!=0)
                         {
-                            _axrealand.ModifyPrivilege(this._machinenumber, dwEnrollNumber,this._machinenumber, 11,0);
+                            _axrealand.ModifyPrivilege(this._machinenumber, dwEnrollNumber,dwEMachineNumber, 11,0);
                         }
                     }
                     bReturn=true;
@@ -895,8 +898,9 @@ namespace att.business.function
                     int BackupNumber=0;
                     int Enabled=0;
                     int tmpData=0;
+                    int EMachineNumber=0;
                     dv=new DSAttUserInfo().t_attuserinfo.DefaultView;
-                    while(_axrealand.GetAllUserID(this._machinenumber, ref dwEnrollNumber,ref this._machinenumber,  ref BackupNumber,ref Privilege,ref tmpData))
+                    while(_axrealand.GetAllUserID(this._machinenumber, ref dwEnrollNumber,ref EMachineNumber,  ref BackupNumber,ref Privilege,ref tmpData))
                     {
                         // The filter finds whether this enroll number already has a row. A user
                         // appears once for each fingerprint, card or password entry, and all of
@@ -936,14 +940,14 @@ namespace att.business.function
                             // come back in the Enabled out-parameter, not in dwEnrollPass.
                             if(BackupNumber==11)//卡
                             {
-                                if(this._axrealand.GetEnrollData(_machinenumber, dwEnrollNumber,_machinenumber,11,ref Privilege,ref dwEnrollPass, ref Enabled))
+                                if(this._axrealand.GetEnrollData(_machinenumber, dwEnrollNumber,EMachineNumber,11,ref Privilege,ref dwEnrollPass, ref Enabled))
                                 {
                                     row["cardno"]=Enabled.ToString();
                                 }
                             }
                             else if(BackupNumber==10)
                             {
-                                if(this._axrealand.GetEnrollData(_machinenumber, dwEnrollNumber,_machinenumber,10,ref Privilege,ref dwEnrollPass,ref Enabled))
+                                if(this._axrealand.GetEnrollData(_machinenumber, dwEnrollNumber,EMachineNumber,10,ref Privilege,ref dwEnrollPass,ref Enabled))
                                 {
                                     row["password"]=Enabled;
                                 }
