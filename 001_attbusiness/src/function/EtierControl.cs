@@ -338,7 +338,7 @@ namespace att.business.function
             // does.
             if(this._connecttype=="TCP/IP")
             {
-                this._bconnected = _axrealand.ConnectTcpip(_machinenumber,ref _ipaddress,_ipport,0);
+                this._bconnected = _axrealand.ConnectTcpip(_machinenumber,ref _ipaddress,_ipport,_commpassword);
             }
             else
             {
