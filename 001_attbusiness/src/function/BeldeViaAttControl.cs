@@ -687,8 +687,9 @@ namespace att.business.function
 		{
 			if(e.Button == MouseButtons.Left)
 			{
-				// MouseMove is also attached in InitializeComponent, so after a left press the
-				// handler runs twice per move.
+				// MouseMove is also attached in InitializeComponent; it is removed first, so the
+				// handler runs once per move.
+				this.MouseMove -= new MouseEventHandler(ZKMachineControl_MouseMove);
 				this.MouseMove += new MouseEventHandler(ZKMachineControl_MouseMove);
 				_mouseDownX = e.X;
 				_mouseDownY = e.Y;	
@@ -700,14 +701,14 @@ namespace att.business.function
 		{
 			// Mouse coordinates are relative to the form, so the offset from the press point moves
 			// the window by the drag distance.
+			if(e.Button != MouseButtons.Left) return;
 			base.Location = new Point(base.Location.X + (e.X - _mouseDownX), base.Location.Y + (e.Y - _mouseDownY));
 		}
 		private void ZKMachineControl_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if(e.Button == MouseButtons.Left)
 			{
-				// Removes only the handler added on MouseDown; the one from InitializeComponent
-				// stays attached.
+				// Removes the one handler left after MouseDown.
 				this.MouseMove -= new MouseEventHandler(ZKMachineControl_MouseMove);
 			}
 		}
