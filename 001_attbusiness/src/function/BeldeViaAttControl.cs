@@ -559,7 +559,7 @@ namespace att.business.function
 			// card.
 			ReadClockRecordTotal(_hport,ref count);
 			status=status+"考勤记录数："+count+Environment.NewLine;
-			StringBuilder cardno = new StringBuilder();
+			StringBuilder cardno = new StringBuilder(256);
 			ReadManagerCard(_hport,cardno);
 			status=status+"管理卡号："+cardno.ToString()+Environment.NewLine;			
 			return status;
