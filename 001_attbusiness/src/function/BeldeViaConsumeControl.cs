@@ -460,7 +460,7 @@ namespace att.business.function
 			{				
 				return null;
 			}
-			StringBuilder sb = new StringBuilder();
+			StringBuilder sb = new StringBuilder(256);
 			string strResult = "机器号："+_machinenumber+Environment.NewLine;
 			strResult += "消费机时间："+GetMachineTime()+Environment.NewLine;         
 			int count = 0;
