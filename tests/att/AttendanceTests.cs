@@ -122,5 +122,51 @@ namespace Tests.att
 			while (items[index]["itemname"].ToString() != _id) index++;
 			Assert.Equal(1m, Convert.ToDecimal(DailyReport("2024-03-07")["att" + index.ToString("00")]));
 		}
+
+		[Fact]
+		public void AMachineIdWithNoRecordGetsNoDriverRatherThanTheClockAskedForBefore()
+		{
+			// CheckRetrieveHelper / AttRetrieve: the saved machine ids are asked for one after another
+			_db.ExecNonQuery("insert into t_attmachine(attmachineid,attmachineno,machinename,connecttype,ipaddress,ipport,sdktype) values('" + _id + "','1','考勤测试机','TCP/IP','127.0.0.1','14382','中控-10')");
+			try
+			{
+				Assert.NotNull(ABOFactory.BOFactory.GetMachineControl(_id));
+				Assert.Null(ABOFactory.BOFactory.GetMachineControl("x" + _id));
+			}
+			finally
+			{
+				_db.ExecNonQuery("delete from t_attmachine where attmachineid='" + _id + "'");
+			}
+		}
+
+		[Fact]
+		public void ALostCardAtTheGardeRenTerminalClearsOnlyTheCardAndKeepsTheHoldersNameAndRights()
+		{
+			// LostRegisterForm: the holder is on the terminal as uploaded, then the card is reported lost
+			global::att.business.function.IConsumeControl terminal = new global::att.business.function.GardeRenConsumeControl();
+			terminal.ConnectType = MachineConnType.TCPIP; terminal.IPAddress = "127.0.0.1"; terminal.IPPort = 14383; terminal.MachineNumber = 1;
+			Assert.True(terminal.Connect());
+			try
+			{
+				DataView users = new global::att.business.dataset.DSAttUserInfo().t_attuserinfo.DefaultView;
+				DataRowView user = users.AddNew();
+				user["enrollno"] = "1801"; user["cardno"] = "70001801"; user["employeename"] = "考勤测试"; user["password"] = "1234"; user["privilege"] = "管理员";
+				user.EndEdit();
+				Assert.True(terminal.UploadUserInfo(users));
+
+				Assert.True(terminal.SetLostUserInfo("1801", "70001801"));
+
+				DataRow back = Assert.Single(terminal.DownloadUserInfo().Table.Select("enrollno='1801'"));
+				Assert.Equal("", back["cardno"].ToString());
+				Assert.Equal("考勤测试", back["employeename"]);
+				Assert.Equal("1234", back["password"]);
+				Assert.Equal("管理员", back["privilege"]);
+			}
+			finally
+			{
+				terminal.DeleteUserInfo("1801", "70001801");
+				terminal.Disconnect();
+			}
+		}
 	}
 }
