@@ -130,5 +130,22 @@ namespace Tests.tools
 		{
 			o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
 		}
+
+		[Fact]
+		public void AttRetrieveReportItemsWithTheServerTickedBeforeAnyUploadAskTheServer()
+		{
+			// a fresh setup: the server address ticked and typed, then 匹配报表项 before any upload
+			AttRetrieveForm form = new AttRetrieveForm();
+			try
+			{
+				((System.Windows.Forms.CheckBox)form.Controls.Find("chbServerAddress", true)[0]).Checked = true;
+				form.Controls.Find("txtServerAddress", true)[0].Text = "http://127.0.0.1";
+				Assert.Empty(Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnUpdataLocalReportItem_Click")));
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
 	}
 }
