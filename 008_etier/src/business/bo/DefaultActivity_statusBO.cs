@@ -230,7 +230,8 @@ namespace etier.business.bo {
 				dv.RowStateFilter = DataViewRowState.Deleted;
 				for (int i=0; i < dv.Count; i++) {
 					IDValue = dv[i]["activity_statusid"].ToString ();
-					Delete ();
+					if (!Delete ())
+						throw new Exception ("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess ().EndTransaction (true);
 				bRet = true;
