@@ -16,13 +16,13 @@ namespace etier.business.bo
         /// <returns>检索结果</returns>
         public DataView QueryBySystemID(string systemid)
         {
-            if (SYSTEMID == null || SYSTEMID.Length == 0)
+            if (systemid == null || systemid.Length == 0)
             {
                 return QueryByCondition(null);
             }
             else
             {
-                string strWhere = "systemid='" + SYSTEMID.Replace("'", "''") + "'";
+                string strWhere = "systemid='" + systemid.Replace("'", "''") + "'";
                 return QueryByCondition(strWhere);
             }
         }
