@@ -371,7 +371,8 @@ namespace etier.business.bo
                 for(int i=0;i<dv.Count;i++)
                 {
                     IDValue = Convert.ToString(dv[i]["columnstatusid"]);
-                    this.Delete();
+                    if(!this.Delete())
+                        throw new Exception("删除记录失败");
                 }
 
 
