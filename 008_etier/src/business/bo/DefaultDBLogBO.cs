@@ -413,7 +413,8 @@ namespace etier.business.bo
 				for (int i=0; i<dv.Count; i++)
 				{
 					IDValue=dv[i]["dblogid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();//清除
