@@ -635,11 +635,20 @@ namespace etier.db
 				_TransactionCount=_TransactionCount+1;
 				return;
 				}
+            MySqlConnection conn = new MySqlConnection(connectionstring);
+            MySqlTransaction trans;
+			try
+				{
+				conn.Open();
+				trans = conn.BeginTransaction();
+				}
+			catch
+				{
+				conn.Close();
+				throw;
+				}
 			HasTransaction = true;
 			_TransactionCount =1;
-            MySqlConnection conn = new MySqlConnection(connectionstring);
-			conn.Open();
-            MySqlTransaction trans = conn.BeginTransaction();
 			// From here on the property returns this command, so every other method runs on this
 			// connection and transaction until EndTransaction clears it.
 			Command = new MySqlCommand();
