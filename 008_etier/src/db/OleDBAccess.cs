@@ -663,6 +663,7 @@ namespace etier.db
 			OleDbCommand objCommand = (OleDbCommand)Command;
 			objCommand.CommandText = strProcedure;
 			objCommand.CommandType = CommandType.StoredProcedure;
+			objCommand.Parameters.Clear();
 			try 
 			{
 				OleDbDataAdapter objDataAdapter = new OleDbDataAdapter(objCommand);
@@ -706,10 +707,19 @@ namespace etier.db
 			{
 				throw new DBException("异常：有事务没有正常退出！");
 			}
-			HasTransaction = true ;
 			OleDbConnection connection = new OleDbConnection(connectionstring);
-			connection.Open();
-			OleDbTransaction transaction = connection.BeginTransaction();
+			OleDbTransaction transaction;
+			try
+			{
+				connection.Open();
+				transaction = connection.BeginTransaction();
+			}
+			catch
+			{
+				connection.Close();
+				throw;
+			}
+			HasTransaction = true ;
 			// Assigning through the setter stores this command, so from here on every method uses
 			// this one connection and transaction until EndTransaction.
 			Command = new OleDbCommand();
