@@ -602,15 +602,24 @@ namespace etier.db
 				_TransactionCount++;
 				return;
 			}	
-			//重置数据库访问状态		
-			HasTransaction = true;
-			_TransactionCount = 1;
             //开始事务
 			SqlConnection Thisconnection = new SqlConnection(connectionstring);
 			// The connection is opened here and stays open until the outermost EndTransaction or a
 			// failure closes it.
-			Thisconnection.Open();
-			SqlTransaction Thistransaction = Thisconnection.BeginTransaction();
+			SqlTransaction Thistransaction;
+			try
+			{
+				Thisconnection.Open();
+				Thistransaction = Thisconnection.BeginTransaction();
+			}
+			catch
+			{
+				Thisconnection.Close();
+				throw;
+			}
+			//重置数据库访问状态		
+			HasTransaction = true;
+			_TransactionCount = 1;
             Command = new SqlCommand();
 			Command.Connection = Thisconnection;
 			Command.Transaction = Thistransaction; 
