@@ -604,10 +604,19 @@ namespace etier.db
 		{
 			// Nested transactions are refused rather than counted.
 			if (HasTransaction) throw new DBException("异常：有事务没有正常退出！");
-			HasTransaction = true;
 			OdbcConnection conn = new OdbcConnection(connectionstring);
-			conn.Open();
-			OdbcTransaction trans = conn.BeginTransaction();
+			OdbcTransaction trans;
+			try
+			{
+				conn.Open();
+				trans = conn.BeginTransaction();
+			}
+			catch
+			{
+				conn.Close();
+				throw;
+			}
+			HasTransaction = true;
 			Command = new OdbcCommand();
 			Command.Connection = conn;
 			Command.Transaction = trans;						
