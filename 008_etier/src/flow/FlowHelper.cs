@@ -329,14 +329,14 @@ namespace etier.flow
 			strwhere = strwhere.Replace("{1}",SqlValue(activityid));
 			DataView dv = this._roleactivitybi.QueryByCondition(strwhere);
 			strwhere=null;
-			// Builds "roleid=a or roleid=b ..." and strips the last " or ". The role ids are
-			// inserted unquoted and unescaped. When no role is linked, "1=2" returns an empty
+			// Builds "roleid='a' or roleid='b' ..." and strips the last " or ". The role ids are
+			// quoted and escaped by SqlValue. When no role is linked, "1=2" returns an empty
 			// view.
 			if(dv != null && dv.Count >0)
 			{
 				for(int i=0; i < dv.Count;i++)
 				{
-					strwhere = strwhere+ "roleid=" + dv[i]["roleid"]+ " or ";
+					strwhere = strwhere+ "roleid='" + SqlValue(Convert.ToString(dv[i]["roleid"]))+ "' or ";
 				}
 				strwhere = strwhere.Remove(strwhere.Length-4,4);
 			}
