@@ -61,7 +61,7 @@ namespace etier.db
 			DataSet ds = null;
 			OleDbDataAdapter objDataAdapter = new OleDbDataAdapter(Command);
 			objDataAdapter.SelectCommand.CommandType = CommandType.StoredProcedure;
-			for(int i=0;i<parameters.Length;i++)
+			for(int i=0;parameters!=null && i<parameters.Length;i++)
 			{
 				if(parameters[i] == null)
 				{
