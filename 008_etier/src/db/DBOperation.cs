@@ -23,7 +23,7 @@ namespace etier.db
 		/// T-SQL for a helper procedure in master that kills every session attached to the named
 		/// database, so that DROP DATABASE can take the exclusive access it requires.
 		/// </summary>
-		static string SqlString="create  proc  killspid  (@dbname  varchar(20)) "+Environment.NewLine+
+		static string SqlString="create  proc  killspid  (@dbname  sysname) "+Environment.NewLine+
 			                    "as "+Environment.NewLine+
 			                    "begin  "+Environment.NewLine+
 			                    "declare  @sql  nvarchar(500),@temp varchar(1000)"+Environment.NewLine+
