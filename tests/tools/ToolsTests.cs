@@ -64,6 +64,55 @@ namespace Tests.tools
 		}
 
 		[Fact]
+		public void ClientUpdaterRunsTheNewScriptsAndOffersTheNewerVersion()
+		{
+			// The client is at hr.<id>.9, the server holds hr.<id>.10; dbupdate.xml brings a script (GO on its own line,
+			// a word holding the letters GO) and a script that fails and is passed over.
+			string olddir = Environment.CurrentDirectory, oldlog = etier.business.Log.LogFilePath, oldconnect = GlobalParams.dbConnectionString;
+			int oldtype = GlobalParams.dbType;
+			string dir = Path.Combine(Path.GetTempPath(), "toolstest" + _id);
+			Directory.CreateDirectory(dir);
+			object[] max = _db.QueryOneRecord("select max(dbupdateno) from s_dbupdate");
+			int no = (max[0] is DBNull ? 0 : Convert.ToInt32(max[0])) + 1;
+			try
+			{
+				Environment.CurrentDirectory = dir;
+				etier.util.VersionFile.UpdateVersionFile("hr." + _id + ".9");
+				_db.ExecNonQuery("insert into s_version(versionid,softid,versionno) values('" + _id + "','hr','hr." + _id + ".10')");
+				DataTable dt = new DataTable("s_dbupdate");
+				foreach (string c in new string[] { "dbupdateid", "versionno", "sqlscript", "description" }) dt.Columns.Add(c);
+				dt.Columns.Add("dbupdateno", typeof(int));
+				dt.Rows.Add("", "hr." + _id + ".10", "INSERT INTO s_version (versionid,softid,versionno,description) VALUES ('" + _id + "s','hr','hr." + _id + ".1','CATEGORY')\nGO\n", "", no);
+				dt.Rows.Add("", "hr." + _id + ".10", "UPDATE s_version SET nosuchcolumn=1", "", no + 1);
+				new DataSet().Tables.Add(dt);
+				dt.DataSet.WriteXml("dbupdate.xml", XmlWriteMode.WriteSchema);
+				ResetVersionFile();
+
+				ClientUpdater.ClientUpdaterForm form = new ClientUpdater.ClientUpdaterForm();
+				Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "ClientUpdaterForm_Load"), null, System.Windows.Forms.DialogResult.Yes);
+				bool offered = ((System.Windows.Forms.Button)typeof(ClientUpdater.ClientUpdaterForm).GetField("btnOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Enabled;
+				form.Dispose();
+
+				Assert.Equal(1, _db.QueryDataView("select versionid from s_version where versionid='" + _id + "s'", "s_version").Count);
+				Assert.True(offered);
+				// only the script that ran is marked as applied; the failed one is tried again next time
+				Assert.Equal(1, _db.QueryDataView("select dbupdateno from s_dbupdate where dbupdateno>=" + no, "s_dbupdate").Count);
+			}
+			finally
+			{
+				Environment.CurrentDirectory = olddir;
+				etier.business.Log.LogFilePath = oldlog;
+				GlobalParams.applicationName = HumanResource.Program.APPLICATIONNAME;
+				GlobalParams.dbConnectionString = oldconnect;
+				GlobalParams.dbType = oldtype;
+				ResetVersionFile();
+				Directory.Delete(dir, true);
+				_db.ExecNonQuery("delete from s_dbupdate where dbupdateno>=" + no);
+				_db.ExecNonQuery("delete from s_version where versionid like '" + _id + "%'");
+			}
+		}
+
+		[Fact]
 		public void AttRetrieveCollectsThePunchesOfTheSelectedClockAtTheSetTime()
 		{
 			int port = 14370;
@@ -124,6 +173,12 @@ namespace Tests.tools
 				running = false;
 				spawner.Join();
 			}
+		}
+
+		private static void ResetVersionFile()
+		{
+			foreach (string field in new string[] { "versionname", "softwarename", "smallversion" })
+				typeof(etier.util.VersionFile).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		}
 
 		private static void Set(object o, string field, object value)
