@@ -430,7 +430,7 @@ string strSql = @"SELECT account_deptid,accountid,deptid FROM t_account_dept";
 				for (int i=0; i<dv.Count; i++)
 				{
 					this.IDValue = dv[i]["account_deptid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}
 				
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
