@@ -349,7 +349,7 @@ namespace salary.business.bo
 				{
 					//删除只需要一个主键
 					IDValue=dv[i]["adjustpriceid"].ToString();
-					Delete();	
+					if (!Delete()) throw new Exception("删除记录失败");	
 				}
 
 				//结束事务
