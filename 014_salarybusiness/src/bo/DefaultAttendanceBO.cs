@@ -1333,7 +1333,7 @@ namespace salary.business.bo {
                     dv.RowStateFilter = System.Data.DataViewRowState.Deleted;
                     for (int i = 0; i < dv.Count; i++) {
                         IDValue = dv[i]["attendanceid"].ToString();
-                        Delete();
+                        if (!Delete()) throw new System.Exception("删除记录失败");
                     }
                     etier.db.DBAccessFactory.GetDBAccess(null).EndTransaction(true);
                     dv.Table.AcceptChanges();
