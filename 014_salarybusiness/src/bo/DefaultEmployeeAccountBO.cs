@@ -397,7 +397,7 @@ namespace salary.business.bo
 				{
 					IDValue=dv[i]["employeeaccountid"].ToString();
 
-					Delete();
+					if (!Delete()) throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
