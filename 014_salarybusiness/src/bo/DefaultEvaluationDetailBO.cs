@@ -512,7 +512,7 @@ namespace salary.business.bo
 				for(int a=0;a<dv.Count;a++)
 				{
 					IDValue = dv[a]["evaluationdetailid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
