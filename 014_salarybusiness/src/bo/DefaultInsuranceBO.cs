@@ -419,7 +419,7 @@ public class DefaultInsuranceBO : DefaultInsuranceBI,etier.business.BusinessInte
 			for(i=0;i<dv.Count;i++)
 			{
 				IDValue=dv[i]["insuranceid"].ToString();
-				Delete();
+				if(!Delete()) throw new System.Exception("删除记录失败");
 			}
 			etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 			dv.Table.AcceptChanges();
