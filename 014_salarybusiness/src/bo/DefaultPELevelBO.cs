@@ -372,7 +372,7 @@ namespace salary.business.bo
                 for (int i = 0; i < dv.Count; i++)
                 {
                     IDValue = dv[i]["pelevelid"].ToString();
-                    Delete();
+                    if (!Delete()) throw new Exception("删除记录失败");
                 }
                 //更改为事务Commit
                 DBAccessFactory.GetDBAccess(null).EndTransaction(true);
