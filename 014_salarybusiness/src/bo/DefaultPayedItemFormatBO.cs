@@ -385,7 +385,7 @@ using salary.business.bi;
 				for(int i=0;i < dv.Count;i++)
 				{
 					IDValue=dv[i]["payeditemformatid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
