@@ -1295,7 +1295,7 @@ namespace salary.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue = dv[i]["performanceid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}	
 				#endregion
 
