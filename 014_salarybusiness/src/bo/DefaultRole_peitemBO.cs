@@ -353,7 +353,7 @@ else
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["role_peitemid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				} 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				bSucceed=true;
