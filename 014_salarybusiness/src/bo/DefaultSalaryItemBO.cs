@@ -453,7 +453,7 @@ namespace salary.business.bo
 				for(int i_delete=0;i_delete<dv.Count;i_delete++)
 				{
 					this.IDValue=dv[i_delete]["salaryitemid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}
 				dv.RowStateFilter=DataViewRowState.CurrentRows;
 				DBAccessFactory.GetDBAccess().EndTransaction(true); 
