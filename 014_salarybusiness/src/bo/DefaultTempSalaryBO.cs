@@ -1242,7 +1242,7 @@ namespace salary.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["tempsalaryid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
