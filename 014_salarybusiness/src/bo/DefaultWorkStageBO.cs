@@ -483,7 +483,7 @@ namespace salary.business.bo
 				for(int i=0;i < dv.Count;i++)
 				{
 					IDValue = dv[i]["workstageid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
