@@ -510,7 +510,7 @@ namespace salary.business.bo
 				for (int i = 0; i < dv.Count; i++)
 				{
 					IDValue = dv[i][WorkTaskEnColumn.WORKTASKID].ToString();
-					Delete();
+					if (!Delete()) throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
