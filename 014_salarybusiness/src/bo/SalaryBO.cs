@@ -151,7 +151,7 @@ namespace salary.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["salaryid"].ToString(); 
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 
 
