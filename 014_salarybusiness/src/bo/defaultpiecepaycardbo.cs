@@ -415,7 +415,7 @@ namespace salary.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["piecepaycardid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bResult = true;
