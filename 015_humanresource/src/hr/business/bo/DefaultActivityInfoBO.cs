@@ -437,7 +437,7 @@ namespace hr.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["activityinfoid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
