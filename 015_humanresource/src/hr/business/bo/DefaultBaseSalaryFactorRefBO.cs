@@ -468,7 +468,7 @@ namespace hr.business.bo
 					this.IDValue=dv[iRow]["basesalaryfactorrefid"].ToString();
 					//*******DeleteIDValue End*******
 
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				#endregion
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
