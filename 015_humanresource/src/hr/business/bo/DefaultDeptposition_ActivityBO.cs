@@ -365,7 +365,7 @@ namespace hr.business.bo
 		    for(int i=0; i < dv.Count; i++)
 			{
 				IDValue = dv[i]["deptposition_acitivityid"].ToString();
-				Delete();		
+				if(!Delete()) throw new Exception("删除记录失败");		
 			}
 			
 			DBAccessFactory.GetDBAccess(null).EndTransaction(true);
