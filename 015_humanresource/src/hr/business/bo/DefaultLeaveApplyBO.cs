@@ -478,7 +478,7 @@ namespace hr.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["leaveapplyid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				//结束事务处理
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
