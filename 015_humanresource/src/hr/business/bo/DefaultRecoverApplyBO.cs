@@ -417,7 +417,7 @@ namespace hr.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
                     IDValue = dv[i]["recoverapplyid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new System.Exception("删除记录失败");
 				}
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
