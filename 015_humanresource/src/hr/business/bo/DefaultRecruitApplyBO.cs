@@ -626,7 +626,7 @@ namespace hr.business.bo
 				for(i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["recruitapplyid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bRet=true;
