@@ -700,7 +700,7 @@ namespace hr.business.bo
                 for (i = 0; i < dv.Count; i++)
                 {
                     IDValue = dv[i]["recruitauditid"].ToString();
-                    Delete();
+                    if (!Delete()) throw new Exception("删除记录失败");
                 }
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
                 bRet = true;
