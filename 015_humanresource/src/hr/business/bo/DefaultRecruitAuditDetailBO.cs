@@ -459,7 +459,7 @@ recruitauditid  FROM t_recruitauditdetail WHERE recruitauditdetailid='" + etier.
 				for (i = 0; i < dv.Count; i++)
 				{
 					IDValue = dv[i]["recruitauditdetailid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
                 theDBAccess.EndTransaction(true);
 
