@@ -487,7 +487,7 @@ namespace hr.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["recruitlistid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
