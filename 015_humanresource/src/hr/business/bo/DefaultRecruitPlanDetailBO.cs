@@ -522,7 +522,7 @@ namespace hr.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue = dv[i]["recruitplandetailid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				db.EndTransaction(true); 
 				bReturn = true;
