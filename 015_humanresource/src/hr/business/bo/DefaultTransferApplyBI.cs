@@ -785,7 +785,7 @@ namespace hr.business.bo
                 for (int i = 0; i < dv.Count; i++)
                 {
                     IDValue = dv[i][TRANSFERAPPLYEN.TRANSFERAPPLYID].ToString();
-                    Delete();
+                    if (!Delete()) throw new Exception("删除记录失败");
                 }
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
                 dv.Table.AcceptChanges();
