@@ -491,7 +491,7 @@ namespace hr.business.bo
 				for (int i = 0; i < dv.Count; i++)
 				{
 					this.IDValue = dv[i]["transferapplydetailid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				// 事务提交以后不能访问现有数据，需要调用DataSet的AcceptChanges方法
