@@ -546,7 +546,7 @@ namespace humanresource.business.bo
 					this.IDValue=dv[iRow]["bedid"].ToString();
 					//*******DeleteIDValue End*******
 
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				#endregion
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
