@@ -454,7 +454,7 @@ namespace humanresource.business.bo {
 				for (int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["borrowid"].ToString();
-					Delete();
+					if (!Delete()) throw new Exception("删除记录失败");
 				}
 
 				//提交事务
