@@ -415,7 +415,7 @@ namespace humanresource.business.bo
 				for (int k = 0; k < dv.Count; k++)
 				{
 					IDValue = dv[k]["courseid"].ToString();
-					Delete();
+					if (!Delete()) throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
