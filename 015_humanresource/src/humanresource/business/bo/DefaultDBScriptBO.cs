@@ -437,7 +437,7 @@ namespace humanresource.business.bo
 				for (int k = 0; k < dv.Count; k++)
 				{
 					IDValue = dv[k]["dbscriptid"].ToString();
-					Delete();
+					if (!Delete()) throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
