@@ -458,9 +458,9 @@ namespace humanresource.business.bo
                 for(int i=0;i<dv.Count;i++)
                 {
                     IDValue=dv[i]["depart_id"].ToString();
-                    // Delete logs its own errors and does not throw, so a failed delete does not
-                    // roll back the transaction.
-                    Delete();
+                    // Delete logs its own errors and does not throw, so its false result is turned
+                    // into an exception that rolls back the transaction.
+                    if(!Delete()) throw new Exception("删除记录失败");
                 }
 
                 ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
