@@ -463,7 +463,7 @@ namespace humanresource.business.bo
 				for(int i=0; i<dv.Count; i++)
 				{					
 					this.IDValue = dv[i]["deptchangeid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				//正常提交
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
