@@ -659,7 +659,7 @@ namespace humanresource.business.bo
                 for (int i = 0; i < dv.Count; i++)
                 {
                     IDValue = dv[i]["emp_id"].ToString();
-                    Delete();
+                    if (!Delete()) throw new Exception("删除记录失败");
                 }
 
                 //提交事务
