@@ -533,7 +533,7 @@ namespace humanresource.business.bo
 				for(i=0;i < dv.Count;i++)
 				{
 					this.IDValue = dv[i]["educationid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 
 				//-删除记录循环结束-------------------
