@@ -282,7 +282,7 @@ namespace humanresource.business.bo{
 				dv.RowStateFilter = DataViewRowState.Deleted;
 				for(int i=0;i<dv.Count;i++){
 					IDValue = dv[i]["employeefeesid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}	
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bResult = true;
