@@ -710,7 +710,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["recruitid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
