@@ -564,7 +564,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["CardNO"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
