@@ -616,7 +616,7 @@ namespace humanresource.business.bo
 				{
 					this.IDValue = dv[j]["familymemberid"].ToString();
 				
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 
 				} //delete end
 				
