@@ -396,7 +396,7 @@ namespace humanresource.business.bo {
 				{
 					//If the data row has been deleted then invoke the delete method
 					this.IDValue = dv[iRowIndex]["DeptID"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				
 				BusinessParams.BeldeViaDBAccess.EndTransaction(true);
