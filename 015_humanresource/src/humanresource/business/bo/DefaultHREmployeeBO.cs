@@ -701,7 +701,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["EmplID"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				
 				BusinessParams.BeldeViaDBAccess.EndTransaction(true);
