@@ -472,7 +472,7 @@ namespace humanresource.business.bo
 				for(int rc=0;rc<dv.Count;rc++)
 				{
 					IDValue=dv[rc]["marryid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);//提交事物
 				returnValue=true;
