@@ -484,7 +484,7 @@ parttimejobid='" + StringConvert.ToSqlString(PARTTIMEJOBID) + "'";
 				for (int i = 0; i < dv.Count; i++)
 				{
 					this.IDValue=dv[i]["parttimejobid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 
