@@ -327,7 +327,7 @@ namespace humanresource.business.bo {
 				dv.RowStateFilter = DataViewRowState.Deleted;
 				for (int j=0;j<dv.Count;j++){
 					IDValue = dv[j]["positionlevelid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
                 DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 
