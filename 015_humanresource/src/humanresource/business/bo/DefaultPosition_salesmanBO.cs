@@ -380,7 +380,7 @@ position_salesmanid='" + StringConvert.ToSqlString(POSITION_SALESMANID) + "'";
 				for (int i = 0; i < dv.Count; i++)
 				{
 					this.IDValue=dv[i]["position_salesmanid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 
