@@ -403,7 +403,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["privilegeid"].ToString();
-					this.Delete();									
+					if(!this.Delete()) throw new Exception("删除记录失败");									
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
