@@ -437,7 +437,7 @@ namespace humanresource.business.bo
 					for(int j =0;j<dv.Count;j++)
 					{
 						IDValue = dv[j]["recommendid"].ToString();
-						this.Delete();
+						if (!this.Delete()) throw new Exception("删除记录失败");
 					}
 				}
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
