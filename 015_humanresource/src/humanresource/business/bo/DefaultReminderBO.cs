@@ -577,7 +577,7 @@ namespace humanresource.business.bo
                 for(int idx=0;idx<dv.Count;idx++)
                 {
                     IDValue = dv[idx][IDColumn].ToString();
-                    Delete();
+                    if(!Delete()) throw new Exception("删除记录失败");
                 }
 
                 DBAccessFactory.GetDBAccess(null).EndTransaction(true);
