@@ -384,7 +384,7 @@ namespace humanresource.business.bo
 				{
 					this.IDValue = dv[i]["resumedetailid"].ToString();
 
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
