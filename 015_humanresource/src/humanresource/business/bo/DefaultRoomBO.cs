@@ -506,7 +506,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{					
 					IDValue=dv[i]["roomid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
