@@ -649,7 +649,7 @@ namespace humanresource.business.bo
 				for(int i = 0; i < dv.Count; i++)
 				{
 					this.IDValue = dv[i]["roomfeesid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bRval = true;
