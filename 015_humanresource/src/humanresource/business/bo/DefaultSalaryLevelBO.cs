@@ -384,7 +384,7 @@ namespace humanresource.business.bo
                 for(r=0;r<dv.Count;r++)
                 {
                     IDValue = dv[r]["salarylevelid"].ToString();
-                    this.Delete();
+                    if(!this.Delete()) throw new Exception("删除记录失败");
                 }
 
                 DBAccessFactory.GetDBAccess(null).EndTransaction(true);
