@@ -512,7 +512,7 @@ namespace humanresource.business.bo
 				for (; iRow < dv.Count; iRow++)
 				{
 					IDValue=dv[iRow]["smslogid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				//结束事务提交更新
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
