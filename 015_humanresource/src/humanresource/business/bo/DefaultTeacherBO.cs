@@ -606,7 +606,7 @@ namespace humanresource.business.bo
 				for (i=0;i<dv.Count;i++)
 				{	
 					IDValue = dv[i]["teacherid"].ToString();
-					Delete();	
+					if (!Delete()) throw new Exception("删除记录失败");	
 				}
 				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
 				dv.Table.AcceptChanges();			
