@@ -401,7 +401,7 @@ namespace humanresource.business.bo
 				for (i=0;i<dv.Count;i++)
 				{	
 					IDValue = dv[i]["teacher_courseid"].ToString();
-					Delete();	
+					if (!Delete()) throw new Exception("删除记录失败");	
 				}
 				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
 				dv.Table.AcceptChanges();			
