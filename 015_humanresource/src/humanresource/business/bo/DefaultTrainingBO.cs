@@ -778,7 +778,7 @@ namespace humanresource.business.bo
 				for(i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["trainingid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
