@@ -362,7 +362,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["trainingplan_employeeid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 
 				bao.EndTransaction(true);
