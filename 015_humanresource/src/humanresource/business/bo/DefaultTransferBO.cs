@@ -526,7 +526,7 @@ namespace humanresource.business.bo {
 				dv.RowStateFilter = DataViewRowState.Deleted;
 				for (int i=0;i<dv.Count;i++){
 					IDValue = dv[i]["transferid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
