@@ -441,7 +441,7 @@ namespace humanresource.business.bo
                 for(int i=0; i < dv.Count; i++)
                 {
                     IDValue=dv[i]["transferdetailid"].ToString();
-                    Delete();
+                    if(!Delete()) throw new Exception("删除记录失败");
                 }
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
                 dv.Table.AcceptChanges();
