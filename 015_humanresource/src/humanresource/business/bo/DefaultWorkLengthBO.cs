@@ -313,7 +313,7 @@ namespace humanresource.business.bo
                 for(int i=0; i<dv.Count; i++)
                 {
                     IDValue = dv[i]["worklengthid"].ToString();
-                    Delete();
+                    if(!Delete()) throw new Exception("删除记录失败");
                 }
 
                 DBAccessFactory.GetDBAccess().EndTransaction(true);//提交事务
