@@ -332,7 +332,7 @@ namespace humanresource.business.bo
 						for(int i=0;i<dv.Count;i++)
 						{
 						  this.IDValue = dv[i]["DEPTID"].ToString();
-						  this.Delete();  
+						  if(!this.Delete()) throw new Exception("删除记录失败");  
 						}
 
 				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
