@@ -494,7 +494,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue = dv[i]["BADGENUMBER"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
