@@ -425,7 +425,7 @@ namespace humanresource.business.bo
                 for(int i=0;i<dv.Count;i++)
                 {
                     this.IDValue = dv[i]["DEPTNO"].ToString();
-                    this.Delete();
+                    if(!this.Delete()) throw new Exception("删除记录失败");
                 }
 
                 BusinessParams.BeldeViaDBAccess.EndTransaction(true);
