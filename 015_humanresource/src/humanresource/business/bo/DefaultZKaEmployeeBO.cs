@@ -1003,7 +1003,7 @@ namespace humanresource.business.bo{
                 dv.RowStateFilter = DataViewRowState.Deleted;
                 for (int i=0; i<dv.Count ; i++){
                     IDValue = dv[i]["EMPNO"].ToString();
-                    Delete();                
+                    if (!Delete()) throw new Exception("删除记录失败");                
                 }
                 
                 //结束事务
