@@ -551,7 +551,7 @@ namespace salary.business.bo{
 				for (int k=0;k<dv.Count;k++)
 				{
 					this.IDValue = dv[k][EvaluationItemEnColumn.EVALUATIONITEMID].ToString() ;
-					this.Delete() ;
+					if (!this.Delete()) throw new Exception("删除记录失败") ;
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges() ;
