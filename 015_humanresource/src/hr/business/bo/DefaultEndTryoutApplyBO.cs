@@ -692,7 +692,7 @@ namespace hr.business.bo
 				{
 					IDValue = dv[i]["endtryoutapplyid"].ToString() ;
 
-					Delete() ;
+					if(!Delete()) throw new Exception("删除记录失败") ;
 				}
 
 				etier.db.DBAccessFactory.GetDBAccess(null).EndTransaction(true);
