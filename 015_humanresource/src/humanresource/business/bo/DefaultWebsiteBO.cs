@@ -578,7 +578,7 @@ namespace humanresource.business.bo
 					for(int i = 0; i < dv.Count; i++)
 					{
 						this.IDValue = dv[i]["websiteid"].ToString();
-						Delete() ;
+						if(!Delete()) throw new Exception("删除记录失败") ;
 					}
 
 					DBAccessFactory.GetDBAccess().EndTransaction(true);
