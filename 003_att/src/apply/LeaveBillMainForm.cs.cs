@@ -654,6 +654,10 @@ namespace att.apply
         }
         private void dgMain_DoubleClick(System.Object sender, System.EventArgs e)
         {
+            if (!this.CanAccessFunction("编辑请假"))
+            {
+                return;
+            }
             this.EditBill(false);
         }
         private void OnFireBusinessError(object sender, etier.business.BusinessErrorEventArgs e)
