@@ -639,7 +639,7 @@ namespace att.config
 
 		private void tvShift_DoubleClick(object sender, System.EventArgs e)
 		{
-			if(tvShift.SelectedNode!=null && tvShift.SelectedNode.Tag!=null)
+			if(tvShift.SelectedNode!=null && tvShift.SelectedNode.Tag!=null && CanAccessFunction("编辑班次"))
 				EditDetail(false);
 		}
 		#endregion
