@@ -652,6 +652,8 @@ namespace att.data
 
         private void dgSubItem_DoubleClick(object sender, EventArgs e)
         {
+            if (!CanAccessFunction("编辑项目"))
+                return;
             EditCurrentItem(false);
         }
 
