@@ -82,6 +82,10 @@ namespace att.data
 
         private void dgSubItem_DoubleClick(object sender, EventArgs e)
         {
+            if (!this.CanAccessFunction("编辑项目"))
+            {
+                return;
+            }
             this.EditCurrentItem(false);
         }
 
