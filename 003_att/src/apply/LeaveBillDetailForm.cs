@@ -692,7 +692,7 @@ namespace att.apply
 			if(clbEmployee.Enabled==false)
 			{
 				//判断当前保存的请假记录的时间是否已经和已有的请假记录冲突
-				if(startdate!=enddate && _attleavebillbi.GetCountByCondition("('"+startdate+"' between starttime and endtime or '"+enddate+"' between starttime and endtime) and employeeid='"+SqlText(_attleavebillbi.EMPLOYEEID)+"' and attleavebillid<>"+_attleavebillbi.IDValue)>0)
+				if(startdate!=enddate && _attleavebillbi.GetCountByCondition("('"+startdate+"' between starttime and endtime or '"+enddate+"' between starttime and endtime or starttime between '"+startdate+"' and '"+enddate+"') and employeeid='"+SqlText(_attleavebillbi.EMPLOYEEID)+"' and attleavebillid<>"+_attleavebillbi.IDValue)>0)
 				{
 					MessageBox.Show("员工在"+startdate+"至"+enddate+"有请假记录！","保存失败");
 					return false;
