@@ -275,7 +275,7 @@ namespace att.apply
 			DefaultAttOvertimeBillBI bill = (DefaultAttOvertimeBillBI)_attovertimebillbi;
 			if (!clbEmployee.Enabled)
 			{
-				if (_attovertimebillbi.GetCountByCondition("('" + starttime + "' between starttime and endtime or '" + endtime + "' between starttime and endtime) and employeeid='" + SqlText(bill.EMPLOYEEID) + "' and attovertimebillid<>" + IDValue) > 0)
+				if (_attovertimebillbi.GetCountByCondition("('" + starttime + "' between starttime and endtime or '" + endtime + "' between starttime and endtime or starttime between '" + starttime + "' and '" + endtime + "') and employeeid='" + SqlText(bill.EMPLOYEEID) + "' and attovertimebillid<>" + IDValue) > 0)
 				{
 					MessageBox.Show("员工在" + starttime + "至" + endtime + "有加班记录！", "保存失败");
 					return false;
@@ -293,7 +293,7 @@ namespace att.apply
 			for (int i = 1; i < clbEmployee.CheckedItems.Count; i++)
 				condition += "','" + SqlText(((DataRowView)clbEmployee.CheckedItems[i])["employeeid"]);
 			condition += "')";
-			if (_attovertimebillbi.GetCountByCondition("('" + starttime + "' between starttime and endtime or '" + endtime + "' between starttime and endtime) and " + condition) > 0)
+			if (_attovertimebillbi.GetCountByCondition("('" + starttime + "' between starttime and endtime or '" + endtime + "' between starttime and endtime or starttime between '" + starttime + "' and '" + endtime + "') and " + condition) > 0)
 			{
 				MessageBox.Show("选中的员工中在" + starttime + "至" + endtime + "有加班记录！", "保存失败");
 				return false;
