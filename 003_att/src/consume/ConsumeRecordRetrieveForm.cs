@@ -458,7 +458,7 @@ namespace att.consume
 					for(int i=0;i<clbMachines.CheckedItems.Count;i++)
 					{
 						DataRowView dr=(DataRowView) clbMachines.CheckedItems[i];
-						_machinecontrol=BOFactory.GetConsumeControl(dr["attmachineid"].ToString());
+						_machinecontrol=BOFactory.GetConsumeControl(dr["consumemachineid"].ToString());
 						_machinecontrol.DeleteConsumeRecords();
 					}
 					MessageBox.Show("所有签卡记录已经清空！","提示");
