@@ -547,10 +547,10 @@ namespace att.consume
                     } else {
                         if(MessageBox.Show("系统将自动复职文件为文本文件，是否继续？", "提示",MessageBoxButtons.YesNo)
                             ==DialogResult.Yes) {
-                            // The copy keeps the name up to the first dot and uses a .txt
-                            // extension. For example, C:\data\punch.dat is copied to
+                            // The copy replaces the file's own extension, if any, with .txt in
+                            // the same folder. For example, C:\data\punch.dat is copied to
                             // C:\data\punch.txt, and an existing file of that name is overwritten.
-                            string textfilepath = path.Substring(0,path.IndexOf('.'))+".txt";
+                            string textfilepath = System.IO.Path.ChangeExtension(path,".txt");
                             System.IO.File.Copy(path,textfilepath,true);
                             path = textfilepath;
                             this.txtReportPath.Text = textfilepath;
