@@ -1225,7 +1225,7 @@ namespace att.data
                 return;
             }
             att.apply.ChangeBillDetailForm detailform = new att.apply.ChangeBillDetailForm();
-            if (dgMain.GetRow().RowType == RowType.Record)
+            if (dgMain.Row >= 0 && dgMain.GetRow().RowType == RowType.Record)
             {
                 detailform.CurrentDate = dgMain.GetValue("reportdate").ToString();
                 string empid = dgMain.SelectedItems[0].GetRow().Cells["employeeid"].Value.ToString();
@@ -1252,7 +1252,7 @@ namespace att.data
                 return;
             }
             att.apply.LeaveBillDetailForm detailform = new att.apply.LeaveBillDetailForm();
-            if (dgMain.GetRow().RowType == RowType.Record)
+            if (dgMain.Row >= 0 && dgMain.GetRow().RowType == RowType.Record)
             {
                 detailform.EmployeeID = dgMain.GetValue("employeeid").ToString();
                 detailform.CurrentDate = dgMain.GetValue("reportdate").ToString();
