@@ -465,17 +465,28 @@ namespace att.data
                         // existing parameters stay and the item import still runs.
                         _attparambi.InsertRows(dvparam);
                     }
+                    // The parameters are replaced first: the structure query above has already stored
+                    // the missing system parameters blank. The items stay when the file holds none.
+                    if (dvitem.Count == 0)
+                    {
+                        MessageBox.Show("导入文件中没有可导入的项目！", "提示");
+                        return;
+                    }
 					//先清除默认数据
+					etier.db.DBAccessFactory.GetDBAccess().BeginTransaction();
 					if (_dailyreportitembi.DeleteByCondition(null))
 					{
 						//插入数据行
 						if (_dailyreportitembi.InsertRows(dvitem))
 						{
+							etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 							MessageBox.Show("导入成功！", "提示");
 							//刷新datagrid
 							InitDataGrid();
+							return;
 						}
 					}
+					etier.db.DBAccessFactory.GetDBAccess().EndTransaction(false);
 				}
 			}
 		}
