@@ -39,7 +39,7 @@ namespace Tests.att
 		public void Dispose()
 		{
 			foreach (string sql in new string[] {
-				"delete from t_attdailyreport where employeeid='{0}'", "delete from t_attrecord where employeeid='{0}'",
+				"delete from t_attdailyreport where employeeid='{0}'", "delete from t_attleavebill where employeeid='{0}'", "delete from t_attrecord where employeeid='{0}'",
 				"delete from t_tempshift where employeeid='{0}'", "delete from t_employeeshift where employeeid='{0}'",
 				"delete from t_shiftdetail where shiftid='{0}'", "delete from t_shift where shiftid='{0}'",
 				"delete from t_attclass where attclassid='{0}'", "delete from t_attuserinfo where employeeid='{0}'",
@@ -167,6 +167,24 @@ namespace Tests.att
 				terminal.DeleteUserInfo("1801", "70001801");
 				terminal.Disconnect();
 			}
+		}
+
+		[Fact]
+		public void NewLeaveAroundAnExistingLeaveOfTheEmployeeIsRefused()
+		{
+			_db.ExecNonQuery("insert into t_attleavebill(attleavebillid,employeeid,leavetype,starttime,endtime,status) values('" + _id + "','" + _id + "','事假','2024-03-12 08:00','2024-03-12 17:00','已审核')");
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			global::att.apply.LeaveBillDetailForm form = new global::att.apply.LeaveBillDetailForm();
+			form.EmployeeID = _id;
+			form.Show();
+			((System.Windows.Forms.DateTimePicker)form.Controls.Find("dtpstartdate", true)[0]).Value = new DateTime(2024, 3, 11);
+			((System.Windows.Forms.DateTimePicker)form.Controls.Find("dtpenddate", true)[0]).Value = new DateTime(2024, 3, 13);
+
+			System.Collections.Generic.List<string> texts = Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click"));
+			form.Close();
+
+			Assert.Contains("有请假记录！", string.Join(" ", texts));
+			Assert.Equal(1L, Convert.ToInt64(_db.QueryOneRecord("select count(*) from t_attleavebill where employeeid='" + _id + "'")[0]));
 		}
 	}
 }
