@@ -517,6 +517,32 @@ namespace Tests.consume
 		}
 
 		[Fact]
+		public void C5_ARecordWithoutABalanceIsCollectedWithTheCardsNewAmount()
+		{
+			string a = Employee("郑餐", 30);
+			// a terminal's download as RetrieveDataToXml reads it: an amount, no balance
+			DSConsumeRecord ds = new DSConsumeRecord();
+			ds.t_consumerecord.Columns.Remove("enrollno");
+			DataRow r = ds.t_consumerecord.NewRow();
+			r["cardno"] = Card(0); r["consumedate"] = "2026-01-07"; r["consumetime"] = "12:00"; r["consumeamount"] = 5m;
+			ds.t_consumerecord.Rows.Add(r);
+			string path = Path.Combine(Path.GetTempPath(), _id + "-.xml");
+			ds.WriteXml(path);
+			global::att.consume.ConsumeRecordRetrieveForm form = new global::att.consume.ConsumeRecordRetrieveForm();
+			form.Show();
+			CheckedListBox machines = Field<CheckedListBox>(form, "clbMachines");
+			for (int i = 0; i < machines.Items.Count; i++)
+				machines.SetItemChecked(i, ((DataRowView)machines.Items[i])["consumemachineid"].ToString() == _beldevia);
+
+			string texts = Answered(form, "RetrieveDataToXml", path);
+			form.Close();
+			File.Delete(path);
+
+			Assert.Contains("有1条有效记录", texts);
+			Assert.Equal(25m, ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("employeeid='" + a + "'")[0]["balance"]);
+		}
+
+		[Fact]
 		public void C7_NightShiftEmployeesAreUploadedToTheTerminal()
 		{
 			string night = Employee("夜班", 10), day = Employee("白班", 10);
