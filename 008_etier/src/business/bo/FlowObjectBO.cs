@@ -171,7 +171,7 @@ namespace etier.business.bo
 			bool strRet = false;
 			try
 			{
-				string strSQL = "SELECT flowobjectid,flowid,flowobjectkey,status,description FROM u_flowobject WHERE flowid="+flowid+" and flowobjectkey='" + SqlText.Escape(flowobjectkey) + "'";
+				string strSQL = "SELECT flowobjectid,flowid,flowobjectkey,status,description FROM u_flowobject WHERE flowid='"+SqlText.Escape(flowid)+"' and flowobjectkey='" + SqlText.Escape(flowobjectkey) + "'";
 				object[] values = DBAccessFactory.GetDBAccess().QueryOneRecord(strSQL);
 				if (values!=null)
 				{
