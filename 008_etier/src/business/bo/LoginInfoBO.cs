@@ -22,7 +22,7 @@ namespace etier.business.bo
 				{
 					
 					object[] obj = DBAccessFactory.GetDBAccess().QueryOneRecord("select datepart(yy,getdate()),datepart(m,getdate()),datepart(d,getdate()),datepart(hh,getdate()),datepart(mi,getdate())");
-					int updatetime = 1981;
+					long updatetime = 1981;
 					for(int i = 0;i<obj.Length;i++)
 					{
 						updatetime = updatetime*100+int.Parse(obj[i].ToString());
@@ -44,7 +44,7 @@ namespace etier.business.bo
 
 
 				object[] obj = DBAccessFactory.GetDBAccess().QueryOneRecord("select datepart(yy,getdate()),datepart(m,getdate()),datepart(d,getdate()),datepart(hh,getdate()),datepart(mi,getdate())");
-				int updatetime = 1981;
+				long updatetime = 1981;
 				for(int i = 0;i<obj.Length;i++)
 				{
 					updatetime = updatetime*100+int.Parse(obj[i].ToString());
@@ -80,7 +80,7 @@ namespace etier.business.bo
 		{
 			//返回当前的用户数
 			object[] obj = DBAccessFactory.GetDBAccess().QueryOneRecord("select datepart(yy,getdate()),datepart(m,getdate()),datepart(d,getdate()),datepart(hh,getdate()),datepart(mi,getdate())");
-			int updatetime = 1981;
+			long updatetime = 1981;
 			for(int i = 0;i<obj.Length;i++)
 			{
 				updatetime = updatetime*100+int.Parse(obj[i].ToString());
