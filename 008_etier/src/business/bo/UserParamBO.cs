@@ -39,7 +39,7 @@ namespace etier.business.bo
         //根据用户id和参数名称修改当前参数值
         public bool UpdateValue(string userid, string strParamName, string strValue)
         {
-            if (RetrieveBy(userid, strParamName))
+            if (userid != null && userid.Length > 0 && strParamName != null && strParamName.Length > 0 && RetrieveBy(userid, strParamName))
             {
                 PARAMVALUE = strValue;
                 return Update();
