@@ -337,9 +337,13 @@ namespace etier.business.bo
 				for (int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["softid"].ToString();
-					Delete();
+					if (!Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				dv.Table.AcceptChanges();
 				bReturn = true; 
 			}
 			catch(Exception ex) 
