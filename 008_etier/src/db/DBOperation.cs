@@ -257,12 +257,6 @@ namespace etier.db
 					cmdkillspid.Parameters.Add("@dbname",dbname);
 					cmdkillspid.ExecuteNonQuery();
 
-					cmdkillspid.Connection=cn;
-					// The name is concatenated, not parameterized, because DROP DATABASE takes no
-					// variable; QuoteName brackets it and doubles ']'.
-					cmdkillspid.CommandText=" DROP DATABASE  "+QuoteName(dbname);
-					cmdkillspid.CommandType=CommandType.Text;
-					cmdkillspid.ExecuteNonQuery();
 				}
 				if(cn.State!=ConnectionState.Open)
 				{
@@ -296,6 +290,15 @@ namespace etier.db
 				if(cn.State!=ConnectionState.Open)
 				{
 					cn.Open();
+				}
+				if(!isnew)
+				{
+					cmdkillspid.Connection=cn;
+					// The name is concatenated, not parameterized, because DROP DATABASE takes no
+					// variable; QuoteName brackets it and doubles ']'.
+					cmdkillspid.CommandText=" DROP DATABASE  "+QuoteName(dbname);
+					cmdkillspid.CommandType=CommandType.Text;
+					cmdkillspid.ExecuteNonQuery();
 				}
                 string temp = dbname;
 
