@@ -135,7 +135,8 @@ namespace etier.db
 				// The delete runs on the client machine, so it only clears an existing backup when
 				// the server is local; BACKUP TO DISK otherwise appends a new backup set to the
 				// existing file.
-				System.IO.File.Delete(filepath);
+				if(System.IO.File.Exists(filepath))
+					System.IO.File.Delete(filepath);
 				comm.ExecuteNonQuery();
 				bresult = true;
 
@@ -161,7 +162,7 @@ namespace etier.db
 		/// database. RestoreDB creates it on first use, because DROP DATABASE fails while other
 		/// connections are open.
 		/// </summary>
-		private static string SqlString= "create  proc  killspid  (@dbname  varchar(20)) "+Environment.NewLine+"as "+Environment.NewLine+"begin  "+Environment.NewLine+		"declare  @sql  nvarchar(500),@temp varchar(1000)"+Environment.NewLine+"declare  @spid  int  "+Environment.NewLine+		"set  @sql='declare  getspid  cursor  for    select  spid  from  sysprocesses  where  dbid=db_id('''+@dbname+''')' "+Environment.NewLine+		"exec  (@sql)  "+Environment.NewLine+"open  getspid  "+Environment.NewLine+"fetch  next  from  getspid  into  @spid  "+Environment.NewLine+"while  @@fetch_status =0"+Environment.NewLine+"begin  "+Environment.NewLine+"set @temp='kill  '+rtrim(@spid)"+Environment.NewLine+" exec(@temp)"+Environment.NewLine+"fetch  next  from  getspid  into  @spid  "+Environment.NewLine+"end  "+Environment.NewLine+"close  getspid  "+Environment.NewLine+"deallocate  getspid"+Environment.NewLine+"end  ";
+		private static string SqlString= "create  proc  killspid  (@dbname  sysname) "+Environment.NewLine+"as "+Environment.NewLine+"begin  "+Environment.NewLine+		"declare  @sql  nvarchar(500),@temp varchar(1000)"+Environment.NewLine+"declare  @spid  int  "+Environment.NewLine+		"set  @sql='declare  getspid  cursor  for    select  spid  from  sysprocesses  where  dbid=db_id('''+replace(@dbname,'''','''''')+''')' "+Environment.NewLine+		"exec  (@sql)  "+Environment.NewLine+"open  getspid  "+Environment.NewLine+"fetch  next  from  getspid  into  @spid  "+Environment.NewLine+"while  @@fetch_status =0"+Environment.NewLine+"begin  "+Environment.NewLine+"set @temp='kill  '+rtrim(@spid)"+Environment.NewLine+" exec(@temp)"+Environment.NewLine+"fetch  next  from  getspid  into  @spid  "+Environment.NewLine+"end  "+Environment.NewLine+"close  getspid  "+Environment.NewLine+"deallocate  getspid"+Environment.NewLine+"end  ";
 		private static bool isrestored = false;
 		public static bool IsRestored
 		{
@@ -189,7 +190,7 @@ namespace etier.db
 			}
 			try
 			{
-				if(!isnew)
+				if(!isnew && dbfilepath!=null)
 				{
 					comm_new.Connection = cn;
 					// "use master" makes both the existence check and a later CREATE PROC target
@@ -276,8 +277,8 @@ namespace etier.db
 				}
 				else
 				{
-					// Reached only after any drop has already run, so with isnew false the old
-					// database is gone even though nothing is restored.
+					// The drop above is skipped when no folder is given, so the old database is
+					// kept when nothing is restored.
 					ERROR_MESSAGE = "请选择还原的路径！";
 					return false;
 				}
