@@ -218,8 +218,9 @@ namespace etier.report
 		public void ValidateExcelFile(string filepath){
             // Every failure is swallowed, so the caller cannot tell whether the file was opened or
             // saved.
+            Excel.Application excelApp = null;
             try{
-                Excel.Application excelApp = new ApplicationClass();
+                excelApp = new ApplicationClass();
                 excelApp.Visible = false;
                 // The third argument, ReadOnly, is false so that Save can write back to the same
                 // path.
@@ -227,15 +228,22 @@ namespace etier.report
                     "",false,Excel.XlPlatform.xlWindows, "",true,false,0,true,false,false);
                 excelWorkBook.Save();
                 excelWorkBook.Close(null, null, null);
-                excelApp.Quit();
-
-                // Releasing the COM object lets the Excel process exit once Quit has run.
-                Marshal.ReleaseComObject(excelApp);
                 excelWorkBook = null;
-                excelApp = null;
-                GC.Collect(0);
             }
             catch{
+            }
+            finally{
+                if(excelApp != null){
+                    try{
+                        excelApp.Quit();
+                        // Releasing the COM object lets the Excel process exit once Quit has run.
+                        Marshal.ReleaseComObject(excelApp);
+                    }
+                    catch{
+                    }
+                    excelApp = null;
+                    GC.Collect(0);
+                }
             }
         }
     }
