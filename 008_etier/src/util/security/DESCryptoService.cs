@@ -79,7 +79,10 @@ namespace etier.util.security
 
 			StreamWriter sw = new StreamWriter(sOutputFilename);
 
-			sw.Write(new StreamReader(cryptostreamDecr).ReadToEnd());
+			byte[] buffer = new byte[4096];
+			int read;
+			while ((read = cryptostreamDecr.Read(buffer, 0, buffer.Length)) > 0)
+				sw.BaseStream.Write(buffer, 0, read);
 
 			sw.Flush();
 			sw.Close();
