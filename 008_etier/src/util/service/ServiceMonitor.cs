@@ -114,13 +114,13 @@ namespace etier.util.service
 
             //get a handle to a service list
             IntPtr handle = OpenSCManager(null, null, (int)ServiceControlManager.CreateService);
-            if (handle.ToInt32() != 0)
+            if (handle != IntPtr.Zero)
             {
                 //create the service
                 IntPtr sHandle = CreateService(handle, serviceName, serviceDisplay, (int)ServiceAccess.AllAccess,
                     (int)ServiceType.Win32OwnProcess, ServiceAutoStart, ErrorNormal, servicePath,
                     null, 0, null, null, null);
-                if (sHandle.ToInt32() == 0)
+                if (sHandle == IntPtr.Zero)
                 {
                     //cannot create service
                     CloseServiceHandle(handle);
@@ -157,11 +157,11 @@ namespace etier.util.service
         {
             //open the database
             IntPtr handle = OpenSCManager(null, ServicesActiveDatabase, (int)ServiceControlManager.AllAccess);
-            if (handle.ToInt32() != 0)
+            if (handle != IntPtr.Zero)
             {
                 //get the service handle
                 IntPtr hService = OpenService(handle, serviceName, (int)ServiceAccess.AllAccess);
-                if (hService.ToInt32() != 0)
+                if (hService != IntPtr.Zero)
                 {
                     //stop it
                     if (!StopService(serviceName))
@@ -207,11 +207,11 @@ namespace etier.util.service
         {
             //open the database
             IntPtr handle = OpenSCManager(null, ServicesActiveDatabase, (int)ServiceControlManager.AllAccess);
-            if (handle.ToInt32() != 0)
+            if (handle != IntPtr.Zero)
             {
                 //get a service handle
                 IntPtr hService = OpenService(handle, serviceName, (int)ServiceAccess.AllAccess);
-                if (hService.ToInt32() != 0)
+                if (hService != IntPtr.Zero)
                 {
                     //start the service
                     if (StartService(hService, 0, null) == 0)
@@ -250,12 +250,12 @@ namespace etier.util.service
         {
             //get a handle to the database
             IntPtr handle = OpenSCManager(null, ServicesActiveDatabase, (int)ServiceControlManager.AllAccess);
-            if (handle.ToInt32() != 0)
+            if (handle != IntPtr.Zero)
             {
                 //get a service handle
                 IntPtr hService = OpenService(handle, serviceName, (int)ServiceAccess.Stop | (int)ServiceAccess.QueryStatus);
 
-                if (hService.ToInt32() != 0)
+                if (hService != IntPtr.Zero)
                 {
                     //stop service
                     ServiceStatus status = new ServiceStatus();
@@ -319,11 +319,11 @@ namespace etier.util.service
         {
             //get a handle to the database
             IntPtr handle = OpenSCManager(null, ServicesActiveDatabase, (int)ServiceControlManager.AllAccess);
-            if (handle.ToInt32() != 0)
+            if (handle != IntPtr.Zero)
             {
                 //get a service handle
                 IntPtr hService = OpenService(handle, serviceName, (int)ServiceAccess.AllAccess);
-                if (hService.ToInt32() != 0)
+                if (hService != IntPtr.Zero)
                 {
                     ServiceStatus status = new ServiceStatus();
                     QueryServiceStatus(hService, ref status);
