@@ -258,7 +258,7 @@ namespace etier.util.tools
                 int tt1,tt2;
                 tt1 = int.Parse(strYear[i].Substring(I1 -1,1));
                 tt2 = int.Parse(strYear[i].Substring(12,1));
-                if(I2==30+tt1 || (blnLunarLeapFlag==true && I2==30+tt2 ))
+                if((blnLunarLeapFlag==false && I2==30+tt1) || (blnLunarLeapFlag==true && I2==30+tt2 ))
                 {
                     if(blnLunarLeapFlag == false && I1 == Convert.ToInt32(strYear[i].Substring(13,1), 16))
                     {
