@@ -46,7 +46,7 @@ namespace etier.util.tools
 				// example, "-5" becomes "(0-5)".
 				if(a < 0)
 				{
-					strValue = "(0-"+strValue+")";
+					strValue = "(0-"+(-a).ToString()+")";
 				}
 			}
 			catch(Exception e)
