@@ -218,11 +218,11 @@ namespace etier.windows.ui
 			//格式：{FieldName}>='{valueFrom}' AND {FieldName}<='{valueTo}'
             #endregion
 
-			string[] sCriterias = QueryString.Split(new char[]{'\''}, 4);
+			string[] sCriterias = QueryString.Split(new char[]{'\''}, 5);
 			if (sCriterias.Length >= 4)
 			{
-				dtFrom.Text = sCriterias[1];
-				dtTo.Text = sCriterias[3];
+				dtFrom.Value = DateTime.Parse(sCriterias[1]);
+				dtTo.Value = DateTime.Parse(sCriterias[3]);
 			}
 		}
 		#endregion
