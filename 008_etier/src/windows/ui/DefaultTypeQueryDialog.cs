@@ -96,6 +96,12 @@ namespace etier.windows.ui
                 cmbType.Focus();
                 return;
             }
+            if (bQueryValue && cmbType.SelectedValue == null)
+            {
+                MessageBox.Show("请从列表中选择数据！", "警告");
+                cmbType.Focus();
+                return;
+            }
 
             this.QueryTreeNodes = new eTierQueryTreeNode[1];
             this.QueryTreeNodes[0] = new eTierQueryTreeNode();
