@@ -155,6 +155,7 @@ namespace etier.windows.ui
 			set
 			{
 				kindid = value;
+				kindBI.KINDID = value;
 				if(kindBI.Retrieve())
 					InitControls();
 			}
