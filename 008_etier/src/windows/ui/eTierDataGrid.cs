@@ -840,8 +840,8 @@ namespace etier.windows.ui
 					}
 				} 
 			}
-			// All other keys return false without reaching the base class.
-			return false;
+			// All other keys go to the base class.
+			return base.ProcessCmdKey(ref msg,keyData);
 		}
 	}
 }
