@@ -251,6 +251,7 @@ namespace etier.windows.ui
 					}
 				}catch(Exception ex){
 					MessageBox.Show(ex.Message);
+					return;
 				}
 			}
 			InitializeLeafMenu();
