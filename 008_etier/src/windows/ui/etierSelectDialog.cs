@@ -265,6 +265,27 @@ namespace etier.windows.ui
 			}
 		}
 
+		private static string EscapeLikeValue(string value)
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
+			foreach(char c in value)
+			{
+				if(c == '*' || c == '%' || c == '[' || c == ']')
+				{
+					sb.Append('[').Append(c).Append(']');
+				}
+				else if(c == '\'')
+				{
+					sb.Append("''");
+				}
+				else
+				{
+					sb.Append(c);
+				}
+			}
+			return sb.ToString();
+		}
+
 		private void btnSearch_Click(object sender, System.EventArgs e)
 		{
 			searchtext = txtSearch.Text;
@@ -283,7 +304,7 @@ namespace etier.windows.ui
 						// are doubled for the filter syntax.
 						if(dc.DataType.Name.IndexOf("String") > -1)
 						{
-							filter = filter + dc.ColumnName + " like '%" + searchtext.Replace("'", "''") + "%' or ";
+							filter = filter + "[" + dc.ColumnName.Replace("\\", "\\\\").Replace("]", "\\]") + "] like '%" + EscapeLikeValue(searchtext) + "%' or ";
 						}
 					}
 					if(filter.Length > 0)
