@@ -518,6 +518,13 @@ EndSave:
                         string strname = GlobalParams.applicationName; 
                         ConnectInfo.CreateConnectInfo(strname, "server=" + strServerName + ";database=" + this.txtdataName.Text + ";uid=" + strUserName + ";pwd=" + strpassword);
                     }
+                    else
+                    {
+                        if (cmd.Connection.State == ConnectionState.Open)
+                            cmd.Connection.Close();
+                        large_state.Close();
+                        return false;
+                    }
 
                     // The backup job needs SQL Server Agent. If the agent cannot be started, the
                     // method still returns true, just without the job.
