@@ -1136,8 +1136,8 @@ namespace etier.windows.ui.janus
 				try
 				{
 					// In number mode int columns are compared with the value rounded to a whole
-					// number, and other non-string columns with the raw text; string columns are
-					// skipped. A parse failure shows a message and reopens the filter window.
+					// number, and other non-string columns with the raw text; string, date and boolean
+					// columns are skipped. A parse failure shows a message and reopens the filter window.
 					decimal d=decimal.Parse(_filterform.txtFilter.Text);
 					for(int i=0;i<gt.Columns.Count;i++)
 					{
@@ -1146,7 +1146,8 @@ namespace etier.windows.ui.janus
 						{
 							s+=gt.Columns[i].Key+" = '"+d.ToString("0")+"' or ";
 						}
-						else if(gt.Columns[i].Visible && gt.Columns[i].Type!=typeof(string))
+						else if(gt.Columns[i].Visible && gt.Columns[i].Type!=typeof(string)
+							&& gt.Columns[i].Type!=typeof(DateTime) && gt.Columns[i].Type!=typeof(bool))
 						{
 							s+=gt.Columns[i].Key+" = '"+_filterform.txtFilter.Text+"' or ";
 						}
@@ -1170,8 +1171,8 @@ namespace etier.windows.ui.janus
 			else
 			{
 				// Quotes are doubled so the text is a valid RowFilter string literal; LIKE
-				// wildcard characters are not escaped.
-				string filtertext=_filterform.txtFilter.Text.Replace("'","''");
+				// wildcard and bracket characters are matched literally.
+				string filtertext=EscapeLikeValue(_filterform.txtFilter.Text).Replace("'","''");
 				for(int i=0;i<gt.Columns.Count;i++)
 				{
 					//对于字符类型
@@ -1186,6 +1187,23 @@ namespace etier.windows.ui.janus
 				}
 			}
 			dv.RowFilter=s;
+		}
+
+		private static string EscapeLikeValue(string value)
+		{
+			System.Text.StringBuilder sb=new System.Text.StringBuilder(value.Length);
+			foreach(char c in value)
+			{
+				if(c=='%' || c=='*' || c=='[' || c==']')
+				{
+					sb.Append('[').Append(c).Append(']');
+				}
+				else
+				{
+					sb.Append(c);
+				}
+			}
+			return sb.ToString();
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e)
