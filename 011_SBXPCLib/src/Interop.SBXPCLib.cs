@@ -106,7 +106,7 @@ namespace SBXPCLib
         {
             lock (this)
             {
-                int tempCount = this.m_aEventSinkHelpers.Count;
+                int tempCount = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int i = 0;
                 while ((i < tempCount))
                 {
@@ -155,7 +155,7 @@ namespace SBXPCLib
         {
             lock (this)
             {
-                int tempCount = this.m_aEventSinkHelpers.Count;
+                int tempCount = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int i = 0;
                 while ((i < tempCount))
                 {
