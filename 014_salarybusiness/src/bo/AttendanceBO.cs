@@ -442,8 +442,10 @@ namespace salary.business.bo
 						}
 					}
 
-					this.DeleteByCondition("workmonth='"+EscapeSql(month)+"'");
-					return InsertRows(dv);
+					DBAccessFactory.GetDBAccess().BeginTransaction();
+					bool rs=this.DeleteByCondition("workmonth='"+EscapeSql(month)+"'") && InsertRows(dv);
+					DBAccessFactory.GetDBAccess().EndTransaction(rs);
+					return rs;
 				}
 				else
 				{
