@@ -87,6 +87,10 @@ namespace salary.business.bo
 
         public void TestSQLFormular(string testformular)
         {
+            if (!IsEnclosedExpression(testformular))
+            {
+                throw new ArgumentException("公式格式不正确", "testformular");
+            }
             string sql = "update v_evaluationdetail set pelevelvalue=(" + testformular + ") where 1=2";
 
             DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
@@ -117,6 +121,22 @@ namespace salary.business.bo
                 ProcessException("修改项目名称失败", ex.Message);
                 return false;
             }
+        }
+
+        private static bool IsEnclosedExpression(string text)
+        {
+            if (text == null) return true;
+            int depth = 0;
+            bool inQuote = false;
+            foreach (char c in text)
+            {
+                if (c == '\'') inQuote = !inQuote;
+                else if (inQuote) continue;
+                else if (c == ';') return false;
+                else if (c == '(') depth++;
+                else if (c == ')' && --depth < 0) return false;
+            }
+            return true;
         }
 
         private static string EscapeSqlValue(string value)
