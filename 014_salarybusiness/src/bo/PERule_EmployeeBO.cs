@@ -37,10 +37,10 @@ namespace salary.business.bo
         {
             if (ids != null && ids.Length > 0)
             {
-                string strWhere = "employeeid='" + ids[0] + "'";
+                string strWhere = "employeeid='" + EscapeLiteral(ids[0]) + "'";
                 for (int i = 1; i < ids.Length; i++)
                 {
-                    strWhere += " or employeeid='" + ids[i] + "'";
+                    strWhere += " or employeeid='" + EscapeLiteral(ids[i]) + "'";
                 }
                 if (DeleteByCondition(strWhere))
                 {
@@ -61,15 +61,20 @@ namespace salary.business.bo
         {
             if (employeeruleids != null && employeeruleids.Length > 0)
             {
-                string strWhere = "perule_employeeid='" + employeeruleids[0] + "'";
+                string strWhere = "perule_employeeid='" + EscapeLiteral(employeeruleids[0]) + "'";
                 for (int i = 1; i < employeeruleids.Length; i++)
                 {
-                    strWhere += " or perule_employeeid='" + employeeruleids[i] + "'";
+                    strWhere += " or perule_employeeid='" + EscapeLiteral(employeeruleids[i]) + "'";
                 }
                 return DeleteByCondition(strWhere);
             }
             return false;
         }
         #endregion
+
+        private static string EscapeLiteral(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
     }
 }
