@@ -37,7 +37,7 @@ namespace salary.business.bo
             {
                 monthto = monthfrom;
             }
-            string strWhere = "performancedate>='" + monthfrom + "' and performancedate<='" + monthto + "'";
+            string strWhere = "performancedate>='" + monthfrom.Replace("'", "''") + "' and performancedate<='" + monthto.Replace("'", "''") + "'";
             if (condition != null && condition.Length != 0)
             {
                 strWhere += " and " + condition;
@@ -123,7 +123,7 @@ namespace salary.business.bo
             {
                 monthto = monthfrom;
             }
-            string strWhere = "performancedate>='" + monthfrom + "' and performancedate<='" + monthto + "'";
+            string strWhere = "performancedate>='" + monthfrom.Replace("'", "''") + "' and performancedate<='" + monthto.Replace("'", "''") + "'";
             if (condition != null && condition.Length != 0)
             {
                 strWhere += " and " + condition;
@@ -205,7 +205,7 @@ namespace salary.business.bo
                 ProcessException("查询员工考核失败", "请选择员工考核月份！");
                 return null;
             }
-            string strWhere = "performancedate<='" + monthTo + "' and performancedate>='" + monthFrom + "'";
+            string strWhere = "performancedate<='" + monthTo.Replace("'", "''") + "' and performancedate>='" + monthFrom.Replace("'", "''") + "'";
             if (condition != null && condition.Length != 0)
             {
                 strWhere += " and " + condition;
@@ -272,7 +272,7 @@ namespace salary.business.bo
                 ProcessException("查询员工考核失败", "请选择员工考核月份！");
                 return null;
             }
-            string strWhere = "performancedate<='" + monthTo + "' and performancedate>='" + monthFrom + "'";
+            string strWhere = "performancedate<='" + monthTo.Replace("'", "''") + "' and performancedate>='" + monthFrom.Replace("'", "''") + "'";
             if (condition != null && condition.Length != 0)
             {
                 strWhere += " and " + condition;
