@@ -54,7 +54,7 @@ namespace salary.business.bo
         public DataView QueryDetails(string dateFrom, string dateTo, string condition)
         {
             string where = "{0}>='{1}' and {0}<='{2}'";
-            where = where.Replace("{0}", "performancedate"); where = where.Replace("{1}", dateFrom); where = where.Replace("{2}", dateTo);
+            where = where.Replace("{0}", "performancedate"); where = where.Replace("{1}", EscapeSql(dateFrom)); where = where.Replace("{2}", EscapeSql(dateTo));
             if (condition != null && condition.Length != 0)
             {
                 where += " and " + condition;
@@ -65,7 +65,7 @@ namespace salary.business.bo
         public DataView QueryUnauditDetails(string roleid)
         {
             string condition = "(not status='已审核' or status is null)";
-            DataView dvRolePeItem = _role_peitembi.QueryByCondition("roleid='" + roleid + "'");
+            DataView dvRolePeItem = _role_peitembi.QueryByCondition("roleid='" + EscapeSql(roleid) + "'");
             if (dvRolePeItem.Count > 0)
             {
                 condition += " and peitemid in (";
@@ -82,7 +82,7 @@ namespace salary.business.bo
         public DataView QueryAuditDetails(string roleid, string dateFrom, string dateTo, string condition)
         {
             string reqstatus = "status='已审核'";
-            DataView dvRolePeItem = _role_peitembi.QueryByCondition("roleid='" + roleid + "'");
+            DataView dvRolePeItem = _role_peitembi.QueryByCondition("roleid='" + EscapeSql(roleid) + "'");
             if (dvRolePeItem.Count > 0)
             {
                 reqstatus += " and peitemid in (";
@@ -94,7 +94,7 @@ namespace salary.business.bo
                 reqstatus += ")";
             }
             string date = " and {0}>='{1}' and {0}<='{2}'";
-            date = date.Replace("{0}", "performancedate"); date = date.Replace("{1}", dateFrom); date = date.Replace("{2}", dateTo);
+            date = date.Replace("{0}", "performancedate"); date = date.Replace("{1}", EscapeSql(dateFrom)); date = date.Replace("{2}", EscapeSql(dateTo));
             if (condition != null && condition.Length != 0)
             {
                 condition = condition + " and " + reqstatus + date;
@@ -178,6 +178,11 @@ namespace salary.business.bo
 
         private void bi_FireBusinessError(object sender, etier.business.BusinessErrorEventArgs e)
         {
+        }
+
+        private static string EscapeSql(string value)
+        {
+            return value == null ? value : value.Replace("'", "''");
         }
         #endregion
     }
