@@ -88,6 +88,9 @@ namespace salary.business.bo
         {
             double amount = 0.0;
 
+            if (!IsSingleExpression(testformular) || !IsSingleExpression(testvalues))
+                throw (new Exception("公式验证失败!"));
+
             string fsql = "SELECT " + testformular
                + " FROM (select " + testvalues + " from v_salaryitemcount) as tab1";
 
@@ -106,6 +109,8 @@ namespace salary.business.bo
 
         public void TestSQLFormular(string testformular)
         {
+            if (!IsSingleExpression(testformular))
+                throw (new Exception("公式验证失败!"));
             string strSQL = "update v_salary set col00=(" + testformular + ") where 1=2";
             var dbaccess = DBAccessFactory.GetDBAccess(null);
             dbaccess.ExecNonQuery(strSQL);
@@ -113,6 +118,13 @@ namespace salary.business.bo
         public bool Validate()
         {
             return false;
+        }
+
+        private static bool IsSingleExpression(string text)
+        {
+            if (text == null)
+                return true;
+            return text.IndexOf(';') < 0 && text.IndexOf("--") < 0 && text.IndexOf("/*") < 0;
         }
 
         public string GetColumnNameByItemName(string accountid, string itemname)
