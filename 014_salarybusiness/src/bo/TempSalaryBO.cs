@@ -186,7 +186,7 @@ namespace salary.business.bo
 									etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(updateString);
 								}
 							}
-							catch{}
+							catch{throw;}
 						}
 	
 					}
