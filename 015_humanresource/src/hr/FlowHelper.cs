@@ -593,12 +593,12 @@ namespace hr
                                 this._reminderbi.REMINDERTYPE = "流程审批提醒";
                                 this._reminderbi.REPEATTYPE = "不重复";
                                 this._reminderbi.USERID = users[k]["userid"].ToString();
+                                this._reminderbi.EMPLOYEEID = null;
 								this._reminderbi.Insert();
                             }
 
                             // Only employees linked to a portal member are reminded here.
-                            // EMPLOYEEID is set, and USERID keeps its value from the last user
-                            // row, if any.
+                            // EMPLOYEEID is set, and USERID is cleared.
                             DataView employees = this._employeebi.QueryEmployeePosition("deptpositionid='" + EscapeValue(deptpositionid) + "' and employeeid in(select associatedid from u_portalmember)");
                            
                             for (int k = 0; k < employees.Count; k++)
@@ -612,6 +612,7 @@ namespace hr
                                 this._reminderbi.REMINDERTYPE = "流程审批提醒";
                                 this._reminderbi.REPEATTYPE = "不重复";
                                 this._reminderbi.EMPLOYEEID = employees[k]["employeeid"].ToString();
+                                this._reminderbi.USERID = null;
                                 this._reminderbi.Insert();
 
                             }
