@@ -232,11 +232,15 @@ namespace hr.business.bo
 				}
 				else
 				{
-					_employeebi.BASESALARY = BASESALARY;
-					_employeebi.BASESALARYFACTOR = BASESALARYFACTOR;
-					_employeebi.POSITIONPAY = POSITIONSALARY;
-					_employeebi.POSITIONPAYFACTOR= POSITIONFACTOR;
-					boResult = true;
+					_employeebi.IDValue = EMPLOYEEID ;
+					if(_employeebi.Retrieve())
+					{
+						_employeebi.BASESALARY = BASESALARY;
+						_employeebi.BASESALARYFACTOR = BASESALARYFACTOR;
+						_employeebi.POSITIONPAY = POSITIONSALARY;
+						_employeebi.POSITIONPAYFACTOR= POSITIONFACTOR;
+						boResult = _employeebi.Update();
+					}
 				}
 			}
 
