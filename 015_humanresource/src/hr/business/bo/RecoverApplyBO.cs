@@ -248,7 +248,7 @@ namespace hr.business.bo
 						//从离职变为复职，因此部分以前字段记录从流程名和员工资料表里拿
 						transferbi.DESCRIPTION = this.DESCRIPTION;
 						transferbi.EMPLOYEEID = this.EMPLOYEEID;
-						transferbi.NEWEMPLOYEESTATUS="正式";
+						transferbi.NEWEMPLOYEESTATUS=this.EMPLOYEESTATUS;
 						transferbi.NEWDEPTID=this.DEPTID;
 						transferbi.OLDEMPLOYEESTATUS="离职";
 						transferbi.OLDDEPTID=strDEPTID;
