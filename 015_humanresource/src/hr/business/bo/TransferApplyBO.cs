@@ -283,6 +283,7 @@ namespace hr.business.bo
 
 							//转入明细
 							_transferdetailbi.InsertRows(dv);
+							result = true;
 						}
 					}
 				}
