@@ -196,7 +196,7 @@ namespace humanresource.business
                 // This empty check runs only after DBConnection has already parsed the string and
                 // set dbType, so the default string below does not change dbType on this path.
                 if (GlobalParams.dbConnectionString == null || GlobalParams.dbConnectionString.Length == 0)
-                    GlobalParams.dbConnectionString = "Password=<password>;User ID=sa;Initial Catalog=humanresource;Data Source=(local)\\hrsql";	
+                    GlobalParams.dbConnectionString = "Integrated Security=SSPI;Initial Catalog=humanresource;Data Source=(local)\\hrsql";	
 
                 _atttype = HumanResource.Util.ConnectInfo.GetAttType();
                 // The second database is opened only for an attendance type other than "无".
@@ -211,7 +211,7 @@ namespace humanresource.business
 			catch
 			{
                 GlobalParams.dbType=1;
-                GlobalParams.dbConnectionString = "Password=<password>;User ID=sa;Initial Catalog=humanresource;Data Source=(local)\\hrsql";	
+                GlobalParams.dbConnectionString = "Integrated Security=SSPI;Initial Catalog=humanresource;Data Source=(local)\\hrsql";	
 				return false;
 			}
 		}
