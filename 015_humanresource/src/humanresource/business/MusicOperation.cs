@@ -12,9 +12,8 @@ namespace humanresource.business
 	{
         private static string FileName = "MusicPath.text";
         /// <summary>
-        /// Captured once when the type first loads. Reads join this directory with the name, while
-        /// CheckFilePath and CreateFile use the bare name, which is relative to the current
-        /// directory at call time.
+        /// Captured once when the type first loads. Reads, CheckFilePath and CreateFile all join
+        /// this directory with the name, so the current directory at call time does not matter.
         /// </summary>
         private static string curdirectory = Directory.GetCurrentDirectory();
         public MusicOperation()
@@ -30,6 +29,7 @@ namespace humanresource.business
         private static bool CheckFilePath(string filepath, bool isSet)
         {
             bool bIsExists = false;
+            filepath = curdirectory + "\\" + filepath;
 
             try
             {
@@ -59,7 +59,7 @@ namespace humanresource.business
             {
                 // The writer is kept in the static field and stays open, so a later SetAlterTime
                 // can append to the same file.
-                myStreamWriter = File.CreateText(FileName);
+                myStreamWriter = File.CreateText(curdirectory + "\\" + FileName);
                 bIsSucceed = true;
             }
             catch (Exception ex)
@@ -174,9 +174,11 @@ namespace humanresource.business
         {
             try
             {
+                string oldPath = myStreamWriter == null ? GetMusicPath() : null;
                 if (!CheckFilePath(FileName, true) && !CreateFile())
                     return false;
                 StringBuilder sb = new StringBuilder();
+                sb.Append(oldPath);
 
                 // The leading newline puts the flag on the second line after the path written by
                 // SetMusicPath. Call order is therefore SetMusicPath, then SetAlterTime.
@@ -203,6 +205,7 @@ namespace humanresource.business
                 if (myStreamWriter != null)
                 {
                     myStreamWriter.Close();
+                    myStreamWriter = null;
                 }
             }
             return true;
