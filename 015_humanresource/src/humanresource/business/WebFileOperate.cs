@@ -212,11 +212,18 @@ namespace humanresource.business
 			}
 			catch(WebException e)
 			{
-				// Only WebException is caught here; other exceptions, such as a file read error,
-				// escape the thread.
+				// File open and read errors are reported by the handlers below.
 				OnActionMessage(false,e.Message);
 				if(uploadthread.IsAlive)
 					uploadthread.Abort();
+			}
+			catch(IOException e)
+			{
+				OnActionMessage(false,e.Message);
+			}
+			catch(UnauthorizedAccessException e)
+			{
+				OnActionMessage(false,e.Message);
 			}
 		}
 
