@@ -106,7 +106,7 @@ namespace humanresource.business.bo
 			{
 				try
 				{
-					string sql = "update sysinfo set(gb='" + SqlQuote(base.DEPTNAME) + "') WHERE sysname='companyname'";
+					string sql = "update sysinfo set gb='" + SqlQuote(base.DEPTNAME) + "' WHERE sysname='companyname'";
 					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
 					return true;
 				}
