@@ -245,7 +245,7 @@ namespace humanresource.business.bo
 						{
 							svalue="'"+ StringConvert.ToSqlString( dv[0][i].ToString())+"'";
 						}
-						sql=sql+dv.Table.Columns[i]+"="+svalue+",";
+						sql=sql+QuoteName(dv.Table.Columns[i].ColumnName)+"="+svalue+",";
 					}
 					 
 					sql=sql.Remove(sql.Length-1,1);
@@ -262,7 +262,7 @@ namespace humanresource.business.bo
 						{
 							sql=sql+",";
 						}
-						sql=sql+dv.Table.Columns[i];
+						sql=sql+QuoteName(dv.Table.Columns[i].ColumnName);
 					}
 					sql=sql+") VALUES (";
 					for(int i=0;i< dv.Table.Columns.Count;i++) 
@@ -375,7 +375,7 @@ namespace humanresource.business.bo
 						{
 							sql=sql+",";
 						}
-						sql=sql+arrColumn[k];
+						sql=sql+QuoteName(arrColumn[k].ToString());
 					}
 					sql=sql+") VALUES (";
 
@@ -457,11 +457,11 @@ namespace humanresource.business.bo
 							}
 							if(dv[i][arrColumn[k].ToString()].ToString().Trim().Length==0)
 							{
-								sql=sql+arrColumn[k] +"=null";
+								sql=sql+QuoteName(arrColumn[k].ToString()) +"=null";
 							}
 							else
 							{
-								sql=sql+arrColumn[k]+"='"+ StringConvert.ToSqlString(dv[i][arrColumn[k].ToString()].ToString().Trim())+"'";
+								sql=sql+QuoteName(arrColumn[k].ToString())+"='"+ StringConvert.ToSqlString(dv[i][arrColumn[k].ToString()].ToString().Trim())+"'";
 							}
 						}
 
@@ -534,7 +534,7 @@ namespace humanresource.business.bo
 					string formula=dvsch[i]["defaultvalue"].ToString();
 					if(formula.Length>0)
 					{
-						formula="update t_customercolumn_contract set "+dvsch[i]["dbcolumnname"].ToString()+"=(" +formula+")";
+						formula="update t_customercolumn_contract set "+QuoteName(dvsch[i]["dbcolumnname"].ToString())+"=(" +formula+")";
 						if(condition!=null && condition.Length>0)
 						{
 							formula=formula+" where "+condition;
