@@ -419,6 +419,7 @@ namespace humanresource.business.bo {
 						list.Add(dbdv[j]["ColumnName"].ToString());
 					}
 				}
+				DBAccessFactory.GetDBAccess().BeginTransaction();
 				//更新的行
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
 				for (i = 0; i < dv.Count; i++) {
@@ -466,7 +467,8 @@ namespace humanresource.business.bo {
 				dv.RowStateFilter = DataViewRowState.Deleted;
 				for(i=0;i<dv.Count;i++){
 					string[] ids ={dv[i][KeyName].ToString()};
-					DeleteByIDs(ids);
+					if (!DeleteByIDs(ids))
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
