@@ -468,7 +468,7 @@ namespace humanresource.business.bo
 					{
 						if(k>0) strSql+=",";
 						
-						if(dv[i][updatefields[k]].GetType().Equals(typeof(System.String)))
+						if(dv.Table.Columns[updatefields[k]].DataType.Equals(typeof(System.String)))
 						{	
 							strSql+=updatefields[k]+"='"+StringConvert.ToSqlString(dv[i][updatefields[k]].ToString())+"'";
 						}
@@ -604,7 +604,7 @@ namespace humanresource.business.bo
 					{
 						if(k>0) strSql+=",";
 						
-						if(dv[i][updatefields[k]].GetType().Equals(typeof(System.String)))
+						if(dv.Table.Columns[updatefields[k]].DataType.Equals(typeof(System.String)))
 						{	
 							strSql=strSql+"'"+StringConvert.ToSqlString(dv[i][updatefields[k]].ToString())+"'";
 						}
