@@ -161,7 +161,7 @@ namespace humanresource.business.bo
 					PRODUCTPROCEDUREID = objs[0].ToString() ;
 					PRODUCTID = objs[1].ToString() ;
 					WORKPROCEDUREID = objs[2].ToString() ;
-					PRICE = objs[3].ToString() ;
+					PRICE = objs[3] == DBNull.Value ? null : objs[3].ToString() ;
 					result = true;
 				}
 			}
@@ -312,7 +312,7 @@ namespace humanresource.business.bo
 							{
 								strSQL +=",";
 							}
-							if(dv[j][strclmn[i]].GetType().Equals(typeof(System.String)))
+							if(dv.Table.Columns[strclmn[i]].DataType.Equals(typeof(System.String)))
 							{//是字符串型的话
 								strSQL +=strclmn[i]+"='"+StringConvert.ToSqlString(dv[j][strclmn[i]].ToString())+"'";
 							}
@@ -433,7 +433,7 @@ namespace humanresource.business.bo
 							{
 								strSQL +=",";
 							}
-							if(dv[j][strclmn[i]].GetType().Equals(typeof(System.String)))
+							if(dv.Table.Columns[strclmn[i]].DataType.Equals(typeof(System.String)))
 							{//是字符串型的话
 								strSQL +="'"+StringConvert.ToSqlString(dv[j][strclmn[i]].ToString())+"'";
 							}
