@@ -85,7 +85,7 @@ namespace humanresource.business.bo
             try
             {
                 string strSql =
-                    "update departs set depart_id = replace(depart_id,'" + StringConvert.ToSqlString(oldid ?? "") + "','" + StringConvert.ToSqlString(newid ?? "") + "') " +
+                    "update departs set depart_id = stuff(depart_id,1," + (oldid ?? "").Length + ",'" + StringConvert.ToSqlString(newid ?? "") + "') " +
                     "WHERE depart_id like '" + StringConvert.ToSqlString(oldid ?? "") + "%'";
 
                 BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
