@@ -151,8 +151,7 @@ namespace humanresource.business.bo {
 					} else {
 						_documentbi.FILENAME = strFile.Substring(ind+1);
 					}
-					if (_documentbi.Insert()) {
-						_documentbi.UpdateFromFile(strFile);
+					if (_documentbi.Insert() && _documentbi.UpdateFromFile(strFile)) {
 						DOCUMENTID = _documentbi.DOCUMENTID;
 						bRet = Update();
 					}
