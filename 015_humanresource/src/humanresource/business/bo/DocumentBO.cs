@@ -166,7 +166,7 @@ namespace humanresource.business.bo
 					{
 						FILENAME=strPath;
 					}
-					FileStream fs = new FileStream(strPath,FileMode.OpenOrCreate,FileAccess.Read);
+					FileStream fs = new FileStream(strPath,FileMode.Open,FileAccess.Read);
 					byte[] byteArray = new byte[fs.Length];
 					fs.Read(byteArray,0,(int)fs.Length);
 					fs.Close();
