@@ -212,6 +212,7 @@ namespace humanresource.business.bo
 				this.ExportDepartments(false);
 				
 				dv4=this.dbBeldeVia.QueryDataView("select depart_id,depart_name,inside_id from departs","departs");		
+				DataView dv5=this.dbBeldeVia.QueryDataView("select emp_id,depart_id from employee","employee");
 				for(i=0;i<dv4.Count;i++)
 				{
 					// Old and new departments are matched by name only; with duplicate names the
@@ -219,7 +220,12 @@ namespace humanresource.business.bo
 					dv1.RowFilter="depart_name='"+SqlText(dv4[i][1])+"'";
 					if(dv1.Count>0)
 					{
-						this.dbBeldeVia.ExecNonQuery("update employee set depart_id='"+SqlText(dv4[i][0])+"' where depart_id='"+SqlText(dv1[0][0])+"'");
+						dv5.RowFilter="depart_id='"+SqlText(dv1[0][0])+"'";
+						while(dv5.Count>0)
+						{
+							this.dbBeldeVia.ExecNonQuery("update employee set depart_id='"+SqlText(dv4[i][0])+"' where emp_id='"+SqlText(dv5[0][0])+"'");
+							dv5[0].Delete();
+						}
 					}					
 				}
 
@@ -370,8 +376,8 @@ namespace humanresource.business.bo
 					{
 						_eremployeebi.HIRE_DATE=null;
 					}
-					_eremployeebi.PHONE_CODE=dv[i]["telephone"].ToString();
-					_eremployeebi.ADDRESS=dv[i]["address"].ToString();
+					_eremployeebi.PHONE_CODE=dv.Table.Columns.IndexOf("telephone")>-1 ? dv[i]["telephone"].ToString() : "";
+					_eremployeebi.ADDRESS=dv.Table.Columns.IndexOf("address")>-1 ? dv[i]["address"].ToString() : "";
 					_eremployeebi.Insert();
 				}
 				return true;
@@ -391,29 +397,32 @@ namespace humanresource.business.bo
 			employeebo.EMPLOYEEID=this.EMPLOYEEID;
 			if(employeebo.Retrieve())
 			{
-				if(this.EMPLOYEENAME!=null && this.EMPLOYEENAME.Length>20)
+				string empname=this.EMPLOYEENAME;
+				string address=this.ADDRESS;
+				string phone=this.TELEPHONE;
+				if(empname!=null && empname.Length>20)
 				{
-					this.EMPLOYEENAME=this.EMPLOYEENAME.Substring(0,20);
+					empname=empname.Substring(0,20);
 				}
-				if(this.ADDRESS!=null && this.ADDRESS.Length>50)
+				if(address!=null && address.Length>50)
 				{
-					this.ADDRESS=this.ADDRESS.Substring(0,50);
+					address=address.Substring(0,50);
 				}
-				if(this.TELEPHONE!=null && this.TELEPHONE.Length>20)
+				if(phone!=null && phone.Length>20)
 				{
-					this.TELEPHONE=this.TELEPHONE.Substring(0,20);
+					phone=phone.Substring(0,20);
 				}
 
 				_eremployeebi.EMP_ID=employeebo.EMPLOYEENO;
 				_eremployeebi.NewID=this.EMPLOYEENO;
-				_eremployeebi.EMP_FNAME=this.EMPLOYEENAME;
+				_eremployeebi.EMP_FNAME=empname;
 				_eremployeebi.DEPART_ID=departsbo.GetERDeptIDByID(this.DEPTID);
 				_eremployeebi.ID_CARD=this.IDCARDNO;
 				_eremployeebi.HIRE_DATE=this.STARTDATE;	
 				_eremployeebi.SEX=this.SEX;	
-				_eremployeebi.ADDRESS=this.ADDRESS;
+				_eremployeebi.ADDRESS=address;
 				_eremployeebi.BIRTH_DATE=this.BIRTHDAY;
-				_eremployeebi.PHONE_CODE=this.TELEPHONE;
+				_eremployeebi.PHONE_CODE=phone;
 				// Only a change into or out of the leave status touches the device leave fields;
 				// otherwise they are left as they were.
 				if(employeebo.STATUS!="离职" && this.STATUS=="离职")
