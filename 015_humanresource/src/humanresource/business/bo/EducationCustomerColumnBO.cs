@@ -334,7 +334,7 @@ namespace humanresource.business.bo
 						{
 							strsqlins=strsqlins+",";
 						}
-						strsqlins=strsqlins+arrycolumnname[rc];
+						strsqlins=strsqlins+QuoteIdentifier(arrycolumnname[rc].ToString());
 					}
 					strsqlins=strsqlins+") VALUES (";
 					//这里调用的，一定带有主健的。
@@ -400,11 +400,11 @@ namespace humanresource.business.bo
 							}
 							if(dv[i][arrycolumnname[rc].ToString()].ToString().Trim().Length==0)
 							{
-								strsqlins= strsqlins + arrycolumnname[rc]+"=null" ;
+								strsqlins= strsqlins + QuoteIdentifier(arrycolumnname[rc].ToString())+"=null" ;
 							}
 							else
 							{
-								strsqlins=strsqlins+ arrycolumnname[rc]+"='"+StringConvert.ToSqlString(dv[i][arrycolumnname[rc].ToString()].ToString().Trim())+"'";
+								strsqlins=strsqlins+ QuoteIdentifier(arrycolumnname[rc].ToString())+"='"+StringConvert.ToSqlString(dv[i][arrycolumnname[rc].ToString()].ToString().Trim())+"'";
 							}
 						}
 						strsqlins=strsqlins+" WHERE customercolumn_educationid='"+StringConvert.ToSqlString(dv[i]["customercolumn_educationid"].ToString())+"'";
