@@ -1237,8 +1237,9 @@ namespace humanresource.business.bo
                     transferBI.LASTTRANSFERDATE = transferBI.GetLastTransferDate(EMPLOYEEID);
 
                     transferBI.Insert();
+                    return true;
                 }
-                return true;
+                return ret;
             }
             catch (Exception ce)
             {
@@ -1513,9 +1514,9 @@ namespace humanresource.business.bo
                 string strWhere=string.Empty;
 
                 if (IsIncumbency)
-                    strWhere = "status='离职'";
-                else
                     strWhere = "(status<>'离职' or status is null)";
+                else
+                    strWhere = "status='离职'";
 
                 if (StrWhere != null && StrWhere.Length > 0)
                 {
@@ -1937,6 +1938,16 @@ namespace humanresource.business.bo
                                 break;
                             }
                         }
+                        else
+                        {
+                            returnvalue = false;
+                            break;
+                        }
+                    }
+                    else
+                    {
+                        returnvalue = false;
+                        break;
                     }
                 }
                 if (returnvalue)
