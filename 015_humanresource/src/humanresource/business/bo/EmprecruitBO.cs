@@ -199,7 +199,7 @@ namespace humanresource.business.bo
             {
                 try
                 {
-                    System.IO.FileStream fs = new System.IO.FileStream(strPath,System.IO.FileMode.OpenOrCreate,System.IO.FileAccess.Read);
+                    System.IO.FileStream fs = new System.IO.FileStream(strPath,System.IO.FileMode.Open,System.IO.FileAccess.Read);
                     byte[] imgarray = new byte[fs.Length];
                     fs.Read(imgarray,0,(int)fs.Length);
                     fs.Close();
