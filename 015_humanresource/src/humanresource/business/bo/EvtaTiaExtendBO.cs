@@ -313,8 +313,8 @@ namespace humanresource.business.bo
 			}
 			try
 			{
-				// The stored record is loaded so its department can be used; the department sent
-				// to the attendance side is the one before this update.
+				// The stored record is loaded to confirm it exists; the department sent
+				// to the attendance side is the one in this update.
 				EmployeeBI eoriginalbi = new EmployeeBO() as EmployeeBI;
 				eoriginalbi.IDValue = this.IDValue;
 				if(eoriginalbi.Retrieve())
@@ -341,7 +341,7 @@ namespace humanresource.business.bo
 					_eremployeebi._工种 = this.POSITIONTYPE;
 					_eremployeebi._基本工资 = this.BASESALARY;
 					_eremployeebi.TEMP6 = this.LEAVETYPE;
-					string deptnames = deptbi.GetParentDeptString(eoriginalbi.DEPTID);
+					string deptnames = deptbi.GetParentDeptString(this.DEPTID);
 					if(deptnames != null)
 					{
 						string[] deptarray = deptnames.Split('-');
