@@ -132,7 +132,7 @@ namespace etier.db
                         strSql.Replace("{1}", strTable);
                         objs = QueryOneRecord(strSql.ToString());
 						if (objs!=null && objs[0]!=null && objs[0].ToString().Length>0)
-							nNewCnt = (int)objs[0]+1;
+							nNewCnt = int.Parse(objs[0].ToString())+1;
 						}
 					catch
 						{
@@ -511,7 +511,7 @@ namespace etier.db
 			try
 				{
                 MySqlDataAdapter da = new MySqlDataAdapter(cmd);
-                da.Fill(ds,strTableName);
+                da.Fill(ds,(strTableName==null || strTableName.Length==0) ? "Table" : strTableName);
 				}
 			catch(Exception ex)
 				{
@@ -554,7 +554,7 @@ namespace etier.db
 			try
 				{
                 MySqlDataAdapter da = new MySqlDataAdapter(cmd);
-                da.Fill(ds,strTableName);
+                da.Fill(ds,(strTableName==null || strTableName.Length==0) ? "Table" : strTableName);
 				}
 			catch(Exception ex)
 				{
@@ -708,6 +708,8 @@ namespace etier.db
                     {
                     if (Command.Connection.State == ConnectionState.Open)
                         Command.Transaction.Commit();
+                    else
+                        throw new DBException("事务已被内层回滚，无法提交！");
                     }
                     
 				}
