@@ -485,7 +485,7 @@ namespace etier.db
 			try
 				{
 				OdbcDataAdapter da = new OdbcDataAdapter(cmd);
-				da.Fill(ds,strTableName);
+				da.Fill(ds,(strTableName==null || strTableName.Length==0) ? "Table" : strTableName);
 				}
 			catch(Exception ex)
 				{
@@ -528,7 +528,7 @@ namespace etier.db
 			try
 				{
 				OdbcDataAdapter da = new OdbcDataAdapter(cmd);
-				da.Fill(ds,strTableName);
+				da.Fill(ds,(strTableName==null || strTableName.Length==0) ? "Table" : strTableName);
 				}
 			catch(Exception ex)
 				{
