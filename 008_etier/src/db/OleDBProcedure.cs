@@ -60,7 +60,9 @@ namespace etier.db
 			}
 			DataSet ds = null;
 			OleDbDataAdapter objDataAdapter = new OleDbDataAdapter(Command);
+			objDataAdapter.SelectCommand.CommandText = strProcedure;
 			objDataAdapter.SelectCommand.CommandType = CommandType.StoredProcedure;
+			objDataAdapter.SelectCommand.Parameters.Clear();
 			for(int i=0;parameters!=null && i<parameters.Length;i++)
 			{
 				if(parameters[i] == null)
@@ -68,8 +70,8 @@ namespace etier.db
 					throw new DBException("存储过程不能有空参数！");
 				}
 				OleDbParameter p = (OleDbParameter)parameters[i];
-				// Parameters are added to the shared command on each call without clearing it
-				// first.
+				// Parameters are added to the shared command after clearing those of earlier
+				// calls.
 				objDataAdapter.SelectCommand.Parameters.Add(p);
 			}
 			ds = new DataSet();
