@@ -655,6 +655,8 @@ namespace etier.db
                     {
                         if(Command.Connection.State == ConnectionState.Open)
                             Command.Transaction.Commit();
+                        else
+                            throw new DBException("事务已被内层回滚，无法提交！");
                     }
                 }
                 catch(Exception e)
