@@ -171,7 +171,8 @@ namespace etier.db
 			{  
 				// Any existing file at the path is removed first, so the backup never appends to
 				// an older set.
-				File.Delete(filepath);
+				if(File.Exists(filepath))
+					File.Delete(filepath);
 				cmd.ExecuteNonQuery();
 				success=true;
 			}
