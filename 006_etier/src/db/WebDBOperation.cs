@@ -42,7 +42,7 @@ namespace etier.db
             System.Environment.NewLine +
             "declare  @spid  int  " +
             System.Environment.NewLine +
-            "set  @sql='declare  getspid  cursor  for    select  spid  from  sysprocesses  where  dbid=db_id('''+@dbname+''')' " +
+            "set  @sql='declare  getspid  cursor  for    select  spid  from  sysprocesses  where  dbid=db_id('''+replace(@dbname,'''','''''')+''')' " +
             System.Environment.NewLine +
             "exec  (@sql)  " +
             System.Environment.NewLine +
@@ -157,7 +157,8 @@ namespace etier.db
 			try
 			{
 				//每次备份的时候,先删除原来的文件
-				File.Delete(filepath);
+				if(File.Exists(filepath))
+					File.Delete(filepath);
 				comm.ExecuteNonQuery();
 				bOk=true;
 			}
@@ -224,13 +225,6 @@ namespace etier.db
 					deletecomm.CommandType=CommandType.StoredProcedure;
 					deletecomm.Parameters.Add("@dbname",dbname);
 					deletecomm.ExecuteNonQuery();
-			
-				
-					deletecomm.Connection=cn;
-					deletecomm.CommandText=" DROP DATABASE  ["+ (dbname ?? string.Empty).Replace("]","]]")+"]";
-					deletecomm.CommandType=CommandType.Text;
-					deletecomm.ExecuteNonQuery();
-
 				}
 
 				if(cn.State!=System.Data.ConnectionState.Open)
@@ -260,6 +254,13 @@ namespace etier.db
 				if(!myreader1.IsClosed)
 				{
 					myreader1.Close();
+				}
+				if(!isnew)
+				{
+					deletecomm.Connection=cn;
+					deletecomm.CommandText=" DROP DATABASE  ["+ (dbname ?? string.Empty).Replace("]","]]")+"]";
+					deletecomm.CommandType=CommandType.Text;
+					deletecomm.ExecuteNonQuery();
 				}
 				if(cn.State!=System.Data.ConnectionState.Open)
 				{
