@@ -214,13 +214,6 @@ namespace etier.db
 					comm_new.CommandType = CommandType.StoredProcedure;
 					comm_new.Parameters.Add("@dbname",dbname);
 					comm_new.ExecuteNonQuery();
-					comm_new.Connection = cn;
-					comm_new.Parameters.Clear();
-					// Closing brackets are doubled so a name containing ']' stays inside the
-					// quoted identifier.
-					comm_new.CommandText = " DROP DATABASE  [" + (dbname == null ? string.Empty : dbname.Replace("]", "]]")) + "]";
-					comm_new.CommandType = CommandType.Text;
-					comm_new.ExecuteNonQuery();
 				}
 				if(cn.State != System.Data.ConnectionState.Open)
 				{
@@ -256,6 +249,16 @@ namespace etier.db
 				if(!dr.IsClosed)
 				{
 					dr.Close();
+				}
+				if(!isnew && dbfilepath!=null)
+				{
+					comm_new.Connection = cn;
+					comm_new.Parameters.Clear();
+					// Closing brackets are doubled so a name containing ']' stays inside the
+					// quoted identifier.
+					comm_new.CommandText = " DROP DATABASE  [" + (dbname == null ? string.Empty : dbname.Replace("]", "]]")) + "]";
+					comm_new.CommandType = CommandType.Text;
+					comm_new.ExecuteNonQuery();
 				}
 				if(cn.State != System.Data.ConnectionState.Open)
 				{
