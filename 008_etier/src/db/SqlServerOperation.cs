@@ -240,14 +240,6 @@ namespace etier.db
 					cm3.CommandType=CommandType.StoredProcedure;
 					cm3.Parameters.Add("@dbname",dbname);
 					cm3.ExecuteNonQuery();
-					//删除数据库
-					cm3.Connection=cn;
-					// Any ] in the name is doubled, so the name stays inside a single bracketed
-					// identifier.
-					cm3.CommandText=" DROP DATABASE  ["+(dbname ?? "").Replace("]","]]")+"]";
-					cm3.CommandType=CommandType.Text;
-					cm3.Parameters.Clear();
-					cm3.ExecuteNonQuery();
 				}
 				//能到这里说明连接已经关闭了，要重新打开
 
@@ -286,6 +278,17 @@ namespace etier.db
 				if(!dr.IsClosed)
 				{
 					dr.Close();
+				}
+				if(isnew==false)
+				{
+					//删除数据库
+					cm3.Connection=cn;
+					// Any ] in the name is doubled, so the name stays inside a single bracketed
+					// identifier.
+					cm3.CommandText=" DROP DATABASE  ["+(dbname ?? "").Replace("]","]]")+"]";
+					cm3.CommandType=CommandType.Text;
+					cm3.Parameters.Clear();
+					cm3.ExecuteNonQuery();
 				}
 				//关闭记录集，为了下面打开连接
 				if(cn.State!=ConnectionState.Open)
