@@ -19,7 +19,7 @@ namespace etier.business.bo
 				return null;
 			}
 
-			string strWhere = "flowid=" + flowid;
+			string strWhere = "flowid='" + SqlText.Escape(flowid) + "'";
 			return this.QueryByCondition(strWhere);
 		}
 	}
