@@ -355,6 +355,7 @@ namespace etier.business.bo
 				}
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
+				dv.Table.AcceptChanges();
 				bOk=true;
 			}
 			catch(Exception e)
