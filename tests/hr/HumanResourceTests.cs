@@ -59,6 +59,23 @@ namespace Tests.hr
 		}
 
 		[Fact]
+		public void TableWithoutGeneratorRowNumbersOnFromItsHighestKey()
+		{
+			IDBAccess db = DBAccessFactory.GetDBAccess();
+			db.ExecNonQuery("create table t_seedtest (code varchar(20))");
+			try
+			{
+				db.ExecNonQuery("insert into t_seedtest (code) values ('5'),('7')");
+				Assert.Equal("8", db.GetNewId("t_seedtest"));
+			}
+			finally
+			{
+				db.ExecNonQuery("drop table t_seedtest");
+				db.ExecNonQuery("delete from s_idgenerator where tablename='t_seedtest'");
+			}
+		}
+
+		[Fact]
 		public void EmployeeWithoutDepartmentIsRefused()
 		{
 			EmployeeBI bi = ABusinessFactory.BusinessFactory.EmployeeBI;
