@@ -76,6 +76,18 @@ namespace Tests.hr
 		}
 
 		[Fact]
+		public void OuterCommitAfterAnInnerRollbackFailsAndKeepsNothing()
+		{
+			IDBAccess db = DBAccessFactory.GetDBAccess();
+			db.BeginTransaction();
+			db.ExecNonQuery("insert into t_salaryhistory (salaryid,employeeid,accountid,salarydate,total) values (999998,'TNESTED','TACCOUNT','2099-02',1)");
+			db.BeginTransaction();
+			db.EndTransaction(false);
+			Assert.Throws<DBException>(() => db.EndTransaction(true));
+			Assert.Null(db.QueryOneRecord("select salaryid from t_salaryhistory where salaryid=999998"));
+		}
+
+		[Fact]
 		public void EmployeeWithoutDepartmentIsRefused()
 		{
 			EmployeeBI bi = ABusinessFactory.BusinessFactory.EmployeeBI;
