@@ -88,6 +88,13 @@ namespace Tests.hr
 		}
 
 		[Fact]
+		public void LunarDateAfterALeapMonthLongerThanItsOrdinaryMonthIsRight()
+		{
+			// 2017: 六月 has 29 days, 闰六月 30, and 七月初一 is 2017-08-22
+			Assert.Equal("2017-7-1", etier.util.tools.DateChange.GetCalendarDate("2017-08-22", etier.util.tools.DateChange.转换方式.阳历转阴历));
+		}
+
+		[Fact]
 		public void EmployeeWithoutDepartmentIsRefused()
 		{
 			EmployeeBI bi = ABusinessFactory.BusinessFactory.EmployeeBI;
