@@ -31,6 +31,7 @@ namespace att.business.bo
 		{
 			try
 			{
+				if(dbformular.IndexOf(';')>=0||dbformular.IndexOf("--")>=0||dbformular.IndexOf("/*")>=0) throw new Exception("公式验证失败!");
 				string sql="update v_attmonthreport set att00=("+dbformular+") where 1=2";
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				return true;
