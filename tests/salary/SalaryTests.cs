@@ -308,6 +308,14 @@ namespace Tests.salaryjobs
 		}
 
 		[Fact]
+		public void UnpaidSalaryWithAFormulaThatCannotRunIsNotReportedAsCalculated()
+		{
+			string e1 = Employee("公式错");
+			Account(new string[,] { { "基本工资", SalaryItemType.BASICTYPE, "" }, { "补贴", SalaryItemType.CALCULATIONTYPE, "col00*" } }, e1);
+			Assert.False(W(ABOFactory.BOFactory.GetTempSalaryBI()).AddEmployee(e1, "2097-07", "离职未发"));
+		}
+
+		[Fact]
 		public void UnpaidSalaryAddedBeforeTheMonthIsCarriedIntoIt()
 		{
 			string month = "2097-06", e1 = Employee("未发");
