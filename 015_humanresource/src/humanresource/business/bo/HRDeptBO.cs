@@ -102,7 +102,7 @@ namespace humanresource.business.bo
                 string safeOldId = StringConvert.ToSqlString(oldid ?? "");
                 string safeNewId = StringConvert.ToSqlString(newid ?? "");
                 // An empty oldid matches every department via like '%'.
-                string strSql = "update hrdept set deptid = replace(deptid,'" + safeOldId + "','" + safeNewId + "'),deptno = replace(deptno,'" + safeOldId + "','" + safeNewId + "') WHERE deptid like '" + safeOldId + "%'";
+                string strSql = "update hrdept set deptid = stuff(deptid,1," + (oldid ?? "").Length + ",'" + safeNewId + "'),deptno = stuff(deptno,1," + (oldid ?? "").Length + ",'" + safeNewId + "') WHERE deptid like '" + safeOldId + "%'";
                 ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
 
                 return true;
