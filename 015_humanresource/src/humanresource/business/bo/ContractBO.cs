@@ -183,9 +183,8 @@ namespace humanresource.business.bo
 					{
 						dbo.FILENAME = strFile.Substring(index+1);
 					}
-					if(dbo.Insert())
+					if(dbo.Insert() && dbo.UpdateFromFile(strFile))
 					{
-						dbo.UpdateFromFile(strFile);
 						this.DOCUMENTID = dbo.DOCUMENTID;
 						result = this.Update();
 					}
