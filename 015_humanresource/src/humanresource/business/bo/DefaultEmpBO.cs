@@ -521,7 +521,7 @@ namespace humanresource.business.bo
 				{
 					string strSQL="DELETE FROM t_emp WHERE FItemID="+FITEMID;
                     
-					DBAccessFactory.GetDBAccess((String)null).ExecNonQuery(strSQL);
+					BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
 					bDelete=true;
 				}
 				catch(Exception ex)
@@ -579,7 +579,7 @@ namespace humanresource.business.bo
 				{
 					
 					strSQL+=",";
-					strSQL=strSQL+"FBirthday="+FBIRTHDAY;
+					strSQL=strSQL+"FBirthday='"+StringConvert.ToSqlString(FBIRTHDAY)+"'";
 				}
 				if(FEMAIL!=null)
 				{
@@ -617,13 +617,13 @@ namespace humanresource.business.bo
 				{
 					
 					strSQL+=",";
-					strSQL=strSQL+"FHireDate="+FHIREDATE;
+					strSQL=strSQL+"FHireDate='"+StringConvert.ToSqlString(FHIREDATE)+"'";
 				}
 				if(FLEAVEDATE!=null && FLEAVEDATE.Trim().Length!=0)
 				{
 					
 					strSQL+=",";
-					strSQL=strSQL+"FLeaveDate="+FLEAVEDATE;
+					strSQL=strSQL+"FLeaveDate='"+StringConvert.ToSqlString(FLEAVEDATE)+"'";
 				}
 				if(FEMPGROUPID!=null && FEMPGROUPID.Trim().Length!=0)
 				{
@@ -953,7 +953,7 @@ namespace humanresource.business.bo
 				strSQLValues+=",";
 
 				strSQL+="FBirthday";
-				strSQLValues+=FBIRTHDAY;
+				strSQLValues+="'"+StringConvert.ToSqlString(FBIRTHDAY)+"'";
 			}
 			if(FEMAIL!=null)
 			{
@@ -1009,7 +1009,7 @@ namespace humanresource.business.bo
 				strSQLValues+=",";
 
 				strSQL+="FHireDate";
-				strSQLValues+=FHIREDATE;
+				strSQLValues+="'"+StringConvert.ToSqlString(FHIREDATE)+"'";
 			}
 			if(FLEAVEDATE!=null && FLEAVEDATE.Trim().Length!=0)
 			{				
@@ -1017,7 +1017,7 @@ namespace humanresource.business.bo
 				strSQLValues+=",";
 
 				strSQL+="FLeaveDate";
-				strSQLValues+=FLEAVEDATE;
+				strSQLValues+="'"+StringConvert.ToSqlString(FLEAVEDATE)+"'";
 			}
 			if(FEMPGROUPID!=null && FEMPGROUPID.Trim().Length!=0)
 			{				
