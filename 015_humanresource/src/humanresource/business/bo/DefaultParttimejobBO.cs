@@ -367,12 +367,12 @@ parttimejobid='" + StringConvert.ToSqlString(PARTTIMEJOBID) + "'";
 				if (STARTDATE != null)
 				{
 					strSql += ",";
-					strSql += "startdate='" + StringConvert.ToSqlString(STARTDATE) + "'";
+					strSql += STARTDATE.Trim().Length == 0 ? "startdate=null" : "startdate='" + StringConvert.ToSqlString(STARTDATE) + "'";
 				}
 				if (ENDDATE != null)
 				{
 					strSql += ",";
-					strSql += "enddate='" + StringConvert.ToSqlString(ENDDATE) + "'";
+					strSql += ENDDATE.Trim().Length == 0 ? "enddate=null" : "enddate='" + StringConvert.ToSqlString(ENDDATE) + "'";
 				}
 				if (ACCOUNTID != null && ACCOUNTID.Trim().Length > 0)
 				{
