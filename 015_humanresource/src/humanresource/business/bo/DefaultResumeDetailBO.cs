@@ -318,6 +318,7 @@ namespace humanresource.business.bo
 		public virtual bool UpdateRows(System.Data.DataView dv)
 		{
 			bool blnResult = false;
+			DataViewRowState oldFilter = dv.RowStateFilter;
 			try
 			{
 				System.Collections.ArrayList columns = new System.Collections.ArrayList();
@@ -395,7 +396,7 @@ namespace humanresource.business.bo
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
 				this.ProcessException("更新多条记录失败",exc.Message);
 			}
-			dv.RowStateFilter = DataViewRowState.Added|DataViewRowState.ModifiedCurrent;
+			dv.RowStateFilter = oldFilter;
 			return(blnResult);
 		}
 
