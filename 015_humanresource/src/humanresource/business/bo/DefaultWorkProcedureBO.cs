@@ -373,7 +373,7 @@ namespace humanresource.business.bo
 					{
 						if(i>0)
 							strSql+=",";
-						if(dv[j][colName[i]].GetType().Equals(typeof(string)))
+						if(dv.Table.Columns[colName[i]].DataType.Equals(typeof(string)))
 							strSql+=colName[i]+"='"+SqlText(dv[j][colName[i]].ToString())+"'";
 						else
 						{
@@ -479,7 +479,7 @@ namespace humanresource.business.bo
 					{
 						if(i>0)
 							strSql+=",";
-						if(dv[j][colName[i]].GetType().Equals(typeof(string)))
+						if(dv.Table.Columns[colName[i]].DataType.Equals(typeof(string)))
 							strSql+="'"+SqlText(dv[j][colName[i]].ToString())+"'";
 						else
 						{
