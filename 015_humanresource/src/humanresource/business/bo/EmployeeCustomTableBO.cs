@@ -588,6 +588,7 @@ namespace humanresource.business.bo
 					}
 				}
 				
+				DBAccessFactory.GetDBAccess().BeginTransaction();
 
 				//先修改已存的记录
 				dv.RowStateFilter = System.Data.DataViewRowState.ModifiedCurrent;
@@ -667,7 +668,8 @@ namespace humanresource.business.bo
 				{
 					string[] ids=new string[1];
 					ids[0]=dv[rowIndex1][this.KeyName].ToString();
-					this.DeleteByIDs(ids);
+					if(!this.DeleteByIDs(ids))
+						throw new Exception("删除记录失败");
 				}
 
 
