@@ -456,6 +456,31 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H6/H11: a contract's custom column whose name has a space keeps the value the contract screen writes (UpdateValue).
+		/// </summary>
+		[Fact]
+		public void ContractCustomColumnWithASpaceInItsNameKeepsItsValue()
+		{
+			string name = "备 注" + DateTime.Now.Ticks.ToString().Substring(12);
+			string id = "H6" + DateTime.Now.Ticks.ToString().Substring(10);
+			ContractCustomerColumnBO cust = new ContractCustomerColumnBO();
+			try
+			{
+				Assert.True(cust.ADDColumn(name, null));
+				DataView values = cust.GetTableValue(id);
+				values[0][name] = "续签";
+				values[0].EndEdit();
+				Assert.True(cust.UpdateValue(values));
+				Assert.Equal("续签", Db.QueryOneRecord("select [" + name + "] from t_customercolumn_contract where customercolumn_contractid='" + id + "'")[0]);
+			}
+			finally
+			{
+				cust.DeleteColumn(name);
+				Db.ExecNonQuery("delete from t_customercolumn_contract where customercolumn_contractid='" + id + "'");
+			}
+		}
+
+		/// <summary>
 		/// H10: a custom employee sub-table (its table made when the name is set, a column added) keeps the rows
 		/// entered for an employee, and the employee screen's sub-table page (EmployeeCustomTableDetailUC) lists them.
 		/// </summary>
