@@ -569,6 +569,24 @@ namespace Tests.logistics
 			Assert.Equal("附件内容 " + Tag, File.ReadAllText(opened));
 		}
 
+		/// <summary>O1/O2: loading a file that does not exist fails and leaves the document's stored file as it was.</summary>
+		[Fact]
+		public void MissingFileLeavesTheStoredFileAsItWas()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "制度" + Tag + ".txt");
+			File.WriteAllText(file, "制度内容 " + Tag);
+			DocumentBI doc = ABusinessFactory.BusinessFactory.DocumentBI;
+			doc.DOCUMENTNAME = "制度" + Tag;
+			doc.DOCUMENTTYPE = "制度";
+			doc.DOCUMENTID = "";
+			Assert.True(doc.Update());
+			Assert.True(doc.UpdateFromFile(file));
+			File.Delete(file);
+			Assert.False(doc.UpdateFromFile(file));
+			Assert.False(File.Exists(file));
+			Assert.Equal("制度内容 " + Tag, File.ReadAllText(doc.OpenFile()));
+		}
+
 		/// <summary>
 		/// O2: 关联文档 > 导入 (AssociateImportForm) stores each file of the folder chosen as a document of the employee whose
 		/// number is the file's name; a file of no employee's number is skipped.
