@@ -283,6 +283,35 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H2 with the 依时利 clock (E2EmployeeBO): an address longer than the device keeps is cut for the device only;
+		/// the employee's record keeps it whole.
+		/// </summary>
+		[Fact]
+		public void LongAddressIsKeptWholeWhenTheClockCutsIt()
+		{
+			string no = "H2" + DateTime.Now.Ticks.ToString().Substring(10);
+			string empid = NewEmployee(no, "1");
+			IDBAccess device = ABusinessParams.BusinessParams.BeldeViaDBAccess;
+			ABusinessParams.BusinessParams.BeldeViaDBAccess = Db;
+			try
+			{
+				E2EmployeeBO bi = new E2EmployeeBO();
+				string error = null;
+				bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+				bi.IDValue = empid;
+				Assert.True(bi.Retrieve(), error);
+				bi.ADDRESS = new string('路', 60);
+				Assert.True(bi.Update(), error);
+				Assert.Equal(new string('路', 60), Db.QueryOneRecord("select address from t_employee where employeeid='" + empid + "'")[0]);
+			}
+			finally
+			{
+				ABusinessParams.BusinessParams.BeldeViaDBAccess = device;
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
+
+		/// <summary>
 		/// H14: the org chart draws a box for each department of the database, children laid out below the root.
 		/// </summary>
 		[Fact]
