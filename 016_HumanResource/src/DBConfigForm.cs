@@ -994,6 +994,7 @@ namespace HumanResource
 			ShowStateForm fs=null;
 			SqlDataReader dr = null;
 			string connection = null;
+			bool restored = false;
 			try
 			{
 				if(this.txtservername.Text.Trim().Length==0)
@@ -1078,7 +1079,7 @@ namespace HumanResource
                                 fs.Show();
                                 fs.TopMost = true;
                                 Application.DoEvents();
-                                DBOperation.RestoreDB(dbFile, false, "humanresource");
+                                restored = DBOperation.RestoreDB(dbFile, false, "humanresource");
                             }
                             else
                             {
@@ -1096,7 +1097,7 @@ namespace HumanResource
                             fs.Show();
                             fs.TopMost = true;
                             Application.DoEvents();
-                            DBOperation.RestoreDB(dbFile, true, "humanresource");
+                            restored = DBOperation.RestoreDB(dbFile, true, "humanresource");
                         }
                     }
                     else
@@ -1110,7 +1111,12 @@ namespace HumanResource
                         fs.Show();
                         fs.TopMost = true;
                         Application.DoEvents();
-                        DBOperation.RestoreDB(dbFile, true, "humanresource");
+                        restored = DBOperation.RestoreDB(dbFile, true, "humanresource");
+                    }
+                    if (!restored)
+                    {
+                        fs.Close();
+                        return false;
                     }
                     if (StartAgentService(servername.ToUpper()))
                     {
