@@ -220,7 +220,7 @@ namespace HumanResource.common
 					{
 						if(dc.DataType == typeof(string))
 						{
-							filter = filter + "[" + dc.ColumnName + "] like '%" + searchtext.Replace("'", "''") + "%' or ";
+							filter = filter + "[" + dc.ColumnName + "] like '%" + searchtext.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]") + "%' or ";
 						}
 					}
 					if(filter.Length > 0)
