@@ -352,7 +352,7 @@ namespace HumanResource
 				// Narrows the view loaded for the two-digit prefix, so "1101" keeps only codes
 				// starting with 1101. Quotes are doubled so the typed text stays inside the LIKE
 				// literal.
-				Infodv.RowFilter="区域码 like '"+txtCode.Text.Replace("'","''")+"%'";
+				Infodv.RowFilter="区域码 like '"+txtCode.Text.Replace("'","''").Replace("[","[[]").Replace("%","[%]").Replace("*","[*]")+"%'";
 			}
 			
 
