@@ -388,6 +388,37 @@ namespace Tests.system
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_familymember where membername like '%" + tag + "'");
 			}
 		}
+
+		[Fact]
+		public void DateConditionOpenedAgainFromItsLeafShowsItsRange()
+		{
+			HumanResource.common.QueryTreeView tree = new HumanResource.common.QueryTreeView();
+			System.Windows.Forms.Form host = new System.Windows.Forms.Form();
+			host.Controls.Add(tree);
+			host.Show();
+			tree.QueryName = "家庭关系查询";
+			tree.BindData();
+			etier.windows.ui.eTierQueryTreeNode node = null;
+			foreach (etier.windows.ui.eTierQueryTreeNode n in tree.Nodes[0].Nodes)
+				if (n.Text == "出生日期") node = n;
+			DateTime from = new DateTime(2024, 3, 1), to = new DateTime(2024, 3, 31);
+			DateTime[] seen = null;
+			Action<System.Windows.Forms.Form> ok = delegate (System.Windows.Forms.Form f)
+			{
+				if (!(f is etier.windows.ui.DefaultDateQueryDialog)) { f.Close(); return; }
+				System.Windows.Forms.DateTimePicker a = (System.Windows.Forms.DateTimePicker)f.Controls.Find("dtFrom", true)[0];
+				System.Windows.Forms.DateTimePicker b = (System.Windows.Forms.DateTimePicker)f.Controls.Find("dtTo", true)[0];
+				if (seen == null) { a.Value = from; b.Value = to; seen = new DateTime[0]; }
+				else seen = new DateTime[] { a.Value.Date, b.Value.Date };
+				((System.Windows.Forms.Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+			};
+			Dialogs.Answer(() => tree.AddQueryNode(node), ok);
+			Assert.Equal("birthday>='2024-03-01' AND birthday<='2024-03-31'", ((etier.windows.ui.eTierQueryTreeNode)node.Nodes[0]).QueryString);
+			// the leaf opens its dialog again with the range it holds
+			Dialogs.Answer(() => tree.AddQueryNode((etier.windows.ui.eTierQueryTreeNode)node.Nodes[0]), ok);
+			Assert.Equal(new DateTime[] { from, to }, seen);
+			host.Close();
+		}
 	}
 
 	/// <summary>
