@@ -481,6 +481,37 @@ namespace Tests.system
 				audit.Delete();
 			}
 		}
+
+		[Fact]
+		public void ReminderOfAStepNamesEitherTheUserOrThePortalEmployee()
+		{
+			global::hr.business.bi.RecruitAuditBI applybi = humanresource.business.ABusinessFactory.BusinessFactory.CreateRecruitAuditBI();
+			applybi.DEPTID = "1";
+			applybi.POSITIONNAME = "文员";
+			applybi.STATUS = "待审核";
+			Assert.True(applybi.Insert());
+			string id = applybi.IDValue;
+			// the position 人事经理 (ra1) has the user admin and, as a portal member, the employee ra1
+			DBAccessFactory.GetDBAccess().ExecNonQuery("insert into u_portalmember(associatedid) values ('ra1')");
+			try
+			{
+				Assert.True(applybi.Retrieve());
+				Assert.True(new global::hr.FlowHelper().DoActivity((etier.flow.IFlow)applybi, "1", AppGlobalParams.loginBI.Userid, "901", "ra2", ""));
+				// the next activities 人事录用 and 否决: one reminder to the user, one to the employee, each
+				DataView reminders = DBAccessFactory.GetDBAccess().QueryDataView("select userid,employeeid from t_reminder where associatedid='" + id + "' order by reminderid", "t_reminder");
+				Assert.Equal(4, reminders.Count);
+				foreach (DataRowView row in reminders)
+					Assert.True((row["userid"] is DBNull) != (row["employeeid"] is DBNull), row["userid"] + "/" + row["employeeid"]);
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_portalmember where associatedid='ra1'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_flowlog where flowobjectid='" + id + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_reminder where remindertype='流程审批提醒' and associatedid='" + id + "'");
+				applybi.IDValue = id;
+				applybi.Delete();
+			}
+		}
 	}
 	/// <summary>
 	/// S10/R2: in 简历审核 (RecruitAuditMainForm) 操作 with one status listed moves the row whose cell was clicked; the list
