@@ -149,6 +149,8 @@ namespace humanresource.business.bo
         {
             try
             {
+                dbBeldeVia.BeginTransaction();
+
                 // This snapshot must be read before the delete below. Once that runs, the old ids
                 // can no longer be found by department name.
                 DataView ekaoqindetpdv = dbBeldeVia.QueryDataView("select deptid,supdeptid,DEPTNAME from departments","export");
@@ -214,10 +216,12 @@ namespace humanresource.business.bo
                     }
                 }
 
+                dbBeldeVia.EndTransaction(true);
                 return true;
             }
             catch (Exception e)
             {
+                dbBeldeVia.EndTransaction(false);
                 this.ProcessException("链接失败", e.Message);
                 return false;
             }
@@ -364,7 +368,8 @@ namespace humanresource.business.bo
             // The stored record is read before base.Update, so bo.STATUS holds the old status and
             // this.STATUS holds the new one. That lets a change into or out of the leaving status
             // be detected.
-            if( bo.Retrieve()&&  base.Update())
+            bool exists = bo.Retrieve();
+            if( exists&&  base.Update())
             {
 
                 //如果离职了，就删除记录
@@ -414,9 +419,9 @@ namespace humanresource.business.bo
             }
             else
             {
-                // If the record cannot be read or the base update fails, the call falls through to
-                // Insert, which also adds the device row.
-                return this.Insert();
+                // If the record cannot be read, the call falls through to Insert, which also adds
+                // the device row. A failed base update returns false.
+                return !exists && this.Insert();
             }
             
         }
