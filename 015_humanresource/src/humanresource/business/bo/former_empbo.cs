@@ -37,6 +37,7 @@ namespace humanresource.business.bo
 		public Jindie2EmployeeBO()
 		{
 			_empbo.FireBusinessError += new BusinessErrorEventHandler(_eremployeebi_FireBusinessError);
+			_itembo.FireBusinessError += new BusinessErrorEventHandler(_eremployeebi_FireBusinessError);
 			dbEtier = DBAccessFactory.GetDBAccess();
 			dbBeldeVia = ABusinessParams.BusinessParams.BeldeViaDBAccess;
 		}
@@ -315,14 +316,13 @@ namespace humanresource.business.bo
                     _empbo.FPREARACCTID = "0";
 
                     // The HR record is written first. ERP rows are only added if that succeeds,
-                    // and their own results are not checked.
+                    // and a failure of either ERP insert returns false.
                     if (base.Insert())
                     {
                         //增加客户档案
-                        _itembo.Insert();
+                        if (!_itembo.Insert()) return false;
                         //增加员工
-                        _empbo.Insert();
-                        return true;
+                        return _empbo.Insert();
                     }
                     return false;
                 }
@@ -361,7 +361,7 @@ namespace humanresource.business.bo
                 if (empbo.Retrieve())
                 {
                     //取得原金蝶ID
-                    string strGetMax = "SELECT fitemid FROM t_item where fnumber='" + Quote(empbo.EMPLOYEENO) + "'";
+                    string strGetMax = "SELECT fitemid FROM t_item where fitemclassid=3 and fnumber='" + Quote(empbo.EMPLOYEENO) + "'";
                     //金蝶
                     object[] oMax = ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(strGetMax);
                     // If no ERP item has the old number, nothing is updated, not even the HR
@@ -432,15 +432,14 @@ namespace humanresource.business.bo
 
 
 
-                        // The HR update must succeed before the ERP rows are touched. Results of
-                        // the ERP updates are ignored.
+                        // The HR update must succeed before the ERP rows are touched. A failure
+                        // of either ERP update returns false.
                         if (base.Update())
                         {
                             //更新客户档案
-                            _itembo.Update();
+                            if (!_itembo.Update()) return false;
                             //更新员工
-                            _empbo.Update();
-                            return true;
+                            return _empbo.Update();
                         }
                         return false;
                     }
@@ -463,8 +462,8 @@ namespace humanresource.business.bo
 			return false;
 		}
 		/// <summary>
-		/// Errors raised by the employee object are reported through this object's own error
-		/// handling. Only _empbo is subscribed.
+		/// Errors raised by the employee and item objects are reported through this object's own error
+		/// handling. Both _empbo and _itembo are subscribed.
 		/// </summary>
 		private void _eremployeebi_FireBusinessError(object sender, BusinessErrorEventArgs e)
 		{
