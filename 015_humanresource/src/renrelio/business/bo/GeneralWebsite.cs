@@ -20,19 +20,19 @@ namespace renrelio.business.bo
     {
         static string CUTEHRNEWLOGINURL = "http://www.recruitsite.example/HR_API/Newlog.asp";
         static string CUTEHRADDLOGINURL = "http://www.recruitsite.example/HR_API/Addlog.asp";
-        static string LOGINMAINURL = "http://www.recruitsite.example/HR_API/index.asp";
-        static string GETUSERSTATUSURL = "http://www.recruitsite.example/HR_API/GetStatus.asp";
-        static string JOBPUBLISHURL = "http://www.recruitsite.example/HR_API/PublishJob.asp";
-        static string JOBPUBLISHSUCCESSURL = "http://www.recruitsite.example/HR_API/publishjobsuccess.asp";
-        static string CHECKACCOUNTURL = "http://www.recruitsite.example/HR_API/checkAccount.asp";
-        static string REGISTERURL = "http://www.recruitsite.example/HR_API/Register.asp";
-        static string GETRESUMECOUNTURL = "http://www.recruitsite.example/HR_API/Resume.asp";
-        static string GETNEWRESUMELIST = "http://www.recruitsite.example/HR_API/newResumeList.asp";
-        static string GETRESUMELIST = "http://www.recruitsite.example/HR_API/ResumeList.asp";
-        static string WELCOMEFORM = "http://www.jobportal.example/welcome";
-        static string INTERVALPAGE = "http://www.recruitsite.example/HR_API/interval.asp";
-        static string HELPPAGE = "http://www.vendor.example/china/contact.asp";
-        static string PICTUREFOLDER = null;
+        string LOGINMAINURL = "http://www.recruitsite.example/HR_API/index.asp";
+        string GETUSERSTATUSURL = "http://www.recruitsite.example/HR_API/GetStatus.asp";
+        string JOBPUBLISHURL = "http://www.recruitsite.example/HR_API/PublishJob.asp";
+        string JOBPUBLISHSUCCESSURL = "http://www.recruitsite.example/HR_API/publishjobsuccess.asp";
+        string CHECKACCOUNTURL = "http://www.recruitsite.example/HR_API/checkAccount.asp";
+        string REGISTERURL = "http://www.recruitsite.example/HR_API/Register.asp";
+        string GETRESUMECOUNTURL = "http://www.recruitsite.example/HR_API/Resume.asp";
+        string GETNEWRESUMELIST = "http://www.recruitsite.example/HR_API/newResumeList.asp";
+        string GETRESUMELIST = "http://www.recruitsite.example/HR_API/ResumeList.asp";
+        string WELCOMEFORM = "http://www.jobportal.example/welcome";
+        string INTERVALPAGE = "http://www.recruitsite.example/HR_API/interval.asp";
+        string HELPPAGE = "http://www.vendor.example/china/contact.asp";
+        string PICTUREFOLDER = null;
         private BusinessErrorEventHandler ee;
         private string _proxyname = null;
         private string[] _resumeurls = null;
@@ -391,7 +391,7 @@ namespace renrelio.business.bo
                 {
                     if (dvResume[0][dc.ColumnName].ToString().Length > 0)
                     {
-                        url += "&" + dc.ColumnName + "=" + dvResume[0][dc.ColumnName];
+                        url += "&" + dc.ColumnName + "=" + Uri.EscapeDataString(dvResume[0][dc.ColumnName].ToString());
                     }
                 }
                 return url;
