@@ -80,9 +80,9 @@ namespace renrelio.business.function
             {
                 xml.Load(reader);
             }
-            for (int i = 0; i < xml.FirstChild.ChildNodes.Count; i++)
+            for (int i = 0; i < xml.DocumentElement.ChildNodes.Count; i++)
             {
-                list.Add(xml.FirstChild.ChildNodes[i].Attributes[0].Value, xml.FirstChild.ChildNodes[i].InnerText);
+                list.Add(xml.DocumentElement.ChildNodes[i].Attributes[0].Value, xml.DocumentElement.ChildNodes[i].InnerText);
             }
             return list;
         }
