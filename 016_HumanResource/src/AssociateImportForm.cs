@@ -240,8 +240,9 @@ namespace HumanResource
 							// "/scan/A1023.jpg") gives "A1023.jpg".
 							string filename = Path.GetFileName(files[i]);
 							// The staff number is everything before the first dot, so
-							// "A1023.front.jpg" gives "A1023". A name with no dot makes Substring
-							// throw, which ends the whole import in the catch below.
+							// "A1023.front.jpg" gives "A1023". A name with no dot is skipped.
+							if (filename.IndexOf(".") < 0)
+								continue;
 							string eNo = filename.Substring(0, filename.IndexOf("."));
 							_employeebi.EMPLOYEENO = eNo;
 							//如果根据工号查询员工信息存在，则继续往下执行
