@@ -402,7 +402,7 @@ namespace HumanResource
 			else
 			{
 				this.dgRoomDetails.ReadOnly=true;
-				this.dgRoomDetails.Enabled=true;
+				this.dgRoomDetails.Enabled=!isEdit;
 			}
 
 		}
