@@ -940,8 +940,9 @@ namespace HumanResource
 		{
 			this.contractBI.CONTRACTID = this.IDValue;
 			// Taken from employeeid, which only the EmployeeID property and the employee picker
-			// set.
-			this.contractBI.EMPLOYEEID = employeeid;
+			// set; when it is null the employee id already held by contractBI is kept.
+			if (employeeid != null)
+				this.contractBI.EMPLOYEEID = employeeid;
 				
             // An empty name falls back to employee name, a space and the contract type: name "A"
             // with type "B" gives "A B".
