@@ -282,7 +282,7 @@ namespace HumanResource
                         {
                             // Any failed step rolls back every schema change made so far and keeps
                             // the grid edits, so the user can correct them and save again.
-                            DBAccessFactory.GetDBAccess().EndTransaction(false);
+                            RollBack(dwState);
                             return false;
                         }
                         dwState[i]["dbcolumnname"] = dwState[i]["chinesename"];
@@ -291,7 +291,7 @@ namespace HumanResource
                     {
                         if (!this._custBI.ChangeColumnType(dwState[i]["dbcolumnname"].ToString(), dwState[i]["datatype"].ToString()))
                         {
-                            DBAccessFactory.GetDBAccess().EndTransaction(false);
+                            RollBack(dwState);
                             return false;
                         }
                         dwState[i]["description"] = dwState[i]["datatype"];
@@ -315,13 +315,14 @@ namespace HumanResource
                         }
                         else
                         {
-                            DBAccessFactory.GetDBAccess().EndTransaction(false);
+                            RollBack(dwState);
                             return false;
                         }
                     }
                     else
                     {
                         dwState.Delete(i);
+                        i--;
                     }
                 }
                 /*处理属性删除更新*/
@@ -334,25 +335,48 @@ namespace HumanResource
                     {
                         if (!this._custBI.DeleteColumn(dwState[i]["dbcolumnname"].ToString()))
                         {
-                            DBAccessFactory.GetDBAccess().EndTransaction(false);
+                            RollBack(dwState);
                             return false;
                         }
                     }
                 }
-                DBAccessFactory.GetDBAccess().EndTransaction(true);
                 // Widened to all pending states so UpdateRows writes renamed, added and deleted
                 // definitions together.
                 dwState.RowStateFilter = DataViewRowState.Deleted | DataViewRowState.ModifiedCurrent | DataViewRowState.Added;
-                this._dbcolumnbi.UpdateRows(dwState);
+                if (!this._dbcolumnbi.UpdateRows(dwState))
+                {
+                    RollBack(dwState);
+                    return false;
+                }
+                DBAccessFactory.GetDBAccess().EndTransaction(true);
                 // Callers read IsUpdated after the dialog closes to decide whether to reload.
                 this.IsUpdated=true;
                 return true;
             }
             catch
             {
-                DBAccessFactory.GetDBAccess().EndTransaction(false);
+                RollBack(dwState);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Rolls back the transaction and restores the database name and type recorded in the
+        /// modified definition rows.
+        /// </summary>
+        private void RollBack(DataView dwState)
+        {
+            DBAccessFactory.GetDBAccess().EndTransaction(false);
+            // Modified rows get back the database values they had before this save, while the
+            // edited name and type are kept.
+            DataViewRowState filter = dwState.RowStateFilter;
+            dwState.RowStateFilter = DataViewRowState.ModifiedCurrent;
+            for (int i = 0; i < dwState.Count; i++)
+            {
+                dwState[i]["dbcolumnname"] = dwState[i].Row["dbcolumnname", DataRowVersion.Original];
+                dwState[i]["description"] = dwState[i].Row["description", DataRowVersion.Original];
+            }
+            dwState.RowStateFilter = filter;
         }
 
         private void btnSave_Click(object sender, System.EventArgs e)
@@ -468,9 +492,9 @@ namespace HumanResource
                         tblStructure.Delete(j);
                     }
                     string tblName = this._custBI.TableName;
-                    // Definitions start at table column 2. For example, a 5-column table yields
-                    // three rows.
-                    for (int i = 2; i < tblMain.Table.Columns.Count; i++)
+                    // Definitions start at table column 1. For example, a 5-column table yields
+                    // four rows.
+                    for (int i = 1; i < tblMain.Table.Columns.Count; i++)
                     {
                         DataRowView drv = tblStructure.AddNew();
                         if (tblMain.Table.Columns[i].DataType.Equals(typeof(string)))
