@@ -322,15 +322,18 @@ namespace HumanResource
                 // UpdateRows gets the whole view.
                 dv.RowStateFilter = System.Data.DataViewRowState.CurrentRows;
 
-                // The column changes are committed here; the definition rows are written
-                // afterwards, and the view is refreshed only when that write succeeds.
+                // The definition rows are written inside the same transaction; it is committed and
+                // the view refreshed only when that write succeeds. (On MariaDB an ALTER TABLE
+                // commits by itself, so a failed write does not undo the column changes above.)
+                if (!_dbcolumnbi.UpdateRows(dv))
+                {
+                    etier.db.DBAccessFactory.GetDBAccess().EndTransaction(false);
+                    return false;
+                }
                 etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 
-                if (_dbcolumnbi.UpdateRows(dv))
-                {
-                    //更新动态数据源
-                    _custBI.UpdateSalaryView();
-                }
+                //更新动态数据源
+                _custBI.UpdateSalaryView();
                 IsUpdated = true;
                 return true;
             }
