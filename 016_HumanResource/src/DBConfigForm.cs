@@ -1339,8 +1339,8 @@ namespace HumanResource
 					byte[] sendData=new byte[500];
 					System.Net.Sockets.Socket sc = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
 					sc.Connect(ip);
-					sc.Receive(sendData);
-					string con=System.Text.Encoding.Default.GetString(sendData);
+					int received=sc.Receive(sendData);
+					string con=System.Text.Encoding.Default.GetString(sendData,0,received);
 					sc.Shutdown(System.Net.Sockets.SocketShutdown.Both);
 					sc.Close();
 					if(con!=null&& con.IndexOf("错误")<0)
