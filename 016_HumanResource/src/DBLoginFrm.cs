@@ -774,17 +774,18 @@ namespace HumanResource
 		{
             try
             {
-                // If the user cancels the path dialog, the path stays empty and saving still goes
-                // ahead.
+                // If the user cancels the path dialog, the path stays empty and nothing is saved.
                 if (this.txtWeekPath.Text.Length == 0)
                 {
                     MessageBox.Show("周备份路径不能为空!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.btnWeekPath_Click(null, null);
+                    if (this.txtWeekPath.Text.Length == 0) return;
                 }
                 if (this.txtDayPath.Text.Length == 0)
                 {
                     MessageBox.Show("日备份路径不能为空!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.btnDayPath_Click(null, null);
+                    if (this.txtDayPath.Text.Length == 0) return;
                 }
                 DayOfWeek week = DayOfWeek.Monday;
                 // The index follows the order of the cboWeek items, Monday first. With no
