@@ -656,6 +656,8 @@ namespace HumanResource
 			// An empty id marks the next Update as a new position, not an edit of the row last
 			// selected.
 			deptpositionBI.DEPTPOSITIONID="";
+			deptpositionBI.DESCRIPTION="";
+			deptpositionBI.DOCUMENTID=null;
 			deptPostdv.AddNew();
 			// AddNew appends the row at the end. Moving the binding position there makes the bound
 			// controls edit the new row.
@@ -673,6 +675,8 @@ namespace HumanResource
 				UpdateButEnabled();
 				DgDeptDetails.Enabled=false;
 				deptpositionBI.DEPTPOSITIONID=deptPostdv[this.BindingContext[deptPostdv].Position]["deptpositionid"].ToString();
+				deptpositionBI.DESCRIPTION=deptPostdv[this.BindingContext[deptPostdv].Position]["description"].ToString();
+				deptpositionBI.DOCUMENTID=deptPostdv[this.BindingContext[deptPostdv].Position]["documentid"] as string;
  				
 				cboPost.Focus();
 			}
@@ -760,9 +764,9 @@ namespace HumanResource
 					// this.ischang.
 					bool ischang=false;
 
-					// Salary levels are rebuilt only when the grade text differs from the value
-					// the business object last held. Editing only the name, headcount or flags
-					// keeps the existing levels.
+					// Salary levels are rebuilt only when the grade text differs from the grade
+					// stored for this position (empty for a new one). Editing only the name,
+					// headcount or flags keeps the existing levels.
 					if(deptpositionBI.DESCRIPTION!=tmpdescription)
 					{
 						ischang=true;
@@ -792,6 +796,7 @@ namespace HumanResource
 										this.txtDocumentname.Text=_documentbi.DOCUMENTNAME;
 									}
 								}
+								this.filePath=null;
 							}
 							if(ischang)
 							{
