@@ -211,6 +211,8 @@ namespace HumanResource
 
 			this.treeView1.UncheckAll();
 			e.Node.Checked=true;
+			this.departmentId=Convert.ToString(this.treeView1.SelectedID);
+			this.deparmentName=e.Node.Text;
 			this.QueryTreeNodes[0].QueryString=this.treeView1.QueryString;
 			((TreeNode)this.QueryTreeNodes[0]).Text="部门："+e.Node.Text;
 			// RangeNumber is cleared so that no range from an earlier selection carries over to
