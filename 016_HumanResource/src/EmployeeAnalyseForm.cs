@@ -439,13 +439,13 @@ namespace HumanResource
 					// Taken before the loop, so subtotal columns appended during it are not
 					// visited.
 					int columncount=dvStat.Table.Columns.Count;
-					for(int j=0;j<columncount;j++)	
+					for(int j=0;j<=columncount;j++)	
 					{
-						string colname=this.dgMain.RootTable.Columns[j].Key;
+						string colname=j<columncount?this.dgMain.RootTable.Columns[j].Key:"";
 						// Keys holding '-' are split at the first dash: the prefix names a column
 						// set and the rest becomes the column caption. Consecutive keys with the
 						// same prefix form one run, counted by startpos. The run is closed into a
-						// set when the prefix changes or a key without a dash follows.
+						// set when the prefix changes, a key without a dash follows or the keys end.
 						if(colname.IndexOf('-')>=0)
 						{
 							string[] names=new string[2];
@@ -522,6 +522,7 @@ namespace HumanResource
 								column.Add(this.dgMain.RootTable.Columns[partprevname+"小计"],0,0,1,1);
 								startpos=0;
 							}
+							if(j==columncount) break;
 							// A key without a dash gets a one-column set with no caption.
 							Janus.Windows.GridEX.GridEXColumnSet norcol=this.dgMain.RootTable.ColumnSets.Add();
 							norcol.Caption="";
@@ -663,9 +664,9 @@ namespace HumanResource
 					int columncount=dvTable.Table.Columns.Count;
 					// Starts at the old column count so only the columns just appended are grouped
 					// into sets; earlier sets stay as they are.
-					for(int j=colcount;j<columncount;j++)	
+					for(int j=colcount;j<=columncount;j++)	
 					{
-						string colname=this.dgMain.RootTable.Columns[j].Key;
+						string colname=j<columncount?this.dgMain.RootTable.Columns[j].Key:"";
 						if(colname.IndexOf('-')>=0)
 						{
 							string[] names=new string[2];
@@ -734,6 +735,7 @@ namespace HumanResource
 								column.Add(this.dgMain.RootTable.Columns[partprevname+"小计"],0,0,1,1);
 								startpos=0;
 							}
+							if(j==columncount) break;
 							Janus.Windows.GridEX.GridEXColumnSet norcol=this.dgMain.RootTable.ColumnSets.Add();
 							norcol.Caption="";
 							norcol.ColumnCount=1;
