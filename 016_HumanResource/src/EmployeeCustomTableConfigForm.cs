@@ -325,12 +325,18 @@ namespace HumanResource
 				// list.
 				dataviewMain.RowStateFilter=System.Data.DataViewRowState.Added
 					| System.Data.DataViewRowState.Unchanged | System.Data.DataViewRowState.ModifiedCurrent;
-				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 				if(this._dbcolumnbi.UpdateRows(dataviewMain))
 				{
-					// The salary view is refreshed only when the definitions are written, but
-					// IsUpdated is set either way.
+					// The transaction is committed and the salary view is refreshed only when
+					// the definitions are written. (On MariaDB an ALTER TABLE commits by itself,
+					// so a failed write does not undo the column changes above.)
+					etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 					this._custBI.UpdateSalaryView();
+				}
+				else
+				{
+					etier.db.DBAccessFactory.GetDBAccess().EndTransaction(false);
+					return false;
 				}
 				IsUpdated=true;
 				return true;
