@@ -825,11 +825,11 @@ namespace HumanResource
 						dgMain.SetValue("employeeno",_employeebi.EMPLOYEENO);
 						bFound = true;
 					}
-					// Cancel returns true. The typed name stays, and the id, number and org-level
+					// Cancel returns false, so the edit is cancelled, and the id, number and org-level
 					// columns are not changed.
 					if(re == DialogResult.Cancel)
 					{
-						bFound=true;
+						bFound=false;
 						return bFound;
 					}
 				}
@@ -899,11 +899,11 @@ namespace HumanResource
 						dgMain.SetValue("employeename",_employeebi.EMPLOYEENAME);
 						bFound = true;
 					}
-					// Cancel returns true. The typed number stays, and the id, name and org-level
+					// Cancel returns false, so the edit is cancelled, and the id, name and org-level
 					// columns are not changed.
 					if(re == DialogResult.Cancel)
 					{
-						bFound = true;
+						bFound = false;
 						return bFound;
 					}
 				}
