@@ -275,7 +275,8 @@ namespace HumanResource
 						source[0][0] = System.DBNull.Value;
 						source[0]["employeeid"] = dataRowView["employeeid"].ToString();
 						source[0].EndEdit();
-						_custBI.InsertRows(source);
+						if(!_custBI.InsertRows(source))
+							return false;
 					}
 					return true;
 				}
