@@ -271,7 +271,10 @@ namespace HumanResource
                             {
                                 System.IO.MemoryStream image = new System.IO.MemoryStream(v);
 
-                                this.pictureBox1.Image = Image.FromStream(image);
+                                using (Image loaded = Image.FromStream(image))
+                                {
+                                    this.pictureBox1.Image = new Bitmap(loaded);
+                                }
                                 image.Close();
                                 ResetPictureSize();
                             }
