@@ -330,7 +330,7 @@ namespace HumanResource
                     // This walks from the selected department up to the root, leaving the root
                     // out, so deptlist runs from leaf to top. For root > A > B > C with C
                     // selected, deptlist is [C, B, A].
-                    for (TreeNode curnode = this.treeDept.SelectedNode; curnode.Parent != null; curnode = curnode.Parent)
+                    for (TreeNode curnode = this.treeDept.SelectedNode; curnode != null && curnode.Parent != null; curnode = curnode.Parent)
                     {
                         deptlist.Add(curnode.Text);
 
@@ -756,7 +756,7 @@ namespace HumanResource
                     }
                     ideptprdfix = dvPrefix[0]["digit"].ToString();
                     // An empty digit count or "0" means no padding, and input is limited to 10
-                    // characters. In that case deptdigit keeps its current value.
+                    // characters. In that case deptdigit is reset to 0.
                     if (ideptprdfix != null && ideptprdfix.Length > 0 && !ideptprdfix.Equals("0"))
                     {
                         deptdigit = int.Parse(ideptprdfix);
@@ -771,6 +771,7 @@ namespace HumanResource
                     }
                     else
                     {
+                        deptdigit = 0;
                         txtDeptEmpNO.MaxLength = 10;
                     }
                     strFormat = new string('0', deptdigit);
