@@ -1105,7 +1105,7 @@ namespace HumanResource
                 if (strDate != null && strDate.Length > 0)
                 {
                     DateTime accountDate = DateTime.Parse(strDate);
-                    if (DateTime.Now < accountDate)
+                    if (DateTime.Now >= accountDate)
                     {
                         if (employeeBI.ServiceLengthAccount())
                         {
