@@ -360,6 +360,7 @@ namespace HumanResource
 
 		private void dgDetails_DoubleClick(object sender, System.EventArgs e)
 		{
+			if(dgDetails.CurrentRowIndex<0 || Infodv.Count==0) return;
 			AddCtiyCodeForm addCityCode= new AddCtiyCodeForm();
 			addCityCode.CountyNO=dgDetails[dgDetails.CurrentRowIndex,0].ToString();
 			addCityCode.ShowDialog();	
