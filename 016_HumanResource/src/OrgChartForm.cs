@@ -345,7 +345,8 @@ namespace HumanResource
 				{
 					for (int i = 0; i < dv.Count; i++)
 					{
-						strReturn = GetSubDeptID(dv[i]["deptid"].ToString(), strReturn);
+						if (!dv[i]["deptid"].ToString().Equals(strDeptid))
+							strReturn = GetSubDeptID(dv[i]["deptid"].ToString(), strReturn);
 					}
 				}
 
@@ -419,7 +420,7 @@ namespace HumanResource
 		private void Rearrange()
 		{
 			// The layout and its direction are fixed when it is first built and reused after that.
-			// Only the orientation handler sets it back to null, so a new direction takes effect.
+			// Load sets it back to null for each new root, so a new root or direction takes effect.
 			if (_treeLayout == null)
 			{
 				if (this.rbHorizontal.Checked)
@@ -560,8 +561,9 @@ namespace HumanResource
 					Group g = this.fcMain.CreateGroup(rootNode);
 					g.Tag = rootNode.Tag;
 
-					this.BuildSubTree(rootNode);
 					this._rootNode = rootNode;
+					this._treeLayout = null;
+					this.BuildSubTree(rootNode);
 					this.fcMain.FitDocToObjects(5F);
 					// Only the first row matching the department id is drawn. If no row matches,
 					// _rootNode stays null and the rebuild handlers do nothing.
@@ -574,6 +576,10 @@ namespace HumanResource
 		private void miPrint_Click(object sender, System.EventArgs e)
 		{
 			// The title uses the root text, which may include the head's name and the headcount.
+			if (this._rootNode == null)
+			{
+				return;
+			}
 			this.fcMain.PrintOptions.DocumentName = this._rootNode.Text + " 组织结构图";
 			this.fcMain.PrintOptions.HeaderFormat = "%D";
 			this.fcMain.PrintPreviewEx();
@@ -648,7 +654,10 @@ namespace HumanResource
 
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			if (this._rootNode != null)
+			// Sizes are parsed as Load and addChild parse them; an empty box means the default size.
+			float w, h;
+			if (this._rootNode != null && (this.txtWidth.TextLength == 0 || this.txtHigth.TextLength == 0
+				|| float.TryParse(this.txtWidth.Text, out w) && float.TryParse(this.txtHigth.Text, out h)))
 			{
 				// Because of the &&, the height is saved only if the width was saved, and the
 				// chart is rebuilt only if both were saved.
