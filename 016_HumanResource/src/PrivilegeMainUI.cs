@@ -569,6 +569,9 @@ namespace HumanResource
 			lblRole.Text = "当前角色："+((TreeNode)selNode).Text;
 			_roleid = selNode.IDValue;
 			CheckModuleTree();
+			lblModule.Text = "当前模块：";
+			_moduleid = null;
+			ResetProcessTree();
 		}
 
 		/// <summary>
