@@ -256,8 +256,12 @@ namespace HumanResource
 				if(borrowDetailBI.Update() == false) 
 				{ 
 					bSucceed = false; 
-					// Stops at the first failed update. Earlier rows keep their changes and the
-					// form stays open.
+					// Stops at the first failed update and the form stays open. The rows already
+					// returned leave the list, so another click does not return them again.
+					for(int j = i - 1;j >= 0;j --) 
+					{ 
+						ticked[j].Delete(); 
+					} 
 					break; 
 				} 
 
