@@ -548,7 +548,10 @@ namespace HumanResource
                 {
                     string recruitId = dgMain.GetValue("recruitid").ToString();
                     SelectDepartmentForm sdform = new SelectDepartmentForm();
-                    sdform.ShowDialog();
+                    if (sdform.ShowDialog() != DialogResult.OK)
+                    {
+                        return;
+                    }
                     // The department chosen in the dialog is passed to InEmployee as the new
                     // employee's department.
                     string dept_id=sdform .DeptID;
