@@ -165,8 +165,9 @@ namespace HumanResource
 					dv[i]["positionpay"]=System.DBNull.Value;
 				}
 			}
+			System.Data.DataTable mainTable = ViewTable(dv);
 			descDocument	= rDocument.OpenSubreport("description");
-			descDocument.SetDataSource(dv.Table);
+			descDocument.SetDataSource(mainTable);
 			// Each subreport is opened and bound only when its view has rows; otherwise it is left
 			// as stored in the report file.
 			if (dvSub!=null && dvSub.Count>0)
@@ -204,7 +205,7 @@ namespace HumanResource
 
 			// The main data source is set last, after the subreports are bound and the logons
 			// applied.
-			rDocument.SetDataSource(dv.Table);
+			rDocument.SetDataSource(mainTable);
 			crystalReportViewer1.ReportSource = rDocument;
 
 			#endregion
@@ -229,6 +230,15 @@ namespace HumanResource
 				MessageBox.Show(ex.Message,"错误",MessageBoxButtons.OK ,MessageBoxIcon.Error);
 			}
 
+		}
+		private System.Data.DataTable ViewTable(System.Data.DataView view)
+		{
+			System.Data.DataTable table = view.Table.Clone();
+			foreach(System.Data.DataRowView rowView in view)
+			{
+				table.ImportRow(rowView.Row);
+			}
+			return table;
 		}
 		private void rDocument_InitReport(object sender, EventArgs e)
 		{
