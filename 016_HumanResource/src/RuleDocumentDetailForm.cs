@@ -328,9 +328,9 @@ namespace HumanResource
             }
             _documentbi.UPDATEUSER = AppGlobalParams.loginBI.Username;
 
-            // Uploads only when a path has been chosen and it differs from the stored file name.
+            // Uploads only when a path has been chosen and it differs from the stored physical name.
             // An empty path leaves the record's FILEID unchanged.
-            if (this.txtAssociateFile.Text.Length > 0 && this.txtAssociateFile.Text != this._fileBI.FILENAME)
+            if (this.txtAssociateFile.Text.Length > 0 && this.txtAssociateFile.Text != this._fileBI.PHYSICALNAME)
             {
                 _fileBI.FILENAME = this._documentbi.DOCUMENTNAME + "文件";
                 // A file row is inserted only when none exists yet, so re-saving an edited record
