@@ -434,8 +434,18 @@ namespace HumanResource
 		{
 			// Disabled for the duration of the query so a second click cannot start another.
 			this.btnQuery.Enabled = false;
-			this.ResetDataSource();
-			this.btnQuery.Enabled = true;
+			try
+			{
+				this.ResetDataSource();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+			finally
+			{
+				this.btnQuery.Enabled = true;
+			}
 		}
 		
 		private void TrainingMainUI_VisibleChanged(object sender, System.EventArgs e)
