@@ -254,8 +254,9 @@ namespace HumanResource
 
 		private void TrainingPlanExecuteDetailForm_Load(object sender, System.EventArgs e)
 		{
-			// Only errors from the training records are reported in a message box.
+			// Errors from the training records and from the plan are reported in a message box.
 			this._trainingbi.FireBusinessError += new etier.business.BusinessErrorEventHandler(bi_FireBusinessError);
+			this._trainingplanbi.FireBusinessError += new etier.business.BusinessErrorEventHandler(bi_FireBusinessError);
 
 			this.InitValues();
 		}
@@ -272,8 +273,12 @@ namespace HumanResource
 			// count. With no rows, or all fees null, it returns DBNull.
 			object objTrainingFees = dv.Table.Compute("sum(trainingfees)",null);
 			this._trainingplanbi.TRANINGFEES =objTrainingFees.ToString() ;
-			// The plan total is written before, and apart from, the participant rows.
-			this._trainingplanbi.Update();
+			// The plan total is written first; when it fails the participant rows are not saved
+			// and the dialog stays open.
+			if(!this._trainingplanbi.Update())
+			{
+				return;
+			}
 			// The dialog stays open when the rows fail to save.
 			if(this._trainingbi.UpdateRows(dv))
 			{
