@@ -1360,6 +1360,9 @@ namespace HumanResource
 			this.transferBI.OLDEMPLOYEETYPE = this.txtOldEmployeeType.Text;
 			this.transferBI.NEWEMPLOYEETYPE = this.typNewEmployeeType.TypeName;
 			etier.db.DBAccessFactory.GetDBAccess(null).BeginTransaction();
+			bool transactionopen = true;
+			try
+			{
 
 			// This is read before Update, so it still tells a new transfer from an edited one
 			// after the record is saved.
@@ -1463,6 +1466,7 @@ namespace HumanResource
 					}
 				}
 				etier.db.DBAccessFactory.GetDBAccess(null).EndTransaction(true);
+				transactionopen = false;
 
 				// The document is handled only after commit. A newly chosen path is attached and
 				// clears the name on failure. Otherwise a visible Open button with an emptied name
@@ -1587,6 +1591,15 @@ namespace HumanResource
 			else 
 			{
 				etier.db.DBAccessFactory.GetDBAccess(null).EndTransaction(false);
+			}
+			}
+			catch
+			{
+				if(transactionopen)
+				{
+					etier.db.DBAccessFactory.GetDBAccess(null).EndTransaction(false);
+				}
+				throw;
 			}
 		}
 
@@ -1728,9 +1741,9 @@ namespace HumanResource
 				this.txtOldBenefitFactor.Text =this.txtNewBenefitFactor.Text = empbi.BASESALARYFACTOR;
 				this.txtOldPositionFactor.Text =this.txtNewPositionFactor.Text = empbi.POSITIONPAYFACTOR;
 				this.txtOldPositiontype.Text = this.typNewPositiontype.TypeName = empbi.POSITIONTYPE;
+				this.RefreshEmployeeDV();
 				this.txtOldStatus.Text = this.typNewStatus.TypeName = empbi.STATUS;
 				this.txtOldEmployeeType.Text = this.typNewEmployeeType.TypeName = empbi.EMPLOYEETYPE;
-				this.RefreshEmployeeDV();
 			}
 		}
 
