@@ -593,6 +593,10 @@ namespace HumanResource
 		/// </summary>
 		private void trvRoleUser_DoubleClick(object sender, System.EventArgs e)
 		{
+			// A hidden toolbar means read-only access, so tree editing is blocked too.
+			if(!this.toolBar1.Visible)
+				return;
+
 			RoleInfo();
 		}			
 
