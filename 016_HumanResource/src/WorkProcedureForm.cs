@@ -702,7 +702,13 @@ namespace HumanResource
 				workprocedureBI.WORKPROCEDURENO = this.txtWrokingID.Text ;
 				workprocedureBI.DESCRIPTION = this.txtRemo.Text ;
 
-				((etier.business.BusinessInterface)workprocedureBI).Update() ;
+				if (!((etier.business.BusinessInterface)workprocedureBI).Update())
+				{
+					//保存失败时保持修改状态
+					this.isEdit = true ;
+					UpdateButEnabled() ;
+					return ;
+				}
 
 				//取得修改后的主键
 				System.Data.DataView dvTemp = workproceduredv ;
