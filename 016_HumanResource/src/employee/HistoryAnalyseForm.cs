@@ -557,7 +557,7 @@ namespace HumanResource.employee
 			//收录新进职员信息
 			DataView dvAdd = _employeebi.QueryByCondition(
 				"startdate>='" + this.dtpHistoryStart.Text + 
-				"' and startdate<='" + this.dtpEnddate.Text + "'");
+				"' and startdate<='" + this.dtpEnddate.Text + "' and " + this.tvDept.QueryString);
 			dgEmployeeAdded.DataSource = dvAdd;
 			dgEmployeeAdded.RetrieveStructure();
 
