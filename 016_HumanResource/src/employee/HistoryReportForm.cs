@@ -674,7 +674,7 @@ namespace HumanResource.employee
                     string strItem = cmbDeptLevel.GetItemText(cmbDeptLevel.Items[i - 1]);
                     strDept += " and parent" + i + "name='" + SqlValue(dgEmployee.GetValue(strItem)) + "'";
                 }
-                strCondition = "deptid in (select deptid from u_parentdepts where " + strDept + ") and startdate>'" + dtpHistory.Text + "' and startdate<'" + strEndDate + "'";
+                strCondition = "deptid in (select deptid from u_parentdepts where " + strDept + ") and startdate>='" + dtpHistory.Text + "' and startdate<'" + strEndDate + "'";
             }
             else
             {
