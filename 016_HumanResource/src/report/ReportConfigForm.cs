@@ -583,7 +583,7 @@ namespace HumanResource.report
 			if (_reportmodulebi.Update())
 			{
 				DataView dv = (DataView)dgmoduleparam.DataSource;
-				if (dv != null && dv.Count > 0)
+				if (dv != null)
 				{
 					for (int i=0; i < dv.Count; i++)
 					{
@@ -639,7 +639,7 @@ namespace HumanResource.report
 		private void btnsavetemp_Click(object sender, System.EventArgs e)
 		{
 			DataView dv = (DataView)dgtemp.DataSource;
-			if (dv != null && dv.Count > 0)
+			if (dv != null)
 			{
 				int i;				
 				for (i=0; i<dv.Count; i++)
