@@ -15,6 +15,7 @@ CREATE FUNCTION isdate(s varchar(255)) RETURNS int DETERMINISTIC
               WHEN coalesce(str_to_date(s, '%Y-%m-%d %H:%i:%s'), str_to_date(s, '%Y-%m-%d'), str_to_date(s, '%Y/%m/%d')) IS NULL THEN 0
               ELSE 1 END //
 CREATE FUNCTION newid() RETURNS varchar(36) NOT DETERMINISTIC RETURN uuid() //
+CREATE FUNCTION stuff(s longtext, p int, n int, r longtext) RETURNS longtext DETERMINISTIC RETURN insert(s, p, n, r) //
 DELIMITER ;
 
 CREATE TABLE `company` (
