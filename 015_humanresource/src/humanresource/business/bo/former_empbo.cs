@@ -145,10 +145,9 @@ namespace humanresource.business.bo
 		/// <returns></returns>
 		public bool LinkData()
 		{
-			// There is no transaction here, so a failure part way leaves the rows inserted so far
-			// in the ERP.
 			try
 			{
+				dbBeldeVia.BeginTransaction();
 				//进行批导出,员工数据
 
 				System.Data.DataView empDataView = dbEtier.QueryDataView("select employeeid,employeeno,employeename,sex,positionname,birthday,telephone,startdate,email,address from v_employee", "export");
@@ -183,10 +182,12 @@ namespace humanresource.business.bo
 					}
 
 				}
+				dbBeldeVia.EndTransaction(true);
 				return true;
 			}
 			catch (Exception e)
 			{
+				dbBeldeVia.EndTransaction(false);
 				ProcessException("链接失败", e.Message);
 				return false;
 			}
