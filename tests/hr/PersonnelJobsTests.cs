@@ -312,6 +312,47 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H2 with the 金蝶 ERP (Jindie2EmployeeBO): an employee edited is written to his own ERP item (class 3); an ERP
+		/// item of another class with the same number (a customer) is left as it is.
+		/// </summary>
+		[Fact]
+		public void EditedEmployeeLeavesTheErpCustomerOfTheSameNumber()
+		{
+			string no = "H2J" + DateTime.Now.Ticks.ToString().Substring(10);
+			IDBAccess device = ABusinessParams.BusinessParams.BeldeViaDBAccess;
+			ABusinessParams.BusinessParams.BeldeViaDBAccess = Db;
+			Db.ExecNonQuery("insert into t_item(fitemid,fitemclassid,fnumber,fname) values ('500','1','" + no + "','客户甲')");
+			string empid = null;
+			try
+			{
+				Jindie2EmployeeBO bi = new Jindie2EmployeeBO();
+				string error = null;
+				bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+				bi.DEPTID = "1";
+				bi.EMPLOYEENO = no;
+				bi.EMPLOYEENAME = "职员" + no;
+				Assert.True(bi.Insert(), error);
+				empid = bi.EMPLOYEEID;
+				Jindie2EmployeeBO edit = new Jindie2EmployeeBO();
+				edit.FireBusinessError += (s, e) => error = e.ErrMsg;
+				edit.IDValue = empid;
+				Assert.True(edit.Retrieve(), error);
+				edit.EMPLOYEENAME = "改名" + no;
+				Assert.True(edit.Update(), error);
+				Assert.Equal("1|客户甲", Db.QueryOneRecord("select concat(fitemclassid,'|',fname) from t_item where fitemid='500'")[0]);
+				Assert.Equal("改名" + no, Db.QueryOneRecord("select fname from t_item where fitemclassid='3' and fnumber='" + no + "'")[0]);
+				Assert.Equal("改名" + no, Db.QueryOneRecord("select fname from t_emp where fnumber='" + no + "'")[0]);
+			}
+			finally
+			{
+				ABusinessParams.BusinessParams.BeldeViaDBAccess = device;
+				Db.ExecNonQuery("delete from t_item where fnumber='" + no + "'");
+				Db.ExecNonQuery("delete from t_emp where fnumber='" + no + "'");
+				if (empid != null) Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+			}
+		}
+
+		/// <summary>
 		/// H14: the org chart draws a box for each department of the database, children laid out below the root.
 		/// </summary>
 		[Fact]
