@@ -328,13 +328,16 @@ namespace HumanResource
                 }
                 //将修改、增加和未变的项目一并提交
                 mDataView.RowStateFilter = DataViewRowState.ModifiedCurrent | DataViewRowState.Added | DataViewRowState.Unchanged;
-                // The column changes are committed before the definition rows are written, so
-                // UpdateRows runs outside that transaction.
-                DBAccessFactory.GetDBAccess().EndTransaction(true);
-                if (_dbcolumnbi.UpdateRows(mDataView))
+                // The definition rows are written inside the same transaction, which is committed
+                // only when that write succeeds. (On MariaDB an ALTER TABLE commits by itself, so a
+                // failed write does not undo the column changes above.)
+                if (!_dbcolumnbi.UpdateRows(mDataView))
                 {
-                    _custBI.UpdateSalaryView(); //自定义项目变更，重新建立本地计算基本薪资视图
+                    DBAccessFactory.GetDBAccess().EndTransaction(false);
+                    return false;
                 }
+                DBAccessFactory.GetDBAccess().EndTransaction(true);
+                _custBI.UpdateSalaryView(); //自定义项目变更，重新建立本地计算基本薪资视图
                 IsUpdated = true;
                 return true;
             }
