@@ -637,6 +637,42 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H10: in 自定义功能3's 属性配置 (CustomTableConfigForm) a new row left without a name is dropped on 保存,
+		/// and the named row after it still gets its column in t_custometable3.
+		/// </summary>
+		[Fact]
+		public void CustomTableConfigAddsTheColumnOfTheRowAfterABlankOne()
+		{
+			string column = "H10列" + DateTime.Now.Ticks.ToString().Substring(12);
+			CustomTableBI bi = ABusinessFactory.BusinessFactory.CreateCustomTableBI();
+			bi.TableName = HumanResource.Util.ParamName.CUSTOMTABLE3;
+			HumanResource.CustomTableConfigForm form = new HumanResource.CustomTableConfigForm();
+			form.CustomTableBI = bi;
+			try
+			{
+				form.Show();
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)typeof(HumanResource.CustomTableConfigForm)
+					.GetField("dgMain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+				DataView dv = (DataView)grid.DataSource;
+				DataRowView blank = dv.AddNew();
+				blank["datatype"] = "字符串类型";
+				blank.EndEdit();
+				DataRowView row = dv.AddNew();
+				row["chinesename"] = column;
+				row["datatype"] = "字符串类型";
+				row.EndEdit();
+				Assert.Empty(Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")));
+				Assert.Equal(1, Db.QueryFieldDataView("t_custometable3").Table.Select("ColumnName='" + column + "'").Length);
+			}
+			finally
+			{
+				form.Close();
+				Tests.system.Dialogs.Answer(() => bi.DeleteColumn(column));
+				Db.ExecNonQuery("delete from t_columndefinition where dbobjectname='t_custometable3'");
+			}
+		}
+
+		/// <summary>
 		/// H13: 员工基本信息's query tree (EmployeeInfoUI, 员工信息查询) opens DeptQueryForm from 按部门 and EmployeeQueryForm
 		/// (with the employee picker) from 按员工, and 查询 lists the employees of the department or the employee chosen.
 		/// </summary>
