@@ -673,6 +673,39 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// H10: 自定义功能3's 属性配置 (CustomTableConfigForm) opened on a table whose columns have no definitions yet
+		/// lists every column after the key and stores their definitions.
+		/// </summary>
+		[Fact]
+		public void CustomTableConfigListsEveryColumnOfTheTable()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(12);
+			CustomTableBI bi = ABusinessFactory.BusinessFactory.CreateCustomTableBI();
+			bi.TableName = HumanResource.Util.ParamName.CUSTOMTABLE3;
+			string error = null;
+			bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+			HumanResource.CustomTableConfigForm form = new HumanResource.CustomTableConfigForm();
+			form.CustomTableBI = bi;
+			try
+			{
+				Assert.True(bi.ADDColumn("甲" + tag, "字符串类型", null) && bi.ADDColumn("乙" + tag, "字符串类型", null), error);
+				form.Show();
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)typeof(HumanResource.CustomTableConfigForm)
+					.GetField("dgMain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+				DataView dv = (DataView)grid.DataSource;
+				Assert.Equal(new object[] { "甲" + tag, "乙" + tag }, dv.Cast<DataRowView>().Select(r => r["chinesename"]).ToArray());
+				Assert.Equal(2, Db.QueryDataView("select chinesename from t_columndefinition where dbobjectname='t_custometable3'", "t").Count);
+			}
+			finally
+			{
+				form.Close();
+				bi.DeleteColumn("甲" + tag);
+				bi.DeleteColumn("乙" + tag);
+				Db.ExecNonQuery("delete from t_columndefinition where dbobjectname='t_custometable3'");
+			}
+		}
+
+		/// <summary>
 		/// H13: 员工基本信息's query tree (EmployeeInfoUI, 员工信息查询) opens DeptQueryForm from 按部门 and EmployeeQueryForm
 		/// (with the employee picker) from 按员工, and 查询 lists the employees of the department or the employee chosen.
 		/// </summary>
