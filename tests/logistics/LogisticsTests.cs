@@ -620,6 +620,32 @@ namespace Tests.logistics
 			}
 		}
 
+		/// <summary>O2: a file whose name has no dot (no staff number) in the folder imported is passed over; the other files are imported.</summary>
+		[Fact]
+		public void FileWithoutADotIsPassedOverAndTheOthersAreImported()
+		{
+			string no = "O2N" + Tag;
+			string emp = NewEmployee(no);
+			string dir = Path.Combine(Path.GetTempPath(), "scan.o2n" + Tag);
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "README"), "x");
+			File.WriteAllText(Path.Combine(dir, no + ".jpg"), "照片 " + Tag);
+			HumanResource.AssociateImportForm form = new HumanResource.AssociateImportForm();
+			form.Show();
+			try
+			{
+				Type(form, "txtAssociateDocument", dir);
+				Assert.Equal(new[] { "导入成功！" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnOK_Click")).ToArray());
+				Assert.Equal(no + ".jpg", Scalar("select documentname from t_document where employeeid='" + emp + "'"));
+				Assert.Null(Scalar("select documentid from t_document where documentname='README'"));
+			}
+			finally
+			{
+				form.Close();
+				Directory.Delete(dir, true);
+			}
+		}
+
 		/// <summary>O1/O2 error path: opening a document that has no id reports the error and gives no file.</summary>
 		[Fact]
 		public void OpeningADocumentWithoutIdGivesNoFile()
