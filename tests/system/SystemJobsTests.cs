@@ -884,6 +884,42 @@ namespace Tests.system
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reportmodule where reportmoduleid='" + module.IDValue + "'");
 			}
 		}
+
+		[Fact]
+		public void LastTemplateDeletedIsGoneWhenSaveIsClicked()
+		{
+			ReportModuleBI module = ABusinessFactory.BusinessFactory.CreateReportModuleBI();
+			module.MODULENAME = "人事档案管理";
+			module.REPORTMODULENAME = "员工名册" + DateTime.Now.Ticks.ToString().Substring(10);
+			Assert.True(module.Insert());
+			ReportTemplateBI template = ABusinessFactory.BusinessFactory.CreateReportTemplateBI();
+			template.REPORTMODULEID = module.IDValue;
+			template.REPORTTEMPLATENAME = "TplOnly";
+			Assert.True(template.Insert());
+			HumanResource.report.ReportConfigForm form = new HumanResource.report.ReportConfigForm();
+			try
+			{
+				form.Show();
+				System.Windows.Forms.TreeNode node = null;
+				foreach (System.Windows.Forms.TreeNode area in ((System.Windows.Forms.TreeView)form.Controls.Find("tvModule", true)[0]).Nodes)
+					foreach (System.Windows.Forms.TreeNode n in area.Nodes)
+						if (module.IDValue.Equals(n.Tag)) node = n;
+				node.TreeView.SelectedNode = node;
+				Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)form.Controls.Find("dgtemp", true)[0];
+				grid.Focus();
+				grid.CurrentCell = grid.Rows[0].Cells["reporttemplatename"];
+				// 删除 then 保存: the module's only template goes
+				Dialogs.Click(form, "btndeletetemp_Click");
+				Assert.Equal(new string[] { "报表保存成功！" }, Dialogs.Answer(() => Dialogs.Click(form, "btnsavetemp_Click")).ToArray());
+				Assert.Equal(0, ABusinessFactory.BusinessFactory.CreateReportTemplateBI().GetCountByCondition("reportmoduleid='" + module.IDValue + "'"));
+			}
+			finally
+			{
+				form.Close();
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reporttemplate where reportmoduleid='" + module.IDValue + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_reportmodule where reportmoduleid='" + module.IDValue + "'");
+			}
+		}
 	}
 	/// <summary>
 	/// S7: report/ExportReport fills contract template one (report/合同模版一.xls) for a contract; the workbook Excel shows is read back.
