@@ -1047,5 +1047,47 @@ namespace Tests.hr
 				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
 			}
 		}
+
+		/// <summary>
+		/// H13: 部门结构信息 (DeptPositionModifyForm): a position added with the same grade as the one saved before it gets
+		/// that grade's salary levels too.
+		/// </summary>
+		[Fact]
+		public void PositionAddedWithTheGradeOfThePreviousOneGetsItsSalaryLevels()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+			dept.DEPTNAME = "H13部门" + tag;
+			dept.PARENTDEPTID = "1";
+			Assert.True(dept.Insert());
+			Db.ExecNonQuery("insert into t_positionlevel(positionlevelid,positionlevelname,bottomsalarylevel,topsalarylevel) values ('h13" + tag + "','H13岗级" + tag + "','901','902')");
+			Db.ExecNonQuery("insert into t_salarylevelref(salarylevelrefid,salarylevel,salary) values ('h13a" + tag + "','901','1000'),('h13b" + tag + "','902','1100')");
+			HumanResource.DeptPositionModifyForm form = new HumanResource.DeptPositionModifyForm();
+			form.DeptID = dept.DEPTID;
+			form.Show();
+			try
+			{
+				System.Windows.Forms.ComboBox post = (System.Windows.Forms.ComboBox)form.Controls.Find("cboPost", true)[0];
+				System.Windows.Forms.ComboBox grade = (System.Windows.Forms.ComboBox)form.Controls.Find("cmbPositionLevel", true)[0];
+				for (int i = 0; i < 2; i++)
+				{
+					Tests.system.Dialogs.Click(form, "butnewadd_Click");
+					post.SelectedIndex = i;
+					grade.SelectedValue = "h13" + tag;
+					Assert.Equal(new string[] { "更新成功!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray());
+				}
+				Assert.Equal(new object[] { 2L, 2L }, Array.ConvertAll(Db.QueryDataView("select p.deptpositionid,count(l.salarylevelid) from t_deptposition p left join t_salarylevel l on l.deptpositionid=p.deptpositionid where p.deptid='" + dept.DEPTID + "' group by p.deptpositionid", "t").Table.Select(), r => (object)Convert.ToInt64(r[1])));
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_salarylevel where deptpositionid in (select deptpositionid from t_deptposition where deptid='" + dept.DEPTID + "')");
+				Db.ExecNonQuery("delete from t_deptposition where deptid='" + dept.DEPTID + "'");
+				Db.ExecNonQuery("delete from u_department where deptid='" + dept.DEPTID + "'");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + dept.DEPTID + "'");
+				Db.ExecNonQuery("delete from t_positionlevel where positionlevelid='h13" + tag + "'");
+				Db.ExecNonQuery("delete from t_salarylevelref where salarylevelrefid like 'h13_" + tag + "'");
+			}
+		}
 	}
 }
