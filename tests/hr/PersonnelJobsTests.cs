@@ -1089,5 +1089,32 @@ namespace Tests.hr
 				Db.ExecNonQuery("delete from t_salarylevelref where salarylevelrefid like 'h13_" + tag + "'");
 			}
 		}
+
+		/// <summary>
+		/// H15: 人事分析表 (HistoryReportForm, 选择日期, no level chosen): a hire on the first day of the range is among the
+		/// department's 入职人数, as the detail grid lists it, so 期初 plus 入职 gives 期末.
+		/// </summary>
+		[Fact]
+		public void HireOnTheFirstDayOfTheRangeIsCountedInTheDepartmentsHistoryReport()
+		{
+			etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+			dept.DEPTNAME = "H15部门" + DateTime.Now.Ticks.ToString().Substring(10);
+			dept.PARENTDEPTID = "1";
+			Assert.True(dept.Insert());
+			string empid = NewEmployee("H15" + DateTime.Now.Ticks.ToString().Substring(10), dept.DEPTID);
+			try
+			{
+				Db.ExecNonQuery("update t_employee set startdate='2026-03-01' where employeeid='" + empid + "'");
+				DataView dv = ABusinessFactory.BusinessFactory.EmployeeBI.QueryHistoryReport("(deptid='" + dept.DEPTID + "')", "选择日期", "2026-03-01", "2026-12-14", -1);
+				DataRow row = Assert.Single(dv.Table.Select("deptid='" + dept.DEPTID + "'"));
+				Assert.Equal(new object[] { 0L, 1L, 1L }, new[] { "期初人数", "入职人数", "期末人数" }.Select(c => (object)Convert.ToInt64(row[c])).ToArray());
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_employee where employeeid='" + empid + "'");
+				Db.ExecNonQuery("delete from u_department where deptid='" + dept.DEPTID + "'");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + dept.DEPTID + "'");
+			}
+		}
 	}
 }
