@@ -352,8 +352,8 @@ namespace HumanResource
 			_coursebi.COURSETYPE=typcoursetype.TypeName;
 			_coursebi.DESCRIPTION=txtdescription.Text;
 			// A file is stored only when the box is non-empty and differs from the current
-			// FILENAME; an empty box leaves DOCUMENTID as it was.
-			if (txtAssociateFile.Text.Length>0 && txtAssociateFile.Text!=_fileBI.FILENAME)
+			// PHYSICALNAME; an empty box leaves DOCUMENTID as it was.
+			if (txtAssociateFile.Text.Length>0 && txtAssociateFile.Text!=_fileBI.PHYSICALNAME)
 			{
 				_fileBI.FILENAME=_coursebi.COURSENAME+"关联文件";
 				// A file record is inserted only when there is no FILEID yet; otherwise the
@@ -393,7 +393,7 @@ namespace HumanResource
                     if (_fileBI.Retrieve())
                     {
                         // The box shows the physical name, which SaveValue later compares against
-                        // FILENAME.
+                        // PHYSICALNAME.
                         txtAssociateFile.Text = _fileBI.PHYSICALNAME;
                     }
                     ResetDataSource();
