@@ -824,7 +824,15 @@ namespace HumanResource
                 productBI.PRODUCTTYPE2 = cboModel.TypeName;
                 productBI.UNIT1 = txtUnit1.Text;
                 productBI.UNIT2 = txtUnit2.Text;
-                productBI.Update();
+                if (!productBI.Update())
+                {
+                    // A failed save keeps the edit open, and the id goes back to the row's own.
+                    productBI.PRODUCTID = productdv[this.BindingContext[productdv].Position]["productid"].ToString();
+                    isEdit = true;
+                    UpdateButEnabled();
+                    panel1.Enabled = false;
+                    return;
+                }
                 // Copies back the id and types held by the business object after Update, then
                 // accepts the row. A later Cancel then reverts to these saved values, not to the
                 // values before the save.
