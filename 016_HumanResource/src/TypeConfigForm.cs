@@ -380,7 +380,12 @@ namespace HumanResource
 				typeBI.DESCRIPTION = txtRemark.Text;
 				typeBI.KINDID = tkinid;
 				typeBI.PARENTTYPEID = "0";
-				typeBI.Update();
+				if (!typeBI.Update())
+				{
+					// A failed save keeps the edit open, and the id goes back to the row's own.
+					typeBI.TYPEID = typeDv[BindingContext[typeDv].Position]["typeid"].ToString();
+					return;
+				}
 
 				BindingContext[typeDv].EndCurrentEdit();
 				MessageBox.Show("更新成功!","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
