@@ -550,6 +550,35 @@ namespace Tests.logistics
 			Assert.Equal("应聘丙" + Tag, audit[0]["employeename"]);
 		}
 
+		/// <summary>
+		/// R1: 编入员工 in 人才库 (ResumeLibMainForm) for an applicant of a department, answered yes and with the department
+		/// dialog (SelectDepartmentForm) cancelled, makes no employee and leaves the applicant not hired.
+		/// </summary>
+		[Fact]
+		public void CancelledDepartmentDialogHiresNoOne()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			EmprecruitBI resume = ABusinessFactory.BusinessFactory.CreateEmprecruitBI();
+			resume.EMPLOYEENAME = "应聘丁" + Tag;
+			resume.DEPTID = "1";
+			Assert.True(resume.Insert());
+			HumanResource.ResumeLibMainForm form = new HumanResource.ResumeLibMainForm();
+			form.Show();
+			((System.Windows.Forms.TreeView)typeof(HumanResource.ResumeLibMainForm).GetField("tvDept", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).Nodes[0].Checked = true;
+			Janus.Windows.GridEX.GridEX grid = (Janus.Windows.GridEX.GridEX)typeof(HumanResource.ResumeLibMainForm).GetField("dgMain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			Assert.True(grid.Find(grid.RootTable.Columns["recruitid"], Janus.Windows.GridEX.ConditionOperator.Equal, resume.RECRUITID, -1, 1));
+			System.Collections.Generic.List<string> opened = new System.Collections.Generic.List<string>();
+			Tests.system.Dialogs.Answer(() => typeof(HumanResource.ResumeLibMainForm).GetMethod("IncorporationEmployee", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null), delegate (System.Windows.Forms.Form f)
+			{
+				opened.Add(f.GetType().Name);
+				f.Close();
+			}, System.Windows.Forms.DialogResult.Yes);
+			form.Close();
+			Assert.Equal(new[] { "SelectDepartmentForm" }, opened.ToArray());
+			Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from t_employee where employeename='应聘丁" + Tag + "'")));
+			Assert.NotEqual("已录用", Scalar("select currentstate from t_emprecruit where recruitid='" + resume.RECRUITID + "'"));
+		}
+
 		/// <summary>O1/O2: a document's attached file is stored in the database and opened again into the temp folder.</summary>
 		[Fact]
 		public void AttachedFileIsStoredAndOpenedAgain()
