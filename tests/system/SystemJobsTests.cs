@@ -319,6 +319,37 @@ namespace Tests.system
 				form.Dispose();
 			}
 		}
+
+		/// <summary>
+		/// S6: a new type whose name another user saved in the kind after the list was opened is refused on 保存; nothing is
+		/// reported saved and the entry stays open.
+		/// </summary>
+		[Fact]
+		public void TypeSavedElsewhereMeanwhileIsRefusedAndTheEntryStaysOpen()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			TypeConfigForm form = new TypeConfigForm();
+			form.KindName = "小类" + tag;
+			form.Show();
+			string kindid = (string)typeof(TypeConfigForm).GetField("tkinid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+			TypeBI other = humanresource.business.ABusinessFactory.BusinessFactory.TypeBI;
+			other.TYPEID = "";
+			other.TYPENAME = "S1" + tag;
+			other.KINDID = kindid;
+			other.PARENTTYPEID = "0";
+			Assert.True(other.Update());
+			try
+			{
+				Dialogs.Click(form, "butnewadd_Click");
+				form.Controls.Find("txtTypeName", true)[0].Text = "S1" + tag;
+				Assert.Equal(new[] { "同名的类型已经存在！" }, Dialogs.Answer(() => Dialogs.Click(form, "butSave_Click")).ToArray());
+				Assert.True(form.Controls.Find("butSave", true)[0].Enabled);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
 	}
 
 	/// <summary>
