@@ -567,7 +567,7 @@ INSERT IGNORE INTO `s_idgenerator` (`tablename`,`shortname`,`length`,`currentcou
   ('u_userparam','','0','1','0');
 
 -- Daily and month report items (ATTJOBS, coord/ATTJOBS-seed.sql, as written).
--- Daily and month report items (A7/A8): the day's figures per employee from the punches, the periods and the bills (functions in ATTJOBS-schema.sql);
+-- Daily and month report items: the day's figures per employee from the punches, the periods and the bills (functions in ATTJOBS-schema.sql);
 -- the month items sum the daily items of the same name over the month's dates. attNN = the item's place among its type ordered by orderid.
 INSERT INTO `t_dailyreportitem` (`dayreportitemid`,`itemname`,`displayformular`,`dbformular`,`description`,`orderid`,`digit`,`itemtype`,`hascolor`,`comparation`,`comparevalue`) VALUES
   ('1','出勤天数','出勤天数(时段1..5)','att_period(''出勤'',employeeid,reportdate,attclass1,in1,out1,countovertime1)+att_period(''出勤'',employeeid,reportdate,attclass2,in2,out2,countovertime2)+att_period(''出勤'',employeeid,reportdate,attclass3,in3,out3,countovertime3)+att_period(''出勤'',employeeid,reportdate,attclass4,in4,out4,countovertime4)+att_period(''出勤'',employeeid,reportdate,attclass5,in5,out5,countovertime5)','',0,'2','数值项目','否','',''),
@@ -596,7 +596,7 @@ UPDATE `s_idgenerator` SET `currentcount`='12' WHERE `tablename`='t_dailyreporti
 UPDATE `s_idgenerator` SET `currentcount`='11' WHERE `tablename`='t_monthreportitem';
 
 -- The recruit audit approval flow (SYSJOBS, coord/SYSJOBS-seed.sql, as written).
--- SYSJOBS: the approval flow of the recruit audit (RecruitAuditBO.FlowName "应聘人员考评审核流程"; job S10/R2),
+-- SYSJOBS: the approval flow of the recruit audit (RecruitAuditBO.FlowName "应聘人员考评审核流程"),
 -- driven by FlowApp/RecruitAuditMainForm -> etier.flow.SelectNextActivityForm -> hr.FlowHelper.DoActivity.
 -- Statuses 待审核 -> (部门审核) -> 部门审核通过 -> (人事录用) -> 已录用; (否决) from either -> 不录用.
 -- Who may act: dept position 公司/人事经理 (t_deptposition + t_deptposition_activity, t_privilege on dept 1);

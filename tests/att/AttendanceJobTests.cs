@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.att
 {
 	/// <summary>
-	/// Attendance jobs of issue 11 (A1, A2/A7/A8, A4/A6, A5, A9, A11) through the business classes the screens call
+	/// Attendance jobs through the business classes the screens call
 	/// (att.business.ABOFactory), and the day rules the seeded daily report items compute (db: att_period), against hrdb.
 	/// One week: Monday 2024-03-04 .. Sunday 2024-03-10, shift 08:00-17:00 Monday to Friday.
 	/// </summary>
@@ -34,7 +34,7 @@ namespace Tests.att
 			_db = DBAccessFactory.GetDBAccess();
 			_id = "J" + DateTime.Now.Ticks.ToString().Substring(9);
 			_db.ExecNonQuery("insert into u_department(deptid,deptname) values('" + _id + "','考勤作业部')");
-			// A2: time period and weekly shift as ClassTimeMainForm / ShiftMainForm save them
+			// Time period and weekly shift as ClassTimeMainForm / ShiftMainForm save them
 			AttClassBI cls = ABOFactory.BOFactory.GetAttClassBI();
 			cls.ATTCLASSNAME = "白班" + _id; cls.CHECKINTIME = "08:00"; cls.CHECKOUTTIME = "17:00"; cls.LATEIGNORE = "5"; cls.LEAVEIGNORE = "0";
 			cls.NEEDCHECKIN = "是"; cls.NEEDCHECKOUT = "是"; cls.COUNTDAY = "1"; cls.COUNTMINUTE = "540";
@@ -165,7 +165,7 @@ namespace Tests.att
 			Assert.True(global::HumanResource.LoginForm.Login("admin", "admin"));
 			string a = Employee("甲"), b = Employee("乙");
 			_db.ExecNonQuery("update t_employee set deptid='1' where employeeid in ('" + a + "','" + b + "')");   // admin's department
-			// A6: a week of punches at the clock through the devices' file (README), collected by 考勤记录采集 with its reports
+			// A week of punches at the clock through the devices' file (README), collected by 考勤记录采集 with its reports
 			string[] punches = { "900000 2025-03-03 07:55", "900000 2025-03-03 17:05", "900000 2025-03-04 08:12", "900000 2025-03-04 17:00", "900000 2025-03-05 07:58",
 				"900000 2025-03-05 16:40", "900000 2025-03-07 06:50", "900000 2025-03-07 17:45", "900001 2025-03-03 08:03", "900001 2025-03-03 17:00", "900001 2025-03-04 09:30",
 				"900001 2025-03-04 17:10", "900001 2025-03-05 07:50", "900001 2025-03-06 07:59", "900001 2025-03-06 17:20", "900001 2025-03-07 07:57", "900001 2025-03-07 17:01" };
@@ -183,7 +183,7 @@ namespace Tests.att
 				retrieve.Close();
 				Assert.Equal(17, ABOFactory.BOFactory.GetAttRecordBI().GetCountByCondition("employeeid in ('" + a + "','" + b + "')"));
 
-				// A8: the month the collection made is in 月报表's list; 生成报表 (yes, again) and 重新计算 (all items) give the month figures
+				// The month the collection made is in 月报表's list; 生成报表 (yes, again) and 重新计算 (all items) give the month figures
 				global::att.data.MonthReportMainForm form = new global::att.data.MonthReportMainForm();
 				form.Show();
 				ComboBox months = Field<ComboBox>(form, "cmbstartmonth");
@@ -297,7 +297,7 @@ namespace Tests.att
 			_db.ExecNonQuery("delete from t_attchangebill where attchangebillid='" + change.IDValue + "'");
 		}
 
-		/// <summary>A8: in 日报表管理 ctrl+click adds a day to the days chosen (a second one takes it out), and 当前选择的记录 recalculates just those.</summary>
+		/// <summary>In 日报表管理 ctrl+click adds a day to the days chosen (a second one takes it out), and 当前选择的记录 recalculates just those.</summary>
 		[Fact]
 		public void A8_DaysChosenWithCtrlClickAreTheOnesRecalculated()
 		{
@@ -337,7 +337,7 @@ namespace Tests.att
 			finally { keys[0x11] = 0; }
 		}
 
-		/// <summary>A5: the people picker of 登记用户 (AttUserInfoUploadForm) hands on every user ctrl+clicked on the name (a second ctrl+click takes one out).</summary>
+		/// <summary>The people picker of 登记用户 (AttUserInfoUploadForm) hands on every user ctrl+clicked on the name (a second ctrl+click takes one out).</summary>
 		[Fact]
 		public void A5_UsersCtrlClickedInThePickerAreTheOnesListedForUpload()
 		{
@@ -511,7 +511,7 @@ namespace Tests.att
 		}
 	}
 	/// <summary>
-	/// A9: 请假类型 of LeaveBillMainForm (eTierUpdateForm over t_attleavetype): types typed into the new row are saved.
+	/// 请假类型 of LeaveBillMainForm (eTierUpdateForm over t_attleavetype): types typed into the new row are saved.
 	/// </summary>
 	[Collection("attendance")]
 	public class LeaveTypeTests
@@ -562,7 +562,7 @@ namespace Tests.att
 		}
 	}
 	/// <summary>
-	/// A3: 发送考勤机信息 (AttMessageUploadForm): the message typed into the grid is sent to the clock ticked.
+	/// 发送考勤机信息 (AttMessageUploadForm): the message typed into the grid is sent to the clock ticked.
 	/// </summary>
 	[Collection("attendance")]
 	public class MessageUploadTests

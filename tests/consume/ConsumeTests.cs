@@ -18,7 +18,7 @@ using Xunit;
 namespace Tests.consume
 {
 	/// <summary>
-	/// Canteen consumption jobs of issue 12 (C1..C7) through the business classes and device controls the consume
+	/// Canteen consumption jobs through the business classes and device controls the consume
 	/// screens call (att.business.ABOFactory), against hrdb. Devices: a ZK-A consumption terminal (GardeRenConsumeControl,
 	/// zkemkeeper stand-in at 127.0.0.1:4391), a BeldeVia consumption terminal on COM6 and a BeldeVia card issuer on COM7
 	/// (native stand-in stubs/BeldeVia, dll/BeldeVia.dll).
@@ -47,7 +47,7 @@ namespace Tests.consume
 			_db.ExecNonQuery("insert into u_department(deptid,deptname,parentdeptid) values('" + _id + "','消费作业部','1')");
 			// the department granted to the admin's position (权限管理), so the screens' department trees let it be checked
 			_db.ExecNonQuery("insert into t_privilege(privilegeid,deptpositionid,deptid) values('" + _id + "','ra1','" + _id + "')");
-			// C1: devices as ConsumeMachineConfigForm / IssueMachineConfigForm save them (register code typed: none)
+			// Devices as ConsumeMachineConfigForm / IssueMachineConfigForm save them (register code typed: none)
 			_zk = Machine("1", "食堂中控", "TCP/IP", "127.0.0.1", "4391", SDKType.ZKATTCONSUMESDK);
 			_beldevia = Machine("1", "食堂依时利", "RS232/RS485", "6", null, SDKType.BELDEVIACONSUMESDK);
 			IssueMachineBI issue = ABOFactory.BOFactory.GetIssueMachineBI();
@@ -219,7 +219,7 @@ namespace Tests.consume
 			_emps.Add(emp);
 			Assert.Equal("新食" + _id, made[0]["employeename"]);
 			Assert.Equal(0m, made[0]["amount"]);
-			// C5: the holder pays 4.0 at the BeldeVia terminal with the 10.0 on the card; 采集消费记录 keeps the card's balance
+			// The holder pays 4.0 at the BeldeVia terminal with the 10.0 on the card; 采集消费记录 keeps the card's balance
 			Paid(emp, 10);
 			IConsumeControl terminal = ABOFactory.BOFactory.GetConsumeControl(_beldevia);
 			Assert.True(terminal.Connect());
@@ -504,7 +504,7 @@ namespace Tests.consume
 			Assert.Equal(new decimal[] { 3.5m, 6m, 8m }, new decimal[] { (decimal)saved[0]["consumeamount"], (decimal)saved[1]["consumeamount"], (decimal)saved[2]["consumeamount"] });
 			Assert.Equal(22.5m, Users(a)[0]["amount"]);
 			Assert.Equal(22.5m, ((DataView)ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("cardno='" + Card(0) + "'"))[1]["balance"]);
-			// C6: ConsumeReportMainForm: sums by employee and day
+			// ConsumeReportMainForm: sums by employee and day
 			DataView report = ABOFactory.BOFactory.GetConsumeRecordBI().QueryConsumeReport("2026-01-05", "2026-01-06");
 			// (grouped also by card: the Excel rows carry none, so 周餐 has two rows on 2026-01-05)
 			Assert.Equal(3m, Convert.ToDecimal(report.Table.Compute("sum(消费次数)", "员工编号='" + a + "'")));

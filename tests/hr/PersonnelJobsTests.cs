@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.hr
 {
 	/// <summary>
-	/// Personnel jobs H1..H15 through the business classes (and screens) the program joins, against hrdb.
+	/// Personnel jobs through the business classes (and screens) the program joins, against hrdb.
 	/// </summary>
 	public class PersonnelJobsTests
 	{
@@ -52,7 +52,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H13: 企业职务管理 (PositionConfigForm): a position another user saved meanwhile is refused by TypeBO and does not
+		/// 企业职务管理 (PositionConfigForm): a position another user saved meanwhile is refused by TypeBO and does not
 		/// stay in the list; a new one is saved; the list is filtered and the screen closed.
 		/// </summary>
 		[Fact]
@@ -97,7 +97,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H13: 企业职务管理: a position added after another was modified is a new one; the modified one keeps its name.
+		/// 企业职务管理: a position added after another was modified is a new one; the modified one keeps its name.
 		/// </summary>
 		[Fact]
 		public void PositionAddedAfterAModifiedOneIsNew()
@@ -123,7 +123,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H13: 企业职务管理: a position saved, then 修改 and 取消 with nothing changed, stays in the list and the filter finds it.
+		/// 企业职务管理: a position saved, then 修改 and 取消 with nothing changed, stays in the list and the filter finds it.
 		/// </summary>
 		[Fact]
 		public void PositionSavedThenModifiedAndCancelledStaysListed()
@@ -152,7 +152,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H13: 部门结构信息 (DeptPositionModifyForm): two positions added to a department without any are listed as chosen.
+		/// 部门结构信息 (DeptPositionModifyForm): two positions added to a department without any are listed as chosen.
 		/// </summary>
 		[Fact]
 		public void TwoPositionsAddedToADepartmentAreListedAsChosen()
@@ -190,7 +190,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H8: education rows from a sheet, matched to employees by their number (EducationImportForm's steps).
+		/// Education rows from a sheet, matched to employees by their number (EducationImportForm's steps).
 		/// </summary>
 		[Fact]
 		public void EducationRowsAreImportedFromASheetForTheEmployeeOfEachNumber()
@@ -231,7 +231,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H3: the import reads the sheet's columns and the mapped ones through etier's ExcelAccess
+		/// The import reads the sheet's columns and the mapped ones through etier's ExcelAccess
 		/// (EmployeeImportForm's selects), rows with an ID number already present filtered by its where clause.
 		/// </summary>
 		[Fact]
@@ -257,7 +257,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H4: a departure (离职处理 -> EmployeeBI.Dismiss) moves the employee from v_employee to v_dissemployee.
+		/// A departure (离职处理 -> EmployeeBI.Dismiss) moves the employee from v_employee to v_dissemployee.
 		/// </summary>
 		[Fact]
 		public void DismissedEmployeeMovesToTheDepartedList()
@@ -283,7 +283,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H2 with the 依时利 clock (E2EmployeeBO): an address longer than the device keeps is cut for the device only;
+		/// With the 依时利 clock (E2EmployeeBO): an address longer than the device keeps is cut for the device only;
 		/// the employee's record keeps it whole.
 		/// </summary>
 		[Fact]
@@ -312,7 +312,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H2 with the 金蝶 ERP (Jindie2EmployeeBO): an employee edited is written to his own ERP item (class 3); an ERP
+		/// With the 金蝶 ERP (Jindie2EmployeeBO): an employee edited is written to his own ERP item (class 3); an ERP
 		/// item of another class with the same number (a customer) is left as it is.
 		/// </summary>
 		[Fact]
@@ -353,7 +353,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H14: the org chart draws a box for each department of the database, children laid out below the root.
+		/// The org chart draws a box for each department of the database, children laid out below the root.
 		/// </summary>
 		[Fact]
 		public void OrgChartDrawsTheDepartmentsUnderTheRoot()
@@ -392,7 +392,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H5: a transfer leaves its history row (listed for the employee with the new department's name) and is
+		/// A transfer leaves its history row (listed for the employee with the new department's name) and is
 		/// the last transfer date the next transfer starts from.
 		/// </summary>
 		[Fact]
@@ -429,7 +429,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H5/H6: the employee picker of the transfer and contract dialogs (SelectEmployeeForm) shows each employee's
+		/// The employee picker of the transfer and contract dialogs (SelectEmployeeForm) shows each employee's
 		/// department, and 查找 by the department's name lists its employees.
 		/// </summary>
 		[Fact]
@@ -465,7 +465,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H11: a custom column (自定义属性配置 saves through CustomerColumnBI.ADDColumn) keeps the value the employee screen writes (UpdateValue).
+		/// A custom column (自定义属性配置 saves through CustomerColumnBI.ADDColumn) keeps the value the employee screen writes (UpdateValue).
 		/// </summary>
 		[Fact]
 		public void CustomColumnDefinedOnTheConfigScreenKeepsTheEmployeesValue()
@@ -493,7 +493,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H11: in 员工合同's 自定义属性配置 a click on the second kind's row header makes it current, and 配置小类 opens that kind.
+		/// In 员工合同's 自定义属性配置 a click on the second kind's row header makes it current, and 配置小类 opens that kind.
 		/// </summary>
 		[Fact]
 		public void RowHeaderClickOnTheConfigScreenChoosesTheKindConfigured()
@@ -526,7 +526,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H6/H11: a contract's custom column whose name has a space keeps the value the contract screen writes (UpdateValue).
+		/// A contract's custom column whose name has a space keeps the value the contract screen writes (UpdateValue).
 		/// </summary>
 		[Fact]
 		public void ContractCustomColumnWithASpaceInItsNameKeepsItsValue()
@@ -551,7 +551,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H10: a custom employee sub-table (its table made when the name is set, a column added) keeps the rows
+		/// A custom employee sub-table (its table made when the name is set, a column added) keeps the rows
 		/// entered for an employee, and the employee screen's sub-table page (EmployeeCustomTableDetailUC) lists them.
 		/// </summary>
 		[Fact]
@@ -595,7 +595,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H10: 基础信息设置 > 自定义功能2 (CustomTableMainUI on t_custometable2) lists its table, and rows typed
+		/// 基础信息设置 > 自定义功能2 (CustomTableMainUI on t_custometable2) lists its table, and rows typed
 		/// in a column added to it are kept by 保存修改.
 		/// </summary>
 		[Fact]
@@ -637,7 +637,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H10: in 自定义功能3's 属性配置 (CustomTableConfigForm) a new row left without a name is dropped on 保存,
+		/// In 自定义功能3's 属性配置 (CustomTableConfigForm) a new row left without a name is dropped on 保存,
 		/// and the named row after it still gets its column in t_custometable3.
 		/// </summary>
 		[Fact]
@@ -673,7 +673,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H10: 自定义功能3's 属性配置 (CustomTableConfigForm) opened on a table whose columns have no definitions yet
+		/// 自定义功能3's 属性配置 (CustomTableConfigForm) opened on a table whose columns have no definitions yet
 		/// lists every column after the key and stores their definitions.
 		/// </summary>
 		[Fact]
@@ -706,7 +706,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H13: 员工基本信息's query tree (EmployeeInfoUI, 员工信息查询) opens DeptQueryForm from 按部门 and EmployeeQueryForm
+		/// 员工基本信息's query tree (EmployeeInfoUI, 员工信息查询) opens DeptQueryForm from 按部门 and EmployeeQueryForm
 		/// (with the employee picker) from 按员工, and 查询 lists the employees of the department or the employee chosen.
 		/// </summary>
 		[Fact]
@@ -779,7 +779,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H13: 组织结构管理 > 部门结构信息 asks for the department first (SelectDepartmentForm) and opens
+		/// 组织结构管理 > 部门结构信息 asks for the department first (SelectDepartmentForm) and opens
 		/// DeptPositionModifyForm for the one chosen; cancelled, it opens nothing.
 		/// </summary>
 		[Fact]
@@ -827,7 +827,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H15: 职员工名册报表 (EmpBeadrollForm) loads its three layouts from the report folder beside hr.exe
+		/// 职员工名册报表 (EmpBeadrollForm) loads its three layouts from the report folder beside hr.exe
 		/// (Application.StartupPath + "/report"), which every output referencing HumanResourceUI gets, this one's too.
 		/// </summary>
 		[Fact]
@@ -840,7 +840,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H15: 人事统计分析 (EmployeeAnalyseForm): 分组二 chosen with the keyboard (list opened, Down, Return) is counted by 重新统计.
+		/// 人事统计分析 (EmployeeAnalyseForm): 分组二 chosen with the keyboard (list opened, Down, Return) is counted by 重新统计.
 		/// </summary>
 		[Fact]
 		public void SecondGroupingChosenWithTheKeyboardIsCounted()
@@ -871,7 +871,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H1: 删除员工 (EmployeeBI.DeleteByIDs for the selected rows) removes the employees from the list query.
+		/// 删除员工 (EmployeeBI.DeleteByIDs for the selected rows) removes the employees from the list query.
 		/// </summary>
 		[Fact]
 		public void DeletedEmployeesLeaveTheList()
@@ -892,7 +892,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H7: a family member typed in FamilyMemberModifyForm with only the employee's 工号 gets that
+		/// A family member typed in FamilyMemberModifyForm with only the employee's 工号 gets that
 		/// employee (the dialog's check), is saved, listed under the employee's department, edited and deleted.
 		/// </summary>
 		[Fact]
@@ -933,7 +933,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H9: a work experience row changed in WorkExperienceModifyForm (its row through UpdateRows) keeps the
+		/// A work experience row changed in WorkExperienceModifyForm (its row through UpdateRows) keeps the
 		/// changed values, not the ones it was loaded with, and the value typed in its custom column (自定义列).
 		/// </summary>
 		[Fact]
@@ -980,7 +980,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H1: 详细信息 (EmployeeInfoModifyForm) of an employee whose 员工类型 调动管理 wrote opens without an error; its
+		/// 详细信息 (EmployeeInfoModifyForm) of an employee whose 员工类型 调动管理 wrote opens without an error; its
 		/// 员工类型 box lists that kind's types, the one picked is saved, and no type without a kind is left.
 		/// </summary>
 		[Fact]
@@ -1011,7 +1011,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H14: 员工合同 (ContractMainUI, 有效合同 ticked) draws the row of a contract whose end date has come in red; a contract
+		/// 员工合同 (ContractMainUI, 有效合同 ticked) draws the row of a contract whose end date has come in red; a contract
 		/// still running keeps the grid's colour.
 		/// </summary>
 		[Fact]
@@ -1049,7 +1049,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H13: 部门结构信息 (DeptPositionModifyForm): a position added with the same grade as the one saved before it gets
+		/// 部门结构信息 (DeptPositionModifyForm): a position added with the same grade as the one saved before it gets
 		/// that grade's salary levels too.
 		/// </summary>
 		[Fact]
@@ -1091,7 +1091,7 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// H15: 人事分析表 (HistoryReportForm, 选择日期, no level chosen): a hire on the first day of the range is among the
+		/// 人事分析表 (HistoryReportForm, 选择日期, no level chosen): a hire on the first day of the range is among the
 		/// department's 入职人数, as the detail grid lists it, so 期初 plus 入职 gives 期末.
 		/// </summary>
 		[Fact]

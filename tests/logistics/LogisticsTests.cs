@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.logistics
 {
 	/// <summary>
-	/// Logistics, training, recruitment and document jobs (D1..D4, T1..T3, R1, O1..O4) through the
+	/// Logistics, training, recruitment and document jobs through the
 	/// business classes their screens join, against hrdb.
 	/// </summary>
 	public class LogisticsTests
@@ -65,7 +65,7 @@ namespace Tests.logistics
 			return Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray();
 		}
 
-		/// <summary>A dormitory with one room of two beds, as DormitoryConfigForm and RoomConfigForm (D1: 新增, number and bed count typed, 保存) save them.</summary>
+		/// <summary>A dormitory with one room of two beds, as DormitoryConfigForm and RoomConfigForm (新增, number and bed count typed, 保存) save them.</summary>
 		private static string[] NewRoomWithBeds(out string roomid, out string dormname, out string roomno)
 		{
 			roomno = "R" + Tag + (++rooms);
@@ -111,7 +111,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// D1-D3: beds of a room are counted; an employee whom 员工宿舍配置 lists as not lodged while beds are free is lodged
+		/// Beds of a room are counted; an employee whom 员工宿舍配置 lists as not lodged while beds are free is lodged
 		/// in one (SetBedEmployee), is no longer listed, and moved out (SetBedFrom 搬出) leaves a lodging history row;
 		/// LodgingStatForm counts the lodger.
 		/// </summary>
@@ -144,7 +144,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// D1 rule: RoomConfigForm refuses a room number the dormitory already has; the bed count typed stays, and the room
+		/// Rule: RoomConfigForm refuses a room number the dormitory already has; the bed count typed stays, and the room
 		/// saved under another number gets its beds.
 		/// </summary>
 		[Fact]
@@ -169,7 +169,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// D1: a room just saved in RoomConfigForm keeps its beds through 修改 and 保存 twice straight after, and shows them
+		/// A room just saved in RoomConfigForm keeps its beds through 修改 and 保存 twice straight after, and shows them
 		/// when it is the current room again, so 修改 and 保存 keep its bed count instead of writing 0.
 		/// </summary>
 		[Fact]
@@ -203,7 +203,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// D1: 新增 and 取消 in a dormitory of two rooms with beds show the current room again with its beds locked, so
+		/// 新增 and 取消 in a dormitory of two rooms with beds show the current room again with its beds locked, so
 		/// 修改 and 保存 keep its bed count and beds; after 删除 of the other room, the room left shows its own beds.
 		/// </summary>
 		[Fact]
@@ -239,7 +239,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// D1: in a dormitory without rooms, 新增 and 取消 leave the room list empty; two rooms added in RoomConfigForm, then a
+		/// In a dormitory without rooms, 新增 and 取消 leave the room list empty; two rooms added in RoomConfigForm, then a
 		/// click on the first room shows it for 修改.
 		/// </summary>
 		[Fact]
@@ -271,7 +271,7 @@ namespace Tests.logistics
 			}
 		}
 
-		/// <summary>D1: 删除 of the only room of a dormitory leaves RoomConfigForm's room list empty: 共0条记录 and no row where the room was; 新增 then saves a room with the beds typed.</summary>
+		/// <summary>删除 of the only room of a dormitory leaves RoomConfigForm's room list empty: 共0条记录 and no row where the room was; 新增 then saves a room with the beds typed.</summary>
 		[Fact]
 		public void DeletedLastRoomLeavesNoRowInTheList()
 		{
@@ -323,7 +323,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// D1: the bed tiles of 床位设置 (SetBedFrom, BedCmd) show each bed's number and its occupant or 无人, also when the
+		/// The bed tiles of 床位设置 (SetBedFrom, BedCmd) show each bed's number and its occupant or 无人, also when the
 		/// beds are loaded again (after 搬入 or 搬出) and once a bed is picked.
 		/// </summary>
 		[Fact]
@@ -365,7 +365,7 @@ namespace Tests.logistics
 			}
 		}
 
-		/// <summary>D2 rule: a bed that is taken refuses a second employee; moving to another bed leaves the first one (换床位).</summary>
+		/// <summary>Rule: a bed that is taken refuses a second employee; moving to another bed leaves the first one (换床位).</summary>
 		[Fact]
 		public void TakenBedRefusesAndChangingBedMovesOutOfTheOldOne()
 		{
@@ -379,7 +379,7 @@ namespace Tests.logistics
 			Assert.Equal("换床位", Scalar("select description from t_lodginghistory where employeeid='" + a + "'"));
 		}
 
-		/// <summary>D4: room fees entered for a month (RoomFeesEditForm) are charged to the lodgers (员工扣款) and taken back (撤销扣款).</summary>
+		/// <summary>Room fees entered for a month (RoomFeesEditForm) are charged to the lodgers (员工扣款) and taken back (撤销扣款).</summary>
 		[Fact]
 		public void RoomFeesAreChargedToTheLodgersOfTheRoom()
 		{
@@ -403,7 +403,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// T1-T3: a course with its teacher (TeacherDetailForm refuses one without a name), a plan executed for two
+		/// A course with its teacher (TeacherDetailForm refuses one without a name), a plan executed for two
 		/// employees (TrainingPlanExecuteDetailForm.btnOK_Click: the fee sum goes to the plan) and the employees' training
 		/// records read back (TrainingMainUI); a record typed in TrainingModifyForm with its fee boxes empty has no fees.
 		/// </summary>
@@ -452,7 +452,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// R1: a recruitment list row written through UpdateRows (its column `character` is a reserved word) and queried;
+		/// A recruitment list row written through UpdateRows (its column `character` is a reserved word) and queried;
 		/// a plan made in RecruitListModifyForm gets its department's position (refused without one), and an applicant who
 		/// is no employee is tied to it, typed in ResumeLibModifyForm or imported (ResumeLibImportForm).
 		/// </summary>
@@ -529,7 +529,7 @@ namespace Tests.logistics
 			Assert.Single(resumes.Table.Select("employeename='应聘乙" + Tag + "'"));
 		}
 
-		/// <summary>R2: an assessment made in RecruitAuditModifyForm names the applicant chosen from the resume library.</summary>
+		/// <summary>An assessment made in RecruitAuditModifyForm names the applicant chosen from the resume library.</summary>
 		[Fact]
 		public void AssessmentNamesTheApplicantChosen()
 		{
@@ -551,7 +551,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// R1: 编入员工 in 人才库 (ResumeLibMainForm) for an applicant of a department, answered yes and with the department
+		/// 编入员工 in 人才库 (ResumeLibMainForm) for an applicant of a department, answered yes and with the department
 		/// dialog (SelectDepartmentForm) cancelled, makes no employee and leaves the applicant not hired.
 		/// </summary>
 		[Fact]
@@ -579,7 +579,7 @@ namespace Tests.logistics
 			Assert.NotEqual("已录用", Scalar("select currentstate from t_emprecruit where recruitid='" + resume.RECRUITID + "'"));
 		}
 
-		/// <summary>O1/O2: a document's attached file is stored in the database and opened again into the temp folder.</summary>
+		/// <summary>A document's attached file is stored in the database and opened again into the temp folder.</summary>
 		[Fact]
 		public void AttachedFileIsStoredAndOpenedAgain()
 		{
@@ -598,7 +598,7 @@ namespace Tests.logistics
 			Assert.Equal("附件内容 " + Tag, File.ReadAllText(opened));
 		}
 
-		/// <summary>O1/O2: loading a file that does not exist fails and leaves the document's stored file as it was.</summary>
+		/// <summary>Loading a file that does not exist fails and leaves the document's stored file as it was.</summary>
 		[Fact]
 		public void MissingFileLeavesTheStoredFileAsItWas()
 		{
@@ -617,7 +617,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// O2: 关联文档 > 导入 (AssociateImportForm) stores each file of the folder chosen as a document of the employee whose
+		/// 关联文档 > 导入 (AssociateImportForm) stores each file of the folder chosen as a document of the employee whose
 		/// number is the file's name; a file of no employee's number is skipped.
 		/// </summary>
 		[Fact]
@@ -649,7 +649,7 @@ namespace Tests.logistics
 			}
 		}
 
-		/// <summary>O2: a file whose name has no dot (no staff number) in the folder imported is passed over; the other files are imported.</summary>
+		/// <summary>A file whose name has no dot (no staff number) in the folder imported is passed over; the other files are imported.</summary>
 		[Fact]
 		public void FileWithoutADotIsPassedOverAndTheOthersAreImported()
 		{
@@ -675,7 +675,7 @@ namespace Tests.logistics
 			}
 		}
 
-		/// <summary>O1/O2 error path: opening a document that has no id reports the error and gives no file.</summary>
+		/// <summary>Error path: opening a document that has no id reports the error and gives no file.</summary>
 		[Fact]
 		public void OpeningADocumentWithoutIdGivesNoFile()
 		{
@@ -688,7 +688,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// O3: a line of a borrow bill filled in ResBorrowDetailsForm (goods chosen, amount typed) takes the goods' name, unit
+		/// A line of a borrow bill filled in ResBorrowDetailsForm (goods chosen, amount typed) takes the goods' name, unit
 		/// and price; lent on the audited bill the goods leave the store (RecBorrowMainUI 审核), 物品领用查询 (RecQueryMainUI)
 		/// finds the line under the employee's department, and the goods come back when the line is returned (ResReturnForm).
 		/// </summary>
@@ -757,7 +757,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// O3: on a new borrow bill (ResBorrowForm) with three lines added through 添加明细, a click on line 3 and 删除明细 delete
+		/// On a new borrow bill (ResBorrowForm) with three lines added through 添加明细, a click on line 3 and 删除明细 delete
 		/// line 3, and the bill is saved with lines 1 and 2.
 		/// </summary>
 		[Fact]
@@ -789,7 +789,7 @@ namespace Tests.logistics
 			Assert.Equal(new object[] { "行1" + Tag, "行2" + Tag }, Array.ConvertAll(saved.Table.Select(), r => r[0]));
 		}
 
-		/// <summary>O3: 编辑 of the second of two borrow bills (ResBorrowForm as RecBorrowMainUI opens it) shows its own 仓管员, and 确定 keeps it.</summary>
+		/// <summary>编辑 of the second of two borrow bills (ResBorrowForm as RecBorrowMainUI opens it) shows its own 仓管员, and 确定 keeps it.</summary>
 		[Fact]
 		public void AnEditedBorrowBillKeepsItsOwnWarehouseman()
 		{
@@ -812,7 +812,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// O3: 物资管理 (JanusUpdateForm over the goods): its buttons stand on the form, goods typed into the new row are
+		/// 物资管理 (JanusUpdateForm over the goods): its buttons stand on the form, goods typed into the new row are
 		/// saved, and a new row deleted again is not.
 		/// </summary>
 		[Fact]
@@ -860,7 +860,7 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
-		/// O3: in 物资管理 a click under the goods typed into the new row, on the new row then standing there, begins the next goods;
+		/// In 物资管理 a click under the goods typed into the new row, on the new row then standing there, begins the next goods;
 		/// a click on the first goods' cell makes that cell current.
 		/// </summary>
 		[Fact]
@@ -896,7 +896,7 @@ namespace Tests.logistics
 			}
 		}
 
-		/// <summary>O4: a product and a work procedure (ProductModifyForm, WorkProcedureForm) joined with a piece price.</summary>
+		/// <summary>A product and a work procedure (ProductModifyForm, WorkProcedureForm) joined with a piece price.</summary>
 		[Fact]
 		public void ProductAndItsWorkProcedureAreSavedAndJoined()
 		{

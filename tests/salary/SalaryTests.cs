@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.salaryjobs
 {
 	/// <summary>
-	/// P1..P5: the salary business (014) through the calls its factory hands out, against MariaDB hrdb
+	/// The salary business (014) through the calls its factory hands out, against MariaDB hrdb
 	/// as the program's App.config sets it; then the rules the salary calculation rests on.
 	/// </summary>
 	public class SalaryTests : IDisposable

@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.system
 {
 	/// <summary>
-	/// S1: the start's login against the seeded database.
+	/// The start's login against the seeded database.
 	/// </summary>
 	public class LoginTests
 	{

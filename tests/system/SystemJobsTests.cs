@@ -18,7 +18,7 @@ namespace Tests.system
 	public class SystemJobsCollection { }
 
 	/// <summary>
-	/// S2: the settings screen saves the connection where the start reads it, and the next start uses it.
+	/// The settings screen saves the connection where the start reads it, and the next start uses it.
 	/// </summary>
 	[Collection("SystemJobs")]
 	public class ConnectionSettingsTests
@@ -64,7 +64,7 @@ namespace Tests.system
 	}
 
 	/// <summary>
-	/// S4/S5: a role or user without a name is refused; a user made with a role that lacks a module logs in and is
+	/// A role or user without a name is refused; a user made with a role that lacks a module logs in and is
 	/// refused that module; admin is not.
 	/// </summary>
 	[Collection("SystemJobs")]
@@ -157,7 +157,7 @@ namespace Tests.system
 		}
 	}
 	/// <summary>
-	/// S4: 用户与角色 (UserRoleMainUI) with a role without users and a role with two: the user list follows the roles
+	/// 用户与角色 (UserRoleMainUI) with a role without users and a role with two: the user list follows the roles
 	/// clicked, the user row clicked is the one acted on, and 所有角色 after 新增角色 lists every user.
 	/// </summary>
 	[Collection("SystemJobs")]
@@ -231,7 +231,7 @@ namespace Tests.system
 	}
 
 	/// <summary>
-	/// S6: a type added as TypeConfigForm saves it shows where that kind is listed.
+	/// A type added as TypeConfigForm saves it shows where that kind is listed.
 	/// </summary>
 	[Collection("SystemJobs")]
 	public class TypeConfigTests
@@ -291,7 +291,7 @@ namespace Tests.system
 		}
 
 		/// <summary>
-		/// S6: in a kind without types, two types saved, then a click on the first shows it for 修改 (the grid follows clicks
+		/// In a kind without types, two types saved, then a click on the first shows it for 修改 (the grid follows clicks
 		/// once its empty list got rows).
 		/// </summary>
 		[Fact]
@@ -321,7 +321,7 @@ namespace Tests.system
 		}
 
 		/// <summary>
-		/// S6: a new type whose name another user saved in the kind after the list was opened is refused on 保存; nothing is
+		/// A new type whose name another user saved in the kind after the list was opened is refused on 保存; nothing is
 		/// reported saved and the entry stays open.
 		/// </summary>
 		[Fact]
@@ -353,7 +353,7 @@ namespace Tests.system
 	}
 
 	/// <summary>
-	/// S6: a condition typed in a query tree (FamilyMemberMainUI's 家庭关系查询, nodes from s_querynode) filters the list,
+	/// A condition typed in a query tree (FamilyMemberMainUI's 家庭关系查询, nodes from s_querynode) filters the list,
 	/// and the saved condition opened again from its leaf runs again.
 	/// </summary>
 	[Collection("SystemJobs")]
@@ -453,7 +453,7 @@ namespace Tests.system
 	}
 
 	/// <summary>
-	/// S10: the approval step of the recruit audit as RecruitAuditMainForm drives it:
+	/// The approval step of the recruit audit as RecruitAuditMainForm drives it:
 	/// SelectNextActivityForm offers the next activities and statuses, global::hr.FlowHelper.DoActivity moves the record and logs it.
 	/// </summary>
 	[Collection("SystemJobs")]
@@ -545,7 +545,7 @@ namespace Tests.system
 		}
 	}
 	/// <summary>
-	/// S10/R2: in 简历审核 (RecruitAuditMainForm) 操作 with one status listed moves the row whose cell was clicked; the list
+	/// In 简历审核 (RecruitAuditMainForm) 操作 with one status listed moves the row whose cell was clicked; the list
 	/// then holds fewer rows and can still be clicked. The 操作记录 grid names the user and the employee of each step.
 	/// </summary>
 	[Collection("SystemJobs")]
@@ -710,7 +710,7 @@ namespace Tests.system
 	}
 
 	/// <summary>
-	/// S8: SMSSendEmployeeForm sends to the employees chosen through the SMS gateway and logs each message in t_smslog.
+	/// SMSSendEmployeeForm sends to the employees chosen through the SMS gateway and logs each message in t_smslog.
 	/// </summary>
 	[Collection("SystemJobs")]
 	public class SmsTests
@@ -774,7 +774,7 @@ namespace Tests.system
 		}
 	}
 	/// <summary>
-	/// S7: a grid's print menu hands its selected rows to PrintCenter.PrintReport (HumanResource.report.PrintReport), which opens
+	/// A grid's print menu hands its selected rows to PrintCenter.PrintReport (HumanResource.report.PrintReport), which opens
 	/// the template configured in ReportConfigForm (type 水晶报表, file stored in u_file) in CrystalReportMainForm with its parameters.
 	/// </summary>
 	[Collection("SystemJobs")]
@@ -953,7 +953,7 @@ namespace Tests.system
 		}
 	}
 	/// <summary>
-	/// S7: report/ExportReport fills contract template one (report/合同模版一.xls) for a contract; the workbook Excel shows is read back.
+	/// report/ExportReport fills contract template one (report/合同模版一.xls) for a contract; the workbook Excel shows is read back.
 	/// </summary>
 	[Collection("SystemJobs")]
 	public class ContractExportTests
@@ -1004,7 +1004,7 @@ namespace Tests.system
 		}
 	}
 	/// <summary>
-	/// S3: DBLoginFrm backs up and restores through etier.db.DBOperation only on SQL Server (dbtype 1); on this program's
+	/// DBLoginFrm backs up and restores through etier.db.DBOperation only on SQL Server (dbtype 1); on this program's
 	/// MariaDB setting it keeps both groups disabled and only its SQL query window works.
 	/// </summary>
 	[Collection("SystemJobs")]
