@@ -427,7 +427,7 @@ namespace HumanResource
             DataView dwResult = this._custBI.GetTableValue("");
             if (dwResult != null && dwStructure != null)
             {
-                bool flag = false;
+                bool isChanged = false;
                 // The first table column is skipped. For example, a table with columns key, 姓名 and
                 // 部门 matches two definition rows, 姓名 then 部门, in that order. A different count,
                 // name or order rebuilds the definitions.
@@ -437,15 +437,15 @@ namespace HumanResource
                     {
                         if (dwResult.Table.Columns[i + 1].ColumnName != dwStructure[i]["chinesename"].ToString())
                         {
-                            flag = true;
+                            isChanged = true;
                         }
                     }
                 }
                 else
                 {
-                    flag = true;
+                    isChanged = true;
                 }
-                if (flag)
+                if (isChanged)
                 {
                     btnLoad_Click(null, null);
                 }
