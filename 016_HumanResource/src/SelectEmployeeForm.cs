@@ -243,9 +243,9 @@ namespace HumanResource
 			{
 				return;
 			}
-			string text = txtSearch.Text.Trim().Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
-			_table.DefaultView.RowFilter = text.Length == 0 ? "" :
-				"工号 like '%" + text + "%' or 姓名 like '%" + text + "%' or 部门 like '%" + text + "%'";
+			string keyword = txtSearch.Text.Trim().Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
+			_table.DefaultView.RowFilter = keyword.Length == 0 ? "" :
+				"工号 like '%" + keyword + "%' or 姓名 like '%" + keyword + "%' or 部门 like '%" + keyword + "%'";
 			dgEmployee.Focus();
 		}
 
