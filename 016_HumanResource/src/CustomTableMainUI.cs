@@ -616,12 +616,12 @@ namespace HumanResource
 			try
 			{
 				GridEXDropDown drw =(GridEXDropDown)sender;
-				object obj=drw.GetValue("employeeid");
-				dgMain.SetValue("employeeid",obj);
-				obj=drw.GetValue("employeename");
-				dgMain.SetValue("employeename",obj);
-				obj=drw.GetValue("employeeno");
-				dgMain.SetValue("employeeno",obj);
+				object value=drw.GetValue("employeeid");
+				dgMain.SetValue("employeeid",value);
+				value=drw.GetValue("employeename");
+				dgMain.SetValue("employeename",value);
+				value=drw.GetValue("employeeno");
+				dgMain.SetValue("employeeno",value);
 			}
 			catch
 			{
