@@ -442,12 +442,12 @@ namespace HumanResource
 		               // UI thread.
 		               Application.DoEvents();
 
-		               // flag stays false if BuckupDB throws, so a failed backup never asks to
+		               // backedUp stays false if BuckupDB throws, so a failed backup never asks to
 		               // save settings.
-		               bool flag = false;
+		               bool backedUp = false;
 		               try
 		               {
-		                           flag = etier.db.DBOperation.BuckupDB(strBackupPath,cmbBackup.Text);
+		                           backedUp = etier.db.DBOperation.BuckupDB(strBackupPath,cmbBackup.Text);
 		                  }
 		               catch(Exception ex)
 		                  {
@@ -455,7 +455,7 @@ namespace HumanResource
 		                  }
 		               Application.DoEvents();
 		               statForm.Close();
-		              if(flag && DialogResult.Yes==MessageBox.Show("备份成功，是否保存设置？","提示",MessageBoxButtons.YesNo,MessageBoxIcon.Information))
+		              if(backedUp && DialogResult.Yes==MessageBox.Show("备份成功，是否保存设置？","提示",MessageBoxButtons.YesNo,MessageBoxIcon.Information))
 		              {
 		                   // Saving the settings here also recreates the scheduled jobs and
 		                   // restarts the agent.
@@ -486,21 +486,21 @@ namespace HumanResource
 				statForm.TopMost = true;
 				Application.DoEvents();
 
-				bool flag = false;
+				bool restored = false;
 				// "Exist" passes false and the chosen name. "New" passes true and the typed name,
 				// which ValidateRestore has already checked is not blank.
 				if(rdoExist.Checked)
 				{
-					flag = etier.db.DBOperation.RestoreDB(strRestorePath,false,cmbRestore.Text);
+					restored = etier.db.DBOperation.RestoreDB(strRestorePath,false,cmbRestore.Text);
 				}
 				else
 				{
-					flag = etier.db.DBOperation.RestoreDB(strRestorePath,true,txtDBname.Text);
+					restored = etier.db.DBOperation.RestoreDB(strRestorePath,true,txtDBname.Text);
 				}
 				Application.DoEvents();
 				statForm.Close();
 
-				if(flag)
+				if(restored)
 				{
 					MessageBox.Show("恢复成功！","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				}
