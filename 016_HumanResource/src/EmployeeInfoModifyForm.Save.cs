@@ -61,9 +61,9 @@ namespace HumanResource
                 // This check must come before the field copies below. POSITIONNAME still holds the
                 // stored position until cmbPosition.Text is copied into it further down. It
                 // applies only to an existing record, where employeeId is set.
-                if (employeeId != null && employeeId.Length > 0 && ((DefaultEmployeeBI)employeeBI).POSITIONNAME != cmbPosition.Text)
+                if (employeeId != null && employeeId.Length > 0 && employeeBI.POSITIONNAME != cmbPosition.Text)
                 {
-                    if (MessageBox.Show("职务由‘" + ((DefaultEmployeeBI)employeeBI).POSITIONNAME + "’变为‘" + cmbPosition.Text + "’，是否继续？", "提示", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                    if (MessageBox.Show("职务由‘" + employeeBI.POSITIONNAME + "’变为‘" + cmbPosition.Text + "’，是否继续？", "提示", MessageBoxButtons.YesNo) != DialogResult.Yes)
                     {
                         this.tabControl1.SelectedTab = this.tabPagePositionInfo;
                         this.cmbPosition.Focus();
@@ -91,32 +91,32 @@ namespace HumanResource
                     }
                 }
 
-                ((DefaultEmployeeBI)employeeBI).EMPLOYEEID = employeeId;
-                ((DefaultEmployeeBI)employeeBI).EMPLOYEENAME =
+                employeeBI.EMPLOYEEID = employeeId;
+                employeeBI.EMPLOYEENAME =
                     txtEmployeeName.Text;
-                ((DefaultEmployeeBI)employeeBI).IDCARDNO = txtIdCardNo.Text;
-                ((DefaultEmployeeBI)employeeBI).TELEPHONE = txtTelephone.Text;
-                ((DefaultEmployeeBI)employeeBI).MOBILE = txtMobile.Text;
-                ((DefaultEmployeeBI)employeeBI).OTHERCONTACT = txtOtherContact.Text;
-                ((DefaultEmployeeBI)employeeBI).EMAIL = txtEmail.Text;
-                ((DefaultEmployeeBI)employeeBI).ADDRESS = txtAddress.Text;
-                ((DefaultEmployeeBI)employeeBI).CONTACTADDRESS = txtContactAddress.Text;
-                ((DefaultEmployeeBI)employeeBI).SERVICELENGTH = txtServiceLength.Text;
-                ((DefaultEmployeeBI)employeeBI).BASESALARY = txtBaseSalary.Text;
-                ((DefaultEmployeeBI)employeeBI).BASESALARYFACTOR = txtBaseSalaryFactor.Text;
-                ((DefaultEmployeeBI)employeeBI).MAJOR = txtMajor.Text;
-                ((DefaultEmployeeBI)employeeBI).LASTSCHOOL = txtLastSchool.Text;
-                ((DefaultEmployeeBI)employeeBI).EMPLOYEETYPE = typEmployeeType.TypeName;
-                ((DefaultEmployeeBI)employeeBI).DESCRIPTION = txtDescription.Text;
+                employeeBI.IDCARDNO = txtIdCardNo.Text;
+                employeeBI.TELEPHONE = txtTelephone.Text;
+                employeeBI.MOBILE = txtMobile.Text;
+                employeeBI.OTHERCONTACT = txtOtherContact.Text;
+                employeeBI.EMAIL = txtEmail.Text;
+                employeeBI.ADDRESS = txtAddress.Text;
+                employeeBI.CONTACTADDRESS = txtContactAddress.Text;
+                employeeBI.SERVICELENGTH = txtServiceLength.Text;
+                employeeBI.BASESALARY = txtBaseSalary.Text;
+                employeeBI.BASESALARYFACTOR = txtBaseSalaryFactor.Text;
+                employeeBI.MAJOR = txtMajor.Text;
+                employeeBI.LASTSCHOOL = txtLastSchool.Text;
+                employeeBI.EMPLOYEETYPE = typEmployeeType.TypeName;
+                employeeBI.DESCRIPTION = txtDescription.Text;
 
                 // The stored status is taken from the form only when none exists yet. A change to
                 // "离职" is refused with a message but does not stop the save, and the old status is
                 // kept.
-                if (((DefaultEmployeeBI)employeeBI).STATUS == null || ((DefaultEmployeeBI)employeeBI).STATUS.Length == 0)
+                if (employeeBI.STATUS == null || employeeBI.STATUS.Length == 0)
                 {
-                    ((DefaultEmployeeBI)employeeBI).STATUS = cmbStatus.Text;
+                    employeeBI.STATUS = cmbStatus.Text;
                 }
-                else if (((DefaultEmployeeBI)employeeBI).STATUS != cmbStatus.Text)
+                else if (employeeBI.STATUS != cmbStatus.Text)
                 {
                         if (cmbStatus.Text == "离职")
                         {
@@ -124,7 +124,7 @@ namespace HumanResource
                         }
                         else
                         {
-                            ((DefaultEmployeeBI)employeeBI).STATUS = cmbStatus.Text;
+                            employeeBI.STATUS = cmbStatus.Text;
                         }
                     
                 }
@@ -133,70 +133,70 @@ namespace HumanResource
                 // date.
                 if (dtptemplength.Checked)
                 {
-                    ((DefaultEmployeeBI)employeeBI).TEMPLENGTH = dtptemplength.Text;
+                    employeeBI.TEMPLENGTH = dtptemplength.Text;
                 }
                 else
                 {
-                    ((DefaultEmployeeBI)employeeBI).TEMPLENGTH = "";
+                    employeeBI.TEMPLENGTH = "";
                 }
 
-                ((DefaultEmployeeBI)employeeBI).SEX = cmbSex.Text;
+                employeeBI.SEX = cmbSex.Text;
                 if (usePeople.TypeName == null || usePeople.TypeName.Length == 0)
                 {
-                    ((DefaultEmployeeBI)employeeBI).PEOPLE = "";
+                    employeeBI.PEOPLE = "";
                 }
                 else
                 {
-                    ((DefaultEmployeeBI)employeeBI).PEOPLE = usePeople.TypeName;
+                    employeeBI.PEOPLE = usePeople.TypeName;
                 }
                 if (typMarriage.TypeName == null || typMarriage.TypeName.Length == 0)
                 {
-                    ((DefaultEmployeeBI)employeeBI).MARRIAGE = "";
+                    employeeBI.MARRIAGE = "";
                 }
                 else
                 {
-                    ((DefaultEmployeeBI)employeeBI).MARRIAGE = typMarriage.TypeName;
+                    employeeBI.MARRIAGE = typMarriage.TypeName;
                 }
                 if (usePolitics.TypeName == null || usePolitics.TypeName.Length == 0)
                 {
-                    ((DefaultEmployeeBI)employeeBI).POLITICS = "";
+                    employeeBI.POLITICS = "";
                 }
                 else
                 {
-                    ((DefaultEmployeeBI)employeeBI).POLITICS = usePolitics.TypeName;
+                    employeeBI.POLITICS = usePolitics.TypeName;
                 }
 
-                ((DefaultEmployeeBI)employeeBI).BIRTHPLACE = 
+                employeeBI.BIRTHPLACE = 
                     txtProvince.Text + "-" + txtCity.Text + "-" + txtCounty.Text;
-                ((DefaultEmployeeBI)employeeBI).DEGREE = useQuality.TypeName;
-                ((DefaultEmployeeBI)employeeBI).POSITIONNAME = cmbPosition.Text;
+                employeeBI.DEGREE = useQuality.TypeName;
+                employeeBI.POSITIONNAME = cmbPosition.Text;
                 if (typPositiontype.TypeName == null || typPositiontype.TypeName.Length == 0)
                 {
-                    ((DefaultEmployeeBI)employeeBI).POSITIONTYPE = "";
+                    employeeBI.POSITIONTYPE = "";
                 }
                 else
                 {
-                    ((DefaultEmployeeBI)employeeBI).POSITIONTYPE = typPositiontype.TypeName;
+                    employeeBI.POSITIONTYPE = typPositiontype.TypeName;
                 }
 
-                ((DefaultEmployeeBI)employeeBI).TITLE = useTitle1.TypeName;
-                ((DefaultEmployeeBI)employeeBI).POSITIONPAY = txtPositionpay.Text;
-                ((DefaultEmployeeBI)employeeBI).POSITIONPAYFACTOR = txtPositionpayFactor.Text;
-                ((DefaultEmployeeBI)employeeBI).STARTDATE =
+                employeeBI.TITLE = useTitle1.TypeName;
+                employeeBI.POSITIONPAY = txtPositionpay.Text;
+                employeeBI.POSITIONPAYFACTOR = txtPositionpayFactor.Text;
+                employeeBI.STARTDATE =
                     dtStartDate.Value.ToString("yyyy-MM-dd");
-                ((DefaultEmployeeBI)employeeBI).BIRTHDAY =
+                employeeBI.BIRTHDAY =
                     dtBirthday.Value.ToString("yyyy-MM-dd");
 
                 // The department is written only for a new record. Editing never moves an employee
                 // through this form.
                 if (employeeId == null || employeeId.Length == 0)
                 {
-                    ((DefaultEmployeeBI)employeeBI).DEPTID = treeDept.SelectedID;
+                    employeeBI.DEPTID = treeDept.SelectedID;
                 }
 
-                ((DefaultEmployeeBI)employeeBI).TEMPIDCARDNO = txtTempidno.Text;
+                employeeBI.TEMPIDCARDNO = txtTempidno.Text;
 
-                    ((DefaultEmployeeBI)employeeBI).EMPLOYEENO = this.txtEmployeNo.Text;
+                    employeeBI.EMPLOYEENO = this.txtEmployeNo.Text;
                 
                 
                 if (employeeBI.Update())
@@ -208,16 +208,16 @@ namespace HumanResource
                     UpdateRowView();
                     // The ID is read back after Update so that a newly inserted record carries its
                     // new ID. The bank account, the recommender and later saves all use it.
-                    employeeId = ((DefaultEmployeeBI)employeeBI).EMPLOYEEID;
+                    employeeId = employeeBI.EMPLOYEEID;
 
-                    ((DefaultBankAccountBI)_bankaccountbi).EMPLOYEEID = employeeId;
-                    ((DefaultBankAccountBI)_bankaccountbi).BANKACCOUNTID = _bankaccountid;
-                    ((DefaultBankAccountBI)_bankaccountbi).ACCOUNTNO = txtBankAccount.Text;
+                    _bankaccountbi.EMPLOYEEID = employeeId;
+                    _bankaccountbi.BANKACCOUNTID = _bankaccountid;
+                    _bankaccountbi.ACCOUNTNO = txtBankAccount.Text;
                     // The bank account is saved only after the employee, because it needs
                     // employeeId. Its result is not checked, so the employee save still counts as
                     // successful.
                     _bankaccountbi.Update();
-                    _bankaccountid = ((DefaultBankAccountBI)_bankaccountbi).BANKACCOUNTID;
+                    _bankaccountid = _bankaccountbi.BANKACCOUNTID;
 
                     btnPrint.Enabled = true;
                     // _isedit tells btnAdd_Click to start a fresh grid row. It also stops
@@ -243,67 +243,67 @@ namespace HumanResource
         {
             if (_currentRowView != null)
             {
-                _currentRowView["address"] = ((DefaultEmployeeBI)employeeBI).ADDRESS;
+                _currentRowView["address"] = employeeBI.ADDRESS;
                 _currentRowView["birthday"] =
-                    ((DefaultEmployeeBI)employeeBI).BIRTHDAY;
+                    employeeBI.BIRTHDAY;
                 _currentRowView["birthplace"] =
-                    ((DefaultEmployeeBI)employeeBI).BIRTHPLACE;
+                    employeeBI.BIRTHPLACE;
                 _currentRowView["contactaddress"] = 
-                    ((DefaultEmployeeBI)employeeBI).CONTACTADDRESS;
+                    employeeBI.CONTACTADDRESS;
                 _currentRowView["degree"] = 
-                    ((DefaultEmployeeBI)employeeBI).DEGREE;
+                    employeeBI.DEGREE;
                 _currentRowView["deptid"] = 
-                    ((DefaultEmployeeBI)employeeBI).DEPTID;
+                    employeeBI.DEPTID;
                 _currentRowView["description"] = 
-                    ((DefaultEmployeeBI)employeeBI).DESCRIPTION;
+                    employeeBI.DESCRIPTION;
                 _currentRowView["email"] = 
-                    ((DefaultEmployeeBI)employeeBI).EMAIL;
+                    employeeBI.EMAIL;
                 _currentRowView["employeeid"] =
-                    ((DefaultEmployeeBI)employeeBI).EMPLOYEEID;
+                    employeeBI.EMPLOYEEID;
                 _currentRowView["employeename"] =
-                    ((DefaultEmployeeBI)employeeBI).EMPLOYEENAME;
+                    employeeBI.EMPLOYEENAME;
                 _currentRowView["employeeno"] =
-                    ((DefaultEmployeeBI)employeeBI).EMPLOYEENO;
+                    employeeBI.EMPLOYEENO;
                 _currentRowView["idcardno"] =
-                    ((DefaultEmployeeBI)employeeBI).IDCARDNO;
+                    employeeBI.IDCARDNO;
                 _currentRowView["lastschool"] =
-                    ((DefaultEmployeeBI)employeeBI).LASTSCHOOL;
+                    employeeBI.LASTSCHOOL;
                 _currentRowView["major"] =
-                    ((DefaultEmployeeBI)employeeBI).MAJOR;
+                    employeeBI.MAJOR;
                 _currentRowView["marriage"] =
-                    ((DefaultEmployeeBI)employeeBI).MARRIAGE;
+                    employeeBI.MARRIAGE;
                 _currentRowView["mobile"] =
-                    ((DefaultEmployeeBI)employeeBI).MOBILE;
+                    employeeBI.MOBILE;
                 _currentRowView["othercontact"] =
-                    ((DefaultEmployeeBI)employeeBI).OTHERCONTACT;
+                    employeeBI.OTHERCONTACT;
                 _currentRowView["people"] =
-                    ((DefaultEmployeeBI)employeeBI).PEOPLE;
+                    employeeBI.PEOPLE;
                 _currentRowView["pictureid"] =
-                    ((DefaultEmployeeBI)employeeBI).PICTUREID;
+                    employeeBI.PICTUREID;
                 _currentRowView["politics"] =
-                    ((DefaultEmployeeBI)employeeBI).POLITICS;
+                    employeeBI.POLITICS;
                 _currentRowView["positionname"] =
-                    ((DefaultEmployeeBI)employeeBI).POSITIONNAME;
+                    employeeBI.POSITIONNAME;
                 _currentRowView["positiontype"] =
-                    ((DefaultEmployeeBI)employeeBI).POSITIONTYPE;
+                    employeeBI.POSITIONTYPE;
                 _currentRowView["servicelength"] =
-                    ((DefaultEmployeeBI)employeeBI).SERVICELENGTH;
+                    employeeBI.SERVICELENGTH;
                 _currentRowView["sex"] =
-                    ((DefaultEmployeeBI)employeeBI).SEX;
+                    employeeBI.SEX;
                 _currentRowView["startdate"] =
-                    ((DefaultEmployeeBI)employeeBI).STARTDATE;
+                    employeeBI.STARTDATE;
                 _currentRowView["telephone"] =
-                    ((DefaultEmployeeBI)employeeBI).TELEPHONE;
+                    employeeBI.TELEPHONE;
                 _currentRowView["tempidcardno"] =
-                    ((DefaultEmployeeBI)employeeBI).TEMPIDCARDNO;
+                    employeeBI.TEMPIDCARDNO;
                 _currentRowView["templength"] =
-                    ((DefaultEmployeeBI)employeeBI).TEMPLENGTH;
+                    employeeBI.TEMPLENGTH;
                 _currentRowView["title"] =
-                    ((DefaultEmployeeBI)employeeBI).TITLE;
+                    employeeBI.TITLE;
                 _currentRowView["employeetype"] =
-                    ((DefaultEmployeeBI)employeeBI).EMPLOYEETYPE;
+                    employeeBI.EMPLOYEETYPE;
                 _currentRowView["status"] =
-                    ((DefaultEmployeeBI)employeeBI).STATUS;
+                    employeeBI.STATUS;
 
 
                 
@@ -634,8 +634,8 @@ namespace HumanResource
                     this.pictureBox1.Image = null ;
 				}
 			    
-				((DefaultEmployeeBI)employeeBI).EMPLOYEEID = "";
-				((DefaultEmployeeBI)employeeBI).EMPLOYEENO = "";
+				employeeBI.EMPLOYEEID = "";
+				employeeBI.EMPLOYEENO = "";
 				// Clearing the ID and number makes the next Update insert a new record.
 				employeeId = null;
 			}
