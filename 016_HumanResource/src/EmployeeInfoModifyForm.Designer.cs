@@ -260,15 +260,15 @@ namespace HumanResource
             dgTraining.eTierDataGridDoubleClick += new etier.windows.ui.eTierDataGrid.DataGridDoubleEventHandler(dgTraining_rowDoubleClick);
             dgContract.eTierDataGridDoubleClick += new etier.windows.ui.eTierDataGrid.DataGridDoubleEventHandler(dgContract_rowDoubleClick);
             dgTransfer.eTierDataGridDoubleClick += new etier.windows.ui.eTierDataGrid.DataGridDoubleEventHandler(dgTransfer_rowDoubleClick);
-            ((etier.business.common.BaseBI)employeeBI).FireBusinessError += new etier.business.BusinessErrorEventHandler(OnFireBusinessError);
-            ((etier.business.common.BaseBI)workExperienceBI).FireBusinessError += new etier.business.BusinessErrorEventHandler(OnFireBusinessError);
-            ((etier.business.common.BaseBI)documentBI).FireBusinessError += new etier.business.BusinessErrorEventHandler(documentBI_FireBusinessError);
-            ((etier.business.common.BaseBI)rewardBI).FireBusinessError += new etier.business.BusinessErrorEventHandler(rewardBI_FireBusinessError);
-            ((etier.business.common.BaseBI)provinceBI).FireBusinessError += new etier.business.BusinessErrorEventHandler(provinceBI_FireBusinessError);
-            ((etier.business.common.BaseBI)cityBI).FireBusinessError += new etier.business.BusinessErrorEventHandler(cityBI_FireBusinessError);
-            ((etier.business.common.BaseBI)countyBI).FireBusinessError += new etier.business.BusinessErrorEventHandler(countyBI_FireBusinessError);
-            ((etier.business.common.BaseBI)marryBI).FireBusinessError += new etier.business.BusinessErrorEventHandler(marryBI_FireBusinessError);
-            ((etier.business.common.BaseBI)_familymemberbi).FireBusinessError += new etier.business.BusinessErrorEventHandler(OnFireBusinessError);
+            employeeBI.FireBusinessError += new etier.business.BusinessErrorEventHandler(OnFireBusinessError);
+            workExperienceBI.FireBusinessError += new etier.business.BusinessErrorEventHandler(OnFireBusinessError);
+            documentBI.FireBusinessError += new etier.business.BusinessErrorEventHandler(documentBI_FireBusinessError);
+            rewardBI.FireBusinessError += new etier.business.BusinessErrorEventHandler(rewardBI_FireBusinessError);
+            provinceBI.FireBusinessError += new etier.business.BusinessErrorEventHandler(provinceBI_FireBusinessError);
+            cityBI.FireBusinessError += new etier.business.BusinessErrorEventHandler(cityBI_FireBusinessError);
+            countyBI.FireBusinessError += new etier.business.BusinessErrorEventHandler(countyBI_FireBusinessError);
+            marryBI.FireBusinessError += new etier.business.BusinessErrorEventHandler(marryBI_FireBusinessError);
+            _familymemberbi.FireBusinessError += new etier.business.BusinessErrorEventHandler(OnFireBusinessError);
         }
 
         /// <summary>
