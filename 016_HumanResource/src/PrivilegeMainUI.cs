@@ -506,7 +506,7 @@ namespace HumanResource
 				}
 
 				// Operations can be edited only when the role holds the selected module.
-				if ( ((TreeNode)treeModule.SelectedNode).Checked )
+				if ( treeModule.SelectedNode.Checked )
 				{
 					tvProcess.Enabled = true;
 				}
@@ -541,7 +541,7 @@ namespace HumanResource
 					if ( treeModule.SelectedNode != null )
 					{
 						DBTreeNode selNode = (DBTreeNode)treeModule.SelectedNode;
-						((TreeNode)selNode).Checked = true;
+						selNode.Checked = true;
 					}
 				}
 				treeModule.Enabled = true;
@@ -566,7 +566,7 @@ namespace HumanResource
 		private void treeRole_AfterSelect(object sender, TreeViewEventArgs e)
 		{
 			DBTreeNode selNode = (DBTreeNode)e.Node;
-			lblRole.Text = "当前角色："+((TreeNode)selNode).Text;
+			lblRole.Text = "当前角色："+selNode.Text;
 			_roleid = selNode.IDValue;
 			CheckModuleTree();
 			lblModule.Text = "当前模块：";
@@ -586,9 +586,9 @@ namespace HumanResource
 				treeModule.SelectedNode = e.Node;
 				DBTreeNode l_Node = (DBTreeNode)e.Node;
 
-				if ( ((TreeNode)l_Node).Checked )
+				if ( l_Node.Checked )
 				{
-					string sinfo = "你真的要删除角色["+((TreeNode)treeRole.SelectedNode).Text+"]对模块["+((TreeNode)l_Node).Text+"]的所有操作吗？";
+					string sinfo = "你真的要删除角色["+treeRole.SelectedNode.Text+"]对模块["+l_Node.Text+"]的所有操作吗？";
 					if ( MessageBox.Show( sinfo ,"警告",MessageBoxButtons.YesNo)==DialogResult.Yes)
 					{
 						
@@ -635,7 +635,7 @@ namespace HumanResource
 		/// </summary>
 		private void treeModule_AfterCheck(object sender, TreeViewEventArgs e)
 		{
-			tvProcess.Enabled = ((TreeNode)treeModule.SelectedNode).Checked;
+			tvProcess.Enabled = treeModule.SelectedNode.Checked;
 		}
 
 		private void treeModule_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
@@ -651,7 +651,7 @@ namespace HumanResource
 				}
 				else
 				{
-					lblModule.Text = "当前模块："+((TreeNode)selNode).Text;
+					lblModule.Text = "当前模块："+selNode.Text;
 					_moduleid = selNode.IDValue;
 					ResetProcessTree();
 				}
@@ -680,7 +680,7 @@ namespace HumanResource
 			DBTreeNode l_Node = (DBTreeNode)e.Node;
 			if ( l_Node.IDValue != null && l_Node.IDValue.Length > 0)
 			{
-				if ( ((TreeNode)l_Node).Checked )
+				if ( l_Node.Checked )
 				{
 					string where = "processid='" + Quote(l_Node.IDValue) +"' and roleid='" + Quote(_roleid) + "'";
 					if ( !_roleprocessBI.DeleteByCondition(where) )
@@ -700,23 +700,23 @@ namespace HumanResource
 			}
 			else
 			{
-				if ( ((TreeNode)l_Node).Checked )
+				if ( l_Node.Checked )
 				{
-					for ( int i = 0; i < ((TreeNode)l_Node).Nodes.Count; i++ )
+					for ( int i = 0; i < l_Node.Nodes.Count; i++ )
 					{
-						if( ((TreeNode)l_Node).Nodes[i].Checked )
+						if( l_Node.Nodes[i].Checked )
 						{
-							((TreeNode)l_Node).Nodes[i].Checked = false;
+							l_Node.Nodes[i].Checked = false;
 						}
 					}
 				}
 				else
 				{
-					for ( int i = 0; i < ((TreeNode)l_Node).Nodes.Count; i++ )
+					for ( int i = 0; i < l_Node.Nodes.Count; i++ )
 					{
-						if( !((TreeNode)l_Node).Nodes[i].Checked )
+						if( !l_Node.Nodes[i].Checked )
 						{
-							((TreeNode)l_Node).Nodes[i].Checked = true;
+							l_Node.Nodes[i].Checked = true;
 						}
 					}
 				}
