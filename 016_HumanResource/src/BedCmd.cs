@@ -15,7 +15,7 @@ namespace HumanResource
 	/// </summary>
 	public class BedCmd : System.Windows.Forms.UserControl
 	{
-        private LodgingBI lodgingBI = (LodgingBI)BusinessFactory.LodgingBI;
+        private LodgingBI lodgingBI = BusinessFactory.LodgingBI;
 		private System.Windows.Forms.Label lblEName;
 		private System.Windows.Forms.Label lblBed;
 
@@ -23,15 +23,15 @@ namespace HumanResource
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
-        private EmployeeBI employeeBI = (EmployeeBI)BusinessFactory.EmployeeBI;
+        private EmployeeBI employeeBI = BusinessFactory.EmployeeBI;
 		private System.Windows.Forms.PictureBox pictureBox1;
 
 		public BedCmd()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-            ((DefaultLodgingBI)this.lodgingBI).FireBusinessError += new BusinessErrorEventHandler(lodgingBI_FireBusinessError);
-            ((BaseBI)this.employeeBI).FireBusinessError += new BusinessErrorEventHandler(employeeBI_FireBusinessError);
+            this.lodgingBI.FireBusinessError += new BusinessErrorEventHandler(lodgingBI_FireBusinessError);
+            this.employeeBI.FireBusinessError += new BusinessErrorEventHandler(employeeBI_FireBusinessError);
 		}
 
 		/// <summary> 
@@ -198,12 +198,12 @@ namespace HumanResource
 			}
 			else
 			{
-                ((DefaultEmployeeBI)this.employeeBI).EMPLOYEEID = this.employeeid;
+                this.employeeBI.EMPLOYEEID = this.employeeid;
                 // If Retrieve returns false the tile shows "无人" but keeps the employee id in the
                 // flag string.
-                if (((BusinessInterface)this.employeeBI).Retrieve())
+                if (this.employeeBI.Retrieve())
                 {
-                    this.lblEName.Text = ((DefaultEmployeeBI)this.employeeBI).EMPLOYEENAME;
+                    this.lblEName.Text = this.employeeBI.EMPLOYEENAME;
                 }
                 else
                 {
