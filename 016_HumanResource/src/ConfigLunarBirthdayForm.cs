@@ -40,7 +40,7 @@ namespace HumanResource
 			_lunar = new bool[clbEmployee.Items.Count];
 			for (int i = 0; i < clbEmployee.Items.Count; i++)
 			{
-				((humanresource.business.bi.DefaultEmployeeBI)_employeebi).EMPLOYEEID = dv[i]["employeeid"].ToString();
+				_employeebi.EMPLOYEEID = dv[i]["employeeid"].ToString();
 				_lunar[i] = _employeebi.IsLunarBirthday(UserID);
 				clbEmployee.SetItemChecked(i, _lunar[i]);
 			}
@@ -54,7 +54,7 @@ namespace HumanResource
 				bool lunar = clbEmployee.GetItemChecked(i);
 				if (lunar != _lunar[i])
 				{
-					((humanresource.business.bi.DefaultEmployeeBI)_employeebi).EMPLOYEEID = dv[i]["employeeid"].ToString();
+					_employeebi.EMPLOYEEID = dv[i]["employeeid"].ToString();
 					_employeebi.SetBirthdayAlert(UserID, lunar);
 				}
 			}

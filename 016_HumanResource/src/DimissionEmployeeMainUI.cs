@@ -687,7 +687,7 @@ namespace HumanResource
 				{
 					// 更新回到员工基本表	
 					string empid = this.dgMain.GetValue("employeeid").ToString();
-					((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEEID = empid;
+					employeehistoryBI.EMPLOYEEID = empid;
 
                     // The default answer is No, so pressing Enter keeps no copy in the
                     // departed-staff store.
@@ -697,11 +697,11 @@ namespace HumanResource
                         {
                             // Keeps the number up to the first "(" and adds "(已复职)", so "A001(离职)"
                             // becomes "A001(已复职)". A number with no "(" becomes just "(已复职)".
-                            int iNameS = ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEENO.IndexOf('(');
+                            int iNameS = employeehistoryBI.EMPLOYEENO.IndexOf('(');
                             if (iNameS < 0) iNameS = 0;
-                            ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEENO =
-                                ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEENO.Substring(0, iNameS) + "(已复职)";
-                            ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEETYPE = "已复职";
+                            employeehistoryBI.EMPLOYEENO =
+                                employeehistoryBI.EMPLOYEENO.Substring(0, iNameS) + "(已复职)";
+                            employeehistoryBI.EMPLOYEETYPE = "已复职";
                             employeehistoryBI.Insert();
                         }
                     }
@@ -712,7 +712,7 @@ namespace HumanResource
                         bReSet = true;
                     }
 
-                    ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEEID = empid;
+                    employeehistoryBI.EMPLOYEEID = empid;
 					if(employeehistoryBI.Recover(selDeptform.DeptID,dateform.StrDate,dateform.StrDesc, bReSet))
 					{
 						this.ResetDataSource();
@@ -742,7 +742,7 @@ namespace HumanResource
 				if(dr == DialogResult.Yes)
 				{
 					string id = this.dgMain.GetValue("employeeid").ToString();
-					((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEEID = id;
+					employeehistoryBI.EMPLOYEEID = id;
 					if(employeehistoryBI.Delete())
 					{
 						MessageBox.Show("删除成功！","删除",MessageBoxButtons.OK,MessageBoxIcon.Information);
@@ -766,10 +766,10 @@ namespace HumanResource
 				employeehistoryBI.IDValue=ID; 
 				// Adds "(离职)" only to a non-empty number that has neither "(离职)" nor "(已重用)", so
 				// "A001" becomes "A001(离职)".
-				if(employeehistoryBI.Retrieve()&&((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEENO !=null && ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEENO.Length >0 && 
-                    ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEENO.IndexOf("(离职)") < 0 && ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEENO.IndexOf("(已重用)") <0)
+				if(employeehistoryBI.Retrieve()&&employeehistoryBI.EMPLOYEENO !=null && employeehistoryBI.EMPLOYEENO.Length >0 && 
+                    employeehistoryBI.EMPLOYEENO.IndexOf("(离职)") < 0 && employeehistoryBI.EMPLOYEENO.IndexOf("(已重用)") <0)
                 {
-                    ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEENO = ((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEENO+"(离职)";				
+                    employeehistoryBI.EMPLOYEENO = employeehistoryBI.EMPLOYEENO+"(离职)";				
 				}
                 else
                 {
@@ -807,7 +807,7 @@ namespace HumanResource
 						// status window.
 						if(al.Count == 1)
 						{
-							((humanresource.business.bi.DefaultEmployeeBI)employeehistoryBI).EMPLOYEEID = al[0].ToString();								
+							employeehistoryBI.EMPLOYEEID = al[0].ToString();								
 							if(employeehistoryBI.Delete())
 							{
 								MessageBox.Show("删除成功！","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);

@@ -498,7 +498,7 @@ namespace HumanResource
                     if (importDV[i][cmbWorkno.Text].ToString().Length == 0) { importDV.Delete(i); }
                     else
                     {
-                        ((DefaultEmployeeBI)bi).EMPLOYEENO = importDV[i][cmbWorkno.Text].ToString();
+                        bi.EMPLOYEENO = importDV[i][cmbWorkno.Text].ToString();
 
                         if (bi.RetrieveByEmployeeNo())
                         {

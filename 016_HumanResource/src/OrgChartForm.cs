@@ -372,7 +372,7 @@ namespace HumanResource
 						_employeebi.IDValue = _datasource[i]["manager"].ToString();
 						if (_employeebi.Retrieve())
 						{
-							child.Text  = child.Text + "：" + ((DefaultEmployeeBI)_employeebi).EMPLOYEENAME;
+							child.Text  = child.Text + "：" + _employeebi.EMPLOYEENAME;
 						}
 					}
 					if (chbShowCount.Checked)
@@ -543,7 +543,7 @@ namespace HumanResource
 						this._employeebi.IDValue = this._datasource[i]["manager"].ToString();
 						if (this._employeebi.Retrieve())
 						{
-							rootNode.Text  = rootNode.Text + "：" + ((DefaultEmployeeBI)this._employeebi).EMPLOYEENAME;
+							rootNode.Text  = rootNode.Text + "：" + this._employeebi.EMPLOYEENAME;
 						}
 					}
 

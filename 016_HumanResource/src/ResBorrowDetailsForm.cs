@@ -43,7 +43,7 @@ namespace HumanResource
 				return;
 			}
 			DataTable table = _dv.DataView.Table;
-			DataView resdv = ((etier.business.BusinessInterface)_resbi).QueryByCondition(null);
+			DataView resdv = _resbi.QueryByCondition(null);
 			string resid = resdv == null ? null : resdv.Table.Columns[0].ColumnName;
 			foreach (DataColumn column in table.Columns)
 			{

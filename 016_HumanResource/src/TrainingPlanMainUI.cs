@@ -499,9 +499,9 @@ namespace HumanResource
 				// The casts assume the factory returned a DefaultTrainingPlanBI. Any other type
 				// throws here, and the catch below reports it.
 				this._trainingplanbi.IDValue = id;
-				((humanresource.business.bi.DefaultTrainingPlanBI)this._trainingplanbi).PLANSTATUS = "已审核";
-				((humanresource.business.bi.DefaultTrainingPlanBI)this._trainingplanbi).AUDITOR = etier.util.system.AppGlobalParams.loginBI.Username;
-				((humanresource.business.bi.DefaultTrainingPlanBI)this._trainingplanbi).AUDITDATE = DateTime.Now.ToString("yyyy-MM-dd");
+				this._trainingplanbi.PLANSTATUS = "已审核";
+				this._trainingplanbi.AUDITOR = etier.util.system.AppGlobalParams.loginBI.Username;
+				this._trainingplanbi.AUDITDATE = DateTime.Now.ToString("yyyy-MM-dd");
 
 				if (_trainingplanbi.Update()) 
 				{

@@ -741,7 +741,7 @@ namespace HumanResource
             // Nothing is deleted unless the user answers OK.
             DialogResult choose = MessageBox.Show("确定要删除记录吗", "删除记录", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
             if (choose != DialogResult.OK) return;
-            ((humanresource.business.bi.DefaultTransferBI)transferBI).TRANSFERID = dgMain.GetValue(0).ToString();
+            transferBI.TRANSFERID = dgMain.GetValue(0).ToString();
 
             transferBI.Delete();
             ResetDataSource();
@@ -755,7 +755,7 @@ namespace HumanResource
             }
             DialogResult choose = MessageBox.Show("确定要删除记录吗", "删除记录", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
             if (choose != DialogResult.OK) return;
-            ((humanresource.business.bi.DefaultTransferBI)transferBI).TRANSFERID = dgMain.GetValue(0).ToString();
+            transferBI.TRANSFERID = dgMain.GetValue(0).ToString();
 
             transferBI.Delete();
             ResetDataSource();

@@ -53,9 +53,9 @@ namespace HumanResource
 			// Windows 窗体设计器支持所必需的
 			//
 			InitializeComponent();
-			((BusinessInterface)kindBI).IsShowChineseColumnName = false;
-			((etier.business.common.BaseBI)kindBI).FireBusinessError +=new etier.business.BusinessErrorEventHandler(kindBI_FireBusinessError);
-			((etier.business.common.BaseBI)typeBI).FireBusinessError +=new etier.business.BusinessErrorEventHandler(typeBI_FireBusinessError);
+			kindBI.IsShowChineseColumnName = false;
+			kindBI.FireBusinessError +=new etier.business.BusinessErrorEventHandler(kindBI_FireBusinessError);
+			typeBI.FireBusinessError +=new etier.business.BusinessErrorEventHandler(typeBI_FireBusinessError);
 		}
 
 		/// <summary>

@@ -702,7 +702,7 @@ namespace HumanResource
 				workprocedureBI.WORKPROCEDURENO = this.txtWrokingID.Text ;
 				workprocedureBI.DESCRIPTION = this.txtRemo.Text ;
 
-				if (!((etier.business.BusinessInterface)workprocedureBI).Update())
+				if (!workprocedureBI.Update())
 				{
 					//保存失败时保持修改状态
 					this.isEdit = true ;
@@ -750,7 +750,7 @@ namespace HumanResource
 
 				// The row leaves the view only when the business layer reports a successful
 				// delete.
-				if (((etier.business.BusinessInterface)workprocedureBI).Delete())
+				if (workprocedureBI.Delete())
 				{
 					dvlDel[this.BindingContext[dvlDel].Position].Delete() ;
 				}

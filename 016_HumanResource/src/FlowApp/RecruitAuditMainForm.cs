@@ -229,7 +229,7 @@ namespace FlowApp
 				{
 					SelectNextActivityForm frm=new SelectNextActivityForm();
 					frm.FlowID=this.FlowId;
-					frm.CurrentStatusName=((DefaultRecruitAuditBI)_applybi).STATUS;
+					frm.CurrentStatusName=_applybi.STATUS;
 					if (frm.ShowDialog()==DialogResult.OK)
 					{
 						if(_flowhelper.DoActivity(_iflow,dv[dgMain.CurrentRowIndex]["deptid"].ToString(),AppGlobalParams.loginBI.Userid,frm.SelectActivityID,frm.SelectStatusID,frm.Description))

@@ -129,7 +129,7 @@ namespace HumanResource.common {
             // A user with no user-info record, or one with no linked employee, is treated as super
             // and may check every node when no privilege list exists.
             if(_userinfobi.RetrieveByUserID(_userid))
-                if(((DefaultUserInfoBI)_userinfobi).EMPLOYEEID == null || ((DefaultUserInfoBI)_userinfobi).EMPLOYEEID.Length == 0)
+                if(_userinfobi.EMPLOYEEID == null || _userinfobi.EMPLOYEEID.Length == 0)
                     _bSuper = true;
                 else
                     _bSuper = false;

@@ -285,7 +285,7 @@ namespace HumanResource.common
 					}
 					if (byEmployee)
 					{
-						((humanresource.business.bi.DefaultEmployeeBI)employeebi).EMPLOYEENO = _importdv[i][noColumn].ToString();
+						employeebi.EMPLOYEENO = _importdv[i][noColumn].ToString();
 						if (_importdv[i][noColumn].ToString().Length == 0 || !employeebi.RetrieveByEmployeeNo())
 						{
 							unmatched.ImportRow(_importdv[i].Row);

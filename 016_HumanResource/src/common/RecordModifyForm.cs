@@ -335,7 +335,7 @@ namespace HumanResource.common
 				return false;
 			}
 			humanresource.business.bi.EmployeeBI employeebi = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
-			((humanresource.business.bi.DefaultEmployeeBI)employeebi).EMPLOYEENO = no;
+			employeebi.EMPLOYEENO = no;
 			if (!employeebi.RetrieveByEmployeeNo())
 			{
 				MessageBox.Show("工号为" + no + "的员工不存在！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
