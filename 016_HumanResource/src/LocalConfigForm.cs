@@ -262,7 +262,7 @@ namespace HumanResource
 				if(Infodv.Count>0)
 				{
 					//修改后取得新的数据
-					Infodv = (DataView)locationConfigBI.GetLocationsByProvinceCode(dgDetails[dgDetails.CurrentCell.RowNumber,0].ToString().Substring(0,2));
+					Infodv = locationConfigBI.GetLocationsByProvinceCode(dgDetails[dgDetails.CurrentCell.RowNumber,0].ToString().Substring(0,2));
 					dgDetails.DataSource = Infodv;
 
 				}
@@ -284,7 +284,7 @@ namespace HumanResource
 				{
 					if(Infodv.Count>0)
 					{
-						Infodv = (DataView)locationConfigBI.GetLocationsByProvinceCode(dgDetails[dgDetails.CurrentCell.RowNumber,0].ToString().Substring(0,2));
+						Infodv = locationConfigBI.GetLocationsByProvinceCode(dgDetails[dgDetails.CurrentCell.RowNumber,0].ToString().Substring(0,2));
 						dgDetails.DataSource = Infodv;
 
 					}
@@ -369,7 +369,7 @@ namespace HumanResource
 				if(Infodv.Count>0)
 				{
 					//修改后取得新的数据
-					Infodv = (DataView)locationConfigBI.GetLocationsByProvinceCode(dgDetails[dgDetails.CurrentCell.RowNumber,0].ToString().Substring(0,2));
+					Infodv = locationConfigBI.GetLocationsByProvinceCode(dgDetails[dgDetails.CurrentCell.RowNumber,0].ToString().Substring(0,2));
 					dgDetails.DataSource = Infodv;
 
 				}
