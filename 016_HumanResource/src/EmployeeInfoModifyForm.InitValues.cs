@@ -354,7 +354,7 @@ namespace HumanResource
                             string temp;
                             if (empl.Length > deptprefix.Length)
                             {
-                                temp = empl.Substring(deptprefix.Length).ToString();
+                                temp = empl.Substring(deptprefix.Length);
                             }
                             else
                             {
