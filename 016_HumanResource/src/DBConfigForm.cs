@@ -1189,7 +1189,7 @@ namespace HumanResource
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show(ex.Message,"提示".ToString(),MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(ex.Message,"提示",MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return null;
 			}
 		}
