@@ -241,7 +241,7 @@ namespace HumanResource
         private string strFormat = string.Empty;
         private bool _isedit = false;
         private bool _canedit = true;
-        private string ideptprdfix = string.Empty;
+        private string deptdigittext = string.Empty;
         private humanresource.business.bi.CustomerColumnBI customercolumnBI = humanresource.business.ABusinessFactory.BusinessFactory.CreateEmployeeCustomerColumnBI();
         private humanresource.business.bi.BankAccountBI _bankaccountbi = humanresource.business.ABusinessFactory.BusinessFactory.CreateBankAccountBI();
         private string _bankaccountid = null;

@@ -655,7 +655,7 @@ namespace HumanResource
             this.txtDeptEmpNO.Text = string.Empty;
             // The department prefix state is cleared, so the next department pick works out the
             // number again.
-            this.ideptprdfix = string.Empty;
+            this.deptdigittext = string.Empty;
             this.deptprefix = string.Empty;
 	        // A new grid row is added only when the current one was saved. An unsaved new row is
 	        // reused.
@@ -754,13 +754,13 @@ namespace HumanResource
                     {
                         txtEmployeNo.Text = deptprefix;
                     }
-                    ideptprdfix = dvPrefix[0]["digit"].ToString();
+                    deptdigittext = dvPrefix[0]["digit"].ToString();
                     // An empty digit count or "0" means no padding, and input is limited to 10
                     // characters. In that case deptdigit is reset to 0.
-                    if (ideptprdfix != null && ideptprdfix.Length > 0 && !ideptprdfix.Equals("0"))
+                    if (deptdigittext != null && deptdigittext.Length > 0 && !deptdigittext.Equals("0"))
                     {
-                        deptdigit = int.Parse(ideptprdfix);
-                        txtDeptEmpNO.MaxLength = int.Parse(ideptprdfix);
+                        deptdigit = int.Parse(deptdigittext);
+                        txtDeptEmpNO.MaxLength = int.Parse(deptdigittext);
                         // A number is issued only for a record that has not been saved. An edited
                         // employee keeps the number it has.
                         if (!_isedit)
