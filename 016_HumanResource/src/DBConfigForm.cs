@@ -146,7 +146,7 @@ namespace HumanResource
 				DBConnection db=new DBConnection();
 				if(chbWebService.Checked&&txtWebAddress.Text.Length>0)
 				{
-					db.DBType=4;
+					db.DBType=DBAccessFactory.WEBSERVICE;
 					db.DBServer=this.txtWebAddress.Text;
 				}
 				else
@@ -176,7 +176,7 @@ namespace HumanResource
 						return;
 					}
 					db=new DBConnection();
-					db.DBType=1;
+					db.DBType=DBAccessFactory.MSSQLServer;
 					db.DBServer=this.txtERServer.Text.Trim();
 					db.DBName=this.txtERDB.Text.Trim();
 					db.DBUser=this.txtERUser.Text.Trim();
@@ -1376,7 +1376,7 @@ namespace HumanResource
 				if(connInfo!=null&&connInfo.Length!=0)
 				{
 					DBConnection _db=new DBConnection(connInfo);
-					if(_db.DBType==1)
+					if(_db.DBType==DBAccessFactory.MSSQLServer)
 					{
 						if(_db.DBServer!=null &&_db.DBServer.Length>0)
 						{

@@ -695,9 +695,9 @@ namespace HumanResource
 		{
 			try
 			{
-				// Backup and restore are enabled only for DBType 1. Otherwise both groups stay
+				// Backup and restore are enabled only for SQL Server. Otherwise both groups stay
 				// disabled and nothing is loaded.
-				if(humanresource.business.ABusinessParams.BusinessParams.DBType!=1)
+				if(humanresource.business.ABusinessParams.BusinessParams.DBType!=etier.db.DBAccessFactory.MSSQLServer)
 				{
 					this.gbBackup.Enabled = false;
 					this.gbRecover.Enabled = false;
