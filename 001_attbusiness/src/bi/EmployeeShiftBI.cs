@@ -1,5 +1,10 @@
 using etier.business;
 using etier.db;
+using System;
+using System.Data;
+using etier.business.common;
+using att.business.dataset;
+using att.business.function;
 
 namespace att.business.bi
 {
@@ -55,4 +60,17 @@ namespace att.business.bi
 			};
 	}
 
+    public interface EmployeeShiftBI : DefaultEmployeeShiftBI
+    {
+        /// <summary>
+        /// Returns shifts in the date range that match condition, a filter string passed in by the
+        /// caller.
+        /// </summary>
+        DataView QueryEmployeeShift(DateTime startdate,DateTime enddate,string condition);
+        DataView QueryEmployeeShiftDetail(DateTime startdate, DateTime enddate, string employeeid);
+        /// <summary>
+        /// Overload taking an explicit list of dates instead of a continuous range.
+        /// </summary>
+        DataView QueryEmployeeShiftDetail(string[] selecteddates, string employeeid);
+    }
 }

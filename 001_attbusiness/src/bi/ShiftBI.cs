@@ -1,5 +1,9 @@
 using etier.business;
 using etier.db;
+using System.Data;
+using etier.business.common;
+using att.business.dataset;
+using att.business.function;
 
 namespace att.business.bi
 {
@@ -67,4 +71,11 @@ namespace att.business.bi
 			};
 	}
 
+    public interface ShiftBI : DefaultShiftBI
+    {
+        /// <summary>
+        /// Returns the per-day detail rows of one shift.
+        /// </summary>
+        DataView QueryShiftDetail(string shiftid);
+    }
 }

@@ -1,5 +1,9 @@
 using etier.business;
 using etier.db;
+using System;
+using etier.business.common;
+using att.business.dataset;
+using att.business.function;
 
 namespace att.business.bi
 {
@@ -61,4 +65,11 @@ namespace att.business.bi
 			};
 	}
 
+    public interface TempShiftBI : DefaultTempShiftBI
+    {
+        /// <summary>
+        /// Deletes temporary shifts within the date range that match condition.
+        /// </summary>
+        bool DeleteTempShift(DateTime startdate,DateTime enddate,string condition);
+    }
 }
