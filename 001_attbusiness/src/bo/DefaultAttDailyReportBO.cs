@@ -1290,7 +1290,7 @@ namespace att.business.bo
 
 		public virtual DataView QueryByCondition(string strWhere)
 		{
-			DataView dataView = null;
+			DataView dvSet = null;
 			try
 			{
 				string sqlCommand = "SELECT attdailyreportid,employeeid,reportdate,shiftname,in1,out1,in2,out2,in3,out3,in4,out4,in5,out5,att00,att01,att02,att03,att04,att05,att06,att07,att08,att09,att10,att11,att12,att13,att14,att15,att16,att17,att18,att19,att20,att21,att22,att23,att24,att25,att26,att27,att28,att29,att30,att31,att32,att33,att34,att35,att36,att37,att38,att39,att40,att41,att42,att43,att44,att45,att46,att47,att48,att49,attstring00,attstring01,attstring02,attstring03,attstring04,attstring05,attstring06,attstring07,attstring08,attstring09,status,description,attclass1,attclass2,attclass3,attclass4,attclass5,countovertime1,countovertime2,countovertime3,countovertime4,countovertime5,dayofweek FROM t_attdailyreport";
@@ -1298,103 +1298,103 @@ namespace att.business.bo
 				{
 					sqlCommand = sqlCommand + " WHERE " + strWhere;
 				}
-				dataView = etier.db.DBAccessFactory.GetDBAccess().QueryDataView(sqlCommand, "t_attdailyreport");
+				dvSet = etier.db.DBAccessFactory.GetDBAccess().QueryDataView(sqlCommand, "t_attdailyreport");
 				if (IsShowChineseColumnName)
 				{
-					dataView.Table.Columns["attdailyreportid"].Caption = "考勤日报编号";
-					dataView.Table.Columns["employeeid"].Caption = "员工编号";
-					dataView.Table.Columns["reportdate"].Caption = "考勤日期";
-					dataView.Table.Columns["shiftname"].Caption = "班次";
-					dataView.Table.Columns["in1"].Caption = "上班1";
-					dataView.Table.Columns["out1"].Caption = "下班1";
-					dataView.Table.Columns["in2"].Caption = "上班2";
-					dataView.Table.Columns["out2"].Caption = "下班2";
-					dataView.Table.Columns["in3"].Caption = "上班3";
-					dataView.Table.Columns["out3"].Caption = "下班3";
-					dataView.Table.Columns["in4"].Caption = "上班4";
-					dataView.Table.Columns["out4"].Caption = "下班4";
-					dataView.Table.Columns["in5"].Caption = "上班5";
-					dataView.Table.Columns["out5"].Caption = "下班5";
-					dataView.Table.Columns["att00"].Caption = "att00";
-					dataView.Table.Columns["att01"].Caption = "att01";
-					dataView.Table.Columns["att02"].Caption = "att02";
-					dataView.Table.Columns["att03"].Caption = "att03";
-					dataView.Table.Columns["att04"].Caption = "att04";
-					dataView.Table.Columns["att05"].Caption = "att05";
-					dataView.Table.Columns["att06"].Caption = "att06";
-					dataView.Table.Columns["att07"].Caption = "att07";
-					dataView.Table.Columns["att08"].Caption = "att08";
-					dataView.Table.Columns["att09"].Caption = "att09";
-					dataView.Table.Columns["att10"].Caption = "att10";
-					dataView.Table.Columns["att11"].Caption = "att11";
-					dataView.Table.Columns["att12"].Caption = "att12";
-					dataView.Table.Columns["att13"].Caption = "att13";
-					dataView.Table.Columns["att14"].Caption = "att14";
-					dataView.Table.Columns["att15"].Caption = "att15";
-					dataView.Table.Columns["att16"].Caption = "att16";
-					dataView.Table.Columns["att17"].Caption = "att17";
-					dataView.Table.Columns["att18"].Caption = "att18";
-					dataView.Table.Columns["att19"].Caption = "att19";
-					dataView.Table.Columns["att20"].Caption = "att20";
-					dataView.Table.Columns["att21"].Caption = "att21";
-					dataView.Table.Columns["att22"].Caption = "att22";
-					dataView.Table.Columns["att23"].Caption = "att23";
-					dataView.Table.Columns["att24"].Caption = "att24";
-					dataView.Table.Columns["att25"].Caption = "att25";
-					dataView.Table.Columns["att26"].Caption = "att26";
-					dataView.Table.Columns["att27"].Caption = "att27";
-					dataView.Table.Columns["att28"].Caption = "att28";
-					dataView.Table.Columns["att29"].Caption = "att29";
-					dataView.Table.Columns["att30"].Caption = "att30";
-					dataView.Table.Columns["att31"].Caption = "att31";
-					dataView.Table.Columns["att32"].Caption = "att32";
-					dataView.Table.Columns["att33"].Caption = "att33";
-					dataView.Table.Columns["att34"].Caption = "att34";
-					dataView.Table.Columns["att35"].Caption = "att35";
-					dataView.Table.Columns["att36"].Caption = "att36";
-					dataView.Table.Columns["att37"].Caption = "att37";
-					dataView.Table.Columns["att38"].Caption = "att38";
-					dataView.Table.Columns["att39"].Caption = "att39";
-					dataView.Table.Columns["att40"].Caption = "att40";
-					dataView.Table.Columns["att41"].Caption = "att41";
-					dataView.Table.Columns["att42"].Caption = "att42";
-					dataView.Table.Columns["att43"].Caption = "att43";
-					dataView.Table.Columns["att44"].Caption = "att44";
-					dataView.Table.Columns["att45"].Caption = "att45";
-					dataView.Table.Columns["att46"].Caption = "att46";
-					dataView.Table.Columns["att47"].Caption = "att47";
-					dataView.Table.Columns["att48"].Caption = "att48";
-					dataView.Table.Columns["att49"].Caption = "att49";
-					dataView.Table.Columns["attstring00"].Caption = "attstring00";
-					dataView.Table.Columns["attstring01"].Caption = "attstring01";
-					dataView.Table.Columns["attstring02"].Caption = "attstring02";
-					dataView.Table.Columns["attstring03"].Caption = "attstring03";
-					dataView.Table.Columns["attstring04"].Caption = "attstring04";
-					dataView.Table.Columns["attstring05"].Caption = "attstring05";
-					dataView.Table.Columns["attstring06"].Caption = "attstring06";
-					dataView.Table.Columns["attstring07"].Caption = "attstring07";
-					dataView.Table.Columns["attstring08"].Caption = "attstring08";
-					dataView.Table.Columns["attstring09"].Caption = "attstring09";
-					dataView.Table.Columns["status"].Caption = "状态";
-					dataView.Table.Columns["description"].Caption = "备注";
-					dataView.Table.Columns["attclass1"].Caption = "时段1";
-					dataView.Table.Columns["attclass2"].Caption = "时段2";
-					dataView.Table.Columns["attclass3"].Caption = "时段3";
-					dataView.Table.Columns["attclass4"].Caption = "时段4";
-					dataView.Table.Columns["attclass5"].Caption = "时段5";
-					dataView.Table.Columns["countovertime1"].Caption = "计加班1";
-					dataView.Table.Columns["countovertime2"].Caption = "计加班2";
-					dataView.Table.Columns["countovertime3"].Caption = "计加班3";
-					dataView.Table.Columns["countovertime4"].Caption = "计加班4";
-					dataView.Table.Columns["countovertime5"].Caption = "计加班5";
-					dataView.Table.Columns["dayofweek"].Caption = "星期";
+					dvSet.Table.Columns["attdailyreportid"].Caption = "考勤日报编号";
+					dvSet.Table.Columns["employeeid"].Caption = "员工编号";
+					dvSet.Table.Columns["reportdate"].Caption = "考勤日期";
+					dvSet.Table.Columns["shiftname"].Caption = "班次";
+					dvSet.Table.Columns["in1"].Caption = "上班1";
+					dvSet.Table.Columns["out1"].Caption = "下班1";
+					dvSet.Table.Columns["in2"].Caption = "上班2";
+					dvSet.Table.Columns["out2"].Caption = "下班2";
+					dvSet.Table.Columns["in3"].Caption = "上班3";
+					dvSet.Table.Columns["out3"].Caption = "下班3";
+					dvSet.Table.Columns["in4"].Caption = "上班4";
+					dvSet.Table.Columns["out4"].Caption = "下班4";
+					dvSet.Table.Columns["in5"].Caption = "上班5";
+					dvSet.Table.Columns["out5"].Caption = "下班5";
+					dvSet.Table.Columns["att00"].Caption = "att00";
+					dvSet.Table.Columns["att01"].Caption = "att01";
+					dvSet.Table.Columns["att02"].Caption = "att02";
+					dvSet.Table.Columns["att03"].Caption = "att03";
+					dvSet.Table.Columns["att04"].Caption = "att04";
+					dvSet.Table.Columns["att05"].Caption = "att05";
+					dvSet.Table.Columns["att06"].Caption = "att06";
+					dvSet.Table.Columns["att07"].Caption = "att07";
+					dvSet.Table.Columns["att08"].Caption = "att08";
+					dvSet.Table.Columns["att09"].Caption = "att09";
+					dvSet.Table.Columns["att10"].Caption = "att10";
+					dvSet.Table.Columns["att11"].Caption = "att11";
+					dvSet.Table.Columns["att12"].Caption = "att12";
+					dvSet.Table.Columns["att13"].Caption = "att13";
+					dvSet.Table.Columns["att14"].Caption = "att14";
+					dvSet.Table.Columns["att15"].Caption = "att15";
+					dvSet.Table.Columns["att16"].Caption = "att16";
+					dvSet.Table.Columns["att17"].Caption = "att17";
+					dvSet.Table.Columns["att18"].Caption = "att18";
+					dvSet.Table.Columns["att19"].Caption = "att19";
+					dvSet.Table.Columns["att20"].Caption = "att20";
+					dvSet.Table.Columns["att21"].Caption = "att21";
+					dvSet.Table.Columns["att22"].Caption = "att22";
+					dvSet.Table.Columns["att23"].Caption = "att23";
+					dvSet.Table.Columns["att24"].Caption = "att24";
+					dvSet.Table.Columns["att25"].Caption = "att25";
+					dvSet.Table.Columns["att26"].Caption = "att26";
+					dvSet.Table.Columns["att27"].Caption = "att27";
+					dvSet.Table.Columns["att28"].Caption = "att28";
+					dvSet.Table.Columns["att29"].Caption = "att29";
+					dvSet.Table.Columns["att30"].Caption = "att30";
+					dvSet.Table.Columns["att31"].Caption = "att31";
+					dvSet.Table.Columns["att32"].Caption = "att32";
+					dvSet.Table.Columns["att33"].Caption = "att33";
+					dvSet.Table.Columns["att34"].Caption = "att34";
+					dvSet.Table.Columns["att35"].Caption = "att35";
+					dvSet.Table.Columns["att36"].Caption = "att36";
+					dvSet.Table.Columns["att37"].Caption = "att37";
+					dvSet.Table.Columns["att38"].Caption = "att38";
+					dvSet.Table.Columns["att39"].Caption = "att39";
+					dvSet.Table.Columns["att40"].Caption = "att40";
+					dvSet.Table.Columns["att41"].Caption = "att41";
+					dvSet.Table.Columns["att42"].Caption = "att42";
+					dvSet.Table.Columns["att43"].Caption = "att43";
+					dvSet.Table.Columns["att44"].Caption = "att44";
+					dvSet.Table.Columns["att45"].Caption = "att45";
+					dvSet.Table.Columns["att46"].Caption = "att46";
+					dvSet.Table.Columns["att47"].Caption = "att47";
+					dvSet.Table.Columns["att48"].Caption = "att48";
+					dvSet.Table.Columns["att49"].Caption = "att49";
+					dvSet.Table.Columns["attstring00"].Caption = "attstring00";
+					dvSet.Table.Columns["attstring01"].Caption = "attstring01";
+					dvSet.Table.Columns["attstring02"].Caption = "attstring02";
+					dvSet.Table.Columns["attstring03"].Caption = "attstring03";
+					dvSet.Table.Columns["attstring04"].Caption = "attstring04";
+					dvSet.Table.Columns["attstring05"].Caption = "attstring05";
+					dvSet.Table.Columns["attstring06"].Caption = "attstring06";
+					dvSet.Table.Columns["attstring07"].Caption = "attstring07";
+					dvSet.Table.Columns["attstring08"].Caption = "attstring08";
+					dvSet.Table.Columns["attstring09"].Caption = "attstring09";
+					dvSet.Table.Columns["status"].Caption = "状态";
+					dvSet.Table.Columns["description"].Caption = "备注";
+					dvSet.Table.Columns["attclass1"].Caption = "时段1";
+					dvSet.Table.Columns["attclass2"].Caption = "时段2";
+					dvSet.Table.Columns["attclass3"].Caption = "时段3";
+					dvSet.Table.Columns["attclass4"].Caption = "时段4";
+					dvSet.Table.Columns["attclass5"].Caption = "时段5";
+					dvSet.Table.Columns["countovertime1"].Caption = "计加班1";
+					dvSet.Table.Columns["countovertime2"].Caption = "计加班2";
+					dvSet.Table.Columns["countovertime3"].Caption = "计加班3";
+					dvSet.Table.Columns["countovertime4"].Caption = "计加班4";
+					dvSet.Table.Columns["countovertime5"].Caption = "计加班5";
+					dvSet.Table.Columns["dayofweek"].Caption = "星期";
 				}
 			}
 			catch (Exception ex)
 			{
 				ProcessException("检索数据集失败", ex.Message);
 			}
-			return dataView;
+			return dvSet;
 		}
 
 		public virtual bool Retrieve()
@@ -1403,96 +1403,96 @@ namespace att.business.bo
 			try
 			{
 				string sqlCommand = "SELECT attdailyreportid,employeeid,reportdate,shiftname,in1,out1,in2,out2,in3,out3,in4,out4,in5,out5,att00,att01,att02,att03,att04,att05,att06,att07,att08,att09,att10,att11,att12,att13,att14,att15,att16,att17,att18,att19,att20,att21,att22,att23,att24,att25,att26,att27,att28,att29,att30,att31,att32,att33,att34,att35,att36,att37,att38,att39,att40,att41,att42,att43,att44,att45,att46,att47,att48,att49,attstring00,attstring01,attstring02,attstring03,attstring04,attstring05,attstring06,attstring07,attstring08,attstring09,status,description,attclass1,attclass2,attclass3,attclass4,attclass5,countovertime1,countovertime2,countovertime3,countovertime4,countovertime5,dayofweek FROM t_attdailyreport WHERE attdailyreportid='" + etier.util.StringConvert.ToSqlString(ATTDAILYREPORTID) + "'";
-				object[] array = etier.db.DBAccessFactory.GetDBAccess().QueryOneRecord(sqlCommand);
-				if (array != null)
+				object[] row = etier.db.DBAccessFactory.GetDBAccess().QueryOneRecord(sqlCommand);
+				if (row != null)
 				{
-					ATTDAILYREPORTID = array[0].ToString();
-					EMPLOYEEID = array[1].ToString();
-					REPORTDATE = array[2].ToString();
-					SHIFTNAME = array[3].ToString();
-					IN1 = array[4].ToString();
-					OUT1 = array[5].ToString();
-					IN2 = array[6].ToString();
-					OUT2 = array[7].ToString();
-					IN3 = array[8].ToString();
-					OUT3 = array[9].ToString();
-					IN4 = array[10].ToString();
-					OUT4 = array[11].ToString();
-					IN5 = array[12].ToString();
-					OUT5 = array[13].ToString();
-					ATT00 = array[14].ToString();
-					ATT01 = array[15].ToString();
-					ATT02 = array[16].ToString();
-					ATT03 = array[17].ToString();
-					ATT04 = array[18].ToString();
-					ATT05 = array[19].ToString();
-					ATT06 = array[20].ToString();
-					ATT07 = array[21].ToString();
-					ATT08 = array[22].ToString();
-					ATT09 = array[23].ToString();
-					ATT10 = array[24].ToString();
-					ATT11 = array[25].ToString();
-					ATT12 = array[26].ToString();
-					ATT13 = array[27].ToString();
-					ATT14 = array[28].ToString();
-					ATT15 = array[29].ToString();
-					ATT16 = array[30].ToString();
-					ATT17 = array[31].ToString();
-					ATT18 = array[32].ToString();
-					ATT19 = array[33].ToString();
-					ATT20 = array[34].ToString();
-					ATT21 = array[35].ToString();
-					ATT22 = array[36].ToString();
-					ATT23 = array[37].ToString();
-					ATT24 = array[38].ToString();
-					ATT25 = array[39].ToString();
-					ATT26 = array[40].ToString();
-					ATT27 = array[41].ToString();
-					ATT28 = array[42].ToString();
-					ATT29 = array[43].ToString();
-					ATT30 = array[44].ToString();
-					ATT31 = array[45].ToString();
-					ATT32 = array[46].ToString();
-					ATT33 = array[47].ToString();
-					ATT34 = array[48].ToString();
-					ATT35 = array[49].ToString();
-					ATT36 = array[50].ToString();
-					ATT37 = array[51].ToString();
-					ATT38 = array[52].ToString();
-					ATT39 = array[53].ToString();
-					ATT40 = array[54].ToString();
-					ATT41 = array[55].ToString();
-					ATT42 = array[56].ToString();
-					ATT43 = array[57].ToString();
-					ATT44 = array[58].ToString();
-					ATT45 = array[59].ToString();
-					ATT46 = array[60].ToString();
-					ATT47 = array[61].ToString();
-					ATT48 = array[62].ToString();
-					ATT49 = array[63].ToString();
-					ATTSTRING00 = array[64].ToString();
-					ATTSTRING01 = array[65].ToString();
-					ATTSTRING02 = array[66].ToString();
-					ATTSTRING03 = array[67].ToString();
-					ATTSTRING04 = array[68].ToString();
-					ATTSTRING05 = array[69].ToString();
-					ATTSTRING06 = array[70].ToString();
-					ATTSTRING07 = array[71].ToString();
-					ATTSTRING08 = array[72].ToString();
-					ATTSTRING09 = array[73].ToString();
-					STATUS = array[74].ToString();
-					DESCRIPTION = array[75].ToString();
-					ATTCLASS1 = array[76].ToString();
-					ATTCLASS2 = array[77].ToString();
-					ATTCLASS3 = array[78].ToString();
-					ATTCLASS4 = array[79].ToString();
-					ATTCLASS5 = array[80].ToString();
-					COUNTOVERTIME1 = array[81].ToString();
-					COUNTOVERTIME2 = array[82].ToString();
-					COUNTOVERTIME3 = array[83].ToString();
-					COUNTOVERTIME4 = array[84].ToString();
-					COUNTOVERTIME5 = array[85].ToString();
-					DAYOFWEEK = array[86].ToString();
+					ATTDAILYREPORTID = row[0].ToString();
+					EMPLOYEEID = row[1].ToString();
+					REPORTDATE = row[2].ToString();
+					SHIFTNAME = row[3].ToString();
+					IN1 = row[4].ToString();
+					OUT1 = row[5].ToString();
+					IN2 = row[6].ToString();
+					OUT2 = row[7].ToString();
+					IN3 = row[8].ToString();
+					OUT3 = row[9].ToString();
+					IN4 = row[10].ToString();
+					OUT4 = row[11].ToString();
+					IN5 = row[12].ToString();
+					OUT5 = row[13].ToString();
+					ATT00 = row[14].ToString();
+					ATT01 = row[15].ToString();
+					ATT02 = row[16].ToString();
+					ATT03 = row[17].ToString();
+					ATT04 = row[18].ToString();
+					ATT05 = row[19].ToString();
+					ATT06 = row[20].ToString();
+					ATT07 = row[21].ToString();
+					ATT08 = row[22].ToString();
+					ATT09 = row[23].ToString();
+					ATT10 = row[24].ToString();
+					ATT11 = row[25].ToString();
+					ATT12 = row[26].ToString();
+					ATT13 = row[27].ToString();
+					ATT14 = row[28].ToString();
+					ATT15 = row[29].ToString();
+					ATT16 = row[30].ToString();
+					ATT17 = row[31].ToString();
+					ATT18 = row[32].ToString();
+					ATT19 = row[33].ToString();
+					ATT20 = row[34].ToString();
+					ATT21 = row[35].ToString();
+					ATT22 = row[36].ToString();
+					ATT23 = row[37].ToString();
+					ATT24 = row[38].ToString();
+					ATT25 = row[39].ToString();
+					ATT26 = row[40].ToString();
+					ATT27 = row[41].ToString();
+					ATT28 = row[42].ToString();
+					ATT29 = row[43].ToString();
+					ATT30 = row[44].ToString();
+					ATT31 = row[45].ToString();
+					ATT32 = row[46].ToString();
+					ATT33 = row[47].ToString();
+					ATT34 = row[48].ToString();
+					ATT35 = row[49].ToString();
+					ATT36 = row[50].ToString();
+					ATT37 = row[51].ToString();
+					ATT38 = row[52].ToString();
+					ATT39 = row[53].ToString();
+					ATT40 = row[54].ToString();
+					ATT41 = row[55].ToString();
+					ATT42 = row[56].ToString();
+					ATT43 = row[57].ToString();
+					ATT44 = row[58].ToString();
+					ATT45 = row[59].ToString();
+					ATT46 = row[60].ToString();
+					ATT47 = row[61].ToString();
+					ATT48 = row[62].ToString();
+					ATT49 = row[63].ToString();
+					ATTSTRING00 = row[64].ToString();
+					ATTSTRING01 = row[65].ToString();
+					ATTSTRING02 = row[66].ToString();
+					ATTSTRING03 = row[67].ToString();
+					ATTSTRING04 = row[68].ToString();
+					ATTSTRING05 = row[69].ToString();
+					ATTSTRING06 = row[70].ToString();
+					ATTSTRING07 = row[71].ToString();
+					ATTSTRING08 = row[72].ToString();
+					ATTSTRING09 = row[73].ToString();
+					STATUS = row[74].ToString();
+					DESCRIPTION = row[75].ToString();
+					ATTCLASS1 = row[76].ToString();
+					ATTCLASS2 = row[77].ToString();
+					ATTCLASS3 = row[78].ToString();
+					ATTCLASS4 = row[79].ToString();
+					ATTCLASS5 = row[80].ToString();
+					COUNTOVERTIME1 = row[81].ToString();
+					COUNTOVERTIME2 = row[82].ToString();
+					COUNTOVERTIME3 = row[83].ToString();
+					COUNTOVERTIME4 = row[84].ToString();
+					COUNTOVERTIME5 = row[85].ToString();
+					DAYOFWEEK = row[86].ToString();
 					result = true;
 				}
 			}
@@ -1507,15 +1507,15 @@ namespace att.business.bo
 		{
 			try
 			{
-				string text = "SELECT COUNT(*) FROM t_attdailyreport";
+				string sql = "SELECT COUNT(*) FROM t_attdailyreport";
 				if (strWhere != null && strWhere.Length > 0)
 				{
-					text = text + " WHERE " + strWhere;
+					sql = sql + " WHERE " + strWhere;
 				}
-				object[] array = etier.db.DBAccessFactory.GetDBAccess().QueryOneRecord(text);
-				if (array != null)
+				object[] row = etier.db.DBAccessFactory.GetDBAccess().QueryOneRecord(sql);
+				if (row != null)
 				{
-					return Convert.ToInt32(array[0].ToString());
+					return Convert.ToInt32(row[0].ToString());
 				}
 			}
 			catch (Exception ex)
@@ -1549,12 +1549,12 @@ namespace att.business.bo
 			bool result = false;
 			try
 			{
-				string text = "DELETE FROM t_attdailyreport";
+				string sql = "DELETE FROM t_attdailyreport";
 				if (strWhere != null && strWhere.Length > 0)
 				{
-					text = text + " WHERE " + strWhere;
+					sql = sql + " WHERE " + strWhere;
 				}
-				etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+				etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				result = true;
 			}
 			catch (Exception ex)
@@ -1569,445 +1569,445 @@ namespace att.business.bo
 			bool result = false;
 			if (ATTDAILYREPORTID != null && ATTDAILYREPORTID.Trim().Length > 0)
 			{
-				string text = "UPDATE t_attdailyreport SET ";
+				string sql = "UPDATE t_attdailyreport SET ";
 				if (ATTDAILYREPORTID != null && ATTDAILYREPORTID.Trim().Length > 0)
 				{
-					text = text + "attdailyreportid='" + etier.util.StringConvert.ToSqlString(ATTDAILYREPORTID) + "'";
+					sql = sql + "attdailyreportid='" + etier.util.StringConvert.ToSqlString(ATTDAILYREPORTID) + "'";
 				}
 				if (EMPLOYEEID != null)
 				{
-					text += ",";
-					text = text + "employeeid='" + etier.util.StringConvert.ToSqlString(EMPLOYEEID) + "'";
+					sql += ",";
+					sql = sql + "employeeid='" + etier.util.StringConvert.ToSqlString(EMPLOYEEID) + "'";
 				}
 				if (REPORTDATE != null)
 				{
-					text += ",";
-					text = text + "reportdate='" + etier.util.StringConvert.ToSqlString(REPORTDATE) + "'";
+					sql += ",";
+					sql = sql + "reportdate='" + etier.util.StringConvert.ToSqlString(REPORTDATE) + "'";
 				}
 				if (SHIFTNAME != null)
 				{
-					text += ",";
-					text = text + "shiftname='" + etier.util.StringConvert.ToSqlString(SHIFTNAME) + "'";
+					sql += ",";
+					sql = sql + "shiftname='" + etier.util.StringConvert.ToSqlString(SHIFTNAME) + "'";
 				}
 				if (IN1 != null)
 				{
-					text += ",";
-					text = text + "in1='" + etier.util.StringConvert.ToSqlString(IN1) + "'";
+					sql += ",";
+					sql = sql + "in1='" + etier.util.StringConvert.ToSqlString(IN1) + "'";
 				}
 				if (OUT1 != null)
 				{
-					text += ",";
-					text = text + "out1='" + etier.util.StringConvert.ToSqlString(OUT1) + "'";
+					sql += ",";
+					sql = sql + "out1='" + etier.util.StringConvert.ToSqlString(OUT1) + "'";
 				}
 				if (IN2 != null)
 				{
-					text += ",";
-					text = text + "in2='" + etier.util.StringConvert.ToSqlString(IN2) + "'";
+					sql += ",";
+					sql = sql + "in2='" + etier.util.StringConvert.ToSqlString(IN2) + "'";
 				}
 				if (OUT2 != null)
 				{
-					text += ",";
-					text = text + "out2='" + etier.util.StringConvert.ToSqlString(OUT2) + "'";
+					sql += ",";
+					sql = sql + "out2='" + etier.util.StringConvert.ToSqlString(OUT2) + "'";
 				}
 				if (IN3 != null)
 				{
-					text += ",";
-					text = text + "in3='" + etier.util.StringConvert.ToSqlString(IN3) + "'";
+					sql += ",";
+					sql = sql + "in3='" + etier.util.StringConvert.ToSqlString(IN3) + "'";
 				}
 				if (OUT3 != null)
 				{
-					text += ",";
-					text = text + "out3='" + etier.util.StringConvert.ToSqlString(OUT3) + "'";
+					sql += ",";
+					sql = sql + "out3='" + etier.util.StringConvert.ToSqlString(OUT3) + "'";
 				}
 				if (IN4 != null)
 				{
-					text += ",";
-					text = text + "in4='" + etier.util.StringConvert.ToSqlString(IN4) + "'";
+					sql += ",";
+					sql = sql + "in4='" + etier.util.StringConvert.ToSqlString(IN4) + "'";
 				}
 				if (OUT4 != null)
 				{
-					text += ",";
-					text = text + "out4='" + etier.util.StringConvert.ToSqlString(OUT4) + "'";
+					sql += ",";
+					sql = sql + "out4='" + etier.util.StringConvert.ToSqlString(OUT4) + "'";
 				}
 				if (IN5 != null)
 				{
-					text += ",";
-					text = text + "in5='" + etier.util.StringConvert.ToSqlString(IN5) + "'";
+					sql += ",";
+					sql = sql + "in5='" + etier.util.StringConvert.ToSqlString(IN5) + "'";
 				}
 				if (OUT5 != null)
 				{
-					text += ",";
-					text = text + "out5='" + etier.util.StringConvert.ToSqlString(OUT5) + "'";
+					sql += ",";
+					sql = sql + "out5='" + etier.util.StringConvert.ToSqlString(OUT5) + "'";
 				}
 				if (ATT00 != null && ATT00.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att00='" + etier.util.StringConvert.ToSqlString(ATT00) + "'";
+					sql += ",";
+					sql = sql + "att00='" + etier.util.StringConvert.ToSqlString(ATT00) + "'";
 				}
 				if (ATT01 != null && ATT01.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att01='" + etier.util.StringConvert.ToSqlString(ATT01) + "'";
+					sql += ",";
+					sql = sql + "att01='" + etier.util.StringConvert.ToSqlString(ATT01) + "'";
 				}
 				if (ATT02 != null && ATT02.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att02='" + etier.util.StringConvert.ToSqlString(ATT02) + "'";
+					sql += ",";
+					sql = sql + "att02='" + etier.util.StringConvert.ToSqlString(ATT02) + "'";
 				}
 				if (ATT03 != null && ATT03.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att03='" + etier.util.StringConvert.ToSqlString(ATT03) + "'";
+					sql += ",";
+					sql = sql + "att03='" + etier.util.StringConvert.ToSqlString(ATT03) + "'";
 				}
 				if (ATT04 != null && ATT04.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att04='" + etier.util.StringConvert.ToSqlString(ATT04) + "'";
+					sql += ",";
+					sql = sql + "att04='" + etier.util.StringConvert.ToSqlString(ATT04) + "'";
 				}
 				if (ATT05 != null && ATT05.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att05='" + etier.util.StringConvert.ToSqlString(ATT05) + "'";
+					sql += ",";
+					sql = sql + "att05='" + etier.util.StringConvert.ToSqlString(ATT05) + "'";
 				}
 				if (ATT06 != null && ATT06.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att06='" + etier.util.StringConvert.ToSqlString(ATT06) + "'";
+					sql += ",";
+					sql = sql + "att06='" + etier.util.StringConvert.ToSqlString(ATT06) + "'";
 				}
 				if (ATT07 != null && ATT07.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att07='" + etier.util.StringConvert.ToSqlString(ATT07) + "'";
+					sql += ",";
+					sql = sql + "att07='" + etier.util.StringConvert.ToSqlString(ATT07) + "'";
 				}
 				if (ATT08 != null && ATT08.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att08='" + etier.util.StringConvert.ToSqlString(ATT08) + "'";
+					sql += ",";
+					sql = sql + "att08='" + etier.util.StringConvert.ToSqlString(ATT08) + "'";
 				}
 				if (ATT09 != null && ATT09.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att09='" + etier.util.StringConvert.ToSqlString(ATT09) + "'";
+					sql += ",";
+					sql = sql + "att09='" + etier.util.StringConvert.ToSqlString(ATT09) + "'";
 				}
 				if (ATT10 != null && ATT10.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att10='" + etier.util.StringConvert.ToSqlString(ATT10) + "'";
+					sql += ",";
+					sql = sql + "att10='" + etier.util.StringConvert.ToSqlString(ATT10) + "'";
 				}
 				if (ATT11 != null && ATT11.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att11='" + etier.util.StringConvert.ToSqlString(ATT11) + "'";
+					sql += ",";
+					sql = sql + "att11='" + etier.util.StringConvert.ToSqlString(ATT11) + "'";
 				}
 				if (ATT12 != null && ATT12.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att12='" + etier.util.StringConvert.ToSqlString(ATT12) + "'";
+					sql += ",";
+					sql = sql + "att12='" + etier.util.StringConvert.ToSqlString(ATT12) + "'";
 				}
 				if (ATT13 != null && ATT13.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att13='" + etier.util.StringConvert.ToSqlString(ATT13) + "'";
+					sql += ",";
+					sql = sql + "att13='" + etier.util.StringConvert.ToSqlString(ATT13) + "'";
 				}
 				if (ATT14 != null && ATT14.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att14='" + etier.util.StringConvert.ToSqlString(ATT14) + "'";
+					sql += ",";
+					sql = sql + "att14='" + etier.util.StringConvert.ToSqlString(ATT14) + "'";
 				}
 				if (ATT15 != null && ATT15.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att15='" + etier.util.StringConvert.ToSqlString(ATT15) + "'";
+					sql += ",";
+					sql = sql + "att15='" + etier.util.StringConvert.ToSqlString(ATT15) + "'";
 				}
 				if (ATT16 != null && ATT16.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att16='" + etier.util.StringConvert.ToSqlString(ATT16) + "'";
+					sql += ",";
+					sql = sql + "att16='" + etier.util.StringConvert.ToSqlString(ATT16) + "'";
 				}
 				if (ATT17 != null && ATT17.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att17='" + etier.util.StringConvert.ToSqlString(ATT17) + "'";
+					sql += ",";
+					sql = sql + "att17='" + etier.util.StringConvert.ToSqlString(ATT17) + "'";
 				}
 				if (ATT18 != null && ATT18.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att18='" + etier.util.StringConvert.ToSqlString(ATT18) + "'";
+					sql += ",";
+					sql = sql + "att18='" + etier.util.StringConvert.ToSqlString(ATT18) + "'";
 				}
 				if (ATT19 != null && ATT19.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att19='" + etier.util.StringConvert.ToSqlString(ATT19) + "'";
+					sql += ",";
+					sql = sql + "att19='" + etier.util.StringConvert.ToSqlString(ATT19) + "'";
 				}
 				if (ATT20 != null && ATT20.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att20='" + etier.util.StringConvert.ToSqlString(ATT20) + "'";
+					sql += ",";
+					sql = sql + "att20='" + etier.util.StringConvert.ToSqlString(ATT20) + "'";
 				}
 				if (ATT21 != null && ATT21.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att21='" + etier.util.StringConvert.ToSqlString(ATT21) + "'";
+					sql += ",";
+					sql = sql + "att21='" + etier.util.StringConvert.ToSqlString(ATT21) + "'";
 				}
 				if (ATT22 != null && ATT22.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att22='" + etier.util.StringConvert.ToSqlString(ATT22) + "'";
+					sql += ",";
+					sql = sql + "att22='" + etier.util.StringConvert.ToSqlString(ATT22) + "'";
 				}
 				if (ATT23 != null && ATT23.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att23='" + etier.util.StringConvert.ToSqlString(ATT23) + "'";
+					sql += ",";
+					sql = sql + "att23='" + etier.util.StringConvert.ToSqlString(ATT23) + "'";
 				}
 				if (ATT24 != null && ATT24.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att24='" + etier.util.StringConvert.ToSqlString(ATT24) + "'";
+					sql += ",";
+					sql = sql + "att24='" + etier.util.StringConvert.ToSqlString(ATT24) + "'";
 				}
 				if (ATT25 != null && ATT25.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att25='" + etier.util.StringConvert.ToSqlString(ATT25) + "'";
+					sql += ",";
+					sql = sql + "att25='" + etier.util.StringConvert.ToSqlString(ATT25) + "'";
 				}
 				if (ATT26 != null && ATT26.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att26='" + etier.util.StringConvert.ToSqlString(ATT26) + "'";
+					sql += ",";
+					sql = sql + "att26='" + etier.util.StringConvert.ToSqlString(ATT26) + "'";
 				}
 				if (ATT27 != null && ATT27.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att27='" + etier.util.StringConvert.ToSqlString(ATT27) + "'";
+					sql += ",";
+					sql = sql + "att27='" + etier.util.StringConvert.ToSqlString(ATT27) + "'";
 				}
 				if (ATT28 != null && ATT28.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att28='" + etier.util.StringConvert.ToSqlString(ATT28) + "'";
+					sql += ",";
+					sql = sql + "att28='" + etier.util.StringConvert.ToSqlString(ATT28) + "'";
 				}
 				if (ATT29 != null && ATT29.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att29='" + etier.util.StringConvert.ToSqlString(ATT29) + "'";
+					sql += ",";
+					sql = sql + "att29='" + etier.util.StringConvert.ToSqlString(ATT29) + "'";
 				}
 				if (ATT30 != null && ATT30.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att30='" + etier.util.StringConvert.ToSqlString(ATT30) + "'";
+					sql += ",";
+					sql = sql + "att30='" + etier.util.StringConvert.ToSqlString(ATT30) + "'";
 				}
 				if (ATT31 != null && ATT31.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att31='" + etier.util.StringConvert.ToSqlString(ATT31) + "'";
+					sql += ",";
+					sql = sql + "att31='" + etier.util.StringConvert.ToSqlString(ATT31) + "'";
 				}
 				if (ATT32 != null && ATT32.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att32='" + etier.util.StringConvert.ToSqlString(ATT32) + "'";
+					sql += ",";
+					sql = sql + "att32='" + etier.util.StringConvert.ToSqlString(ATT32) + "'";
 				}
 				if (ATT33 != null && ATT33.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att33='" + etier.util.StringConvert.ToSqlString(ATT33) + "'";
+					sql += ",";
+					sql = sql + "att33='" + etier.util.StringConvert.ToSqlString(ATT33) + "'";
 				}
 				if (ATT34 != null && ATT34.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att34='" + etier.util.StringConvert.ToSqlString(ATT34) + "'";
+					sql += ",";
+					sql = sql + "att34='" + etier.util.StringConvert.ToSqlString(ATT34) + "'";
 				}
 				if (ATT35 != null && ATT35.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att35='" + etier.util.StringConvert.ToSqlString(ATT35) + "'";
+					sql += ",";
+					sql = sql + "att35='" + etier.util.StringConvert.ToSqlString(ATT35) + "'";
 				}
 				if (ATT36 != null && ATT36.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att36='" + etier.util.StringConvert.ToSqlString(ATT36) + "'";
+					sql += ",";
+					sql = sql + "att36='" + etier.util.StringConvert.ToSqlString(ATT36) + "'";
 				}
 				if (ATT37 != null && ATT37.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att37='" + etier.util.StringConvert.ToSqlString(ATT37) + "'";
+					sql += ",";
+					sql = sql + "att37='" + etier.util.StringConvert.ToSqlString(ATT37) + "'";
 				}
 				if (ATT38 != null && ATT38.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att38='" + etier.util.StringConvert.ToSqlString(ATT38) + "'";
+					sql += ",";
+					sql = sql + "att38='" + etier.util.StringConvert.ToSqlString(ATT38) + "'";
 				}
 				if (ATT39 != null && ATT39.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att39='" + etier.util.StringConvert.ToSqlString(ATT39) + "'";
+					sql += ",";
+					sql = sql + "att39='" + etier.util.StringConvert.ToSqlString(ATT39) + "'";
 				}
 				if (ATT40 != null && ATT40.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att40='" + etier.util.StringConvert.ToSqlString(ATT40) + "'";
+					sql += ",";
+					sql = sql + "att40='" + etier.util.StringConvert.ToSqlString(ATT40) + "'";
 				}
 				if (ATT41 != null && ATT41.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att41='" + etier.util.StringConvert.ToSqlString(ATT41) + "'";
+					sql += ",";
+					sql = sql + "att41='" + etier.util.StringConvert.ToSqlString(ATT41) + "'";
 				}
 				if (ATT42 != null && ATT42.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att42='" + etier.util.StringConvert.ToSqlString(ATT42) + "'";
+					sql += ",";
+					sql = sql + "att42='" + etier.util.StringConvert.ToSqlString(ATT42) + "'";
 				}
 				if (ATT43 != null && ATT43.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att43='" + etier.util.StringConvert.ToSqlString(ATT43) + "'";
+					sql += ",";
+					sql = sql + "att43='" + etier.util.StringConvert.ToSqlString(ATT43) + "'";
 				}
 				if (ATT44 != null && ATT44.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att44='" + etier.util.StringConvert.ToSqlString(ATT44) + "'";
+					sql += ",";
+					sql = sql + "att44='" + etier.util.StringConvert.ToSqlString(ATT44) + "'";
 				}
 				if (ATT45 != null && ATT45.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att45='" + etier.util.StringConvert.ToSqlString(ATT45) + "'";
+					sql += ",";
+					sql = sql + "att45='" + etier.util.StringConvert.ToSqlString(ATT45) + "'";
 				}
 				if (ATT46 != null && ATT46.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att46='" + etier.util.StringConvert.ToSqlString(ATT46) + "'";
+					sql += ",";
+					sql = sql + "att46='" + etier.util.StringConvert.ToSqlString(ATT46) + "'";
 				}
 				if (ATT47 != null && ATT47.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att47='" + etier.util.StringConvert.ToSqlString(ATT47) + "'";
+					sql += ",";
+					sql = sql + "att47='" + etier.util.StringConvert.ToSqlString(ATT47) + "'";
 				}
 				if (ATT48 != null && ATT48.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att48='" + etier.util.StringConvert.ToSqlString(ATT48) + "'";
+					sql += ",";
+					sql = sql + "att48='" + etier.util.StringConvert.ToSqlString(ATT48) + "'";
 				}
 				if (ATT49 != null && ATT49.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "att49='" + etier.util.StringConvert.ToSqlString(ATT49) + "'";
+					sql += ",";
+					sql = sql + "att49='" + etier.util.StringConvert.ToSqlString(ATT49) + "'";
 				}
 				if (ATTSTRING00 != null)
 				{
-					text += ",";
-					text = text + "attstring00='" + etier.util.StringConvert.ToSqlString(ATTSTRING00) + "'";
+					sql += ",";
+					sql = sql + "attstring00='" + etier.util.StringConvert.ToSqlString(ATTSTRING00) + "'";
 				}
 				if (ATTSTRING01 != null)
 				{
-					text += ",";
-					text = text + "attstring01='" + etier.util.StringConvert.ToSqlString(ATTSTRING01) + "'";
+					sql += ",";
+					sql = sql + "attstring01='" + etier.util.StringConvert.ToSqlString(ATTSTRING01) + "'";
 				}
 				if (ATTSTRING02 != null)
 				{
-					text += ",";
-					text = text + "attstring02='" + etier.util.StringConvert.ToSqlString(ATTSTRING02) + "'";
+					sql += ",";
+					sql = sql + "attstring02='" + etier.util.StringConvert.ToSqlString(ATTSTRING02) + "'";
 				}
 				if (ATTSTRING03 != null)
 				{
-					text += ",";
-					text = text + "attstring03='" + etier.util.StringConvert.ToSqlString(ATTSTRING03) + "'";
+					sql += ",";
+					sql = sql + "attstring03='" + etier.util.StringConvert.ToSqlString(ATTSTRING03) + "'";
 				}
 				if (ATTSTRING04 != null)
 				{
-					text += ",";
-					text = text + "attstring04='" + etier.util.StringConvert.ToSqlString(ATTSTRING04) + "'";
+					sql += ",";
+					sql = sql + "attstring04='" + etier.util.StringConvert.ToSqlString(ATTSTRING04) + "'";
 				}
 				if (ATTSTRING05 != null)
 				{
-					text += ",";
-					text = text + "attstring05='" + etier.util.StringConvert.ToSqlString(ATTSTRING05) + "'";
+					sql += ",";
+					sql = sql + "attstring05='" + etier.util.StringConvert.ToSqlString(ATTSTRING05) + "'";
 				}
 				if (ATTSTRING06 != null)
 				{
-					text += ",";
-					text = text + "attstring06='" + etier.util.StringConvert.ToSqlString(ATTSTRING06) + "'";
+					sql += ",";
+					sql = sql + "attstring06='" + etier.util.StringConvert.ToSqlString(ATTSTRING06) + "'";
 				}
 				if (ATTSTRING07 != null)
 				{
-					text += ",";
-					text = text + "attstring07='" + etier.util.StringConvert.ToSqlString(ATTSTRING07) + "'";
+					sql += ",";
+					sql = sql + "attstring07='" + etier.util.StringConvert.ToSqlString(ATTSTRING07) + "'";
 				}
 				if (ATTSTRING08 != null)
 				{
-					text += ",";
-					text = text + "attstring08='" + etier.util.StringConvert.ToSqlString(ATTSTRING08) + "'";
+					sql += ",";
+					sql = sql + "attstring08='" + etier.util.StringConvert.ToSqlString(ATTSTRING08) + "'";
 				}
 				if (ATTSTRING09 != null)
 				{
-					text += ",";
-					text = text + "attstring09='" + etier.util.StringConvert.ToSqlString(ATTSTRING09) + "'";
+					sql += ",";
+					sql = sql + "attstring09='" + etier.util.StringConvert.ToSqlString(ATTSTRING09) + "'";
 				}
 				if (STATUS != null)
 				{
-					text += ",";
-					text = text + "status='" + etier.util.StringConvert.ToSqlString(STATUS) + "'";
+					sql += ",";
+					sql = sql + "status='" + etier.util.StringConvert.ToSqlString(STATUS) + "'";
 				}
 				if (DESCRIPTION != null)
 				{
-					text += ",";
-					text = text + "description='" + etier.util.StringConvert.ToSqlString(DESCRIPTION) + "'";
+					sql += ",";
+					sql = sql + "description='" + etier.util.StringConvert.ToSqlString(DESCRIPTION) + "'";
 				}
 				if (ATTCLASS1 != null && ATTCLASS1.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "attclass1='" + etier.util.StringConvert.ToSqlString(ATTCLASS1) + "'";
+					sql += ",";
+					sql = sql + "attclass1='" + etier.util.StringConvert.ToSqlString(ATTCLASS1) + "'";
 				}
 				if (ATTCLASS2 != null && ATTCLASS2.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "attclass2='" + etier.util.StringConvert.ToSqlString(ATTCLASS2) + "'";
+					sql += ",";
+					sql = sql + "attclass2='" + etier.util.StringConvert.ToSqlString(ATTCLASS2) + "'";
 				}
 				if (ATTCLASS3 != null && ATTCLASS3.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "attclass3='" + etier.util.StringConvert.ToSqlString(ATTCLASS3) + "'";
+					sql += ",";
+					sql = sql + "attclass3='" + etier.util.StringConvert.ToSqlString(ATTCLASS3) + "'";
 				}
 				if (ATTCLASS4 != null && ATTCLASS4.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "attclass4='" + etier.util.StringConvert.ToSqlString(ATTCLASS4) + "'";
+					sql += ",";
+					sql = sql + "attclass4='" + etier.util.StringConvert.ToSqlString(ATTCLASS4) + "'";
 				}
 				if (ATTCLASS5 != null && ATTCLASS5.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "attclass5='" + etier.util.StringConvert.ToSqlString(ATTCLASS5) + "'";
+					sql += ",";
+					sql = sql + "attclass5='" + etier.util.StringConvert.ToSqlString(ATTCLASS5) + "'";
 				}
 				if (COUNTOVERTIME1 != null && COUNTOVERTIME1.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "countovertime1='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME1) + "'";
+					sql += ",";
+					sql = sql + "countovertime1='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME1) + "'";
 				}
 				if (COUNTOVERTIME2 != null && COUNTOVERTIME2.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "countovertime2='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME2) + "'";
+					sql += ",";
+					sql = sql + "countovertime2='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME2) + "'";
 				}
 				if (COUNTOVERTIME3 != null && COUNTOVERTIME3.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "countovertime3='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME3) + "'";
+					sql += ",";
+					sql = sql + "countovertime3='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME3) + "'";
 				}
 				if (COUNTOVERTIME4 != null && COUNTOVERTIME4.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "countovertime4='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME4) + "'";
+					sql += ",";
+					sql = sql + "countovertime4='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME4) + "'";
 				}
 				if (COUNTOVERTIME5 != null && COUNTOVERTIME5.Trim().Length > 0)
 				{
-					text += ",";
-					text = text + "countovertime5='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME5) + "'";
+					sql += ",";
+					sql = sql + "countovertime5='" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME5) + "'";
 				}
 				if (DAYOFWEEK != null)
 				{
-					text += ",";
-					text = text + "dayofweek='" + etier.util.StringConvert.ToSqlString(DAYOFWEEK) + "'";
+					sql += ",";
+					sql = sql + "dayofweek='" + etier.util.StringConvert.ToSqlString(DAYOFWEEK) + "'";
 				}
-				text = text + " WHERE attdailyreportid='" + etier.util.StringConvert.ToSqlString(ATTDAILYREPORTID) + "'";
+				sql = sql + " WHERE attdailyreportid='" + etier.util.StringConvert.ToSqlString(ATTDAILYREPORTID) + "'";
 				try
 				{
-					etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+					etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 					result = true;
 				}
 				catch (Exception ex)
@@ -2027,12 +2027,12 @@ namespace att.business.bo
 			bool result = false;
 			try
 			{
-				ArrayList arrayList = new ArrayList();
+				ArrayList fields = new ArrayList();
 				for (int i = 0; i < AttDailyReportEnColumn.Columns.Length; i++)
 				{
 					if (AttDailyReportEnColumn.Columns[i] != "attdailyreportid" && dv.Table.Columns[AttDailyReportEnColumn.Columns[i]] != null)
 					{
-						arrayList.Add(AttDailyReportEnColumn.Columns[i]);
+						fields.Add(AttDailyReportEnColumn.Columns[i]);
 					}
 				}
 				etier.db.DBAccessFactory.GetDBAccess().BeginTransaction();
@@ -2041,17 +2041,17 @@ namespace att.business.bo
 				{
 					if (dv[j]["attdailyreportid"].ToString().Trim().Length > 0)
 					{
-						string text = "UPDATE t_attdailyreport SET ";
-						for (int k = 0; k < arrayList.Count; k++)
+						string sql = "UPDATE t_attdailyreport SET ";
+						for (int k = 0; k < fields.Count; k++)
 						{
 							if (k > 0)
 							{
-								text += ",";
+								sql += ",";
 							}
-							text = ((dv[j][arrayList[k].ToString()].ToString().Trim().Length != 0) ? (text + arrayList[k] + "='" + etier.util.StringConvert.ToSqlString(dv[j][arrayList[k].ToString()].ToString().Trim()) + "'") : (text + arrayList[k] + "=null"));
+							sql = ((dv[j][fields[k].ToString()].ToString().Trim().Length != 0) ? (sql + fields[k] + "='" + etier.util.StringConvert.ToSqlString(dv[j][fields[k].ToString()].ToString().Trim()) + "'") : (sql + fields[k] + "=null"));
 						}
-						text = text + " WHERE attdailyreportid='" + etier.util.StringConvert.ToSqlString(dv[j]["attdailyreportid"].ToString()) + "'";
-						etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+						sql = sql + " WHERE attdailyreportid='" + etier.util.StringConvert.ToSqlString(dv[j]["attdailyreportid"].ToString()) + "'";
+						etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 					}
 				}
 				dv.RowStateFilter = DataViewRowState.Added;
@@ -2060,24 +2060,24 @@ namespace att.business.bo
 					string[] newIds = etier.db.DBAccessFactory.GetDBAccess().GetNewIds("t_attdailyreport", dv.Count);
 					for (int j = 0; j < dv.Count; j++)
 					{
-						string text = "INSERT INTO t_attdailyreport (attdailyreportid";
-						for (int l = 0; l < arrayList.Count; l++)
+						string sql = "INSERT INTO t_attdailyreport (attdailyreportid";
+						for (int l = 0; l < fields.Count; l++)
 						{
-							text += ",";
-							text += arrayList[l];
+							sql += ",";
+							sql += fields[l];
 						}
 						if (dv[j]["attdailyreportid"].ToString().Length == 0)
 						{
 							dv[j]["attdailyreportid"] = newIds[j];
 						}
-						text = text + ") VALUES ('" + etier.util.StringConvert.ToSqlString(dv[j]["attdailyreportid"].ToString()) + "'";
-						for (int m = 0; m < arrayList.Count; m++)
+						sql = sql + ") VALUES ('" + etier.util.StringConvert.ToSqlString(dv[j]["attdailyreportid"].ToString()) + "'";
+						for (int m = 0; m < fields.Count; m++)
 						{
-							text += ",";
-							text = ((dv[j][arrayList[m].ToString()].ToString().Trim().Length != 0) ? (text + "'" + etier.util.StringConvert.ToSqlString(dv[j][arrayList[m].ToString()].ToString()) + "'") : (text + "null"));
+							sql += ",";
+							sql = ((dv[j][fields[m].ToString()].ToString().Trim().Length != 0) ? (sql + "'" + etier.util.StringConvert.ToSqlString(dv[j][fields[m].ToString()].ToString()) + "'") : (sql + "null"));
 						}
-						text += ")";
-						etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+						sql += ")";
+						etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 					}
 				}
 				dv.RowStateFilter = DataViewRowState.Deleted;
@@ -2106,619 +2106,619 @@ namespace att.business.bo
 		{
 			bool result = false;
 			ATTDAILYREPORTID = NewID;
-			string text = "INSERT INTO t_attdailyreport(";
-			string text2 = ") VALUES (";
+			string sql = "INSERT INTO t_attdailyreport(";
+			string sqlValue = ") VALUES (";
 			if (ATTDAILYREPORTID != null && ATTDAILYREPORTID.Trim().Length > 0)
 			{
-				text += "attdailyreportid";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTDAILYREPORTID) + "'";
+				sql += "attdailyreportid";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTDAILYREPORTID) + "'";
 			}
 			if (EMPLOYEEID != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "employeeid";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(EMPLOYEEID) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "employeeid";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(EMPLOYEEID) + "'";
 			}
 			if (REPORTDATE != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "reportdate";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(REPORTDATE) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "reportdate";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(REPORTDATE) + "'";
 			}
 			if (SHIFTNAME != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "shiftname";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(SHIFTNAME) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "shiftname";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(SHIFTNAME) + "'";
 			}
 			if (IN1 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "in1";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(IN1) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "in1";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(IN1) + "'";
 			}
 			if (OUT1 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "out1";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(OUT1) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "out1";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(OUT1) + "'";
 			}
 			if (IN2 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "in2";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(IN2) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "in2";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(IN2) + "'";
 			}
 			if (OUT2 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "out2";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(OUT2) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "out2";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(OUT2) + "'";
 			}
 			if (IN3 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "in3";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(IN3) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "in3";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(IN3) + "'";
 			}
 			if (OUT3 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "out3";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(OUT3) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "out3";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(OUT3) + "'";
 			}
 			if (IN4 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "in4";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(IN4) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "in4";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(IN4) + "'";
 			}
 			if (OUT4 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "out4";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(OUT4) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "out4";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(OUT4) + "'";
 			}
 			if (IN5 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "in5";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(IN5) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "in5";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(IN5) + "'";
 			}
 			if (OUT5 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "out5";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(OUT5) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "out5";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(OUT5) + "'";
 			}
 			if (ATT00 != null && ATT00.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att00";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT00) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att00";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT00) + "'";
 			}
 			if (ATT01 != null && ATT01.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att01";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT01) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att01";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT01) + "'";
 			}
 			if (ATT02 != null && ATT02.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att02";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT02) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att02";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT02) + "'";
 			}
 			if (ATT03 != null && ATT03.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att03";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT03) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att03";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT03) + "'";
 			}
 			if (ATT04 != null && ATT04.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att04";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT04) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att04";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT04) + "'";
 			}
 			if (ATT05 != null && ATT05.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att05";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT05) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att05";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT05) + "'";
 			}
 			if (ATT06 != null && ATT06.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att06";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT06) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att06";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT06) + "'";
 			}
 			if (ATT07 != null && ATT07.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att07";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT07) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att07";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT07) + "'";
 			}
 			if (ATT08 != null && ATT08.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att08";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT08) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att08";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT08) + "'";
 			}
 			if (ATT09 != null && ATT09.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att09";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT09) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att09";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT09) + "'";
 			}
 			if (ATT10 != null && ATT10.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att10";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT10) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att10";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT10) + "'";
 			}
 			if (ATT11 != null && ATT11.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att11";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT11) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att11";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT11) + "'";
 			}
 			if (ATT12 != null && ATT12.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att12";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT12) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att12";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT12) + "'";
 			}
 			if (ATT13 != null && ATT13.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att13";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT13) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att13";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT13) + "'";
 			}
 			if (ATT14 != null && ATT14.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att14";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT14) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att14";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT14) + "'";
 			}
 			if (ATT15 != null && ATT15.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att15";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT15) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att15";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT15) + "'";
 			}
 			if (ATT16 != null && ATT16.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att16";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT16) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att16";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT16) + "'";
 			}
 			if (ATT17 != null && ATT17.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att17";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT17) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att17";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT17) + "'";
 			}
 			if (ATT18 != null && ATT18.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att18";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT18) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att18";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT18) + "'";
 			}
 			if (ATT19 != null && ATT19.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att19";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT19) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att19";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT19) + "'";
 			}
 			if (ATT20 != null && ATT20.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att20";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT20) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att20";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT20) + "'";
 			}
 			if (ATT21 != null && ATT21.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att21";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT21) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att21";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT21) + "'";
 			}
 			if (ATT22 != null && ATT22.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att22";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT22) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att22";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT22) + "'";
 			}
 			if (ATT23 != null && ATT23.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att23";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT23) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att23";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT23) + "'";
 			}
 			if (ATT24 != null && ATT24.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att24";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT24) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att24";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT24) + "'";
 			}
 			if (ATT25 != null && ATT25.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att25";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT25) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att25";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT25) + "'";
 			}
 			if (ATT26 != null && ATT26.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att26";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT26) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att26";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT26) + "'";
 			}
 			if (ATT27 != null && ATT27.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att27";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT27) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att27";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT27) + "'";
 			}
 			if (ATT28 != null && ATT28.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att28";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT28) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att28";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT28) + "'";
 			}
 			if (ATT29 != null && ATT29.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att29";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT29) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att29";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT29) + "'";
 			}
 			if (ATT30 != null && ATT30.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att30";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT30) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att30";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT30) + "'";
 			}
 			if (ATT31 != null && ATT31.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att31";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT31) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att31";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT31) + "'";
 			}
 			if (ATT32 != null && ATT32.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att32";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT32) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att32";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT32) + "'";
 			}
 			if (ATT33 != null && ATT33.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att33";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT33) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att33";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT33) + "'";
 			}
 			if (ATT34 != null && ATT34.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att34";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT34) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att34";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT34) + "'";
 			}
 			if (ATT35 != null && ATT35.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att35";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT35) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att35";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT35) + "'";
 			}
 			if (ATT36 != null && ATT36.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att36";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT36) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att36";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT36) + "'";
 			}
 			if (ATT37 != null && ATT37.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att37";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT37) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att37";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT37) + "'";
 			}
 			if (ATT38 != null && ATT38.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att38";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT38) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att38";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT38) + "'";
 			}
 			if (ATT39 != null && ATT39.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att39";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT39) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att39";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT39) + "'";
 			}
 			if (ATT40 != null && ATT40.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att40";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT40) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att40";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT40) + "'";
 			}
 			if (ATT41 != null && ATT41.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att41";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT41) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att41";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT41) + "'";
 			}
 			if (ATT42 != null && ATT42.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att42";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT42) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att42";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT42) + "'";
 			}
 			if (ATT43 != null && ATT43.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att43";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT43) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att43";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT43) + "'";
 			}
 			if (ATT44 != null && ATT44.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att44";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT44) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att44";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT44) + "'";
 			}
 			if (ATT45 != null && ATT45.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att45";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT45) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att45";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT45) + "'";
 			}
 			if (ATT46 != null && ATT46.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att46";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT46) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att46";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT46) + "'";
 			}
 			if (ATT47 != null && ATT47.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att47";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT47) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att47";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT47) + "'";
 			}
 			if (ATT48 != null && ATT48.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att48";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT48) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att48";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT48) + "'";
 			}
 			if (ATT49 != null && ATT49.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "att49";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATT49) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "att49";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATT49) + "'";
 			}
 			if (ATTSTRING00 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring00";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING00) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring00";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING00) + "'";
 			}
 			if (ATTSTRING01 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring01";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING01) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring01";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING01) + "'";
 			}
 			if (ATTSTRING02 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring02";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING02) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring02";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING02) + "'";
 			}
 			if (ATTSTRING03 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring03";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING03) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring03";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING03) + "'";
 			}
 			if (ATTSTRING04 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring04";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING04) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring04";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING04) + "'";
 			}
 			if (ATTSTRING05 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring05";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING05) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring05";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING05) + "'";
 			}
 			if (ATTSTRING06 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring06";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING06) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring06";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING06) + "'";
 			}
 			if (ATTSTRING07 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring07";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING07) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring07";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING07) + "'";
 			}
 			if (ATTSTRING08 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring08";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING08) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring08";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING08) + "'";
 			}
 			if (ATTSTRING09 != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attstring09";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING09) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attstring09";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTSTRING09) + "'";
 			}
 			if (STATUS != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "status";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(STATUS) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "status";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(STATUS) + "'";
 			}
 			if (DESCRIPTION != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "description";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(DESCRIPTION) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "description";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(DESCRIPTION) + "'";
 			}
 			if (ATTCLASS1 != null && ATTCLASS1.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attclass1";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS1) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attclass1";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS1) + "'";
 			}
 			if (ATTCLASS2 != null && ATTCLASS2.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attclass2";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS2) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attclass2";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS2) + "'";
 			}
 			if (ATTCLASS3 != null && ATTCLASS3.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attclass3";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS3) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attclass3";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS3) + "'";
 			}
 			if (ATTCLASS4 != null && ATTCLASS4.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attclass4";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS4) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attclass4";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS4) + "'";
 			}
 			if (ATTCLASS5 != null && ATTCLASS5.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "attclass5";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS5) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "attclass5";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(ATTCLASS5) + "'";
 			}
 			if (COUNTOVERTIME1 != null && COUNTOVERTIME1.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "countovertime1";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME1) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "countovertime1";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME1) + "'";
 			}
 			if (COUNTOVERTIME2 != null && COUNTOVERTIME2.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "countovertime2";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME2) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "countovertime2";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME2) + "'";
 			}
 			if (COUNTOVERTIME3 != null && COUNTOVERTIME3.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "countovertime3";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME3) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "countovertime3";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME3) + "'";
 			}
 			if (COUNTOVERTIME4 != null && COUNTOVERTIME4.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "countovertime4";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME4) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "countovertime4";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME4) + "'";
 			}
 			if (COUNTOVERTIME5 != null && COUNTOVERTIME5.Trim().Length > 0)
 			{
-				text += ",";
-				text2 += ",";
-				text += "countovertime5";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME5) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "countovertime5";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(COUNTOVERTIME5) + "'";
 			}
 			if (DAYOFWEEK != null)
 			{
-				text += ",";
-				text2 += ",";
-				text += "dayofweek";
-				text2 = text2 + "'" + etier.util.StringConvert.ToSqlString(DAYOFWEEK) + "'";
+				sql += ",";
+				sqlValue += ",";
+				sql += "dayofweek";
+				sqlValue = sqlValue + "'" + etier.util.StringConvert.ToSqlString(DAYOFWEEK) + "'";
 			}
-			text = text + text2 + ")";
+			sql = sql + sqlValue + ")";
 			try
 			{
-				etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+				etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				result = true;
 			}
 			catch (Exception ex)
@@ -2737,42 +2737,42 @@ namespace att.business.bo
 			}
 			try
 			{
-				ArrayList arrayList = new ArrayList();
+				ArrayList fields = new ArrayList();
 				string[] newIds = etier.db.DBAccessFactory.GetDBAccess().GetNewIds("t_attdailyreport", dv.Count);
 				for (int i = 0; i < AttDailyReportEnColumn.Columns.Length; i++)
 				{
 					if (dv.Table.Columns[AttDailyReportEnColumn.Columns[i]] != null)
 					{
-						arrayList.Add(AttDailyReportEnColumn.Columns[i]);
+						fields.Add(AttDailyReportEnColumn.Columns[i]);
 					}
 				}
 				etier.db.DBAccessFactory.GetDBAccess().BeginTransaction();
 				for (int j = 0; j < dv.Count; j++)
 				{
-					string text = "INSERT INTO t_attdailyreport (";
-					for (int k = 0; k < arrayList.Count; k++)
+					string sql = "INSERT INTO t_attdailyreport (";
+					for (int k = 0; k < fields.Count; k++)
 					{
 						if (k > 0)
 						{
-							text += ",";
+							sql += ",";
 						}
-						text += arrayList[k];
+						sql += fields[k];
 					}
-					text += ") VALUES (";
+					sql += ") VALUES (";
 					if (dv[j]["attdailyreportid"] == null || dv[j]["attdailyreportid"].ToString().Length == 0)
 					{
 						dv[j]["attdailyreportid"] = newIds[j];
 					}
-					for (int l = 0; l < arrayList.Count; l++)
+					for (int l = 0; l < fields.Count; l++)
 					{
 						if (l > 0)
 						{
-							text += ",";
+							sql += ",";
 						}
-						text = ((dv[j][arrayList[l].ToString()].ToString().Trim().Length != 0) ? (text + "'" + etier.util.StringConvert.ToSqlString(dv[j][arrayList[l].ToString()].ToString()) + "'") : (text + "null"));
+						sql = ((dv[j][fields[l].ToString()].ToString().Trim().Length != 0) ? (sql + "'" + etier.util.StringConvert.ToSqlString(dv[j][fields[l].ToString()].ToString()) + "'") : (sql + "null"));
 					}
-					text += ")";
-					etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+					sql += ")";
+					etier.db.DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				}
 				etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
