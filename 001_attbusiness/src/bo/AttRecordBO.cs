@@ -8,7 +8,7 @@ namespace att.business.bo{
         /// <returns></returns>
         public override System.Data.DataView QueryByCondition(string strWhere)
         {
-            System.Data.DataView dataView = null;
+            System.Data.DataView dvSet = null;
             try
             {
                 //先创建where语句
@@ -27,30 +27,30 @@ namespace att.business.bo{
 
                 // The view is named t_attrecord even though it reads v_attrecord, so callers can
                 // use the table name.
-                dataView = dbAccess.QueryDataView(sql,"t_attrecord") ;
+                dvSet = dbAccess.QueryDataView(sql,"t_attrecord") ;
 
                 if (this.IsShowChineseColumnName)
                 {
-                    dataView.Table.Columns["attrecordid"].Caption="打卡编号";
-                    dataView.Table.Columns["attmachineid"].Caption="考勤机编号";
-                    dataView.Table.Columns["employeeid"].Caption="员工编号";
-                    dataView.Table.Columns["cardno"].Caption="打卡登记号";
-                    dataView.Table.Columns["checkdate"].Caption="打卡日期";
-                    dataView.Table.Columns["checktime"].Caption="打卡时间";
-                    dataView.Table.Columns["checktype"].Caption="打卡类型";
-                    dataView.Table.Columns["description"].Caption="备注";
-                    dataView.Table.Columns["employeeno"].Caption="员工工号";
-                    dataView.Table.Columns["employeename"].Caption="员工姓名";
-                    dataView.Table.Columns["startdate"].Caption="入司日期";
-                    dataView.Table.Columns["status"].Caption="员工状态";
-                    dataView.Table.Columns["machinename"].Caption="设备名称";
+                    dvSet.Table.Columns["attrecordid"].Caption="打卡编号";
+                    dvSet.Table.Columns["attmachineid"].Caption="考勤机编号";
+                    dvSet.Table.Columns["employeeid"].Caption="员工编号";
+                    dvSet.Table.Columns["cardno"].Caption="打卡登记号";
+                    dvSet.Table.Columns["checkdate"].Caption="打卡日期";
+                    dvSet.Table.Columns["checktime"].Caption="打卡时间";
+                    dvSet.Table.Columns["checktype"].Caption="打卡类型";
+                    dvSet.Table.Columns["description"].Caption="备注";
+                    dvSet.Table.Columns["employeeno"].Caption="员工工号";
+                    dvSet.Table.Columns["employeename"].Caption="员工姓名";
+                    dvSet.Table.Columns["startdate"].Caption="入司日期";
+                    dvSet.Table.Columns["status"].Caption="员工状态";
+                    dvSet.Table.Columns["machinename"].Caption="设备名称";
                 }
             }
             catch (System.Exception ex)
             {
                 ProcessException("检索数据集失败",ex.Message);
             }
-            return dataView;
+            return dvSet;
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace att.business.bo{
         /// </summary>
         public System.Data.DataView QueryByConditionWithMultiDept(string strWhere)
         {
-            System.Data.DataView dataView = null;
+            System.Data.DataView dvSet = null;
             try
             {
                 //先创建where语句
@@ -92,31 +92,31 @@ namespace att.business.bo{
                 //再创建dbAccess并查询
                 etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
 
-                dataView = dbAccess.QueryDataView(sql,"t_attrecord") ;
+                dvSet = dbAccess.QueryDataView(sql,"t_attrecord") ;
 
                 if (this.IsShowChineseColumnName)
                 {
-                    dataView.Table.Columns["attrecordid"].Caption="打卡编号";
-                    dataView.Table.Columns["attmachineid"].Caption="考勤机编号";
-                    dataView.Table.Columns["employeeid"].Caption="员工编号";
-                    dataView.Table.Columns["cardno"].Caption="打卡登记号";
-                    dataView.Table.Columns["checkdate"].Caption="打卡日期";
-                    dataView.Table.Columns["checktime"].Caption="打卡时间";
-                    dataView.Table.Columns["checktype"].Caption="打卡类型";
-                    dataView.Table.Columns["description"].Caption="备注";
-                    dataView.Table.Columns["employeeno"].Caption="员工工号";
-                    dataView.Table.Columns["employeename"].Caption="员工姓名";
-                    dataView.Table.Columns["startdate"].Caption="入司日期";
-                    dataView.Table.Columns["status"].Caption="员工状态";
-                    dataView.Table.Columns["machinename"].Caption="设备名称";
-                    dataView.Table.Columns["deptid"].Caption="部门编号";
+                    dvSet.Table.Columns["attrecordid"].Caption="打卡编号";
+                    dvSet.Table.Columns["attmachineid"].Caption="考勤机编号";
+                    dvSet.Table.Columns["employeeid"].Caption="员工编号";
+                    dvSet.Table.Columns["cardno"].Caption="打卡登记号";
+                    dvSet.Table.Columns["checkdate"].Caption="打卡日期";
+                    dvSet.Table.Columns["checktime"].Caption="打卡时间";
+                    dvSet.Table.Columns["checktype"].Caption="打卡类型";
+                    dvSet.Table.Columns["description"].Caption="备注";
+                    dvSet.Table.Columns["employeeno"].Caption="员工工号";
+                    dvSet.Table.Columns["employeename"].Caption="员工姓名";
+                    dvSet.Table.Columns["startdate"].Caption="入司日期";
+                    dvSet.Table.Columns["status"].Caption="员工状态";
+                    dvSet.Table.Columns["machinename"].Caption="设备名称";
+                    dvSet.Table.Columns["deptid"].Caption="部门编号";
                 }
             }
             catch (System.Exception ex)
             {
                 ProcessException("检索数据集失败",ex.Message);
             }
-            return dataView;
+            return dvSet;
         }
 
         /// <summary>
@@ -157,12 +157,12 @@ namespace att.business.bo{
             }
             // The filter 1=2 returns an empty view with the record schema, ready to receive the
             // generated rows.
-            System.Data.DataView dataView=base.QueryByCondition("1=2"),
-                dataView2=tempShiftBO.QueryByCondition("employeeid='"+employeeidLiteral+"' and startdate>='"+startdate.ToString("yyyy-MM-dd")+"' and startdate<='"+enddate.ToString("yyyy-MM-dd")+"'"),
-                dataView3=holidayBO.QueryByCondition("endtime>='"+startdate.ToString("yyyy-MM-dd")+"' and starttime<='"+enddate.AddDays(1).ToString("yyyy-MM-dd")+"'"),
-                dataView4=attLeaveBillBO.QueryByCondition("employeeid='"+employeeidLiteral+"' and endtime>='"+startdate.ToString("yyyy-MM-dd")+"' and starttime<='"+enddate.AddDays(1).ToString("yyyy-MM-dd")+"'");
-            bool HaveHoliday=dataView3.Count>0,
-                HaveLeaveBill=dataView4.Count>0;
+            System.Data.DataView recordView=base.QueryByCondition("1=2"),
+                tempShiftView=tempShiftBO.QueryByCondition("employeeid='"+employeeidLiteral+"' and startdate>='"+startdate.ToString("yyyy-MM-dd")+"' and startdate<='"+enddate.ToString("yyyy-MM-dd")+"'"),
+                holidayView=holidayBO.QueryByCondition("endtime>='"+startdate.ToString("yyyy-MM-dd")+"' and starttime<='"+enddate.AddDays(1).ToString("yyyy-MM-dd")+"'"),
+                leaveBillView=attLeaveBillBO.QueryByCondition("employeeid='"+employeeidLiteral+"' and endtime>='"+startdate.ToString("yyyy-MM-dd")+"' and starttime<='"+enddate.AddDays(1).ToString("yyyy-MM-dd")+"'");
+            bool HaveHoliday=holidayView.Count>0,
+                HaveLeaveBill=leaveBillView.Count>0;
 
             System.Random rand=new System.Random();
             System.Collections.ArrayList lateArrayList=new System.Collections.ArrayList();
@@ -199,29 +199,29 @@ namespace att.business.bo{
                 {
                     // A temporary shift for the day overrides the regular schedule and also
                     // bypasses the holiday check.
-                    dataView2.RowFilter="startdate='"+tDate+"'";
-                    if(dataView2.Count>0)
+                    tempShiftView.RowFilter="startdate='"+tDate+"'";
+                    if(tempShiftView.Count>0)
                     {
                         if(HaveLeaveBill)
                         {
                             // A leave bill counts for a day only if it covers 12:00 on that day.
-                            dataView4.RowFilter="starttime <='"+tDate+" 12:00' and endtime>='"+tDate+" 12:00'";
-                            if(dataView4.Count>0)continue;
+                            leaveBillView.RowFilter="starttime <='"+tDate+" 12:00' and endtime>='"+tDate+" 12:00'";
+                            if(leaveBillView.Count>0)continue;
                         }
                         //调班
-                        if(!dataView2[0]["attclassid"].ToString().Equals("-1"))
+                        if(!tempShiftView[0]["attclassid"].ToString().Equals("-1"))
                         {
                             int missID=-1;
                             if(missArrayList.IndexOf(i)>=0)
                             {
                                 // Punches are numbered 2j for the check-in and 2j+1 for the
                                 // check-out of period j; missID picks one of them to drop.
-                                missID=rand.Next(dataView2.Count*2-1);
+                                missID=rand.Next(tempShiftView.Count*2-1);
                             }
-                            for(int j=0;j<dataView2.Count;j++)
+                            for(int j=0;j<tempShiftView.Count;j++)
                             {
-                                System.DateTime dtIn=System.DateTime.Parse(tDate+" "+dataView2[j]["checkintime"].ToString());
-                                System.DateTime dtOut=System.DateTime.Parse(tDate+" "+dataView2[j]["checkouttime"].ToString());
+                                System.DateTime dtIn=System.DateTime.Parse(tDate+" "+tempShiftView[j]["checkintime"].ToString());
+                                System.DateTime dtOut=System.DateTime.Parse(tDate+" "+tempShiftView[j]["checkouttime"].ToString());
                                 // A check-out earlier than the check-in belongs to the next day,
                                 // so checkdate may fall after tDate.
                                 if(dtIn>dtOut)dtOut=dtOut.AddDays(1);
@@ -242,13 +242,13 @@ namespace att.business.bo{
                                         // IndexOf check is repeated for each period.
                                         lateArrayList.Remove(i);
                                     }
-                                    System.Data.DataRowView dataRowView=dataView.AddNew();
-                                    dataRowView["attmachineid"]=machineid;
-                                    dataRowView["checkdate"]=dtIn.ToString("yyyy-MM-dd");
-                                    dataRowView["checktime"]=dtIn.ToString("HH:mm");
-                                    dataRowView["checktype"]="上班签卡";
-                                    dataRowView["employeeid"]=employeeid;
-                                    dataRowView.EndEdit();
+                                    System.Data.DataRowView recordRow=recordView.AddNew();
+                                    recordRow["attmachineid"]=machineid;
+                                    recordRow["checkdate"]=dtIn.ToString("yyyy-MM-dd");
+                                    recordRow["checktime"]=dtIn.ToString("HH:mm");
+                                    recordRow["checktype"]="上班签卡";
+                                    recordRow["employeeid"]=employeeid;
+                                    recordRow.EndEdit();
                                 }
 
                                 if(missID<0||missID!=j*2+1)
@@ -267,13 +267,13 @@ namespace att.business.bo{
 
                                     }
 
-                                    System.Data.DataRowView dataRowView=dataView.AddNew();
-                                    dataRowView["attmachineid"]=machineid;
-                                    dataRowView["checkdate"]=dtOut.ToString("yyyy-MM-dd");
-                                    dataRowView["checktime"]=dtOut.ToString("HH:mm");
-                                    dataRowView["checktype"]="下班签卡";
-                                    dataRowView["employeeid"]=employeeid;
-                                    dataRowView.EndEdit();
+                                    System.Data.DataRowView recordRow=recordView.AddNew();
+                                    recordRow["attmachineid"]=machineid;
+                                    recordRow["checkdate"]=dtOut.ToString("yyyy-MM-dd");
+                                    recordRow["checktime"]=dtOut.ToString("HH:mm");
+                                    recordRow["checktype"]="下班签卡";
+                                    recordRow["employeeid"]=employeeid;
+                                    recordRow.EndEdit();
                                 }
 
 
@@ -284,17 +284,17 @@ namespace att.business.bo{
                     {
                         if(HaveHoliday)
                         {
-                            dataView3.RowFilter="starttime <='"+tDate+"' and endtime>='"+tDate+"'";
-                            if(dataView3.Count>0)continue;
+                            holidayView.RowFilter="starttime <='"+tDate+"' and endtime>='"+tDate+"'";
+                            if(holidayView.Count>0)continue;
                         }
                         if(HaveLeaveBill)
                         {
-                            dataView4.RowFilter="starttime <='"+tDate+" 12:00' and endtime>='"+tDate+" 12:00'";
-                            if(dataView4.Count>0)continue;
+                            leaveBillView.RowFilter="starttime <='"+tDate+" 12:00' and endtime>='"+tDate+" 12:00'";
+                            if(leaveBillView.Count>0)continue;
                         }
 
                         //判断员工排班
-                        if(dataView3.Count==0)
+                        if(holidayView.Count==0)
                         {
                             System.Data.DataView employeeShiftView=employeeShiftBO.QueryByCondition("employeeid='"+employeeidLiteral+"' and startdate<='"+tDate+"' and enddate>='"+tDate+"'");
                             if(employeeShiftView!=null&&employeeShiftView.Count>0)
@@ -383,13 +383,13 @@ namespace att.business.bo{
                                                     dtIn=dtIn.AddMinutes(min);
                                                     lateArrayList.Remove(i);
                                                 }
-                                                System.Data.DataRowView dataRowView=dataView.AddNew();
-                                                dataRowView["attmachineid"]=machineid;
-                                                dataRowView["checkdate"]=dtIn.ToString("yyyy-MM-dd");
-                                                dataRowView["checktime"]=dtIn.ToString("HH:mm");
-                                                dataRowView["checktype"]="上班签卡";
-                                                dataRowView["employeeid"]=employeeid;
-                                                dataRowView.EndEdit();
+                                                System.Data.DataRowView recordRow=recordView.AddNew();
+                                                recordRow["attmachineid"]=machineid;
+                                                recordRow["checkdate"]=dtIn.ToString("yyyy-MM-dd");
+                                                recordRow["checktime"]=dtIn.ToString("HH:mm");
+                                                recordRow["checktype"]="上班签卡";
+                                                recordRow["employeeid"]=employeeid;
+                                                recordRow.EndEdit();
                                             }
 
                                             if(missID<0||missID!=j*2+1)
@@ -408,13 +408,13 @@ namespace att.business.bo{
 
                                                 }
 
-                                                System.Data.DataRowView dataRowView=dataView.AddNew();
-                                                dataRowView["attmachineid"]=machineid;
-                                                dataRowView["checkdate"]=dtOut.ToString("yyyy-MM-dd");
-                                                dataRowView["checktime"]=dtOut.ToString("HH:mm");
-                                                dataRowView["checktype"]="下班签卡";
-                                                dataRowView["employeeid"]=employeeid;
-                                                dataRowView.EndEdit();
+                                                System.Data.DataRowView recordRow=recordView.AddNew();
+                                                recordRow["attmachineid"]=machineid;
+                                                recordRow["checkdate"]=dtOut.ToString("yyyy-MM-dd");
+                                                recordRow["checktime"]=dtOut.ToString("HH:mm");
+                                                recordRow["checktype"]="下班签卡";
+                                                recordRow["employeeid"]=employeeid;
+                                                recordRow.EndEdit();
                                             }
 
 
@@ -433,7 +433,7 @@ namespace att.business.bo{
             DeleteByCondition("employeeid='"+employeeidLiteral+"' and checkdate>='"+startdate.ToString("yyyy-MM-dd")+"' and checkdate<='"+enddate.ToString("yyyy-MM-dd")+"'");
             // Returns false when no rows were generated; the old records stay deleted in that
             // case.
-            return dataView.Count>0&&InsertRows(dataView);
+            return recordView.Count>0&&InsertRows(recordView);
         }
         public string GetLatestRecordTime(string machineid)
         {
