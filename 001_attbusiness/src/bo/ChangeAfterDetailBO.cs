@@ -8,7 +8,7 @@ namespace att.business.bo{
         /// <returns></returns>
         public override System.Data.DataView QueryByCondition(string strWhere)
         {
-            System.Data.DataView dataView = null;
+            System.Data.DataView dv = null;
             try
             {
                 //先创建where语句
@@ -24,27 +24,27 @@ namespace att.business.bo{
                 //再创建dbAccess并查询
                 etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
 
-                dataView = dbAccess.QueryDataView(sql,"v_changeafterdetail") ;
+                dv = dbAccess.QueryDataView(sql,"v_changeafterdetail") ;
 
                 if (this.IsShowChineseColumnName)
                 {
-                    dataView.Table.Columns["changeafterdetailid"].Caption="明细编号";
-                    dataView.Table.Columns["attchangebillid"].Caption="调班登记编号";
-                    dataView.Table.Columns["startdate"].Caption="开始日期";
-                    dataView.Table.Columns["enddate"].Caption="结束日期";
-                    dataView.Table.Columns["attclassid"].Caption="时段编号";
-                    dataView.Table.Columns["countovertime"].Caption="加班分数";
-                    dataView.Table.Columns["description"].Caption="备注";
-                    dataView.Table.Columns["attclassname"].Caption="时段名称";
-                    dataView.Table.Columns["checkintime"].Caption="上班时间";
-                    dataView.Table.Columns["checkouttime"].Caption="下班时间";
+                    dv.Table.Columns["changeafterdetailid"].Caption="明细编号";
+                    dv.Table.Columns["attchangebillid"].Caption="调班登记编号";
+                    dv.Table.Columns["startdate"].Caption="开始日期";
+                    dv.Table.Columns["enddate"].Caption="结束日期";
+                    dv.Table.Columns["attclassid"].Caption="时段编号";
+                    dv.Table.Columns["countovertime"].Caption="加班分数";
+                    dv.Table.Columns["description"].Caption="备注";
+                    dv.Table.Columns["attclassname"].Caption="时段名称";
+                    dv.Table.Columns["checkintime"].Caption="上班时间";
+                    dv.Table.Columns["checkouttime"].Caption="下班时间";
                 }
             }
             catch (System.Exception ex)
             {
                 ProcessException("检索数据集失败",ex.Message);
             }
-            return dataView;
+            return dv;
         }
 
         /// <summary>
@@ -57,22 +57,22 @@ namespace att.business.bo{
             if(changebillid==null||changebillid.Length==0)
             return dsShiftDetail.ShiftDetailTable.DefaultView;
 
-            System.Data.DataView dataView=this.QueryByCondition("attchangebillid="+System.Int32.Parse(changebillid));
+            System.Data.DataView detailView=this.QueryByCondition("attchangebillid="+System.Int32.Parse(changebillid));
             string prestartdate=null;
             int i=1;
             att.business.dataset.DSShiftDetail.ShiftDetailTableRow row=null;
-            for(int j=0;j<dataView.Count;j++)
+            for(int j=0;j<detailView.Count;j++)
             {
                 // The method depends on the order by startdate in QueryByCondition: rows for one
                 // date must be next to each other, or that date gets split into several rows.
-                if(dataView[j]["startdate"].ToString()!=prestartdate)
+                if(detailView[j]["startdate"].ToString()!=prestartdate)
                 {
                     row=dsShiftDetail.ShiftDetailTable.NewShiftDetailTableRow();
-                    row.名称=dataView[j]["startdate"].ToString();
+                    row.名称=detailView[j]["startdate"].ToString();
                     // 天号 holds the first detail id of the date, not a day number.
-                    row.天号=(int)dataView[j]["changeafterdetailid"];
+                    row.天号=(int)detailView[j]["changeafterdetailid"];
                     dsShiftDetail.ShiftDetailTable.AddShiftDetailTableRow(row);
-                    prestartdate=dataView[j]["startdate"].ToString();
+                    prestartdate=detailView[j]["startdate"].ToString();
                     i=1;
                 }
                 else
@@ -81,20 +81,20 @@ namespace att.business.bo{
                 }
 
                 string strOverTime="";
-                if(dataView[j]["countovertime"].ToString().Length>0)
+                if(detailView[j]["countovertime"].ToString().Length>0)
                 {
                     // A positive countovertime marks overtime, a negative one marks overtime
                     // allowed, and zero or empty adds no mark.
-                    if((int)dataView[j]["countovertime"]>0)
+                    if((int)detailView[j]["countovertime"]>0)
                     strOverTime="(加班)";
-                    else if((int)dataView[j]["countovertime"]<0)
+                    else if((int)detailView[j]["countovertime"]<0)
                         strOverTime="(允许加班)";
                 }
                 // A date with more periods than the table has numbered columns makes this indexer
                 // throw.
-                row["时段"+i.ToString()]=dataView[j]["attclassname"]+strOverTime;
-                row["上班"+i.ToString()]=dataView[j]["checkintime"];
-                row["下班"+i.ToString()]=dataView[j]["checkouttime"];
+                row["时段"+i.ToString()]=detailView[j]["attclassname"]+strOverTime;
+                row["上班"+i.ToString()]=detailView[j]["checkintime"];
+                row["下班"+i.ToString()]=detailView[j]["checkouttime"];
                 row.EndEdit();
             }
             dsShiftDetail.ShiftDetailTable.Columns["名称"].Caption="日期";
