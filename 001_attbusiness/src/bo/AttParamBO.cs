@@ -10,15 +10,15 @@ namespace att.business.bo{
         {
             // Base rows come first; any name in ParamName.AllTypes still missing is then appended
             // as a blank system parameter, so the settings screen always lists every known name.
-            System.Data.DataView dataView = base.QueryByCondition(strWhere);
+            System.Data.DataView dv = base.QueryByCondition(strWhere);
             for(int i=0;i<att.util.ParamName.AllTypes.Length;i++)
             {
                 // Filtering on one name at a time makes Count zero exactly when that parameter has
                 // no row yet.
-                dataView.RowFilter="paramname='"+att.util.ParamName.AllTypes[i]+"'";
-                if (dataView.Count == 0)
+                dv.RowFilter="paramname='"+att.util.ParamName.AllTypes[i]+"'";
+                if (dv.Count == 0)
                 {
-                    System.Data.DataRowView rowview = dataView.AddNew();
+                    System.Data.DataRowView rowview = dv.AddNew();
                     rowview["paramname"] = att.util.ParamName.AllTypes[i];
                     rowview["paramtype"] = "系统参数";
                     rowview.EndEdit();
@@ -26,11 +26,11 @@ namespace att.business.bo{
             }
             // The filter must be cleared before InsertRows and before returning, or the caller
             // would see only the last name checked.
-            dataView.RowFilter = null;
+            dv.RowFilter = null;
             // Missing names are written to the database here, so calling this method also persists
             // the placeholder rows.
-            InsertRows(dataView);
-            return dataView;
+            InsertRows(dv);
+            return dv;
         }
 
         /// <summary>

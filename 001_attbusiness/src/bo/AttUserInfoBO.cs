@@ -56,7 +56,7 @@ namespace att.business.bo{
         /// <returns></returns>
         public override System.Data.DataView QueryByCondition(string strWhere)
         {
-            System.Data.DataView dataView = null;
+            System.Data.DataView dv = null;
             try
             {
                 //先创建where语句
@@ -83,38 +83,38 @@ namespace att.business.bo{
                 //再创建dbAccess并查询
                 etier.db.IDBAccess dbAccess = etier.db.DBAccessFactory.GetDBAccess();
 
-                dataView = dbAccess.QueryDataView(sql,"v_attuserinfo") ;
+                dv = dbAccess.QueryDataView(sql,"v_attuserinfo") ;
 
                 //过滤
-                if(dataView.Table.Columns["empid"]!=null)
+                if(dv.Table.Columns["empid"]!=null)
                 {
-                    dataView.Table.Columns.Remove("empid");
+                    dv.Table.Columns.Remove("empid");
                 }
 
                 if (this.IsShowChineseColumnName)
                 {
-                    dataView.Table.Columns["attuserinfoid"].Caption="考勤用户编号";
-                    dataView.Table.Columns["employeeid"].Caption="员工编号";
-                    dataView.Table.Columns["enrollno"].Caption="考勤登记号码";
-                    dataView.Table.Columns["cardno"].Caption="卡号";
-                    dataView.Table.Columns["amount"].Caption="余额";
-                    dataView.Table.Columns["password"].Caption="密码";
-                    dataView.Table.Columns["privilege"].Caption="权限";
-                    dataView.Table.Columns["description"].Caption="备注";
-                    dataView.Table.Columns["cardstatus"].Caption="卡状态";
-                    dataView.Table.Columns["employeeno"].Caption="员工工号";
-                    dataView.Table.Columns["employeename"].Caption="员工姓名";
-                    dataView.Table.Columns["status"].Caption="员工状态";
-                    dataView.Table.Columns["startdate"].Caption="入司日期";
-                    dataView.Table.Columns["outdate"].Caption="离职日期";
-                    dataView.Table.Columns["deptid"].Caption="部门编号";
+                    dv.Table.Columns["attuserinfoid"].Caption="考勤用户编号";
+                    dv.Table.Columns["employeeid"].Caption="员工编号";
+                    dv.Table.Columns["enrollno"].Caption="考勤登记号码";
+                    dv.Table.Columns["cardno"].Caption="卡号";
+                    dv.Table.Columns["amount"].Caption="余额";
+                    dv.Table.Columns["password"].Caption="密码";
+                    dv.Table.Columns["privilege"].Caption="权限";
+                    dv.Table.Columns["description"].Caption="备注";
+                    dv.Table.Columns["cardstatus"].Caption="卡状态";
+                    dv.Table.Columns["employeeno"].Caption="员工工号";
+                    dv.Table.Columns["employeename"].Caption="员工姓名";
+                    dv.Table.Columns["status"].Caption="员工状态";
+                    dv.Table.Columns["startdate"].Caption="入司日期";
+                    dv.Table.Columns["outdate"].Caption="离职日期";
+                    dv.Table.Columns["deptid"].Caption="部门编号";
                 }
             }
             catch (System.Exception ex)
             {
                 ProcessException("检索数据集失败",ex.Message);
             }
-            return dataView;
+            return dv;
         }
     }
 }

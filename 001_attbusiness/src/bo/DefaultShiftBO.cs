@@ -132,30 +132,30 @@ namespace att.business.bo
 		#region 实现BusinessInterface的接口方法
 		public virtual DataView QueryByCondition(String strWhere)
 		{
-			DataView dataView = null;
+			DataView dv = null;
 			string strSQL = "SELECT shiftid,shiftname,startdate,enddate,cycleunit,cycle,description,shifttype FROM t_shift";
 			if((strWhere!=null) && (strWhere.Length>0))
 				strSQL = strSQL + " WHERE " + strWhere;
 			try
 			{
-				dataView = DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"t_shift");
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"t_shift");
 				if(IsShowChineseColumnName)
 				{
-					dataView.Table.Columns["shiftid"].Caption="班次编号";
-					dataView.Table.Columns["shiftname"].Caption="班次名称";
-					dataView.Table.Columns["startdate"].Caption="开始日期";
-					dataView.Table.Columns["enddate"].Caption="结束日期";
-					dataView.Table.Columns["cycleunit"].Caption="周期单位";
-					dataView.Table.Columns["cycle"].Caption="周期";
-					dataView.Table.Columns["description"].Caption="备注";
-					dataView.Table.Columns["shifttype"].Caption="班次类型";
+					dv.Table.Columns["shiftid"].Caption="班次编号";
+					dv.Table.Columns["shiftname"].Caption="班次名称";
+					dv.Table.Columns["startdate"].Caption="开始日期";
+					dv.Table.Columns["enddate"].Caption="结束日期";
+					dv.Table.Columns["cycleunit"].Caption="周期单位";
+					dv.Table.Columns["cycle"].Caption="周期";
+					dv.Table.Columns["description"].Caption="备注";
+					dv.Table.Columns["shifttype"].Caption="班次类型";
 				}
 			}
 			catch(Exception e)
 			{
 				ProcessException("检索数据集失败",e.Message);
 			}
-			return dataView;
+			return dv;
 		}
 		
 		public virtual bool Retrieve()

@@ -118,28 +118,28 @@ namespace att.business.bo
 		#region 实现BusinessInterface的接口方法
 		public virtual DataView QueryByCondition(String strWhere)
 		{
-			DataView dataView = null;
+			DataView dv = null;
 			string strSQL = "SELECT shiftdetailid,shiftid,startday,endday,attclassid,countovertime FROM t_shiftdetail";
 			if((strWhere!=null) && (strWhere.Length>0))
 				strSQL = strSQL + " WHERE " + strWhere;
 			try
 			{
-				dataView = DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"t_shiftdetail");
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"t_shiftdetail");
 				if(IsShowChineseColumnName)
 				{
-					dataView.Table.Columns["shiftdetailid"].Caption="班次明细编号";
-					dataView.Table.Columns["shiftid"].Caption="班次编号";
-					dataView.Table.Columns["startday"].Caption="开始天号";
-					dataView.Table.Columns["endday"].Caption="结束天号";
-					dataView.Table.Columns["attclassid"].Caption="时段编号";
-					dataView.Table.Columns["countovertime"].Caption="加班分数";
+					dv.Table.Columns["shiftdetailid"].Caption="班次明细编号";
+					dv.Table.Columns["shiftid"].Caption="班次编号";
+					dv.Table.Columns["startday"].Caption="开始天号";
+					dv.Table.Columns["endday"].Caption="结束天号";
+					dv.Table.Columns["attclassid"].Caption="时段编号";
+					dv.Table.Columns["countovertime"].Caption="加班分数";
 				}
 			}
 			catch(Exception e)
 			{
 				ProcessException("检索数据集失败",e.Message);
 			}
-			return dataView;
+			return dv;
 		}
 		
 		public virtual bool Retrieve()
