@@ -340,10 +340,10 @@ namespace att.business.bo
 				{
 					strSql+= " WHERE " + strWhere;
 				}
-				object[] obj = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql);
-				if(obj!=null)
+				object[] row = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql);
+				if(row!=null)
 				{
-					return Convert.ToInt32(obj[0].ToString());
+					return Convert.ToInt32(row[0].ToString());
 				}
 			}
 			catch(Exception ex)

@@ -287,8 +287,8 @@ namespace att.business.bo
 
                 if (strWhere != null && strWhere.Length > 0) strSql += " WHERE " + strWhere;
 
-                object[] obj = etier.db.DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
-                if (obj != null) return Convert.ToInt32(obj[0].ToString());
+                object[] row = etier.db.DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
+                if (row != null) return Convert.ToInt32(row[0].ToString());
             }
             catch ( Exception e )
             {
