@@ -445,7 +445,7 @@ namespace att.business.bo
 
 			try
 			{
-				ArrayList arrayList = new ArrayList();  //用来存储有效列名称
+				ArrayList fields = new ArrayList();  //用来存储有效列名称
 				for (int j = 0; j < AddCheckBillEnColumn.Columns.Length;j++)
 				{
 					if(AddCheckBillEnColumn.Columns[j] != "addcheckbillid")  //主键列不能进行写操作
@@ -453,7 +453,7 @@ namespace att.business.bo
 						//如果参数数据集中存在该项
 						if((dv.Table.Columns[AddCheckBillEnColumn.Columns[j]]) != null)
 						{
-							arrayList.Add(AddCheckBillEnColumn.Columns[j]);
+							fields.Add(AddCheckBillEnColumn.Columns[j]);
 						}
 					}
 				}
@@ -469,19 +469,19 @@ namespace att.business.bo
 					if(dv[i]["addcheckbillid"].ToString().Trim().Length>0)
 					{
 						strSQL="UPDATE t_addcheckbill SET ";
-						for(int j=0;j<arrayList.Count;j++)
+						for(int j=0;j<fields.Count;j++)
 						{
 							if(j>0)
 							{
 								strSQL+=",";
 							}
-							if(dv[i][arrayList[j].ToString()].ToString().Trim().Length==0)
+							if(dv[i][fields[j].ToString()].ToString().Trim().Length==0)
 							{
-								strSQL+=arrayList[j] + "=null";
+								strSQL+=fields[j] + "=null";
 							}
 							else
 							{
-								strSQL+=arrayList[j] + "='" + StringConvert.ToSqlString(dv[i][arrayList[j].ToString()].ToString().Trim()) + "'";
+								strSQL+=fields[j] + "='" + StringConvert.ToSqlString(dv[i][fields[j].ToString()].ToString().Trim()) + "'";
 							}
 						}
 						strSQL += " WHERE addcheckbillid='" + StringConvert.ToSqlString(dv[i]["addcheckbillid"].ToString()) +"'";
@@ -494,26 +494,26 @@ namespace att.business.bo
 				for(;i<dv.Count;i++)
 				{
 					strSQL="INSERT INTO t_addcheckbill (addcheckbillid";
-					for(int j=0;j<arrayList.Count;j++)
+					for(int j=0;j<fields.Count;j++)
 					{
 						strSQL+=",";
-						strSQL+=arrayList[j];
+						strSQL+=fields[j];
 					}
 					if(dv[i]["addcheckbillid"].ToString().Length==0)
 					{  //没有主键的添加情况
 						dv[i]["addcheckbillid"]=NewID;
 					}
 					strSQL+=") VALUES ('" + StringConvert.ToSqlString(dv[i]["addcheckbillid"].ToString()) +"'";
-					for(int j=0;j<arrayList.Count;j++)
+					for(int j=0;j<fields.Count;j++)
 					{
 						strSQL+=",";
-						if(dv[i][arrayList[j].ToString()].ToString().Trim().Length==0)
+						if(dv[i][fields[j].ToString()].ToString().Trim().Length==0)
 						{
 							strSQL+="null";
 						}
 						else
 						{
-							strSQL+="'" + StringConvert.ToSqlString(dv[i][arrayList[j].ToString()].ToString()) + "'";
+							strSQL+="'" + StringConvert.ToSqlString(dv[i][fields[j].ToString()].ToString()) + "'";
 						}
 					}
 					strSQL+=")";
@@ -695,13 +695,13 @@ namespace att.business.bo
 			try
 			{
 
-				ArrayList arrayList = new ArrayList();  //用来存储有效列名称
+				ArrayList fields = new ArrayList();  //用来存储有效列名称
 				for(int j = 0;j < AddCheckBillEnColumn.Columns.Length;j++)
 				{
 					//如果参数数据集中存在该项
 					if(dv.Table.Columns[AddCheckBillEnColumn.Columns[j]] != null)
 					{
-						arrayList.Add(AddCheckBillEnColumn.Columns[j]);
+						fields.Add(AddCheckBillEnColumn.Columns[j]);
 					}
 				}
 
@@ -711,13 +711,13 @@ namespace att.business.bo
 				{
 					//使用INSERT语句进行添加
 					strSQL="INSERT INTO t_addcheckbill (";
-					for(int j=0;j<arrayList.Count;j++)
+					for(int j=0;j<fields.Count;j++)
 					{
 						if(j>0)
 						{
 							strSQL+=",";
 						}
-						strSQL+=arrayList[j];
+						strSQL+=fields[j];
 					}
 					strSQL+=") VALUES (";
 					//判断传进的数据集是否具有主键，如果没有则重新生成
@@ -725,19 +725,19 @@ namespace att.business.bo
 					{
 						dv[i]["addcheckbillid"]=NewID;
 					}
-					for(int j=0;j<arrayList.Count;j++)
+					for(int j=0;j<fields.Count;j++)
 					{
 						if(j>0)
 						{
 							strSQL+=",";
 						}
-						if(dv[i][arrayList[j].ToString()].ToString().Trim().Length==0)
+						if(dv[i][fields[j].ToString()].ToString().Trim().Length==0)
 						{
 							strSQL+="null";
 						}
 						else
 						{
-							strSQL+="'" + StringConvert.ToSqlString(dv[i][arrayList[j].ToString()].ToString()) + "'";
+							strSQL+="'" + StringConvert.ToSqlString(dv[i][fields[j].ToString()].ToString()) + "'";
 						}
 					}
 					strSQL+=")";
