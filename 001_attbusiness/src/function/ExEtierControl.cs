@@ -169,9 +169,9 @@ namespace att.business.function
 									
 									foreach(DataRowView fdrv in dvfinger)
 									{
-										string text = fdrv["textprint"].ToString();
+										string textprint = fdrv["textprint"].ToString();
 
-										string[] arrTmp = text.Split(',');
+										string[] arrTmp = textprint.Split(',');
 										if(arrTmp!=null && arrTmp.Length>0)
 										{
 											// Exactly 1404 comma-separated values are read. A
@@ -735,10 +735,10 @@ namespace att.business.function
 			GCHandle gch = GCHandle.Alloc(vals, GCHandleType.Pinned);
 			IntPtr p = gch.AddrOfPinnedObject();
 			int _p = p.ToInt32();
-			bool flag = _axrealand.SetDeviceInfo_EXT(57, ref _p);
+			bool bResult = _axrealand.SetDeviceInfo_EXT(57, ref _p);
 			gch.Free();
 
-			return flag;
+			return bResult;
 		}
 
 		public override bool GetBellTime(ref int bellcount, ref string[] belltime, ref bool[] bellstatus)
@@ -754,8 +754,8 @@ namespace att.business.function
 			GCHandle gch = GCHandle.Alloc(vals, GCHandleType.Pinned);
 			IntPtr p = gch.AddrOfPinnedObject();
 			int _p = p.ToInt32();
-			bool flag = _axrealand.GetDeviceInfo_EXT(57, ref _p);
-			if(flag)
+			bool bResult = _axrealand.GetDeviceInfo_EXT(57, ref _p);
+			if(bResult)
 			{
 				belltime = new string[10];
 				bellstatus = new bool[10];
@@ -775,7 +775,7 @@ namespace att.business.function
 
 			gch.Free();
 
-			return flag;
+			return bResult;
 		}
 
 		public override DataView GetTimeZone()
@@ -847,10 +847,10 @@ namespace att.business.function
 			GCHandle gch = GCHandle.Alloc(vals, GCHandleType.Pinned);
 			IntPtr p = gch.AddrOfPinnedObject();
 			i = p.ToInt32();
-			bool flag = _axrealand.SetDeviceInfo_EXT(54, ref i);
+			bool bResult = _axrealand.SetDeviceInfo_EXT(54, ref i);
 			gch.Free();
 
-			return flag;
+			return bResult;
 		}
 
 		public override DataView GetTimeZoneGroup()
@@ -915,10 +915,10 @@ namespace att.business.function
 			GCHandle gch = GCHandle.Alloc(vals, GCHandleType.Pinned);
 			IntPtr p = gch.AddrOfPinnedObject();
 			i = p.ToInt32();
-			bool flag = _axrealand.SetDeviceInfo_EXT(55, ref i);
+			bool bResult = _axrealand.SetDeviceInfo_EXT(55, ref i);
 			gch.Free();
 
-			return flag;
+			return bResult;
 		}
 
 		public override bool SetUserTimeZone(string enrollno, int tzgroup, int tz1, int tz2)
@@ -935,10 +935,10 @@ namespace att.business.function
 			GCHandle gch = GCHandle.Alloc(val, GCHandleType.Pinned);
 			IntPtr p = gch.AddrOfPinnedObject();
 			int _p = p.ToInt32();
-			bool flag = _axrealand.SetUserInfo_EXT(int.Parse(enrollno), 17, ref _p);
+			bool bResult = _axrealand.SetUserInfo_EXT(int.Parse(enrollno), 17, ref _p);
 			gch.Free();
 
-			return flag;
+			return bResult;
 		}
 
 		public override bool GetUserTimeZone(string enrollno, ref int tzgroup, ref int tz1, ref int tz2, ref int tz3)
@@ -954,8 +954,8 @@ namespace att.business.function
 			GCHandle gch = GCHandle.Alloc(val, GCHandleType.Pinned);
 			IntPtr p = gch.AddrOfPinnedObject();
 			int _p = p.ToInt32();
-			bool flag = _axrealand.GetUserInfo_EXT(int.Parse(enrollno), 17, ref _p);
-			if(flag)
+			bool bResult = _axrealand.GetUserInfo_EXT(int.Parse(enrollno), 17, ref _p);
+			if(bResult)
 			{
 				tzgroup = val[0];
 				tz1 = val[1];
@@ -965,7 +965,7 @@ namespace att.business.function
 
 			gch.Free();
 
-			return flag;
+			return bResult;
 		}
 
 		public override ArrayList GetLogPhotoList()
