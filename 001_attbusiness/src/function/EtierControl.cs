@@ -684,10 +684,10 @@ namespace att.business.function
         {
             get
             {
-                int num = 0;
-                if(! _axrealand.GetDeviceStatus(_machinenumber,7, ref num))
-                    num = -1;
-                return num;
+                int iValue = 0;
+                if(! _axrealand.GetDeviceStatus(_machinenumber,7, ref iValue))
+                    iValue = -1;
+                return iValue;
             }
 
         }
@@ -831,8 +831,8 @@ namespace att.business.function
         {
             if(this._bconnected)
             {
-                object obj=new VariantWrapper(strmsg);
-                return this._axrealand.SetCompanyName(this._machinenumber,1,ref obj);
+                object vMsg=new VariantWrapper(strmsg);
+                return this._axrealand.SetCompanyName(this._machinenumber,1,ref vMsg);
             }
             return false;
         }
@@ -1176,17 +1176,17 @@ namespace att.business.function
                 {
                     int idwEnrollNumber=0;
                     int Enabled=0;
-                    object obj=null;
-                    if(!this._axrealand.GetEnrollData(this._machinenumber,int.Parse(enrollno),this._machinenumber,fi,ref idwEnrollNumber,ref obj,ref Enabled))
+                    object vTextprint=null;
+                    if(!this._axrealand.GetEnrollData(this._machinenumber,int.Parse(enrollno),this._machinenumber,fi,ref idwEnrollNumber,ref vTextprint,ref Enabled))
                     {
                         break;
                     }
                     StringBuilder fingerstr=new StringBuilder();
                     // A template is stored as comma-separated ints, for example {12,-3,7} becomes
                     // "12,-3,7". If the result is not an int[], an empty textprint is stored.
-                    if(obj!=null && obj is int[])
+                    if(vTextprint!=null && vTextprint is int[])
                     {
-                        int[] value=(int[])obj;
+                        int[] value=(int[])vTextprint;
                         foreach(int v in value)
                         {
                             fingerstr.Append(v.ToString());
@@ -1561,9 +1561,9 @@ namespace att.business.function
 				this._bconnected=Connect();
 			if(!this._bconnected) 
 				return false;
-			object obj=null;
+			object vEnrollData=null;
 			int temp=tz1*16*16+tz2;
-			return _axrealand.SetEnrollData(this._machinenumber,int.Parse(enrollno),this._machinenumber,14,0,ref obj,temp);
+			return _axrealand.SetEnrollData(this._machinenumber,int.Parse(enrollno),this._machinenumber,14,0,ref vEnrollData,temp);
 		}
 		/// <summary>
 		/// This reverses the SetUserTimeZone packing: 517 gives tz1=2 and tz2=5. tzgroup and tz3
@@ -1575,10 +1575,10 @@ namespace att.business.function
 				this._bconnected=Connect();
 			if(!this._bconnected) 
 				return false;
-			object obj=null;
+			object vEnrollData=null;
 			int privilege=0;
 			int idwEnabled=0;
-			if(_axrealand.GetEnrollData(this._machinenumber,int.Parse(enrollno),this._machinenumber,14,ref privilege,ref obj, ref idwEnabled))
+			if(_axrealand.GetEnrollData(this._machinenumber,int.Parse(enrollno),this._machinenumber,14,ref privilege,ref vEnrollData, ref idwEnabled))
 			{
 				tz1=idwEnabled/16/16;
 				tz2=idwEnabled%(16*16);
