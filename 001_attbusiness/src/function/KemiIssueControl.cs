@@ -240,13 +240,13 @@ namespace att.business.function
                 try
                 {
                     string itmessage = txtvalue.Substring(0, 4);
-                    int num = 0;
+                    int offset = 0;
                     retustr = "";
                     while (itmessage.Length == 4 && itmessage != "0000")
                     {
                         retustr += Convert.ToChar(Convert.ToInt32(itmessage, 16));
-                        num += 4;
-                        itmessage = num + 4 <= txtvalue.Length ? txtvalue.Substring(num, 4) : "";
+                        offset += 4;
+                        itmessage = offset + 4 <= txtvalue.Length ? txtvalue.Substring(offset, 4) : "";
                     }
                 }
                 catch
