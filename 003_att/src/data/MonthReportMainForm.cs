@@ -659,7 +659,7 @@ namespace att.data
         /// </summary>
         private void BatchInput()
         {
-            DataView dataView = (DataView)dgMain.DataSource;
+            DataView dv = (DataView)dgMain.DataSource;
             if (dgMain.CurrentColumn != null)
             {
                 string sColKey = dgMain.CurrentColumn.Key;
@@ -672,9 +672,9 @@ namespace att.data
                         decimal value = dlg.GetValue();
                         dgMain.SetValue(sColKey, value);
                         dgMain.UpdateData();
-                        for (int i = 0; i < dataView.Count; i++)
+                        for (int i = 0; i < dv.Count; i++)
                         {
-                            dataView[i][sColKey] = value;
+                            dv[i][sColKey] = value;
                         }
                         this.SaveData();
                     }
@@ -990,15 +990,15 @@ namespace att.data
             {
                 try
                 {
-                    DataView dataView = (DataView)(dgMain.DataSource);
-                    foreach (DataColumn c in dataView.Table.Columns)
+                    DataView dv = (DataView)(dgMain.DataSource);
+                    foreach (DataColumn c in dv.Table.Columns)
                     {
                         if (c.DataType == typeof(decimal))
                         {
-                            object obj = dataView.Table.Compute("Count(" + c.ColumnName + ")", c.ColumnName + "=0");
-                            if (obj != null)
+                            object val = dv.Table.Compute("Count(" + c.ColumnName + ")", c.ColumnName + "=0");
+                            if (val != null)
                             {
-                                if (obj.ToString() == dataView.Count.ToString())
+                                if (val.ToString() == dv.Count.ToString())
                                 {
                                     this.dgMain.RootTable.Columns[c.ColumnName].Visible = false;
                                 }
@@ -1006,10 +1006,10 @@ namespace att.data
                         }
                         else if (c.DataType == typeof(string))
                         {
-                            object obj = dataView.Table.Compute("Count(" + c.ColumnName + ")", c.ColumnName + " is null or " + c.ColumnName + "=''");
-                            if (obj != null)
+                            object val = dv.Table.Compute("Count(" + c.ColumnName + ")", c.ColumnName + " is null or " + c.ColumnName + "=''");
+                            if (val != null)
                             {
-                                if (obj.ToString() == dataView.Count.ToString())
+                                if (val.ToString() == dv.Count.ToString())
                                 {
                                     this.dgMain.RootTable.Columns[c.ColumnName].Visible = false;
                                 }
@@ -1054,43 +1054,43 @@ namespace att.data
             {
                 if (e.Column.Type == typeof(decimal) && this.chbHasColor.Checked)
                 {
-                    bool flag = false;
-                    DataView dataView = (DataView)(dgMain.DataSource);
-                    if (((Hashtable)dataView.Table.Columns[e.Column.Key].ExtendedProperties)["comparevalue"] is decimal)
+                    bool isred = false;
+                    DataView dv = (DataView)(dgMain.DataSource);
+                    if (((Hashtable)dv.Table.Columns[e.Column.Key].ExtendedProperties)["comparevalue"] is decimal)
                     {
-                        string comparation = ((Hashtable)dataView.Table.Columns[e.Column.Key].ExtendedProperties)["comparation"].ToString();
-                        decimal comparevalue = (decimal)(((Hashtable)dataView.Table.Columns[e.Column.Key].ExtendedProperties)["comparevalue"]);
+                        string comparation = ((Hashtable)dv.Table.Columns[e.Column.Key].ExtendedProperties)["comparation"].ToString();
+                        decimal comparevalue = (decimal)(((Hashtable)dv.Table.Columns[e.Column.Key].ExtendedProperties)["comparevalue"]);
                         switch (comparation)
                         {
                             case ">":
-                                if (comparevalue < (decimal)(e.Row.Cells[e.Column].Value)) flag = true;
+                                if (comparevalue < (decimal)(e.Row.Cells[e.Column].Value)) isred = true;
                                 break;
                             case ">=":
-                                if (comparevalue <= (decimal)(e.Row.Cells[e.Column].Value)) flag = true;
+                                if (comparevalue <= (decimal)(e.Row.Cells[e.Column].Value)) isred = true;
                                 break;
                             case "=":
-                                if (comparevalue == (decimal)(e.Row.Cells[e.Column].Value)) flag = true;
+                                if (comparevalue == (decimal)(e.Row.Cells[e.Column].Value)) isred = true;
                                 break;
                             case "<=":
-                                if (comparevalue >= (decimal)(e.Row.Cells[e.Column].Value)) flag = true;
+                                if (comparevalue >= (decimal)(e.Row.Cells[e.Column].Value)) isred = true;
                                 break;
                             case "<":
-                                if (comparevalue > (decimal)(e.Row.Cells[e.Column].Value)) flag = true;
+                                if (comparevalue > (decimal)(e.Row.Cells[e.Column].Value)) isred = true;
                                 break;
 
                             case "<>":
-                                if (comparevalue != (decimal)(e.Row.Cells[e.Column].Value)) flag = true;
+                                if (comparevalue != (decimal)(e.Row.Cells[e.Column].Value)) isred = true;
                                 break;
 
                         }
-                        if (flag == true)
+                        if (isred == true)
                         {
                             e.PaintBackground();
                             e.Graphics.DrawString(e.Row.Cells[e.Column].Value.ToString(), e.Font, new SolidBrush(Color.Red), e.Bounds, e.StringFormat);
                             e.Handled = true;
                         }
                     }
-                    if (flag == false && this.chbHideNormal.Checked == true)
+                    if (isred == false && this.chbHideNormal.Checked == true)
                     {
                         e.PaintBackground();
                         e.Handled = true;
