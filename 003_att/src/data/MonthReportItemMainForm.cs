@@ -129,9 +129,9 @@ namespace att.data
                 // change stays in memory until Save Order passes this view to the business object.
                 for (int i = 0; i < dataSource.Table.Columns.Count; i++)
                 {
-                    object obj2 = dataSource[currentRowIndex][i];
+                    object temp = dataSource[currentRowIndex][i];
                     dataSource[currentRowIndex][i] = dataSource[currentRowIndex + 1][i];
-                    dataSource[currentRowIndex + 1][i] = obj2;
+                    dataSource[currentRowIndex + 1][i] = temp;
                 }
                 // The index is advanced first, so the row that was left is index - 1 when it is
                 // deselected.
@@ -149,9 +149,9 @@ namespace att.data
                 int currentRowIndex = this.dgMain.CurrentRowIndex;
                 for (int i = 0; i < dataSource.Table.Columns.Count; i++)
                 {
-                    object obj2 = dataSource[currentRowIndex][i];
+                    object temp = dataSource[currentRowIndex][i];
                     dataSource[currentRowIndex][i] = dataSource[currentRowIndex - 1][i];
-                    dataSource[currentRowIndex - 1][i] = obj2;
+                    dataSource[currentRowIndex - 1][i] = temp;
                 }
                 this.dgMain.CurrentRowIndex--;
                 this.dgMain.UnSelect(this.dgMain.CurrentRowIndex + 1);
@@ -171,18 +171,18 @@ namespace att.data
 
         private void Export()
         {
-            DataView dataView = this._monthreportitembi.QueryByCondition(null);
+            DataView dv = this._monthreportitembi.QueryByCondition(null);
             // When there are no items, no file dialog opens and no message is shown.
-            if ((dataView != null) && (dataView.Count > 0))
+            if ((dv != null) && (dv.Count > 0))
             {
                 string backupPath = this.GetBackupPath();
                 if ((backupPath != null) && (backupPath.Length != 0))
                 {
-                    DataSet dataSet = new DataSet();
+                    DataSet ds = new DataSet();
                     // A DataTable can belong to only one DataSet, so this needs the returned table
                     // to be outside any other set.
-                    dataSet.Tables.Add(dataView.Table);
-                    dataSet.WriteXml(backupPath);
+                    ds.Tables.Add(dv.Table);
+                    ds.WriteXml(backupPath);
                     MessageBox.Show("导出成功！", "提示");
                 }
             }
@@ -251,9 +251,9 @@ namespace att.data
                     // columns. ReadXml adds rows to it only when the file's table name matches, as
                     // in a file written by Export, and the view over that table then shows them
                     // for InsertRows.
-                    DataView dataView = this._monthreportitembi.QueryByCondition("1=2");
-                    DataSet dataSet = new DataSet();
-                    dataSet.Tables.Add(dataView.Table);
+                    DataView dv = this._monthreportitembi.QueryByCondition("1=2");
+                    DataSet ds = new DataSet();
+                    ds.Tables.Add(dv.Table);
                     XmlReaderSettings settings = new XmlReaderSettings();
                     // With DTDs prohibited and no resolver, a file containing a DTD raises an
                     // XmlException and no external resource is loaded.
@@ -261,19 +261,19 @@ namespace att.data
                     settings.XmlResolver = null;
                     using (XmlReader reader = XmlReader.Create(restorePath, settings))
                     {
-                        dataSet.ReadXml(reader);
+                        ds.ReadXml(reader);
                     }
                     // The file is fully read before anything is deleted, so an unreadable file
                     // throws above, the toolbar handler shows the message, and the existing items
                     // stay in place. The delete and the insert run in one transaction, so a
                     // failed insert leaves the existing items in place as well.
-                    if (dataView.Count == 0)
+                    if (dv.Count == 0)
                     {
                         MessageBox.Show("导入文件中没有可导入的项目！", "提示");
                         return;
                     }
                     etier.db.DBAccessFactory.GetDBAccess().BeginTransaction();
-                    if (this._monthreportitembi.DeleteByCondition(null) && this._monthreportitembi.InsertRows(dataView))
+                    if (this._monthreportitembi.DeleteByCondition(null) && this._monthreportitembi.InsertRows(dv))
                     {
                         etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
                         MessageBox.Show("导入成功！", "提示");
