@@ -106,9 +106,9 @@ namespace att.data
                         excelAccess = DBAccessFactory.GetExcelAccess(reportPath);
                         reportPath = reportPath.Substring(reportPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     }
-                    DataView view = excelAccess.QueryTables();
+                    DataView dv = excelAccess.QueryTables();
                     this.cmbTable.Items.Clear();
-                    foreach (DataRow row in view.Table.Rows)
+                    foreach (DataRow row in dv.Table.Rows)
                     {
                         this.cmbTable.Items.Add(row[2].ToString().Trim());
                     }
@@ -142,23 +142,23 @@ namespace att.data
             humanresource.business.bi.EmployeeBI bi = new humanresource.business.bo.EmployeeBO();
             try
             {
-                DataView view;
+                DataView employeesdv;
                 if (this.rbcard.Checked || this.rbEnrollNo.Checked)
                 {
                     // Card and enrolment matching read cardno or enrollno, so they use the
                     // attendance user list. Name and staff-number matching use the employee list.
                     // Whichever list is used must supply employeeid, employeeno and employeename.
-                    view = BOFactory.GetAttUserInfoBI().QueryByCondition(null);
+                    employeesdv = BOFactory.GetAttUserInfoBI().QueryByCondition(null);
                 }
                 else
                 {
-                    view = bi.QueryAllByCondition(null);
+                    employeesdv = bi.QueryAllByCondition(null);
                 }
                 string source = this.txtReportPath.Text;
                 string tableName = this.cmbTable.Text;
-                string str4 = this._systemparambi.QueryValueByName("attrecordimportsql");
+                string sql = this._systemparambi.QueryValueByName("attrecordimportsql");
                 bool isSQL = false;
-                DataView dataView;
+                DataView dv;
                 if (source.Length == 0)
                 {
                     if (BusinessParams.BeldeViaDBAccess == null)
@@ -166,23 +166,23 @@ namespace att.data
                         return;
                     }
                     isSQL = true;
-                    if ((str4 == null) || (str4.Length == 0))
+                    if ((sql == null) || (sql.Length == 0))
                     {
-                        dataView = BusinessParams.BeldeViaDBAccess.QueryDataView("select * from [" + tableName + "]", tableName);
+                        dv = BusinessParams.BeldeViaDBAccess.QueryDataView("select * from [" + tableName + "]", tableName);
                     }
                     else
                     {
                         // The stored import parameter is split on ';'. Element 1, if present, is
                         // used as the select list and element 0 is ignored. With fewer than two
                         // parts, every column is read.
-                        string[] strArray = str4.Split(new char[] { ';' });
-                        if ((strArray != null) && (strArray.Length >= 2))
+                        string[] sqlParts = sql.Split(new char[] { ';' });
+                        if ((sqlParts != null) && (sqlParts.Length >= 2))
                         {
-                            dataView = BusinessParams.BeldeViaDBAccess.QueryDataView("select " + strArray[1] + " from [" + tableName + "]", tableName);
+                            dv = BusinessParams.BeldeViaDBAccess.QueryDataView("select " + sqlParts[1] + " from [" + tableName + "]", tableName);
                         }
                         else
                         {
-                            dataView = BusinessParams.BeldeViaDBAccess.QueryDataView("select * from [" + tableName + "]", tableName);
+                            dv = BusinessParams.BeldeViaDBAccess.QueryDataView("select * from [" + tableName + "]", tableName);
                         }
                     }
                     // The table name is saved only for a database import; Load restores it on the
@@ -200,24 +200,24 @@ namespace att.data
                         tableName = "tempimportfile#txt";
                     }
                     IExcelAccess excelAccess = DBAccessFactory.GetExcelAccess(source);
-                    if ((str4 == null) || (str4.Length == 0))
+                    if ((sql == null) || (sql.Length == 0))
                     {
-                        dataView = excelAccess.QueryDataView("select * from [" + tableName + "]", tableName);
+                        dv = excelAccess.QueryDataView("select * from [" + tableName + "]", tableName);
                     }
                     else
                     {
-                        string[] strArray2 = str4.Split(new char[] { ';' });
-                        if ((strArray2 != null) && (strArray2.Length >= 2))
+                        string[] sqlParts = sql.Split(new char[] { ';' });
+                        if ((sqlParts != null) && (sqlParts.Length >= 2))
                         {
-                            dataView = excelAccess.QueryDataView("select " + strArray2[1] + " from [" + tableName + "]", tableName);
+                            dv = excelAccess.QueryDataView("select " + sqlParts[1] + " from [" + tableName + "]", tableName);
                         }
                         else
                         {
-                            dataView = excelAccess.QueryDataView("select * from [" + tableName + "]", tableName);
+                            dv = excelAccess.QueryDataView("select * from [" + tableName + "]", tableName);
                         }
                     }
                 }
-                if (dataView.Count == 0)
+                if (dv.Count == 0)
                 {
                     MessageBox.Show("没有可以导入的记录！");
                 }
@@ -225,81 +225,81 @@ namespace att.data
                 {
                     QueryResultForm form = new QueryResultForm();
                     form.Text = "将要导入考勤记录...";
-                    form.DataSource = dataView;
+                    form.DataSource = dv;
                     if (form.ShowDialog() == DialogResult.OK)
                     {
                         DataColumn column;
                         // These columns are added only after the preview, so the preview shows the
                         // source columns alone. Adding throws if the source already has a column
                         // of the same name; the catch at the end reports it.
-                        column = dataView.Table.Columns.Add("employeeid", typeof(string));
+                        column = dv.Table.Columns.Add("employeeid", typeof(string));
                         column.Caption = "员工编号";
-                        column = dataView.Table.Columns.Add("employeeno", typeof(string));
+                        column = dv.Table.Columns.Add("employeeno", typeof(string));
                         column.Caption = "员工工号";
-                        column = dataView.Table.Columns.Add("employeename", typeof(string));
+                        column = dv.Table.Columns.Add("employeename", typeof(string));
                         column.Caption = "员工姓名";
-                        column = dataView.Table.Columns.Add("checktype", typeof(string));
+                        column = dv.Table.Columns.Add("checktype", typeof(string));
                         column.Caption = "打卡类型";
-                        column = dataView.Table.Columns.Add("attrecordid", typeof(int));
+                        column = dv.Table.Columns.Add("attrecordid", typeof(int));
                         column.Caption = "打卡编号";
                         // The employee, check date and check time mappings are all required. If
                         // any is unmapped, the handler returns without importing and without a
                         // message. Column 0 of a mapping row holds the source column name.
-                        DataRow[] rowArray = this._importFieldDV.Table.Select("对应的系统属性='employeeid'");
-                        if (rowArray.Length != 0)
+                        DataRow[] rows = this._importFieldDV.Table.Select("对应的系统属性='employeeid'");
+                        if (rows.Length != 0)
                         {
-                            string str5;
-                            string str6;
-                            string columnName = rowArray[0][0].ToString();
-                            rowArray = this._importFieldDV.Table.Select("对应的系统属性='checkdate'");
-                            if (rowArray.Length != 0)
+                            string datecolumn;
+                            string timecolumn;
+                            string columnName = rows[0][0].ToString();
+                            rows = this._importFieldDV.Table.Select("对应的系统属性='checkdate'");
+                            if (rows.Length != 0)
                             {
-                                str5 = rowArray[0][0].ToString();
-                                rowArray = this._importFieldDV.Table.Select("对应的系统属性='checktime'");
-                                if (rowArray.Length != 0)
+                                datecolumn = rows[0][0].ToString();
+                                rows = this._importFieldDV.Table.Select("对应的系统属性='checktime'");
+                                if (rows.Length != 0)
                                 {
-                                    str6 = rowArray[0][0].ToString();
+                                    timecolumn = rows[0][0].ToString();
                                     // Renames the mapped source columns in place, so the view
                                     // passed to InsertRows carries the system names. The mapping
                                     // table still holds the old names afterwards.
-                                    dataView.Table.Columns[str5].ColumnName = "checkdate";
-                                    dataView.Table.Columns[str6].ColumnName = "checktime";
-                                    rowArray = this._importFieldDV.Table.Select("对应的系统属性='attmachineid'");
-                                    if (rowArray.Length > 0)
+                                    dv.Table.Columns[datecolumn].ColumnName = "checkdate";
+                                    dv.Table.Columns[timecolumn].ColumnName = "checktime";
+                                    rows = this._importFieldDV.Table.Select("对应的系统属性='attmachineid'");
+                                    if (rows.Length > 0)
                                     {
-                                        dataView.Table.Columns[rowArray[0][0].ToString()].ColumnName = "attmachineid";
+                                        dv.Table.Columns[rows[0][0].ToString()].ColumnName = "attmachineid";
                                     }
                                     // For each employee, the rows whose mapped column equals that
                                     // employee's key get the employee's fields. If two employees
                                     // share a key value, the later one in the view overwrites the
                                     // earlier one on those rows.
-                                    for (int i = 0; i < view.Count; i++)
+                                    for (int i = 0; i < employeesdv.Count; i++)
                                     {
-                                        int num2;
+                                        int j;
                                         if (this.rbname.Checked)
                                         {
                                             // Single quotes are doubled so the key stays one
                                             // string literal inside the RowFilter expression.
-                                            dataView.RowFilter = columnName + "='" + view[i]["employeename"].ToString().Replace("'", "''") + "'";
-                                            for (num2 = 0; num2 < dataView.Count; num2++)
+                                            dv.RowFilter = columnName + "='" + employeesdv[i]["employeename"].ToString().Replace("'", "''") + "'";
+                                            for (j = 0; j < dv.Count; j++)
                                             {
-                                                dataView[num2]["employeeid"] = view[i]["employeeid"];
-                                                dataView[num2]["employeeno"] = view[i]["employeeno"];
-                                                dataView[num2]["employeename"] = view[i]["employeename"];
-                                                dataView[num2]["checktype"] = "导入";
-                                                dataView[num2].EndEdit();
+                                                dv[j]["employeeid"] = employeesdv[i]["employeeid"];
+                                                dv[j]["employeeno"] = employeesdv[i]["employeeno"];
+                                                dv[j]["employeename"] = employeesdv[i]["employeename"];
+                                                dv[j]["checktype"] = "导入";
+                                                dv[j].EndEdit();
                                             }
                                         }
                                         else if (this.rbnumber.Checked)
                                         {
-                                            dataView.RowFilter = columnName + "='" + view[i]["employeeno"].ToString().Replace("'", "''") + "'";
-                                            for (num2 = 0; num2 < dataView.Count; num2++)
+                                            dv.RowFilter = columnName + "='" + employeesdv[i]["employeeno"].ToString().Replace("'", "''") + "'";
+                                            for (j = 0; j < dv.Count; j++)
                                             {
-                                                dataView[num2]["employeeid"] = view[i]["employeeid"];
-                                                dataView[num2]["employeeno"] = view[i]["employeeno"];
-                                                dataView[num2]["employeename"] = view[i]["employeename"];
-                                                dataView[num2]["checktype"] = "导入";
-                                                dataView[num2].EndEdit();
+                                                dv[j]["employeeid"] = employeesdv[i]["employeeid"];
+                                                dv[j]["employeeno"] = employeesdv[i]["employeeno"];
+                                                dv[j]["employeename"] = employeesdv[i]["employeename"];
+                                                dv[j]["checktype"] = "导入";
+                                                dv[j].EndEdit();
                                             }
                                         }
                                         else if (this.rbcard.Checked)
@@ -307,39 +307,39 @@ namespace att.data
                                             // Employees with an empty card number are skipped, so
                                             // they never match source rows whose card column is
                                             // blank.
-                                            if (view[i]["cardno"].ToString().Length > 0)
+                                            if (employeesdv[i]["cardno"].ToString().Length > 0)
                                             {
-                                                dataView.RowFilter = columnName + "='" + view[i]["cardno"].ToString().Replace("'", "''") + "'";
-                                                for (num2 = 0; num2 < dataView.Count; num2++)
+                                                dv.RowFilter = columnName + "='" + employeesdv[i]["cardno"].ToString().Replace("'", "''") + "'";
+                                                for (j = 0; j < dv.Count; j++)
                                                 {
-                                                    dataView[num2]["employeeid"] = view[i]["employeeid"];
-                                                    dataView[num2]["employeeno"] = view[i]["employeeno"];
-                                                    dataView[num2]["employeename"] = view[i]["employeename"];
-                                                    dataView[num2]["checktype"] = "导入";
-                                                    dataView[num2].EndEdit();
+                                                    dv[j]["employeeid"] = employeesdv[i]["employeeid"];
+                                                    dv[j]["employeeno"] = employeesdv[i]["employeeno"];
+                                                    dv[j]["employeename"] = employeesdv[i]["employeename"];
+                                                    dv[j]["checktype"] = "导入";
+                                                    dv[j].EndEdit();
                                                 }
                                             }
                                         }
-                                        else if (view[i]["enrollno"].ToString().Length > 0)
+                                        else if (employeesdv[i]["enrollno"].ToString().Length > 0)
                                         {
-                                            dataView.RowFilter = columnName + "='" + view[i]["enrollno"].ToString().Replace("'", "''") + "'";
-                                            for (num2 = 0; num2 < dataView.Count; num2++)
+                                            dv.RowFilter = columnName + "='" + employeesdv[i]["enrollno"].ToString().Replace("'", "''") + "'";
+                                            for (j = 0; j < dv.Count; j++)
                                             {
-                                                dataView[num2]["employeeid"] = view[i]["employeeid"];
-                                                dataView[num2]["employeeno"] = view[i]["employeeno"];
-                                                dataView[num2]["employeename"] = view[i]["employeename"];
-                                                dataView[num2]["checktype"] = "导入";
-                                                dataView[num2].EndEdit();
+                                                dv[j]["employeeid"] = employeesdv[i]["employeeid"];
+                                                dv[j]["employeeno"] = employeesdv[i]["employeeno"];
+                                                dv[j]["employeename"] = employeesdv[i]["employeename"];
+                                                dv[j]["checktype"] = "导入";
+                                                dv[j].EndEdit();
                                             }
                                         }
                                     }
                                     // Only rows matched to an employee reach InsertRows. In a
                                     // DataView filter, a comparison with null is false, so
                                     // unmatched rows, which still hold null, are excluded along
-                                    // with empty ones. The filter at 305 then shows the null or
+                                    // with empty ones. The filter below then shows the null or
                                     // empty rows as not imported.
-                                    dataView.RowFilter = "employeeid <>''";
-                                    if (this._attrecordbi.InsertRows(dataView))
+                                    dv.RowFilter = "employeeid <>''";
+                                    if (this._attrecordbi.InsertRows(dv))
                                     {
                                         // Keeps only the row with the highest attrecordid in each
                                         // employeeid, checkdate, checktime and attmachineid group
@@ -349,15 +349,15 @@ namespace att.data
                                         // success.
                                         DBAccessFactory.GetDBAccess(null).ExecNonQuery("delete from t_attrecord where  attrecordid not in(select max(attrecordid) from t_attrecord group by  employeeid,checkdate,checktime,attmachineid)");
                                         MessageBox.Show("导入成功！", "提示");
-                                        dataView.RowFilter = "employeeid='' or employeeid is null";
+                                        dv.RowFilter = "employeeid='' or employeeid is null";
                                         form = new QueryResultForm();
-                                        form.DataSource = dataView;
+                                        form.DataSource = dv;
                                         form.Text = "导入完成，以下是未导入记录";
                                         form.ShowDialog();
                                         // Deleting the source table is offered only for a database
                                         // import where every row was matched. ']' is doubled so
                                         // the name stays inside the brackets.
-                                        if (isSQL && (dataView.Count == 0))
+                                        if (isSQL && (dv.Count == 0))
                                         {
                                             if (MessageBox.Show("是否删除原始数据！", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                             {
@@ -458,10 +458,10 @@ namespace att.data
         /// </summary>
         private void InitDataGrid()
         {
-            DataTable dataTable = new DataTable("EmployeeImporter");
-            dataTable.Columns.Add("导入的Excel属性");
-            dataTable.Columns.Add("对应的系统属性");
-            this._importFieldDV = dataTable.DefaultView;
+            DataTable t = new DataTable("EmployeeImporter");
+            t.Columns.Add("导入的Excel属性");
+            t.Columns.Add("对应的系统属性");
+            this._importFieldDV = t.DefaultView;
             this.dgMain.DataSource = this._importFieldDV;
             this.dgMain.RetrieveStructure();
             this.dgMain.RootTable.Columns["导入的Excel属性"].Selectable = false;
@@ -475,41 +475,41 @@ namespace att.data
         {
             try
             {
-                DataTable dataTable = new DataTable("SystemColumns");
-                dataTable.Columns.Add("中文名");
-                dataTable.Columns.Add("英文名");
-                this._dbFieldDV = dataTable.DefaultView;
+                DataTable t = new DataTable("SystemColumns");
+                t.Columns.Add("中文名");
+                t.Columns.Add("英文名");
+                this._dbFieldDV = t.DefaultView;
                 // A blank first entry lets a source column map to nothing.
-                DataRowView view = this._dbFieldDV.AddNew();
-                view[0] = "";
-                view[1] = "";
-                view.EndEdit();
+                DataRowView drv = this._dbFieldDV.AddNew();
+                drv[0] = "";
+                drv[1] = "";
+                drv.EndEdit();
                 for (int i = 0; i < AttRecordEnColumn.Columns.Length; i++)
                 {
                     // attrecordid and cardno are never offered as targets, and employeeid gets a
                     // generic caption.
                     if (!AttRecordEnColumn.Columns[i].Equals("attrecordid") && !AttRecordEnColumn.Columns[i].Equals("cardno"))
                     {
-                        view = this._dbFieldDV.AddNew();
+                        drv = this._dbFieldDV.AddNew();
                         if (AttRecordEnColumn.Columns[i].Equals("employeeid"))
                         {
-                            view[0] = "员工";
-                            view[1] = "employeeid";
+                            drv[0] = "员工";
+                            drv[1] = "employeeid";
                         }
                         else
                         {
-                            view[0] = AttRecordCnColumn.Columns[i];
-                            view[1] = AttRecordEnColumn.Columns[i];
+                            drv[0] = AttRecordCnColumn.Columns[i];
+                            drv[1] = AttRecordEnColumn.Columns[i];
                         }
-                        view.EndEdit();
+                        drv.EndEdit();
                     }
                 }
-                DataView view2 = null;
+                DataView dv = null;
                 try
                 {
                     string source = this.txtReportPath.Text;
                     string tableName = this.cmbTable.Text;
-                    string str3 = this._systemparambi.QueryValueByName("attrecordimportsql");
+                    string sql = this._systemparambi.QueryValueByName("attrecordimportsql");
                     if (source.Length == 0)
                     {
                         if (BusinessParams.BeldeViaDBAccess == null)
@@ -518,20 +518,20 @@ namespace att.data
                         }
                         // Here a parameter of only whitespace counts as empty, and so does a blank
                         // select list.
-                        if ((str3 == null) || (str3.Trim().Length == 0))
+                        if ((sql == null) || (sql.Trim().Length == 0))
                         {
-                            view2 = BusinessParams.BeldeViaDBAccess.QueryDataView("select * from [" + tableName + "]", tableName);
+                            dv = BusinessParams.BeldeViaDBAccess.QueryDataView("select * from [" + tableName + "]", tableName);
                         }
                         else
                         {
-                            string[] strArray = str3.Split(new char[] { ';' });
-                            if ((strArray != null) && ((strArray.Length >= 2) && (strArray[1].Trim().Length > 0)))
+                            string[] sqlParts = sql.Split(new char[] { ';' });
+                            if ((sqlParts != null) && ((sqlParts.Length >= 2) && (sqlParts[1].Trim().Length > 0)))
                             {
-                                view2 = BusinessParams.BeldeViaDBAccess.QueryDataView("select " + strArray[1] + " from [" + tableName + "]", tableName);
+                                dv = BusinessParams.BeldeViaDBAccess.QueryDataView("select " + sqlParts[1] + " from [" + tableName + "]", tableName);
                             }
                             else
                             {
-                                view2 = BusinessParams.BeldeViaDBAccess.QueryDataView("select * from [" + tableName + "]", tableName);
+                                dv = BusinessParams.BeldeViaDBAccess.QueryDataView("select * from [" + tableName + "]", tableName);
                             }
                         }
                     }
@@ -543,29 +543,29 @@ namespace att.data
                             tableName = "tempimportfile#txt";
                         }
                         IExcelAccess excelAccess = DBAccessFactory.GetExcelAccess(source);
-                        if ((str3 == null) || (str3.Trim().Length == 0))
+                        if ((sql == null) || (sql.Trim().Length == 0))
                         {
-                            view2 = excelAccess.QueryDataView("select * from [" + tableName + "]", tableName);
+                            dv = excelAccess.QueryDataView("select * from [" + tableName + "]", tableName);
                         }
                         else
                         {
-                            string[] strArray2 = str3.Split(new char[] { ';' });
-                            if ((strArray2 != null) && ((strArray2.Length >= 2) && (strArray2[1].Trim().Length > 0)))
+                            string[] sqlParts = sql.Split(new char[] { ';' });
+                            if ((sqlParts != null) && ((sqlParts.Length >= 2) && (sqlParts[1].Trim().Length > 0)))
                             {
                                 // A third element is written as Schema.ini in the current working
                                 // directory before the query runs.
-                                if (strArray2.Length >= 3)
+                                if (sqlParts.Length >= 3)
                                 {
                                     StreamWriter writer = File.CreateText("Schema.ini");
-                                    writer.Write(strArray2[2]);
+                                    writer.Write(sqlParts[2]);
                                     writer.Flush();
                                     writer.Close();
                                 }
-                                view2 = excelAccess.QueryDataView("select " + strArray2[1] + " from [" + tableName + "]", tableName);
+                                dv = excelAccess.QueryDataView("select " + sqlParts[1] + " from [" + tableName + "]", tableName);
                             }
                             else
                             {
-                                view2 = excelAccess.QueryDataView("select * from [" + tableName + "]", tableName);
+                                dv = excelAccess.QueryDataView("select * from [" + tableName + "]", tableName);
                             }
                         }
                     }
@@ -578,7 +578,7 @@ namespace att.data
                     this.btnExpressions_Click(null, null);
                     return;
                 }
-                if (view2 == null)
+                if (dv == null)
                 {
                     // A null view closes the whole dialog.
                     base.Close();
@@ -587,28 +587,28 @@ namespace att.data
                 {
                     this.InitDataGrid();
                     this.dgMain.AddDropDown("对应的系统属性", this._dbFieldDV, "英文名", "中文名", "对应的系统属性");
-                    for (int j = 0; j < view2.Table.Columns.Count; j++)
+                    for (int j = 0; j < dv.Table.Columns.Count; j++)
                     {
-                        view = this._importFieldDV.AddNew();
-                        view[0] = view2.Table.Columns[j].ColumnName;
+                        drv = this._importFieldDV.AddNew();
+                        drv[0] = dv.Table.Columns[j].ColumnName;
                         // Quotes are doubled for the Select expression. Only an exact caption
                         // match is prefilled.
-                        DataRow[] rowArray = this._dbFieldDV.Table.Select("中文名='" + view2.Table.Columns[j].ColumnName.Replace("'", "''") + "'");
-                        if (rowArray.Length > 0)
+                        DataRow[] rows = this._dbFieldDV.Table.Select("中文名='" + dv.Table.Columns[j].ColumnName.Replace("'", "''") + "'");
+                        if (rows.Length > 0)
                         {
-                            view[1] = rowArray[0][1];
+                            drv[1] = rows[0][1];
                         }
                         else
                         {
-                            view[1] = "";
+                            drv[1] = "";
                         }
-                        view.EndEdit();
+                        drv.EndEdit();
                     }
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                MessageBox.Show(exception2.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(exception.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
