@@ -340,10 +340,10 @@ namespace att.consume
                     // the mapped column names match there.
                     string sql = this._systemparambi.QueryValueByName("consumerecordimportsql");
 
-                    string[] array = sql.Split(':');
+                    string[] sqlParts = sql.Split(':');
 
-                    if ( array!=null && array.Length == 2 ) {
-                        dv = excel.QueryDataView("select "+array[1]+" from ["+cmbTable.Text+"]",cmbTable.Text);
+                    if ( sqlParts!=null && sqlParts.Length == 2 ) {
+                        dv = excel.QueryDataView("select "+sqlParts[1]+" from ["+cmbTable.Text+"]",cmbTable.Text);
                     } else {
                         dv = excel.QueryDataView("select * from [" + cmbTable.Text + "]", cmbTable.Text);
                     }
@@ -430,10 +430,10 @@ namespace att.consume
                 DataView dv;
                 string sql = this._systemparambi.QueryValueByName("consumerecordimportsql");
 
-                string[] array = sql.Split(':');
+                string[] sqlParts = sql.Split(':');
 
-                if ( array!=null && array.Length == 2 ) {
-                    dv = excel.QueryDataView("select " + array[1] + " from [" + cmbTable.Text + "]", cmbTable.Text);
+                if ( sqlParts!=null && sqlParts.Length == 2 ) {
+                    dv = excel.QueryDataView("select " + sqlParts[1] + " from [" + cmbTable.Text + "]", cmbTable.Text);
                 } else {
                     dv = excel.QueryDataView("select * from [" + cmbTable.Text + "]", cmbTable.Text);
                 }
