@@ -451,8 +451,8 @@ namespace att.apply
             // When the flow defines activities, approval goes only through the workflow dialog and
             // returns here. The direct status update below runs only when the flow has no
             // activities.
-            System.Data.DataView dataView = this._flowhelper.GetActivityNames(this._iflow.FlowID);
-            if (dataView != null && dataView.Count > 0)
+            System.Data.DataView activityNames = this._flowhelper.GetActivityNames(this._iflow.FlowID);
+            if (activityNames != null && activityNames.Count > 0)
             {
                 this._attleavebillbi.IDValue = this.dgMain.GetValue("attleavebillid").ToString();
                 if (this._attleavebillbi.Retrieve())

@@ -344,10 +344,10 @@ namespace att.consume
 					string condition="chargerecordid in (";
 					for(int i=0;i<this.dgMain.SelectedItems.Count;i++)
 					{
-						object obj=this.dgMain.SelectedItems[i].GetRow().Cells["chargerecordid"].Value;
-						if(obj!=null)
+						object chargerecordid=this.dgMain.SelectedItems[i].GetRow().Cells["chargerecordid"].Value;
+						if(chargerecordid!=null)
 						{
-							condition=condition+obj+",";
+							condition=condition+chargerecordid+",";
 						}     
 					}
 					// Rows with a null id add nothing, so with no ids there is no comma, j is -1

@@ -918,10 +918,10 @@ namespace att.data
                     {
                         if (dgMain.SelectedItems[i].GetRow().RowType == RowType.Record)
                         {
-                            object obj = dgMain.SelectedItems[i].GetRow().Cells["attdailyreportid"].Value;
-                            if (obj != null && obj.ToString().Length != 0)
+                            object attdailyreportid = dgMain.SelectedItems[i].GetRow().Cells["attdailyreportid"].Value;
+                            if (attdailyreportid != null && attdailyreportid.ToString().Length != 0)
                             {
-                                id += obj.ToString() + ",";
+                                id += attdailyreportid.ToString() + ",";
                             }
                         }
                     }
