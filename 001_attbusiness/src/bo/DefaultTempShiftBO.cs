@@ -133,7 +133,7 @@ namespace att.business.bo
 		public virtual string NewID
 		{
 			set{newid = value;} 
-			get{if (newid == null) return DBAccessFactory.GetDBAccess((string)null).GetNewId("t_tempshift");
+			get{if (newid == null) return DBAccessFactory.GetDBAccess(null).GetNewId("t_tempshift");
 					else
 						{
 							string temp = newid;
@@ -161,7 +161,7 @@ namespace att.business.bo
 					strSQL += " WHERE " + strWhere;
 				}
 				//填充数据集对象
-				dv = DBAccessFactory.GetDBAccess((string)null).QueryDataView(strSQL, "t_tempshift");
+				dv = DBAccessFactory.GetDBAccess(null).QueryDataView(strSQL, "t_tempshift");
 				if(IsShowChineseColumnName)
 				{
 					dv.Table.Columns["tempshiftid"].Caption="临时排班编号";
@@ -192,7 +192,7 @@ namespace att.business.bo
 				//组织SQL语句
 				string strSQL = "SELECT tempshiftid,employeeid,startdate,enddate,attclassid,countovertime,description FROM t_tempshift " 
 								+ "WHERE tempshiftid='" + StringConvert.ToSqlString(TEMPSHIFTID) + "'";
-				object[] objArry= DBAccessFactory.GetDBAccess((string)null).QueryOneRecord(strSQL);
+				object[] objArry= DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSQL);
 				if (objArry!=null)
 				{
 					TEMPSHIFTID = objArry[0].ToString();
@@ -227,7 +227,7 @@ namespace att.business.bo
 				{
 					strSQL += " WHERE " + strWhere;
 				}
-				object[] objArry= DBAccessFactory.GetDBAccess((string)null).QueryOneRecord(strSQL);
+				object[] objArry= DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSQL);
 				if(objArry!=null)
 				{
 					return Convert.ToInt32(objArry[0].ToString());
@@ -254,7 +254,7 @@ namespace att.business.bo
 					//组织SQL语句
 					string strSQL = "DELETE FROM t_tempshift WHERE tempshiftid='" + StringConvert.ToSqlString(TEMPSHIFTID) + "'";
 					//执行删除操作
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSQL);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 					bResult = true;
 				}
 				catch (Exception e)
@@ -282,7 +282,7 @@ namespace att.business.bo
 					strSQL += " WHERE " + strWhere;
 				}
 				//执行删除操作
-				DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSQL);
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 				bResult = true;
 			}
 			catch (Exception e)
@@ -341,7 +341,7 @@ namespace att.business.bo
 				try
 				{
 					//执行更新操作
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSQL);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 					bResult = true;
 				}
 				catch (Exception e)
@@ -374,7 +374,7 @@ namespace att.business.bo
 						alModifyField.Add(TempShiftEnColumn.Columns[i]);
 					}
 				}
-				DBAccessFactory.GetDBAccess((string)null).BeginTransaction();
+				DBAccessFactory.GetDBAccess(null).BeginTransaction();
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
 				string strSQL;
 				for (int i=0;i<dv.Count;i++)
@@ -399,7 +399,7 @@ namespace att.business.bo
 
 						strSQL += " WHERE tempshiftid='" + StringConvert.ToSqlString(dv[i]["tempshiftid"].ToString()) + "'";
 						//执行更新操作
-						DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSQL);
+						DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 					}
 				}
 				dv.RowStateFilter = DataViewRowState.Added;
@@ -428,7 +428,7 @@ namespace att.business.bo
 					}
 					strSQL += ")";
 					//执行插入操作
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSQL);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 				}
 				dv.RowStateFilter = DataViewRowState.Deleted;
 				for(int i=0;i<dv.Count;i++)
@@ -436,13 +436,13 @@ namespace att.business.bo
 					IDValue = dv[i]["tempshiftid"].ToString();
 					if (!Delete()) throw new Exception("删除记录失败");
 				}
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
 				bResult=true;
 			}
 			catch (Exception e)
 			{
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(false);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
 				ProcessException("更新多条记录失败",e.Message);
 			}
 			dv.RowStateFilter = DataViewRowState.CurrentRows;
@@ -511,7 +511,7 @@ namespace att.business.bo
 			try
 			{
 				//执行插入操作
-				DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSQL);
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 				bResult = true;
 			}
 			catch (Exception e)
@@ -539,7 +539,7 @@ namespace att.business.bo
 						alModifyField.Add(TempShiftEnColumn.Columns[i]);
 					}
 				}
-				DBAccessFactory.GetDBAccess((string)null).BeginTransaction();
+				DBAccessFactory.GetDBAccess(null).BeginTransaction();
 				for (int i=0;i<dv.Count;i++)
 				{
 					//组织SQL语句
@@ -567,15 +567,15 @@ namespace att.business.bo
 					}
 					strSQL += ")";
 					//执行插入操作
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSQL);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 				}
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
 				bResult=true;
 			}
 			catch(Exception e)
 			{
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(false);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
 				ProcessException("新增多条记录失败",e.Message);
 			}
 			return bResult;
