@@ -314,7 +314,7 @@ namespace att.business.function
 				// character count; callers pass sendstr.Length, but the wrapper ignores that
 				// argument and uses the encoded byte length.
 				byteMsgSend = System.Text.Encoding.Default.GetBytes(pSendBuf);
-				int nLengthSend = (int)byteMsgSend.Length;
+				int nLengthSend = byteMsgSend.Length;
 				// Flags of 0 ask for fixed memory, so the locked pointer equals the handle; the
 				// finally block passes that same pointer to GlobalUnlock and GlobalFree, which
 				// relies on this.

@@ -327,7 +327,7 @@ namespace att.config
 			{
 				tn = new TreeNode();
 				tn.Text = dv[i]["typename"].ToString();
-				tn.Tag = (object)tn.Text;
+				tn.Tag = tn.Text;
 				tn.ImageIndex = 1;
 				this.tvSpec.Nodes[0].Nodes.Add(tn);
 			}

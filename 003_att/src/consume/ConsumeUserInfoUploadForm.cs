@@ -331,7 +331,7 @@ namespace att.consume
 
 			}
 
-			System.Data.DataView machinedv = _consumemachinebi.QueryByCondition((string)null);
+			System.Data.DataView machinedv = _consumemachinebi.QueryByCondition(null);
 			if(machinedv != null && machinedv.Count > 0)
 			{
 				clbMachines.DisplayMember = "machinename";
