@@ -81,9 +81,7 @@ namespace AxSBXPCLib
                 {
                     throw new AxHost.InvalidActiveXStateException("Baudrate", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                // The cast to int has no effect because value is already an int. The value is
-                // passed straight to the control.
-                this.ocx.Baudrate = ((int)(value));
+                this.ocx.Baudrate = value;
             }
         }
 
