@@ -206,7 +206,7 @@ namespace att.business.bo
 		/// <returns>数据集</returns>
 		public virtual DataView QueryByCondition(string strWhere)
 		{
-			DataView o=null;
+			DataView dv=null;
 			try
 			{
 				string strSql="SELECT attleavebillid,employeeid,leavetype,starttime,endtime,countdays,reason,status,auditor,description,leavebillno,timeradio,countminutes FROM t_attleavebill";
@@ -214,36 +214,36 @@ namespace att.business.bo
 				{
 					strSql+=" WHERE "+strWhere;
 				}
-				o=DBAccessFactory.GetDBAccess(null).QueryDataView(strSql,"t_attleavebill");
+				dv=DBAccessFactory.GetDBAccess(null).QueryDataView(strSql,"t_attleavebill");
 				if(IsShowChineseColumnName)
 				{
-					o.Table.Columns["attleavebillid"].Caption="请假登记编号";
-					o.Table.Columns["employeeid"].Caption="员工编号";
-					o.Table.Columns["leavetype"].Caption="请假类型";
-					o.Table.Columns["starttime"].Caption="开始时间";
-					o.Table.Columns["endtime"].Caption="结束时间";
-					o.Table.Columns["countdays"].Caption="请假天数";
-					o.Table.Columns["reason"].Caption="请假原因";
-					o.Table.Columns["status"].Caption="状态";
-					o.Table.Columns["auditor"].Caption="审核人";
-					o.Table.Columns["description"].Caption="备注";
-					o.Table.Columns["leavebillno"].Caption="请假单号";
-					o.Table.Columns["timeradio"].Caption="工时比率";
-					o.Table.Columns["countminutes"].Caption="请假分数";
+					dv.Table.Columns["attleavebillid"].Caption="请假登记编号";
+					dv.Table.Columns["employeeid"].Caption="员工编号";
+					dv.Table.Columns["leavetype"].Caption="请假类型";
+					dv.Table.Columns["starttime"].Caption="开始时间";
+					dv.Table.Columns["endtime"].Caption="结束时间";
+					dv.Table.Columns["countdays"].Caption="请假天数";
+					dv.Table.Columns["reason"].Caption="请假原因";
+					dv.Table.Columns["status"].Caption="状态";
+					dv.Table.Columns["auditor"].Caption="审核人";
+					dv.Table.Columns["description"].Caption="备注";
+					dv.Table.Columns["leavebillno"].Caption="请假单号";
+					dv.Table.Columns["timeradio"].Caption="工时比率";
+					dv.Table.Columns["countminutes"].Caption="请假分数";
 				}
 			}
 			catch(Exception e)
 			{
 				ProcessException("检索数据集失败", e.Message);
 			}		
-			return o;		
+			return dv;		
 		}
 		/// <summary>
 		/// 根据主键检索数据
 		/// </summary>
 		public virtual bool Retrieve()
 		{
-			bool o=false;
+			bool result=false;
 			try
 			{
 				string strSql="SELECT attleavebillid,employeeid,leavetype,starttime,endtime,countdays,reason,status,auditor,description,leavebillno,timeradio,countminutes FROM t_attleavebill WHERE attleavebillid='"+StringConvert.ToSqlString(this.ATTLEAVEBILLID)+"'";
@@ -263,14 +263,14 @@ namespace att.business.bo
 					LEAVEBILLNO=objs[10].ToString();
 					TIMERADIO=objs[11].ToString();
 					COUNTMINUTES=objs[12].ToString();
-					o=true;
+					result=true;
 				}
 			}
 			catch(Exception e)
 			{
 				ProcessException("检索单条记录失败", e.Message);
 			}		
-			return o;
+			return result;
 		}
 		/// <summary>
 		/// 根据条件检索记录数
@@ -303,21 +303,21 @@ namespace att.business.bo
 		/// </summary>
 		public virtual bool Delete()
 		{
-			bool o=false;
+			bool result=false;
 			if(ATTLEAVEBILLID!=null && ATTLEAVEBILLID.Length>0)
 			{
 				try
 				{
 					string strSql="DELETE FROM t_attleavebill WHERE attleavebillid='"+StringConvert.ToSqlString(this.ATTLEAVEBILLID)+"'";
 					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
-					o=true;
+					result=true;
 				}
 				catch(Exception e)
 				{
 					ProcessException("删除记录失败", e.Message);
 				}		
 			}
-			return o;
+			return result;
 		}
 		/// <summary>
 		/// 根据条件删除记录集
@@ -325,7 +325,7 @@ namespace att.business.bo
 		/// <param name="strWhere">条件，不包括where</param>
 		public virtual bool DeleteByCondition(string strWhere)
 		{
-			bool o=false;
+			bool result=false;
 			try
 			{
 				string strSql="DELETE FROM t_attleavebill";
@@ -334,20 +334,20 @@ namespace att.business.bo
 					strSql+=" WHERE "+strWhere;
 				}
 				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
-				o=true;
+				result=true;
 			}
 			catch(Exception e)
 			{
 				ProcessException("根据条件删除记录失败", e.Message);
 			}		
-			return o;
+			return result;
 		}
 		/// <summary>
 		/// 更新记录集
 		/// </summary>
 		public virtual bool Update()
 		{
-			bool o=false;
+			bool result=false;
 			if(this.ATTLEAVEBILLID!=null && this.ATTLEAVEBILLID.Trim().Length>0)
 			{
 				string strSql="UPDATE t_attleavebill SET ";
@@ -417,7 +417,7 @@ namespace att.business.bo
 				try
 				{
 					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
-					o=true;
+					result=true;
 				}
 				catch(Exception e)
 				{
@@ -426,9 +426,9 @@ namespace att.business.bo
 			}
 			else
 			{
-				o=this.Insert();
+				result=this.Insert();
 			}
-			return o;
+			return result;
 		}
 		/// <summary>
 		/// 更新记录集
@@ -436,7 +436,7 @@ namespace att.business.bo
 		/// <param name="dv">要更新的数据集</param>
 		public virtual bool UpdateRows(DataView dv)
 		{
-			bool o=false;
+			bool result=false;
 			try
 			{
 				ArrayList coName=new ArrayList();
@@ -490,7 +490,7 @@ namespace att.business.bo
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
-				o=true;
+				result=true;
 			}
 			catch(Exception e)
 			{
@@ -498,14 +498,14 @@ namespace att.business.bo
 				ProcessException("更新多条记录失败", e.Message);
 			}
 			dv.RowStateFilter=DataViewRowState.CurrentRows;
-			return o;
+			return result;
 		}
 		/// <summary>
 		/// 插入单条记录
 		/// </summary>
 		public virtual bool Insert()
 		{
-			bool o=false;
+			bool result=false;
 			this.ATTLEAVEBILLID=this.NewID;
 			string strSql="INSERT INTO t_attleavebill(";
 			string strSqlValues=") VALUES (";
@@ -602,13 +602,13 @@ namespace att.business.bo
 			try
 			{
 				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
-				o=true;
+				result=true;
 			}
 			catch(Exception e)
 			{
 				ProcessException("插入记录失败", e.Message);
 			}		
-			return o;
+			return result;
 		}
 		/// <summary>
 		/// 插入多条记录
@@ -616,7 +616,7 @@ namespace att.business.bo
 		/// <param name="dv">要插入的数据集</param>
 		public virtual bool InsertRows(DataView dv)
 		{
-			bool o=false;
+			bool result=false;
 			try
 			{
 				ArrayList coName=new ArrayList();
@@ -646,14 +646,14 @@ namespace att.business.bo
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
-				o=true;
+				result=true;
 			}
 			catch(Exception e)
 			{
 				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
 				ProcessException("新增多条记录失败", e.Message);
 			}
-			return o;
+			return result;
 		}
 		#endregion
 	}
