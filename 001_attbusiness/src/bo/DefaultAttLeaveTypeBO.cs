@@ -167,9 +167,9 @@ namespace att.business.bo
                 if(strWhere!=null && strWhere.Length>0)
                     sql+=" WHERE "+ strWhere;
 
-                object[] o=DBAccessFactory.GetDBAccess().QueryOneRecord(sql);
-                if(o!=null)
-                    return Convert.ToInt32(o[0].ToString());
+                object[] row=DBAccessFactory.GetDBAccess().QueryOneRecord(sql);
+                if(row!=null)
+                    return Convert.ToInt32(row[0].ToString());
             }
             catch(Exception e)
             {

@@ -190,16 +190,16 @@ namespace att.business.bo
 			try
 			{
 				string commandText = "SELECT changeafterdetailid,attchangebillid,startdate,enddate,attclassid,countovertime,description FROM t_changeafterdetail WHERE changeafterdetailid='" + StringConvert.ToSqlString(CHANGEAFTERDETAILID) + "'";
-				object[] o = DBAccessFactory.GetDBAccess().QueryOneRecord(commandText);
-				if (o != null)
+				object[] row = DBAccessFactory.GetDBAccess().QueryOneRecord(commandText);
+				if (row != null)
 				{
-					CHANGEAFTERDETAILID = o[0].ToString();
-					ATTCHANGEBILLID = o[1].ToString();
-					STARTDATE = o[2].ToString();
-					ENDDATE = o[3].ToString();
-					ATTCLASSID = o[4].ToString();
-					COUNTOVERTIME = o[5].ToString();
-					DESCRIPTION = o[6].ToString();
+					CHANGEAFTERDETAILID = row[0].ToString();
+					ATTCHANGEBILLID = row[1].ToString();
+					STARTDATE = row[2].ToString();
+					ENDDATE = row[3].ToString();
+					ATTCLASSID = row[4].ToString();
+					COUNTOVERTIME = row[5].ToString();
+					DESCRIPTION = row[6].ToString();
 					returnValue = true;
 				}
 			}

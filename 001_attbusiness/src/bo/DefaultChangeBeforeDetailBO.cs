@@ -190,16 +190,16 @@ namespace att.business.bo
 			try
 			{
 				string commandText = "SELECT changebeforedetailid,attchangebillid,startdate,enddate,attclassid,countovertime,description FROM t_changebeforedetail WHERE changebeforedetailid='" + StringConvert.ToSqlString(CHANGEBEFOREDETAILID) + "'";
-				object[] o = DBAccessFactory.GetDBAccess().QueryOneRecord(commandText);
-				if (o != null)
+				object[] row = DBAccessFactory.GetDBAccess().QueryOneRecord(commandText);
+				if (row != null)
 				{
-					CHANGEBEFOREDETAILID = o[0].ToString();
-					ATTCHANGEBILLID = o[1].ToString();
-					STARTDATE = o[2].ToString();
-					ENDDATE = o[3].ToString();
-					ATTCLASSID = o[4].ToString();
-					COUNTOVERTIME = o[5].ToString();
-					DESCRIPTION = o[6].ToString();
+					CHANGEBEFOREDETAILID = row[0].ToString();
+					ATTCHANGEBILLID = row[1].ToString();
+					STARTDATE = row[2].ToString();
+					ENDDATE = row[3].ToString();
+					ATTCLASSID = row[4].ToString();
+					COUNTOVERTIME = row[5].ToString();
+					DESCRIPTION = row[6].ToString();
 					returnValue = true;
 				}
 			}
