@@ -1452,8 +1452,7 @@ namespace att.business.function
 					s=6;
 					break;
 			}
-			bool bReturn=this._axrealand.SetDoorStatus(_machinenumber,s);
-			return bReturn;
+			return this._axrealand.SetDoorStatus(_machinenumber,s);
 		}
 
 		/// <summary>

@@ -403,8 +403,7 @@ namespace att.business.function
 				{
 					// Returns the text between time=" and the next quote, exactly as the device
 					// formats it; no parsing into DateTime is done here.
-					string timestr=etier.util.StringConvert.GetStringBetween(stateInfoBuf,"time=\"","\"");							
-					return timestr;
+					return etier.util.StringConvert.GetStringBetween(stateInfoBuf,"time=\"","\"");
 				}
 				else
 				{

@@ -203,8 +203,7 @@ namespace att.tools.common
         public DataSet GetAttFingetPrint(string strEmployno)
         {
            
-            DataSet ds = _extendattfingerprintbi.QuerAttFingerPrintNotIn(strEmployno);
-            return ds;
+            return _extendattfingerprintbi.QuerAttFingerPrintNotIn(strEmployno);
         }
 
 

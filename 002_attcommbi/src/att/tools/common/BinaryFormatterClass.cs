@@ -37,8 +37,7 @@ namespace att.tools.common
             // Closing finishes the zip before the bytes are taken; MemoryStream.ToArray still
             // works on a closed stream.
             ctemp.Close();
-            byte[] buffer = stream.ToArray();
-            return buffer;
+            return stream.ToArray();
         }
        /// <summary>
         ///根据下放的数据流重组数据集
