@@ -48,7 +48,7 @@ namespace att.business.function
 		/// _tmpDataByteArray always describe the same template.
 		/// </summary>
 		int[] _FpFeature = new int[351];
-		byte[] _tmpDataByteArray = new byte[1404];
+		byte[] _tmpDataByteArray = new byte[FP_FEATURE_SIZE];
 
 		public ExEtierControl() : base()
 		{
@@ -180,7 +180,7 @@ namespace att.business.function
 											for(int i=0; i<_tmpDataByteArray.Length; i++)
 												_tmpDataByteArray[i] = Convert.ToByte(arrTmp[i]);
 
-											ByArr2IntArr(_FpFeature, _tmpDataByteArray, 1404);
+											ByArr2IntArr(_FpFeature, _tmpDataByteArray, FP_FEATURE_SIZE);
 
 											// For this call, the second argument is the finger
 											// index from the row, so the template is stored under
@@ -220,8 +220,8 @@ namespace att.business.function
 
 								// The device keeps at most 6 password bytes (SZ_PWD_LEN), so
 								// longer passwords are cut silently.
-								if(iCnt>6)
-									iCnt = 6;
+								if(iCnt>SZ_PWD_LEN)
+									iCnt = SZ_PWD_LEN;
 
 								if(iCnt>0)
 								{
@@ -238,8 +238,8 @@ namespace att.business.function
 								// (SZ_NAME_LEN) allows 12 characters.
 								iCnt = Encoding.Unicode.GetByteCount(uname);
 
-								if(iCnt>24)
-									iCnt = 24;
+								if(iCnt>SZ_NAME_LEN)
+									iCnt = SZ_NAME_LEN;
 
 								if(iCnt>0)
 								{
@@ -467,7 +467,7 @@ namespace att.business.function
 					break;
 
 				//将得到的指纹数据从int[]转换到byte[]
-				IntArr2ByArr(_tmpDataByteArray, _FpFeature, 1404);
+				IntArr2ByArr(_tmpDataByteArray, _FpFeature, FP_FEATURE_SIZE);
 
 				//将byte[]转换到string，就是一对一的转换。不用转换成16进制
 				StringBuilder fpFeature = new StringBuilder();
@@ -525,7 +525,7 @@ namespace att.business.function
 							for(int j=0; j<_tmpDataByteArray.Length; j++)
 								_tmpDataByteArray[j] = Convert.ToByte(arrTmp[j]);
 
-							ByArr2IntArr(_FpFeature, _tmpDataByteArray, 1404);
+							ByArr2IntArr(_FpFeature, _tmpDataByteArray, FP_FEATURE_SIZE);
 
 							_axrealand.SetUserInfo_EXT(
 								int.Parse(dv[i]["enrollno"].ToString()),
@@ -981,7 +981,7 @@ namespace att.business.function
 			int j = 0;
 			string filename = null;
 			uint[] vals = new uint[500];
-			byte[] bytes = new byte[20];
+			byte[] bytes = new byte[SZ_FNAME_LEN];
 			iRet = 1;
 			i = 0;
 
@@ -1005,7 +1005,7 @@ namespace att.business.function
 					{
 						// Each name fills 20 bytes, which is 5 uints, so entry j starts at word
 						// j*5 and 50 names fit in the 500-word buffer.
-						IntArr2ByArr(bytes, vals, j*20/4, 20);
+						IntArr2ByArr(bytes, vals, j*SZ_FNAME_LEN/4, SZ_FNAME_LEN);
 						filename = Encoding.ASCII.GetString(bytes);
 						int index = filename.IndexOf('\0');
 						// A NUL at position 0 is not trimmed, unlike the later positions.
