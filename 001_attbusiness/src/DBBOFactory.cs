@@ -282,26 +282,26 @@ namespace att.business
 
 		public override att.business.function.IIssueControl GetIssueControl(string machineid) 
 		{
-			IssueMachineBI obj = GetIssueMachineBI();
-			obj.IDValue = machineid;
+			IssueMachineBI machinebi = GetIssueMachineBI();
+			machinebi.IDValue = machineid;
 			att.business.function.IIssueControl ic = null;
-			if (obj.Retrieve())
+			if (machinebi.Retrieve())
 			{
 				// Only the two issuer SDK types are mapped; any other type leaves the result null,
 				// with no fallback driver.
-				if (obj.SDKTYPE == SDKType.BELDEVIAISSUESDK)
+				if (machinebi.SDKTYPE == SDKType.BELDEVIAISSUESDK)
 				{
 					ic = new att.business.function.BeldeViaIssueControl();
-					ic.MachineNumber = int.Parse(obj.MACHINENO);
-					ic.ConnectType = obj.CONNECTTYPE;
-					ic.IPAddress = obj.IPADDRESS;
+					ic.MachineNumber = int.Parse(machinebi.MACHINENO);
+					ic.ConnectType = machinebi.CONNECTTYPE;
+					ic.IPAddress = machinebi.IPADDRESS;
 				} 
-				else if (obj.SDKTYPE == SDKType.KEMIISSUESDK)
+				else if (machinebi.SDKTYPE == SDKType.KEMIISSUESDK)
 				{
 					ic = new KemiIssueControl();
-					ic.MachineNumber = int.Parse(obj.MACHINENO);
-					ic.ConnectType = obj.CONNECTTYPE;
-					ic.IPAddress = obj.IPADDRESS;
+					ic.MachineNumber = int.Parse(machinebi.MACHINENO);
+					ic.ConnectType = machinebi.CONNECTTYPE;
+					ic.IPAddress = machinebi.IPADDRESS;
 				}
 			}
 			return ic;
@@ -309,20 +309,20 @@ namespace att.business
 
 		public override att.business.function.IConsumeControl GetConsumeControl(string machineid)
 		{
-			ConsumeMachineBI obj = GetConsumeMachineBI();
-			obj.IDValue = machineid;
+			ConsumeMachineBI machinebi = GetConsumeMachineBI();
+			machinebi.IDValue = machineid;
 			IConsumeControl cc = null;
-			if (obj.Retrieve())
+			if (machinebi.Retrieve())
 			{
-                if (obj.SDKTYPE == SDKType.BELDEVIACONSUMESDK)
+                if (machinebi.SDKTYPE == SDKType.BELDEVIACONSUMESDK)
                 {
                     cc = new att.business.function.BeldeViaConsumeControl();
                 }
-				else if (obj.SDKTYPE == SDKType.ZKATTCONSUMESDK)
+				else if (machinebi.SDKTYPE == SDKType.ZKATTCONSUMESDK)
 				{
 					cc = new GardeRenConsumeControl();
 				}
-				else if (obj.SDKTYPE == SDKType.ZK10ATTCONSUMESDK)
+				else if (machinebi.SDKTYPE == SDKType.ZK10ATTCONSUMESDK)
 				{
 					cc = new GardeRen10ConsumeControl();
 				}
@@ -333,20 +333,20 @@ namespace att.business
 				}
 				// Port, baud rate and password follow the same rule as for time clocks: empty or
 				// "0" leaves the driver default.
-				cc.MachineNumber = int.Parse(obj.MACHINENO);
-				cc.ConnectType = obj.CONNECTTYPE;
-				cc.IPAddress = obj.IPADDRESS;
-				if (obj.IPPORT != null && obj.IPPORT.Length > 0 && obj.IPPORT != "0")
+				cc.MachineNumber = int.Parse(machinebi.MACHINENO);
+				cc.ConnectType = machinebi.CONNECTTYPE;
+				cc.IPAddress = machinebi.IPADDRESS;
+				if (machinebi.IPPORT != null && machinebi.IPPORT.Length > 0 && machinebi.IPPORT != "0")
 				{
-					cc.IPPort = int.Parse(obj.IPPORT);
+					cc.IPPort = int.Parse(machinebi.IPPORT);
 				}
-				if (obj.BAUDRATE != null && obj.BAUDRATE.Length > 0 && obj.BAUDRATE != "0")
+				if (machinebi.BAUDRATE != null && machinebi.BAUDRATE.Length > 0 && machinebi.BAUDRATE != "0")
 				{
-					cc.Baudrate = int.Parse(obj.BAUDRATE);
+					cc.Baudrate = int.Parse(machinebi.BAUDRATE);
 				}
-				if (obj.COMMPWD != null && obj.COMMPWD.Length > 0 && obj.COMMPWD != "0")
+				if (machinebi.COMMPWD != null && machinebi.COMMPWD.Length > 0 && machinebi.COMMPWD != "0")
 				{
-					cc.CommPassword = int.Parse(obj.COMMPWD);
+					cc.CommPassword = int.Parse(machinebi.COMMPWD);
 				}
 			}
 			return cc;
