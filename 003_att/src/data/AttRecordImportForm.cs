@@ -56,10 +56,10 @@ namespace att.data
             ((BaseBI)this._systemparambi).FireBusinessError += new BusinessErrorEventHandler(this.bi_FireBusinessError);
             // The last table is restored only when the external database is configured. The path
             // box is still empty, so InitValues reads from that database.
-            string str = this._systemparambi.QueryValueByName("导入表名");
-            if ((str != null) && (str.Length > 0) && (BusinessParams.BeldeViaDBAccess != null))
+            string tableName = this._systemparambi.QueryValueByName("导入表名");
+            if ((tableName != null) && (tableName.Length > 0) && (BusinessParams.BeldeViaDBAccess != null))
             {
-                this.cmbTable.Text = str;
+                this.cmbTable.Text = tableName;
                 this.InitValues();
             }
         }
