@@ -1039,7 +1039,7 @@ namespace att.consume
 				{
 					// Copy, so the grid keeps its unselected rows.
 					dv = dv.Table.Copy().DefaultView;
-					string str = "employeeid in(";
+					string sqlemp = "employeeid in(";
 					for (int i = dv.Count - 1; i >= 0; i--)
 					{
 						if (!dv[i]["是否选中"].Equals(true))
@@ -1048,17 +1048,17 @@ namespace att.consume
 						}
 						else
 						{
-							str += "'" + SqlText(dv[i]["employeeid"]) + "',";
+							sqlemp += "'" + SqlText(dv[i]["employeeid"]) + "',";
 						}
 					}
 					// Replaces the trailing comma with the closing bracket. For example,
 					// "employeeid in('a','b'," becomes "employeeid in('a','b')".
-					str = str.Remove(str.Length - 1, 1) + ")";
+					sqlemp = sqlemp.Remove(sqlemp.Length - 1, 1) + ")";
 					DataView dvFinger = null;
 					if (this.chbIncludeFinger.Checked)
 					{
 						//考虑需要用户的指纹 
-						dvFinger = _attfingerprintbi.QueryByCondition(str);
+						dvFinger = _attfingerprintbi.QueryByCondition(sqlemp);
 					}
 					_machinecontrol.UploadUserInfo(dv, dvFinger);
 					if (MessageBox.Show("用户信息上传完成，是否重新下载用户信息？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
