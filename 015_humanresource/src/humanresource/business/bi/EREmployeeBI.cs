@@ -1,5 +1,6 @@
 using etier.business;
 using etier.business.bi;
+using etier.business.common;
 namespace humanresource.business.bi
 {
     public struct EREmployeeEnColumn
@@ -163,4 +164,14 @@ namespace humanresource.business.bi
         /// </summary>
         public const string LEAVE_CAUSE = "leave_cause";
     }
+
+	/// <summary>
+	/// Moves employees from one department to another.
+	/// </summary>
+	public interface EREmployeeBI : DefaultEREmployeeBI, BusinessInterface, BaseBI 
+	{
+		#region functions
+		bool ChangeDeptID(string srcDeptID,string destDeptID);
+		#endregion
+	}
 }
