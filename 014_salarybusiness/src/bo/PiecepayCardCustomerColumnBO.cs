@@ -55,7 +55,7 @@ namespace salary.business.bo
         }
 		public bool ADDColumn(string colnames,string etierdatatype, string defaultvalue)
 		{
-			bool flag = false;
+			bool bl = false;
 			try
 			{
                 //EtierDataType
@@ -86,28 +86,28 @@ namespace salary.business.bo
                         QuoteName(colnames) + " " + realetierdatatype + " null ";
                 }
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
-				flag = true;
+				bl = true;
 			}
 			catch(Exception e)
 			{
 				ProcessException("添加自定义属性失败",e.Message);
 			}
-			return flag;
+			return bl;
 
 		}
 
 		public bool RenameColumn(string oldName, string newName)
 		{
-			bool flag = false;
+			bool returnValue = false;
 			try
 			{
-				flag = ((SqlServerAccess)DBAccessFactory.GetDBAccess()).RenameColumn("t_customercolumn_piecepaycard",oldName,newName);
+				returnValue = ((SqlServerAccess)DBAccessFactory.GetDBAccess()).RenameColumn("t_customercolumn_piecepaycard",oldName,newName);
 			}
 			catch(Exception e)
 			{
 				ProcessException("修改自定义属性名称",e.Message);
 			}
-			return flag;
+			return returnValue;
 		}
 		#endregion
 
@@ -116,24 +116,24 @@ namespace salary.business.bo
 
 		public bool DeleteColumn(string colnames)
 		{
-			bool flag = false;
+			bool bl = false;
 			try
 			{
 				string strSQL = " alter table t_customercolumn_piecepaycard drop column " + QuoteName(colnames);
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
-				flag = true;
+				bl = true;
 			}
 			catch(Exception e)
 			{
 				ProcessException("删除自定义属性失败 ",e.Message);
 			}
-			return flag;
+			return bl;
 		
 		}
 
 		public bool ChangeColumnType(string columnname, string etierdatatype)
 		{
-			bool flag = false;
+			bool bl = false;
 			try
 			{
                 //EtierDataType
@@ -155,51 +155,51 @@ namespace salary.business.bo
 				strSQL = "  alter table t_customercolumn_piecepaycard modify column " + 
 					QuoteName(columnname) + " " + realetierdatatype;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
-				flag = true;
+				bl = true;
 			}
 			catch(Exception e)
 			{
 				ProcessException("修改字段类型失败 ",e.Message);
 			}
-			return flag;
+			return bl;
 
 		}
 
 		public bool DeleteByIDs(string[] ids)
 		{
-			bool flag = true;
+			bool bl = true;
 			try
 			{
-				int num = ids.Length / 100;
+				int cou = ids.Length / 100;
 				if (ids.Length % 100 != 0) {
-					num++;
+					cou++;
 				}
 				
-				int num2 = 0;
-				for (int i = 1; i <= num; i++) {
-					string text = "";
+				int idIndex = 0;
+				for (int i = 1; i <= cou; i++) {
+					string values = "";
 					for (int j = 0; j < 100; j++) {
-						if (num2 < ids.Length) {
-							text = text + "'" + StringConvert.ToSqlString(ids[num2]) + "',";
-							num2++;
+						if (idIndex < ids.Length) {
+							values = values + "'" + StringConvert.ToSqlString(ids[idIndex]) + "',";
+							idIndex++;
 						}
 					}
-					text = text.Remove(text.Length - 1, 1).ToString();//去掉最后一个逗号
-					string strSQL = "delete from t_customercolumn_piecepaycard where customercolumn_piecepaycardid in (" + text + ")";
+					values = values.Remove(values.Length - 1, 1).ToString();//去掉最后一个逗号
+					string strSQL = "delete from t_customercolumn_piecepaycard where customercolumn_piecepaycardid in (" + values + ")";
 					DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
 				}
 			}
 			catch(Exception e)
 			{
 				ProcessException("删除自定义属性失败",e.Message);
-				flag = false;
+				bl = false;
 			}
-			return flag;
+			return bl;
 		}
 
 		public bool UpdateValue(DataView dv)
 		{
-			bool flag = false;
+			bool bl = false;
 			try
 			{
 				if (dv == null || dv.Count == 0) {
@@ -211,21 +211,21 @@ namespace salary.business.bo
 					return false;
 				}
 				string strSQL;
-				string text3;
+				string tempvalue;
 				string strSQL2;
 				if (dv.Table.Rows[0].RowState == System.Data.DataRowState.Modified) 
 				{
 					strSQL = "update t_customercolumn_piecepaycard set  ";
 					
 					for (int k = 0; k < dv.Table.Columns.Count; k++) {
-						text3 = "";
+						tempvalue = "";
 						if (dv[0][k].ToString().Trim().Length == 0) {
-							text3 = "null";
+							tempvalue = "null";
 						}
 						else {
-							text3 = "'" + StringConvert.ToSqlString(dv[0][k].ToString()) + "'";
+							tempvalue = "'" + StringConvert.ToSqlString(dv[0][k].ToString()) + "'";
 						}
-						strSQL = strSQL + dv.Table.Columns[k] + "=" + text3 + ",";
+						strSQL = strSQL + dv.Table.Columns[k] + "=" + tempvalue + ",";
 					}
 					strSQL = strSQL.Remove(strSQL.Length - 1, 1);
 					strSQL = strSQL + " where customercolumn_piecepaycardid='" + StringConvert.ToSqlString(dv[0]["customercolumn_piecepaycardid"].ToString()) + "'";
@@ -262,7 +262,7 @@ namespace salary.business.bo
 			{
 				ProcessException("更新值失败 ",e.Message);
 			}
-			return flag;
+			return bl;
 		}
 		public DataView GatTableStructure()
 		{
@@ -274,14 +274,14 @@ namespace salary.business.bo
 			DataView dv = null;
 			try
 			{
-				string text = "select * from t_customercolumn_piecepaycard ";
+				string strSQL = "select * from t_customercolumn_piecepaycard ";
 				if (idvalue != null && idvalue.Length > 0) {
-					text = text + " where customercolumn_piecepaycardid='" + StringConvert.ToSqlString(idvalue) + "'";
+					strSQL = strSQL + " where customercolumn_piecepaycardid='" + StringConvert.ToSqlString(idvalue) + "'";
 				}
 				else {
-					text += " where 1=2";
+					strSQL += " where 1=2";
 				}
-				dv = DBAccessFactory.GetDBAccess().QueryDataView(text, "t_customercolumn_piecepaycard");
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strSQL, "t_customercolumn_piecepaycard");
 				if (dv != null) {
 					if (dv.Count == 0) {
 						DataRowView newRow = dv.AddNew();
@@ -301,107 +301,107 @@ namespace salary.business.bo
 
 		public bool InsertRows(DataView dv)
 		{
-			int num = 0;
-			bool flag = false;
+			int rowIndex = 0;
+			bool returnValue = false;
 			try
 			{
-				DataView dataView = DBAccessFactory.GetDBAccess().QueryFieldDataView("t_customercolumn_piecepaycard");
-				ArrayList arrayList = new ArrayList();
-				for (int i = 0; i < dataView.Count; i++) {
-					if (dv.Table.Columns[dataView[i]["ColumnName"].ToString()] != null) {
-						arrayList.Add(dataView[i]["ColumnName"].ToString());
+				DataView dv1 = DBAccessFactory.GetDBAccess().QueryFieldDataView("t_customercolumn_piecepaycard");
+				ArrayList als = new ArrayList();
+				for (int i = 0; i < dv1.Count; i++) {
+					if (dv.Table.Columns[dv1[i]["ColumnName"].ToString()] != null) {
+						als.Add(dv1[i]["ColumnName"].ToString());
 					}
 				}
 				DBAccessFactory.GetDBAccess().BeginTransaction();
-				for (num = 0; num < dv.Count; num++) {
-					string text = "INSERT INTO t_customercolumn_piecepaycard (";
-					for (int j = 0; j < arrayList.Count; j++) {
+				for (rowIndex = 0; rowIndex < dv.Count; rowIndex++) {
+					string strSQL = "INSERT INTO t_customercolumn_piecepaycard (";
+					for (int j = 0; j < als.Count; j++) {
 						if (j > 0) {
-							text += ",";
+							strSQL += ",";
 						}
-						text += arrayList[j];
+						strSQL += als[j];
 					}
-					text += ") VALUES (";
+					strSQL += ") VALUES (";
 					
-					if (dv[num]["customercolumn_piecepaycardid"] == null || dv[num]["customercolumn_piecepaycardid"].ToString().Length == 0) {
+					if (dv[rowIndex]["customercolumn_piecepaycardid"] == null || dv[rowIndex]["customercolumn_piecepaycardid"].ToString().Length == 0) {
 						throw new Exception("插入自定义属性时，培训编号不能为空！");
 					}
-					for (int k = 0; k < arrayList.Count; k++) {
+					for (int k = 0; k < als.Count; k++) {
 						if (k > 0) {
-							text += ",";
+							strSQL += ",";
 						}
-						if (dv[num][arrayList[k].ToString()].ToString().Trim().Length == 0) {
-							text += "null";
+						if (dv[rowIndex][als[k].ToString()].ToString().Trim().Length == 0) {
+							strSQL += "null";
 						}
 						else {
-							text = text + "'" + StringConvert.ToSqlString(dv[num][arrayList[k].ToString()].ToString()) + "'";
+							strSQL = strSQL + "'" + StringConvert.ToSqlString(dv[rowIndex][als[k].ToString()].ToString()) + "'";
 						}
 					}
-					text += ")";
-					DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+					strSQL += ")";
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag = true;
+				returnValue = true;
 			}
 			catch(Exception e)
 			{
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
-				flag = false;
-				ProcessException("插入多行失败",e.Message + ":第" + num + "条记录");
+				returnValue = false;
+				ProcessException("插入多行失败",e.Message + ":第" + rowIndex + "条记录");
 			}
-			return flag;
+			return returnValue;
 		}
 		public bool UpdateRows(DataView dv)
 		{
-			int num = 0;
-			bool flag = false;
+			int rowIndex = 0;
+			bool returnValue = false;
 			try
 			{
                 this.FillCustomColumn();
-				DataView dataView = DBAccessFactory.GetDBAccess().QueryFieldDataView("t_customercolumn_piecepaycard");
-				ArrayList arrayList = new ArrayList();
-				for (int i = 0; i < dataView.Count; i++) 
+				DataView dv1 = DBAccessFactory.GetDBAccess().QueryFieldDataView("t_customercolumn_piecepaycard");
+				ArrayList als = new ArrayList();
+				for (int i = 0; i < dv1.Count; i++) 
 				{
-					if (dv.Table.Columns[dataView[i]["ColumnName"].ToString()] != null) 
+					if (dv.Table.Columns[dv1[i]["ColumnName"].ToString()] != null) 
 					{
-						arrayList.Add(dataView[i]["ColumnName"].ToString());
+						als.Add(dv1[i]["ColumnName"].ToString());
 					}
 				}
 				DBAccessFactory.GetDBAccess().BeginTransaction();
-				for (num = 0; num < dv.Count; num++) 
+				for (rowIndex = 0; rowIndex < dv.Count; rowIndex++) 
 				{
-					if (dv[num]["customercolumn_piecepaycardid"].ToString().Trim().Length != 0) 
+					if (dv[rowIndex]["customercolumn_piecepaycardid"].ToString().Trim().Length != 0) 
 					{
-						string text = "UPDATE t_customercolumn_piecepaycard SET ";
-						for (int j = 0; j < arrayList.Count; j++) 
+						string strSQL = "UPDATE t_customercolumn_piecepaycard SET ";
+						for (int j = 0; j < als.Count; j++) 
 						{
 							if (j > 0) 
 							{
-								text += ",";
+								strSQL += ",";
 							}
-							if (dv[num][arrayList[j].ToString()].ToString().Trim().Length == 0) 
+							if (dv[rowIndex][als[j].ToString()].ToString().Trim().Length == 0) 
 							{
-								text = text + arrayList[j] + "=null";
+								strSQL = strSQL + als[j] + "=null";
 							}
 							else 
 							{
-								text = text + arrayList[j] + "='" + StringConvert.ToSqlString(dv[num][arrayList[j].ToString()].ToString().Trim()) + "'";
+								strSQL = strSQL + als[j] + "='" + StringConvert.ToSqlString(dv[rowIndex][als[j].ToString()].ToString().Trim()) + "'";
 							}
 						}
-						text = text + " WHERE customercolumn_piecepaycardid='" + StringConvert.ToSqlString(dv[num]["customercolumn_piecepaycardid"].ToString()) + "'";
-						DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+						strSQL = strSQL + " WHERE customercolumn_piecepaycardid='" + StringConvert.ToSqlString(dv[rowIndex]["customercolumn_piecepaycardid"].ToString()) + "'";
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
 					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag = true;
+				returnValue = true;
 			}
 			catch(Exception e)
 			{
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
-				flag = false;
-				ProcessException("插入多行失败",e.Message + ":第" + num + "条记录");
+				returnValue = false;
+				ProcessException("插入多行失败",e.Message + ":第" + rowIndex + "条记录");
 			}
-			return flag;
+			return returnValue;
 		}
 		public bool UpdateSalaryView()
 		{
@@ -444,31 +444,31 @@ namespace salary.business.bo
         /// <param name="condition"></param>
         public bool RecalculateByCondition(string condition)
         {
-            bool flag = false;
+            bool bl = false;
             try
             {
-                DataView dataView = this.GatTableStructure();
+                DataView dv = this.GatTableStructure();
                 this.FillCustomColumn();
-                for (int i = 0; i < dataView.Count; i++)
+                for (int i = 0; i < dv.Count; i++)
                 {
-                    string text = dataView[i]["defaultvalue"].ToString();
-                    if (text.Length > 0)
+                    string strSQL = dv[i]["defaultvalue"].ToString();
+                    if (strSQL.Length > 0)
                     {
-                        text = "update t_customercolumn_piecepaycard set " + dataView[i]["dbcolumnname"].ToString() + "=(" + text + ")";
+                        strSQL = "update t_customercolumn_piecepaycard set " + dv[i]["dbcolumnname"].ToString() + "=(" + strSQL + ")";
                         if (condition != null && condition.Length > 0)
                         {
-                            text = text + " where " + condition;
+                            strSQL = strSQL + " where " + condition;
                         }
-                        DBAccessFactory.GetDBAccess().ExecNonQuery(text);
+                        DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
                     }
                 }
-                flag = true;
+                bl = true;
             }
             catch (Exception e)
             {
                 ProcessException("重新计算失败 ", e.Message);
             }
-            return flag;
+            return bl;
 
         }
 		#endregion
