@@ -56,7 +56,7 @@ namespace humanresource.business.bo
 		/// <returns></returns>
 		public bool ADDColumn(string colnames,string etierdatatype,string defaultvalue)
 		{
-			bool flag=false;
+			bool bl=false;
 
 			try
 			{
@@ -84,13 +84,13 @@ namespace humanresource.business.bo
 					sql="  alter table t_customercolumn_contract add "+QuoteName(colnames)+" "+typestr+" null ";
 				}
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
-				flag=true;
+				bl=true;
 			}
 			catch(Exception ex) 
 			{
 				this.ProcessException("添加自定义属性失败",ex.Message);
 			}
-			return flag;
+			return bl;
 		}
 		/// <summary>
 		/// 修改自定义属性名称
@@ -100,17 +100,17 @@ namespace humanresource.business.bo
 		/// <returns></returns>
 		public bool RenameColumn(string oldName,string newName)
 		{
-			bool flag=false;
+			bool bl=false;
 
 			try
 			{
-                flag=((SqlServerAccess)DBAccessFactory.GetDBAccess()).RenameColumn("t_customercolumn_contract",oldName,newName);				
+                bl=((SqlServerAccess)DBAccessFactory.GetDBAccess()).RenameColumn("t_customercolumn_contract",oldName,newName);				
 			}
 			catch(Exception ex) 
 			{
 				this.ProcessException("修改自定义属性名称",ex.Message);
 			}
-			return flag;
+			return bl;
 		}
 
 		/// <summary>
@@ -119,19 +119,19 @@ namespace humanresource.business.bo
 		/// <param name="colnames">属性名称</param>
 		public bool DeleteColumn(string colnames)
 		{
-			bool flag=false;
+			bool bl=false;
 
 			try
 			{
 				string sqlstr=" alter table t_customercolumn_contract drop column "+QuoteName(colnames);
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sqlstr);
-				flag=true;
+				bl=true;
 			}
 			catch(Exception ex) 
 			{
 				this.ProcessException("删除自定义属性失败 ",ex.Message);
 			}
-			return flag;
+			return bl;
 		}
 		
 		/// <summary>
@@ -142,7 +142,7 @@ namespace humanresource.business.bo
 		/// <returns></returns>
 		public bool ChangeColumnType(string columnname,string etierdatatype)
 		{
-			bool flag=false;
+			bool bl=false;
 
 			try
 			{
@@ -163,18 +163,18 @@ namespace humanresource.business.bo
 				string sql=string.Empty;
 				sql="  alter table t_customercolumn_contract modify column "+QuoteName(columnname)+" "+typestr;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
-				flag=true;
+				bl=true;
 			}
 			catch(Exception ex) 
 			{
 				this.ProcessException("修改字段类型失败 ",ex.Message);
 			}
-			return flag;
+			return bl;
 		}
 		
         public bool DeleteByIDs(string[] ids)
 		{
-			bool flag=true;
+			bool bl=true;
 			try
 			{
 				//一次删除100条记录;
@@ -205,9 +205,9 @@ namespace humanresource.business.bo
 			catch(Exception ex) 
 			{
 				this.ProcessException("删除自定义属性失败",ex.Message);
-				flag=false;
+				bl=false;
 			}
-			return flag;
+			return bl;
 		}
 		/// <summary>
 		/// 修改表数据
@@ -216,7 +216,7 @@ namespace humanresource.business.bo
 		/// <returns></returns>
 		public bool UpdateValue(DataView dv)
 		{
-			bool flag=false;
+			bool bl=false;
 			
 			try
 			{	
@@ -289,13 +289,13 @@ namespace humanresource.business.bo
 				this.RecalculateByCondition("customercolumn_contractid='"+StringConvert.ToSqlString(dv[0]["customercolumn_contractid"].ToString())+"'");
 
 
-				flag=true;
+				bl=true;
 			}
 			catch(Exception ex) 
 			{
 				this.ProcessException("更新值失败 ",ex.Message);
 			}
-			return flag;
+			return bl;
 		}
 	    public DataView GatTableStructure()
         {
@@ -349,7 +349,7 @@ namespace humanresource.business.bo
 		public bool InsertRows(DataView dv)
 		{
             int i = 0;
-			bool flag=false;//--返回值
+			bool bl=false;//--返回值
 
 			try
 			{
@@ -407,17 +407,17 @@ namespace humanresource.business.bo
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag=true; 
+				bl=true; 
 			}
 			catch(Exception ex) 
 			{
                 DBAccessFactory.GetDBAccess().EndTransaction(false);
-                flag = false ;
+                bl = false ;
 				string errMsg="插入多行失败";
 				ProcessException(errMsg,ex.Message+":第"+i+"条记录");
 			}
 			
-			return flag;
+			return bl;
 		}
 		/// <summary>
 		/// 多行修改
@@ -427,7 +427,7 @@ namespace humanresource.business.bo
 		public bool UpdateRows(DataView dv)
 		{
             int i = 0;
-			bool flag=false;//--返回值
+			bool bl=false;//--返回值
 
 			try
 			{
@@ -471,17 +471,17 @@ namespace humanresource.business.bo
 					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag=true; 
+				bl=true; 
 			}
 			catch(Exception ex) 
 			{
                 DBAccessFactory.GetDBAccess().EndTransaction(false);
-                flag = false;
+                bl = false;
 				string errMsg="插入多行失败";
 				ProcessException(errMsg,ex.Message+":第"+i+"条记录");
 			}
 			
-			return flag;
+			return bl;
 		}
 
         public bool UpdateSalaryView()
@@ -524,7 +524,7 @@ namespace humanresource.business.bo
 		/// <returns></returns>
 		public bool RecalculateByCondition(string condition)
 		{
-			bool flag=false;
+			bool bl=false;
 			
 			try
 			{	
@@ -543,13 +543,13 @@ namespace humanresource.business.bo
 					}
 				}
 				
-				flag=true;
+				bl=true;
 			}
 			catch(Exception ex) 
 			{
 				this.ProcessException("重新计算失败 ",ex.Message);
 			}
-			return flag;
+			return bl;
 		}
 		
     }

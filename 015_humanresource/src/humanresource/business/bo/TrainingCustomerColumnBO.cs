@@ -53,7 +53,7 @@ namespace humanresource.business.bo
 		}
         public bool ADDColumn(string colnames, string etierdatatype, string defaultvalue)
 		{
-			bool flag=false;
+			bool bl=false;
 			try
 			{
                 string strDBDatatype = "varchar(1000)";
@@ -79,13 +79,13 @@ namespace humanresource.business.bo
 					sql="  alter table t_customercolumn_training add "+QuoteName(colnames)+" "+ strDBDatatype + " null ";
 				}
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
-                flag = true;
+                bl = true;
 			}
 			catch(Exception e)
 			{
 				ProcessException("添加自定义属性失败", e.Message);
 			}
-			return flag;
+			return bl;
 		}
 
 		private static string QuoteName(string name)
@@ -95,31 +95,31 @@ namespace humanresource.business.bo
 
 		public bool RenameColumn(string oldName,string	newName)
 		{
-			bool flag=false;
+			bool bl=false;
 			try
 			{
-				flag=((SqlServerAccess)DBAccessFactory.GetDBAccess()).RenameColumn("t_customercolumn_training",oldName,newName);
+				bl=((SqlServerAccess)DBAccessFactory.GetDBAccess()).RenameColumn("t_customercolumn_training",oldName,newName);
 			}
 			catch(Exception e)
 			{
 				ProcessException("修改自定义属性名称",e.Message);
 			}
-			return flag;
+			return bl;
 		}
 		public bool DeleteColumn(string colnames)
 		{
-			bool flag=false;
+			bool bl=false;
 			try
 			{
 				string strSql =" alter table t_customercolumn_training drop column "+QuoteName(colnames);
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
-				flag=true;
+				bl=true;
 			}
 			catch(Exception e)
 			{
 				ProcessException("删除自定义属性失败 ", e.Message);
 			}
-			return flag;
+			return bl;
 		}
 		/// <summary>
 		/// 修改字段类型
@@ -130,7 +130,7 @@ namespace humanresource.business.bo
 		/// <returns></returns>
 		public bool ChangeColumnType(string columnname,string etierdatatype)
 		{
-			bool flag=false;
+			bool bl=false;
 			try
 			{
                 string strDBDatatype = "varchar(1000)";
@@ -149,17 +149,17 @@ namespace humanresource.business.bo
 				string sql=string.Empty;
 				sql="  alter table t_customercolumn_training modify column "+QuoteName(columnname)+" "+ strDBDatatype;
                 DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
-                flag = true;
+                bl = true;
 			}
 			catch(Exception	e)
 			{
 				ProcessException("修改字段类型失败 ", e.Message);
 			}
-			return flag;
+			return bl;
 		}
 		public bool DeleteByIDs(string[] ids)
 		{
-			bool flag=true;
+			bool bl=true;
 			try
 			{
 				int i=ids.Length/100;
@@ -187,13 +187,13 @@ namespace humanresource.business.bo
 			catch(Exception e)
 			{
 				ProcessException("删除自定义属性失败",e.Message);
-				flag=false;
+				bl=false;
 			}
-			return flag;
+			return bl;
 		}
 		public	bool UpdateValue(DataView dv)
 		{
-			bool flag=false;
+			bool bl=false;
 			try
 			{
 				if(dv==null||dv.Count==0)
@@ -268,7 +268,7 @@ namespace humanresource.business.bo
 			{
 				ProcessException("更新值失败 ",e.Message);
 			}
-			return	flag;
+			return	bl;
 		}
 		public	DataView GatTableStructure()
 		{
@@ -316,7 +316,7 @@ namespace humanresource.business.bo
 		public bool InsertRows(DataView dv)
 		{
 			int 	count=0;
-			bool	flag=false;
+			bool	bl=false;
 			try
 			{
 				DataView	dbdv=DBAccessFactory.GetDBAccess().QueryFieldDataView("t_customercolumn_training");
@@ -364,15 +364,15 @@ namespace humanresource.business.bo
 					DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag=true;
+				bl=true;
 			}
 			catch(Exception ex)
 			{
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
-				flag=false;
+				bl=false;
 				ProcessException("插入多行失败",ex.Message+":第"+count+"条记录");
 			}
-			return flag;
+			return bl;
 		}
 
 		/// <summary>
@@ -383,7 +383,7 @@ namespace humanresource.business.bo
 		public bool UpdateRows(DataView dv)
 		{
 			int 	count=0;
-			bool	flag=false;
+			bool	bl=false;
 			try
 			{
                 FillCustomColumn();
@@ -422,15 +422,15 @@ namespace humanresource.business.bo
 					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag=true;
+				bl=true;
 			}
 			catch(Exception ex)
 			{
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
-				flag=false;
+				bl=false;
 				ProcessException("插入多行失败",ex.Message+":第"+count+"条记录");
 			}
-			return flag;
+			return bl;
 		}
 
 
@@ -480,7 +480,7 @@ namespace humanresource.business.bo
         /// <returns></returns>
         public bool RecalculateByCondition(string condition)
         {
-            bool flag=false;
+            bool bl=false;
             try
             {
                 DataView dcdv=GatTableStructure();
@@ -497,13 +497,13 @@ namespace humanresource.business.bo
                         DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
                     }
                 }
-                flag=true; 
+                bl=true; 
             }
             catch(Exception e)
             {
                 ProcessException("重新计算失败 ", e.Message);
             }
-            return flag;
+            return bl;
         }
 
     }
