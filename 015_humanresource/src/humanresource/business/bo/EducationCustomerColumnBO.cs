@@ -165,16 +165,16 @@ namespace humanresource.business.bo
 			{
 				int maxcount=ids.Length/100;
 				if ((ids.Length%100)!=0) maxcount=maxcount+1;
-				int num=0;
+				int recordcount=0;
 				string strids="";
 				for (int i=1;i<=maxcount;i=i+1)
 				{
 					strids="";
 					int count=0;
-					while ((count<100)&&(num<ids.Length))
+					while ((count<100)&&(recordcount<ids.Length))
 					{
-						strids=strids+"'"+StringConvert.ToSqlString(ids[num]??"")+"',";
-						num=num+1;
+						strids=strids+"'"+StringConvert.ToSqlString(ids[recordcount]??"")+"',";
+						recordcount=recordcount+1;
 						count=count+1;
 					}
 					strids=strids.Remove(strids.Length - 1, 1).ToString();
