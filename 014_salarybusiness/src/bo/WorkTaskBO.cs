@@ -18,7 +18,7 @@ namespace salary.business.bo
 
         public virtual DataView QueryPiecePayByCondition(string strWhere)
         {
-            DataView dataView = null;
+            DataView dv = null;
             try
             {
 
@@ -40,21 +40,21 @@ namespace salary.business.bo
                     sql += " WHERE " + strWhere;
                 }
 
-                dataView = DBAccessFactory.GetDBAccess(null).QueryDataView(sql,"v_worktask");
+                dv = DBAccessFactory.GetDBAccess(null).QueryDataView(sql,"v_worktask");
                 if (IsShowChineseColumnName)
                 {
-                    dataView.Table.Columns["worktaskid"].Caption = "计件任务编号";
-                    dataView.Table.Columns["productno"].Caption = "产品代码";
-                    dataView.Table.Columns["productname"].Caption = "产品名称";
-                    dataView.Table.Columns["workprocedureno"].Caption = "工序代码";
-                    dataView.Table.Columns["workprocedurename"].Caption = "工序名称";
-                    dataView.Table.Columns["employeeid"].Caption = "员工编号";
-                    dataView.Table.Columns["quantity"].Caption = "数量";
-                    dataView.Table.Columns["unitprice"].Caption = "计件单价";
-                    dataView.Table.Columns["amount"].Caption = "金额";
-                    dataView.Table.Columns["endtime"].Caption = "计件日期";                    
-                    dataView.Table.Columns["employeeno"].Caption = "员工工号";
-                    dataView.Table.Columns["employeename"].Caption = "员工姓名";
+                    dv.Table.Columns["worktaskid"].Caption = "计件任务编号";
+                    dv.Table.Columns["productno"].Caption = "产品代码";
+                    dv.Table.Columns["productname"].Caption = "产品名称";
+                    dv.Table.Columns["workprocedureno"].Caption = "工序代码";
+                    dv.Table.Columns["workprocedurename"].Caption = "工序名称";
+                    dv.Table.Columns["employeeid"].Caption = "员工编号";
+                    dv.Table.Columns["quantity"].Caption = "数量";
+                    dv.Table.Columns["unitprice"].Caption = "计件单价";
+                    dv.Table.Columns["amount"].Caption = "金额";
+                    dv.Table.Columns["endtime"].Caption = "计件日期";                    
+                    dv.Table.Columns["employeeno"].Caption = "员工工号";
+                    dv.Table.Columns["employeename"].Caption = "员工姓名";
                     }
             }
             catch (Exception exception)
@@ -62,7 +62,7 @@ namespace salary.business.bo
                 // Show the error
                 ProcessException("检索数据集失败", exception.Message);
             }
-            return dataView;
+            return dv;
         }
 
 

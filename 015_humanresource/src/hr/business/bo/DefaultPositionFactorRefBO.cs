@@ -107,23 +107,23 @@ namespace hr.business.bo {
 		/// 根据输入条件检索数据并提供一个DataView对象给调用者
 		/// </summary>
 		public virtual DataView QueryByCondition(string strWhere) {
-			DataView dataView = null;
+			DataView dv = null;
 			try {
 				string strSQL = "SELECT positionfactorrefid,factorname,positionpay,description FROM " + "t_positionfactorref";
 					if(strWhere != null && strWhere.Length > 0){
 						strSQL += " WHERE "+ strWhere ;
 					}
-				dataView = DBAccessFactory.GetDBAccess(null).QueryDataView(strSQL,"t_positionfactorref");
+				dv = DBAccessFactory.GetDBAccess(null).QueryDataView(strSQL,"t_positionfactorref");
 				if (IsShowChineseColumnName){
-					dataView.Table.Columns["positionfactorrefid"].Caption = "岗薪系数编号";
-					dataView.Table.Columns["factorname"].Caption = "岗薪系数名称";
-					dataView.Table.Columns["positionpay"].Caption = "岗位薪资";
-					dataView.Table.Columns["description"].Caption = "备注";
+					dv.Table.Columns["positionfactorrefid"].Caption = "岗薪系数编号";
+					dv.Table.Columns["factorname"].Caption = "岗薪系数名称";
+					dv.Table.Columns["positionpay"].Caption = "岗位薪资";
+					dv.Table.Columns["description"].Caption = "备注";
 				}
 			} catch (Exception e) {
 				ProcessException("检索数据集失败",e.Message);
 			}
-			return dataView;
+			return dv;
 		}
 
 		/// <summary>

@@ -118,25 +118,25 @@ namespace humanresource.business.bo {
 		/// 根据输入条件检索数据并提供一个DataView对象给调用者
 		/// </summary>
 		public virtual DataView QueryByCondition(string strWhere) {
-			DataView dataView = null;
+			DataView dv = null;
 			try {
 				string strSQL = "SELECT positionlevelid,positionlevelname,bottomsalarylevel,topsalarylevel,basesalary,description FROM t_positionlevel";
 					if(strWhere != null && strWhere.Length > 0){
 						strSQL += " WHERE "+ strWhere ;
 					}
-                dataView = DBAccessFactory.GetDBAccess(null).QueryDataView(strSQL, "t_positionlevel");
+                dv = DBAccessFactory.GetDBAccess(null).QueryDataView(strSQL, "t_positionlevel");
 				if (IsShowChineseColumnName){
-					dataView.Table.Columns["positionlevelid"].Caption = "岗级编号";
-					dataView.Table.Columns["positionlevelname"].Caption = "岗级名称";
-					dataView.Table.Columns["bottomsalarylevel"].Caption = "薪级下限";
-					dataView.Table.Columns["topsalarylevel"].Caption = "薪级上限";
-					dataView.Table.Columns["basesalary"].Caption = "基本工资参考";
-					dataView.Table.Columns["description"].Caption = "备注";
+					dv.Table.Columns["positionlevelid"].Caption = "岗级编号";
+					dv.Table.Columns["positionlevelname"].Caption = "岗级名称";
+					dv.Table.Columns["bottomsalarylevel"].Caption = "薪级下限";
+					dv.Table.Columns["topsalarylevel"].Caption = "薪级上限";
+					dv.Table.Columns["basesalary"].Caption = "基本工资参考";
+					dv.Table.Columns["description"].Caption = "备注";
 				}
 			} catch (Exception e) {
 				ProcessException("检索数据集失败",e.Message);
 			}
-			return dataView;
+			return dv;
 		}
 
 		/// <summary>
