@@ -123,12 +123,12 @@ namespace salary.business.bo
             }
         }
 
-        private static bool IsEnclosedExpression(string text)
+        private static bool IsEnclosedExpression(string expression)
         {
-            if (text == null) return true;
+            if (expression == null) return true;
             int depth = 0;
             bool inQuote = false;
-            foreach (char c in text)
+            foreach (char c in expression)
             {
                 if (c == '\'') inQuote = !inQuote;
                 else if (inQuote) continue;

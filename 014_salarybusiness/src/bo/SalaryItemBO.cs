@@ -120,11 +120,11 @@ namespace salary.business.bo
             return false;
         }
 
-        private static bool IsSingleExpression(string text)
+        private static bool IsSingleExpression(string expression)
         {
-            if (text == null)
+            if (expression == null)
                 return true;
-            return text.IndexOf(';') < 0 && text.IndexOf("--") < 0 && text.IndexOf("/*") < 0;
+            return expression.IndexOf(';') < 0 && expression.IndexOf("--") < 0 && expression.IndexOf("/*") < 0;
         }
 
         public string GetColumnNameByItemName(string accountid, string itemname)
