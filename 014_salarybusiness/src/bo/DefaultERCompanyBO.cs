@@ -240,19 +240,19 @@ namespace salary.business.bo
 			try
 			{
 				string strSql  = "SELECT company_id,company_ch_name,company_en_name,company_address,phone_code,fax_code,principal,machine_code,serial_no FROM company WHERE company_id='"+StringConvert.ToSqlString(COMPANY_ID)+"'";
-				object[] dataRow = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
-				if(dataRow!=null)
+				object[] record = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
+				if(record!=null)
 				{
 					//设置实体属性
-					COMPANY_ID= dataRow[0].ToString();
-					COMPANY_CH_NAME= dataRow[1].ToString();
-					COMPANY_EN_NAME= dataRow[2].ToString();
-					COMPANY_ADDRESS= dataRow[3].ToString();
-					PHONE_CODE= dataRow[4].ToString();
-					FAX_CODE= dataRow[5].ToString();
-					PRINCIPAL= dataRow[6].ToString();
-					MACHINE_CODE= dataRow[7].ToString();
-					SERIAL_NO= dataRow[8].ToString();
+					COMPANY_ID= record[0].ToString();
+					COMPANY_CH_NAME= record[1].ToString();
+					COMPANY_EN_NAME= record[2].ToString();
+					COMPANY_ADDRESS= record[3].ToString();
+					PHONE_CODE= record[4].ToString();
+					FAX_CODE= record[5].ToString();
+					PRINCIPAL= record[6].ToString();
+					MACHINE_CODE= record[7].ToString();
+					SERIAL_NO= record[8].ToString();
 					blnRes=true;
 				}
 			}
@@ -273,10 +273,10 @@ namespace salary.business.bo
 				{
 					strSql = strSql +" WHERE "+strWhere;
 				}
-				object[] dataRow = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
-				if(dataRow!=null)
+				object[] record = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
+				if(record!=null)
 				{
-					return Convert.ToInt32(dataRow[0].ToString());
+					return Convert.ToInt32(record[0].ToString());
 				}
 			}
 			catch(Exception ex)

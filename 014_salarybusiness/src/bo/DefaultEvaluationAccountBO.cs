@@ -188,15 +188,15 @@ namespace salary.business.bo
 			try
 			{
 				string strSql  = "SELECT evaluationaccountid,accountname,cycletype,objecttype,description FROM t_evaluationaccount WHERE evaluationaccountid='"+StringConvert.ToSqlString(EVALUATIONACCOUNTID)+"'";
-				object[] dataRow = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
-				if(dataRow!=null)
+				object[] record = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
+				if(record!=null)
 				{
 					//设置实体属性
-					EVALUATIONACCOUNTID= dataRow[0].ToString();
-					ACCOUNTNAME= dataRow[1].ToString();
-					CYCLETYPE= dataRow[2].ToString();
-					OBJECTTYPE= dataRow[3].ToString();
-					DESCRIPTION= dataRow[4].ToString();
+					EVALUATIONACCOUNTID= record[0].ToString();
+					ACCOUNTNAME= record[1].ToString();
+					CYCLETYPE= record[2].ToString();
+					OBJECTTYPE= record[3].ToString();
+					DESCRIPTION= record[4].ToString();
 					blnRes=true;
 				}
 			}
@@ -217,10 +217,10 @@ namespace salary.business.bo
 				{
 					strSql = strSql +" WHERE "+strWhere;
 				}
-				object[] dataRow = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
-				if(dataRow!=null)
+				object[] record = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
+				if(record!=null)
 				{
-					return Convert.ToInt32(dataRow[0].ToString());
+					return Convert.ToInt32(record[0].ToString());
 				}
 			}
 			catch(Exception ex)
