@@ -531,14 +531,14 @@ namespace salary.business.bo
                 DataView dv = DBAccessFactory.GetDBAccess().QueryDataView(strSql, "t_month");
                 if (dv != null && dv.Count > 0)
                 {
-                    ArrayList array = new ArrayList(dv.Count);
+                    ArrayList months = new ArrayList(dv.Count);
                     
                     for (int i = 0; i < dv.Count; i++)
                     {
-                        array.Add(dv[i][0].ToString());
+                        months.Add(dv[i][0].ToString());
                     }
                     
-                    return array;
+                    return months;
                 }
                 else
                 {
