@@ -58,9 +58,9 @@ namespace salary.business.bo
                     }
                 }
 			}
-			catch(Exception ex1)
+			catch(Exception ex)
 			{
-                ProcessException("查询考核明细失败", ex1.Message);
+                ProcessException("查询考核明细失败", ex.Message);
 				return null;
 			}
 			return returnValue;
