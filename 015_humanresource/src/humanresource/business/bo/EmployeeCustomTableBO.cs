@@ -388,8 +388,8 @@ namespace humanresource.business.bo
 				dvTableValue = DBAccessFactory.GetDBAccess().QueryDataView(sql, this.TableName + "value");
 				if(dvTableValue != null && dvTableValue.Count == 0)
 				{
-					DataRowView dataRowView = dvTableValue.AddNew();
-					dataRowView.EndEdit();
+					DataRowView drv = dvTableValue.AddNew();
+					drv.EndEdit();
 				}
 
 			}
