@@ -37,35 +37,35 @@ namespace renrelio.business.function
             }
             catch (Exception ex)
             {
-                Hashtable hashtable = new Hashtable();
-                hashtable.Add("flag", false);
-                hashtable.Add("text", ex.Message);
-                return hashtable;
+                Hashtable ht = new Hashtable();
+                ht.Add("flag", false);
+                ht.Add("text", ex.Message);
+                return ht;
             }
         }
 
         private static Hashtable GetHashtableByXml(XmlDocument xml)
         {
-            Hashtable hashtable = new Hashtable();
+            Hashtable ht = new Hashtable();
             XmlNode xn = xml.GetElementsByTagName("message")[0];
             if (xn != null)
             {
                 if (xn.Attributes["flag"].Value == "true")
                 {
-                    hashtable.Add("flag", true);
+                    ht.Add("flag", true);
                 }
                 else
                 {
-                    hashtable.Add("flag", false);
+                    ht.Add("flag", false);
                 }
-                hashtable.Add("text", xn.InnerXml);
+                ht.Add("text", xn.InnerXml);
             }
             else
             {
-                hashtable.Add("flag", false);
-                hashtable.Add("text", "未知错误");
+                ht.Add("flag", false);
+                ht.Add("text", "未知错误");
             }
-            return hashtable;
+            return ht;
         }
         #endregion
 
