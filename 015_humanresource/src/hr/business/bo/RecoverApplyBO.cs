@@ -177,7 +177,7 @@ namespace hr.business.bo
 					strSql = strSql + " WHERE " + strWhere;
 				}						
 
-				dvResult = DBAccessFactory.GetDBAccess((string)null).QueryDataView(strSql, "t_recoverapply");				
+				dvResult = DBAccessFactory.GetDBAccess(null).QueryDataView(strSql, "t_recoverapply");				
                 
 				if (this.IsShowChineseColumnName)
 				{

@@ -172,7 +172,7 @@ namespace hr.business.bo
 					strSql = strSql + " WHERE " + strWhere;
 				}						
 
-				dvResult = DBAccessFactory.GetDBAccess((string)null).QueryDataView(strSql, "v_recruitapply");		
+				dvResult = DBAccessFactory.GetDBAccess(null).QueryDataView(strSql, "v_recruitapply");		
                 
 				if (this.IsShowChineseColumnName)
 				{                   

@@ -169,7 +169,7 @@ namespace hr.business.bo
 					strSql = strSql + " WHERE " + strWhere;
 				}						
 
-				dvResult = DBAccessFactory.GetDBAccess((string)null).QueryDataView(strSql, "t_recruitaudit");				
+				dvResult = DBAccessFactory.GetDBAccess(null).QueryDataView(strSql, "t_recruitaudit");				
                 if (this.IsShowChineseColumnName)
                 {
                     dvResult.Table.Columns["recruitauditid"].Caption = "考评记录编号";

@@ -36,7 +36,7 @@ namespace hr.business.bo
 					strSql = strSql + " WHERE " + strWhere;
 				}						
 				
-				dvResult = DBAccessFactory.GetDBAccess((string)null).QueryDataView(strSql, "t_recruitlist");	
+				dvResult = DBAccessFactory.GetDBAccess(null).QueryDataView(strSql, "t_recruitlist");	
 				dvResult.Table.Columns.Remove("customercolumn_recruitlistid");
                 if (this.IsShowChineseColumnName)
                 {

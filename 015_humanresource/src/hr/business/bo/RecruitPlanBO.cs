@@ -164,7 +164,7 @@ namespace hr.business.bo
 					strSql = strSql + " WHERE " + strWhere;
 				}						
 
-				dvResult = DBAccessFactory.GetDBAccess((string)null).QueryDataView(strSql, "t_recruitplan");	
+				dvResult = DBAccessFactory.GetDBAccess(null).QueryDataView(strSql, "t_recruitplan");	
 				
                 if (this.IsShowChineseColumnName)
 				{

@@ -241,7 +241,7 @@ namespace humanresource.business.bo
 			{
 				if (this.newid==null)
 				{
-					return DBAccessFactory.GetDBAccess((string)null).GetNewId("t_employee");
+					return DBAccessFactory.GetDBAccess(null).GetNewId("t_employee");
 				}
 				else 
 				{
@@ -273,7 +273,7 @@ namespace humanresource.business.bo
 				{
 					strSql +=" WHERE " + strWhere;
 				}
-				dv = DBAccessFactory.GetDBAccess((string)null).QueryDataView(strSql,"t_employee");
+				dv = DBAccessFactory.GetDBAccess(null).QueryDataView(strSql,"t_employee");
 
 				if (this.IsShowChineseColumnName)
                 {
@@ -339,7 +339,7 @@ namespace humanresource.business.bo
 			try
 			{
 				string strSql = "SELECT employeeid,employeeno,employeename,iccardno,sex,idcardno,hassalary,tempidcardno,birthday,people,marriage,politics,birthplace,lastschool,major,degree,pictureid,deptid,positionname,positionpay,positionpayfactor,title,positiontype,employeetype,startdate,servicelength,basesalary,basesalaryfactor,mobile,telephone,email,contactaddress,address,othercontact,templength,description,outdate,leavetype,status,leavecause FROM t_employee WHERE employeeid='" + StringConvert.ToSqlString(this.EMPLOYEEID) + "'";
-				object[] objs = DBAccessFactory.GetDBAccess((string)null).QueryOneRecord(strSql);
+				object[] objs = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
 				if(objs!=null)
 				{
 					EMPLOYEEID = objs[0].ToString();
@@ -407,7 +407,7 @@ namespace humanresource.business.bo
 				{
 					strSql += " WHERE " + strWhere;
 				}
-				object[] objs=DBAccessFactory.GetDBAccess((string)null).QueryOneRecord(strSql);
+				object[] objs=DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql);
 				if(objs!=null)
 				{
 					return Convert.ToInt32(objs[0].ToString());
@@ -432,7 +432,7 @@ namespace humanresource.business.bo
 				try
 				{ 
 					string strSql = "DELETE FROM t_employee WHERE employeeid='" + StringConvert.ToSqlString(EMPLOYEEID) + "'";
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 					bReturn = true;
 				}
 				catch(Exception ex)
@@ -459,7 +459,7 @@ namespace humanresource.business.bo
 				{
 					strSql += " WHERE " + strWhere;
 				}
-				DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 				bReturn = true;
 			}
 			catch(Exception ex)
@@ -682,7 +682,7 @@ namespace humanresource.business.bo
 				strSql += " WHERE employeeid='" + StringConvert.ToSqlString(EMPLOYEEID) + "'";
 				try
 				{
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 					bReturn = true;
 				}
 				catch(Exception ex)
@@ -723,7 +723,7 @@ namespace humanresource.business.bo
 				string strSql;
 
 				//更新数据库
-				DBAccessFactory.GetDBAccess((string)null).BeginTransaction();
+				DBAccessFactory.GetDBAccess(null).BeginTransaction();
 
 				//更新修改过的	
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
@@ -748,7 +748,7 @@ namespace humanresource.business.bo
 							}		
 						}
 						strSql +=" WHERE employeeid='" + StringConvert.ToSqlString(dv[i]["employeeid"].ToString()) + "'";
-						DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+						DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 					}
 				}
 
@@ -780,7 +780,7 @@ namespace humanresource.business.bo
 						}						
 					}
 					strSql +=")";
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 				}
 
 				//删除已经无用的
@@ -791,13 +791,13 @@ namespace humanresource.business.bo
 					if(!Delete()) throw new Exception("删除记录失败");
 				}
 
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
 				bReturn=true;
 			}
 			catch(Exception ex)
 			{
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(false);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
 				ProcessException("更新多条记录失败",ex.Message);
 			}
 			dv.RowStateFilter = DataViewRowState.CurrentRows;
@@ -1094,7 +1094,7 @@ namespace humanresource.business.bo
 			strSql += bufSql + ")";
 			try
 			{
-				DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 				bReturn = true;
 			}
 			catch(Exception ex)
@@ -1127,7 +1127,7 @@ namespace humanresource.business.bo
 						}
 					}   
 					string strSql;
-					DBAccessFactory.GetDBAccess((string)null).BeginTransaction();
+					DBAccessFactory.GetDBAccess(null).BeginTransaction();
 					for(int i=0;i<dv.Count;i++)
 					{
 						strSql="INSERT INTO t_employee (";
@@ -1160,15 +1160,15 @@ namespace humanresource.business.bo
 							}						
 						}
                         strSql += ")";
-						DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+						DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 					}
-					DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
+					DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 					dv.Table.AcceptChanges();
 					bReturn=true;
 				}
 				catch(Exception ex)
 				{
-					DBAccessFactory.GetDBAccess((string)null).EndTransaction(false);
+					DBAccessFactory.GetDBAccess(null).EndTransaction(false);
 					ProcessException("新增多条记录失败",ex.Message);
 				}
 				return bReturn;

@@ -282,7 +282,7 @@ namespace humanresource.business.bo
 			{
 				if (newid == null) 
 				{
-					return DBAccessFactory.GetDBAccess((string)null).GetNewId("t_teacher");
+					return DBAccessFactory.GetDBAccess(null).GetNewId("t_teacher");
 				}
 				else
 				{
@@ -315,7 +315,7 @@ namespace humanresource.business.bo
 				{
 					strSql = strSql + " WHERE " + strWhere;
 				}
-				objResult = DBAccessFactory.GetDBAccess((string)null).QueryDataView(strSql,"t_teacher"); 
+				objResult = DBAccessFactory.GetDBAccess(null).QueryDataView(strSql,"t_teacher"); 
 				if(IsShowChineseColumnName)
 				{
 					((DataView)objResult).Table.Columns["teacherid"].Caption = "培训师编号";
@@ -349,7 +349,7 @@ namespace humanresource.business.bo
 			try
 			{
 				string strSql = "SELECT teacherid,teachername,teachertype,title,company,mobile,sex,birthday,experience,description,documentid FROM t_teacher WHERE teacherid='" + etier.util.StringConvert.ToSqlString(TEACHERID) + "'";
-				object[] objResult = DBAccessFactory.GetDBAccess((string)null).QueryOneRecord(strSql); 
+				object[] objResult = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql); 
 				if(objResult != null)
 				{
 					TEACHERID = objResult[0].ToString();
@@ -387,7 +387,7 @@ namespace humanresource.business.bo
 				{
 					strSql = strSql + " WHERE " + strWhere;
 				}
-				object[] objResult = DBAccessFactory.GetDBAccess((string)null).QueryOneRecord(strSql); 
+				object[] objResult = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql); 
 				if(objResult != null)
 				{
 					return System.Convert.ToInt32(objResult[0].ToString());
@@ -412,7 +412,7 @@ namespace humanresource.business.bo
 				try
 				{
 					string strSql = "DELETE FROM t_teacher WHERE teacherid='" + etier.util.StringConvert.ToSqlString(TEACHERID) + "'";
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 					blnResult = true;
 				}
 				catch(Exception ex)
@@ -437,7 +437,7 @@ namespace humanresource.business.bo
 				{
 					strSql = strSql + " WHERE " + strWhere;
 				}
-				DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 				blnResult = true;
 			}
 			catch(Exception ex)
@@ -517,7 +517,7 @@ namespace humanresource.business.bo
 				strSql = strSql + " WHERE teacherid='" + etier.util.StringConvert.ToSqlString(TEACHERID) + "'";
 				try
 				{
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 					blnResult = true;
 				}
 				catch(Exception ex)
@@ -551,7 +551,7 @@ namespace humanresource.business.bo
 						alColumns.Add(TeacherEnColumn.Columns[i]);
 					}
 				}
-				DBAccessFactory.GetDBAccess((string)null).BeginTransaction();	
+				DBAccessFactory.GetDBAccess(null).BeginTransaction();	
 				// 更新被修改的記錄集
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent ;	
 				for (i = 0; i < dv.Count; i++)
@@ -569,14 +569,14 @@ namespace humanresource.business.bo
 								 strSql = strSql + alColumns[j] +"='" + etier.util.StringConvert.ToSqlString(dv[i][alColumns[j].ToString()].ToString().Trim()) + "'" ;
 						}
 						strSql= strSql + " WHERE teacherid='" + etier.util.StringConvert.ToSqlString(dv[i]["teacherid"].ToString()) + "'";
-						DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+						DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 					}
 				}
 				// 插入新增記錄集
 				dv.RowStateFilter = DataViewRowState.Added;
 				if (dv.Count > 0)
 				{
-					string[] ids = DBAccessFactory.GetDBAccess((string)null).GetNewIds("t_teacher",dv.Count);
+					string[] ids = DBAccessFactory.GetDBAccess(null).GetNewIds("t_teacher",dv.Count);
 				for (i = 0; i < dv.Count; i++)
 				{
 					string strSql = "INSERT INTO t_teacher (teacherid";
@@ -598,7 +598,7 @@ namespace humanresource.business.bo
 							strSql =strSql + "'" +etier.util.StringConvert.ToSqlString( dv[i][alColumns[j].ToString()].ToString()) + "'" ;
 					}
 					strSql += ")";
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 				}}
 				// 刪除被刪除的數據集
 				dv.RowStateFilter = DataViewRowState.Deleted;	
@@ -608,13 +608,13 @@ namespace humanresource.business.bo
 					IDValue = dv[i]["teacherid"].ToString();
 					if (!Delete()) throw new Exception("删除记录失败");	
 				}
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();			
 				blnResult = true;
 			}
 			catch(Exception ex)
 			{
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(false);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
 				ProcessException("更新多条记录失败",ex.Message);
 			}
 			//恢復篩選記錄
@@ -712,7 +712,7 @@ namespace humanresource.business.bo
 			strSql = strSql + strSqlValue +")";
 			try
 			{
-				DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 				blnResult = true;
 			}
 			catch(Exception ex)
@@ -741,7 +741,7 @@ namespace humanresource.business.bo
 			try
 			{
 				System.Collections.ArrayList alColumns = new System.Collections.ArrayList();
-				string[] ids  =  DBAccessFactory.GetDBAccess((string)null).GetNewIds("t_teacher",dv.Count);
+				string[] ids  =  DBAccessFactory.GetDBAccess(null).GetNewIds("t_teacher",dv.Count);
 				for (int m =0;m<TeacherEnColumn.Columns.Length;m++)
 				{
 					if (dv.Table.Columns[TeacherEnColumn.Columns[m]] != null)
@@ -749,7 +749,7 @@ namespace humanresource.business.bo
 						alColumns.Add(TeacherEnColumn.Columns[m]);
 					}
 				}
-				DBAccessFactory.GetDBAccess((string)null).BeginTransaction();					
+				DBAccessFactory.GetDBAccess(null).BeginTransaction();					
 				for (int i = 0; i < dv.Count; i++)
 				{
 					string strSql = "INSERT INTO t_teacher (";
@@ -779,15 +779,15 @@ namespace humanresource.business.bo
 					
 					}
 					strSql +=")";		
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 				}
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
 				blnResult = true;
 			}
 			catch(Exception ex)
 			{
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(false);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
 				ProcessException("新增多条记录失败",ex.Message);
 			}
 			return blnResult;

@@ -129,7 +129,7 @@ namespace humanresource.business.bo
 			{
 				if (newid == null) 
 				{
-					return DBAccessFactory.GetDBAccess((string)null).GetNewId("t_teacher_course");
+					return DBAccessFactory.GetDBAccess(null).GetNewId("t_teacher_course");
 				}
 				else
 				{
@@ -162,7 +162,7 @@ namespace humanresource.business.bo
 				{
 					strSql = strSql + " WHERE " + strWhere;
 				}
-				objResult = DBAccessFactory.GetDBAccess((string)null).QueryDataView(strSql,"t_teacher_course"); 
+				objResult = DBAccessFactory.GetDBAccess(null).QueryDataView(strSql,"t_teacher_course"); 
 				if(IsShowChineseColumnName)
 				{
 					((DataView)objResult).Table.Columns["teacher_courseid"].Caption = "授课关系编号";
@@ -188,7 +188,7 @@ namespace humanresource.business.bo
 			try
 			{
 				string strSql = "SELECT teacher_courseid,teacherid,courseid FROM t_teacher_course WHERE teacher_courseid='" + etier.util.StringConvert.ToSqlString(TEACHER_COURSEID) + "'";
-				object[] objResult = DBAccessFactory.GetDBAccess((string)null).QueryOneRecord(strSql); 
+				object[] objResult = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql); 
 				if(objResult != null)
 				{
 					TEACHER_COURSEID = objResult[0].ToString();
@@ -218,7 +218,7 @@ namespace humanresource.business.bo
 				{
 					strSql = strSql + " WHERE " + strWhere;
 				}
-				object[] objResult = DBAccessFactory.GetDBAccess((string)null).QueryOneRecord(strSql); 
+				object[] objResult = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSql); 
 				if(objResult != null)
 				{
 					return System.Convert.ToInt32(objResult[0].ToString());
@@ -243,7 +243,7 @@ namespace humanresource.business.bo
 				try
 				{
 					string strSql = "DELETE FROM t_teacher_course WHERE teacher_courseid='" + etier.util.StringConvert.ToSqlString(TEACHER_COURSEID) + "'";
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 					blnResult = true;
 				}
 				catch(Exception ex)
@@ -268,7 +268,7 @@ namespace humanresource.business.bo
 				{
 					strSql = strSql + " WHERE " + strWhere;
 				}
-				DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 				blnResult = true;
 			}
 			catch(Exception ex)
@@ -312,7 +312,7 @@ namespace humanresource.business.bo
 				strSql = strSql + " WHERE teacher_courseid='" + etier.util.StringConvert.ToSqlString(TEACHER_COURSEID) + "'";
 				try
 				{
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 					blnResult = true;
 				}
 				catch(Exception ex)
@@ -346,7 +346,7 @@ namespace humanresource.business.bo
 						alColumns.Add(Teacher_CourseEnColumn.Columns[i]);
 					}
 				}
-				DBAccessFactory.GetDBAccess((string)null).BeginTransaction();	
+				DBAccessFactory.GetDBAccess(null).BeginTransaction();	
 				// 更新被修改的記錄集
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent ;	
 				for (i = 0; i < dv.Count; i++)
@@ -364,14 +364,14 @@ namespace humanresource.business.bo
 								 strSql = strSql + alColumns[j] +"='" + etier.util.StringConvert.ToSqlString(dv[i][alColumns[j].ToString()].ToString().Trim()) + "'" ;
 						}
 						strSql= strSql + " WHERE teacher_courseid='" + etier.util.StringConvert.ToSqlString(dv[i]["teacher_courseid"].ToString()) + "'";
-						DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+						DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 					}
 				}
 				// 插入新增記錄集
 				dv.RowStateFilter = DataViewRowState.Added;
 				if (dv.Count > 0)
 				{
-					string[] ids = DBAccessFactory.GetDBAccess((string)null).GetNewIds("t_teacher_course",dv.Count);
+					string[] ids = DBAccessFactory.GetDBAccess(null).GetNewIds("t_teacher_course",dv.Count);
 				for (i = 0; i < dv.Count; i++)
 				{
 					string strSql = "INSERT INTO t_teacher_course (teacher_courseid";
@@ -393,7 +393,7 @@ namespace humanresource.business.bo
 							strSql =strSql + "'" +etier.util.StringConvert.ToSqlString( dv[i][alColumns[j].ToString()].ToString()) + "'" ;
 					}
 					strSql += ")";
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 				}}
 				// 刪除被刪除的數據集
 				dv.RowStateFilter = DataViewRowState.Deleted;	
@@ -403,13 +403,13 @@ namespace humanresource.business.bo
 					IDValue = dv[i]["teacher_courseid"].ToString();
 					if (!Delete()) throw new Exception("删除记录失败");	
 				}
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();			
 				blnResult = true;
 			}
 			catch(Exception ex)
 			{
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(false);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
 				ProcessException("更新多条记录失败",ex.Message);
 			}
 			//恢復篩選記錄
@@ -455,7 +455,7 @@ namespace humanresource.business.bo
 			strSql = strSql + strSqlValue +")";
 			try
 			{
-				DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql); 
+				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql); 
 				blnResult = true;
 			}
 			catch(Exception ex)
@@ -484,7 +484,7 @@ namespace humanresource.business.bo
 			try
 			{
 				System.Collections.ArrayList alColumns = new System.Collections.ArrayList();
-				string[] ids  =  DBAccessFactory.GetDBAccess((string)null).GetNewIds("t_teacher_course",dv.Count);
+				string[] ids  =  DBAccessFactory.GetDBAccess(null).GetNewIds("t_teacher_course",dv.Count);
 				for (int m =0;m<Teacher_CourseEnColumn.Columns.Length;m++)
 				{
 					if (dv.Table.Columns[Teacher_CourseEnColumn.Columns[m]] != null)
@@ -492,7 +492,7 @@ namespace humanresource.business.bo
 						alColumns.Add(Teacher_CourseEnColumn.Columns[m]);
 					}
 				}
-				DBAccessFactory.GetDBAccess((string)null).BeginTransaction();					
+				DBAccessFactory.GetDBAccess(null).BeginTransaction();					
 				for (int i = 0; i < dv.Count; i++)
 				{
 					string strSql = "INSERT INTO t_teacher_course (";
@@ -522,15 +522,15 @@ namespace humanresource.business.bo
 					
 					}
 					strSql +=")";		
-					DBAccessFactory.GetDBAccess((string)null).ExecNonQuery(strSql);
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
 				}
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(true);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
 				blnResult = true;
 			}
 			catch(Exception ex)
 			{
-				DBAccessFactory.GetDBAccess((string)null).EndTransaction(false);
+				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
 				ProcessException("新增多条记录失败",ex.Message);
 			}
 			return blnResult;
