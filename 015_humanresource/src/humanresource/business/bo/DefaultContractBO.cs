@@ -161,7 +161,7 @@ namespace humanresource.business.bo
 				{
 					try
 					{
-						return (string)newid;
+						return newid;
 					}
 					finally
 					{

@@ -84,7 +84,7 @@ namespace humanresource.business.bo
 		/// <param name="strErrMsg">異常錯誤描述</param>
 		protected void ProcessException(string strOperateInfo, string strErrMsg)
 		{
-			FireBusinessError((object) this,
+			FireBusinessError(this,
 				new BusinessErrorEventArgs(strErrMsg,strOperateInfo));
 		}
 		

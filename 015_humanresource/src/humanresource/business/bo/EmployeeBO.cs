@@ -2578,7 +2578,7 @@ namespace humanresource.business.bo
         {
             try
             {
-                string sql = "SELECT max(employeeno) FROM t_Employee where employeeno like '" + ToSqlValue(profix) + "%' and len(employeeno)=" + ((int)profix.Length + length).ToString();
+                string sql = "SELECT max(employeeno) FROM t_Employee where employeeno like '" + ToSqlValue(profix) + "%' and len(employeeno)=" + (profix.Length + length).ToString();
                 object[] dvpre = DBAccessFactory.GetDBAccess().QueryOneRecord(sql);
 
                 string pre = "";
@@ -2587,7 +2587,7 @@ namespace humanresource.business.bo
                 else
                     return null;
 
-                sql = "SELECT employeeno FROM t_Employee where employeeno like '" + ToSqlValue(profix) + "%' and len(employeeno)=" + ((int)profix.Length + length).ToString()
+                sql = "SELECT employeeno FROM t_Employee where employeeno like '" + ToSqlValue(profix) + "%' and len(employeeno)=" + (profix.Length + length).ToString()
                     + " and employeeno<'" + ToSqlValue(pre) + "'";
                 DataView dv = DBAccessFactory.GetDBAccess().QueryDataView(sql, "employeeno");
 
