@@ -289,7 +289,7 @@ namespace humanresource.business.bo {
 						}
 						sql= sql + dv.Table.Columns[i]+ "=" + val + ","; 
 					}
-					sql = (string)sql.Remove(sql.Length-1,1);
+					sql = sql.Remove(sql.Length-1,1);
 					sql = sql + " where "+ KeyName +"='" + dv[0][KeyName].ToString().Replace("'", "''")+"'";
 					DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				} else if (dv.Table.Rows[0].RowState == DataRowState.Added) {

@@ -203,7 +203,7 @@ namespace humanresource.business.bo
 				if(strWhere != null && strWhere.Length != 0)
 					strSQL += " WHERE " + strWhere;						
 				
-				dv = (DataView)DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"t_dormitory");
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"t_dormitory");
 
 				if( IsShowChineseColumnName )
 				{

@@ -251,7 +251,7 @@ namespace humanresource.business.bo
 				if(strWhere != null && strWhere.Length != 0)
 					strSQL += " WHERE " + strWhere;						
 				
-				dv = (DataView)DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"t_education");
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strSQL,"t_education");
 
 				if( IsShowChineseColumnName )
 				{

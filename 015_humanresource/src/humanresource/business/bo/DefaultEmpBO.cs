@@ -497,7 +497,7 @@ namespace humanresource.business.bo
 				
 			try
 			{
-				IDBAccess dba = DBAccessFactory.GetDBAccess((String)null);
+				IDBAccess dba = DBAccessFactory.GetDBAccess(null);
 				object[] obj = dba.QueryOneRecord(strSQL);
 				if(obj != null)
 				{

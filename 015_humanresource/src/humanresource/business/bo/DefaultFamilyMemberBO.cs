@@ -218,7 +218,7 @@ namespace humanresource.business.bo
         {
             set
             {
-                this.familymemberid=(string)value;
+                this.familymemberid=value;
             }
             get
             {
