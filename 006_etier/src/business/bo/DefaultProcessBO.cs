@@ -129,7 +129,7 @@ namespace etier.business.bo{
 
         public virtual bool Retrieve()
         {
-            bool flag = false;
+            bool bResult = false;
             try
             {
                 //construct sql string here
@@ -141,14 +141,14 @@ namespace etier.business.bo{
                 	this.MODULEID=objResult[1].ToString();
                 	this.PROCESSNAME=objResult[2].ToString();
                 	this.DESCRIPTION=objResult[3].ToString();
-					flag=true;
+					bResult=true;
                 }
             }
             catch (Exception e)
             {
                 this.ProcessException("检索单条记录失败",e.Message);
             }
-            return flag;
+            return bResult;
         }
 
 		public virtual int GetCountByCondition(string strWhere)
@@ -174,7 +174,7 @@ namespace etier.business.bo{
 		}
         public virtual bool Delete()
         {
-            bool flag=false;
+            bool bResult=false;
 			if(this.PROCESSID!=null && this.PROCESSID.Length!=0)
 			{
 				try
@@ -182,19 +182,19 @@ namespace etier.business.bo{
 					//construct sql string here
                 	string strSql = "DELETE FROM u_process WHERE processid='"+StringConvert.ToSqlString(this.PROCESSID)+"'";
                 	DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
-					flag=true;
+					bResult=true;
 				}
 				catch (Exception e)
 				{
 					this.ProcessException("删除记录失败",e.Message);
 				}
 			}
-            return flag;
+            return bResult;
         }
 
 		public virtual bool DeleteByCondition(string strWhere)
 		{
-			bool flag=false;
+			bool bResult=false;
 			try
 			{
 				//construct sql string here
@@ -204,18 +204,18 @@ namespace etier.business.bo{
 					strSql = strSql +" WHERE "+strWhere;
 				}
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
-				flag=true;
+				bResult=true;
 			}
 			catch (Exception e)
 			{
 				this.ProcessException("根据条件删除记录失败",e.Message);
 			}
-			return flag;
+			return bResult;
 		}
 
         public virtual bool Update()
         {
-          	bool flag = false;
+          	bool bResult = false;
 			if (this.PROCESSID!=null && this.PROCESSID.Trim().Length!=0)
 			{
 				string sql="UPDATE u_process SET ";
@@ -242,7 +242,7 @@ namespace etier.business.bo{
 				try
 				{
 					DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
-					flag=true;
+					bResult=true;
 				}
 				catch (Exception e)
 				{
@@ -251,14 +251,14 @@ namespace etier.business.bo{
 			}
 			else
 			{
-				flag=this.Insert();
+				bResult=this.Insert();
 			}
-            return flag;
+            return bResult;
         }
 
 		public virtual bool UpdateRows(DataView dv)
 		{
-			bool flag = false;
+			bool bResult = false;
 			try
 			{
 				ArrayList alColName = new ArrayList();
@@ -341,7 +341,7 @@ namespace etier.business.bo{
 					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag=true;
+				bResult=true;
 			}
 			catch (Exception e)
 			{
@@ -349,12 +349,12 @@ namespace etier.business.bo{
 				this.ProcessException("更新多条记录失败",e.Message);
 			}
 			dv.RowStateFilter=DataViewRowState.CurrentRows;
-			return flag;
+			return bResult;
 		}
 
         public virtual bool Insert()
         {
-            bool flag = false;
+            bool bResult = false;
 			this.PROCESSID=this.NewID;
             string sql1 = "INSERT INTO u_process(";
             string sql2=") VALUES (";
@@ -388,19 +388,19 @@ namespace etier.business.bo{
             try
             {
                 DBAccessFactory.GetDBAccess().ExecNonQuery(sql1);
-                flag=true;
+                bResult=true;
             }
             catch (Exception e)
             {
                 this.ProcessException("插入记录失败",e.Message);
             }
-            return flag;
+            return bResult;
         }
 
 		
 		public virtual bool InsertRows(DataView dv)
 		{
-			bool flag = false;
+			bool bResult = false;
 			try
 			{
 				ArrayList alColName = new ArrayList();
@@ -447,14 +447,14 @@ namespace etier.business.bo{
 					DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag=true;
+				bResult=true;
 			}
 			catch (Exception e)
 			{
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
 				this.ProcessException("新增多条记录失败",e.Message);
 			}
-			return flag;
+			return bResult;
 		}
 		
     }

@@ -107,7 +107,7 @@ namespace etier.business.bo{
 
         public virtual bool Retrieve()
         {
-            bool flag = false;
+            bool bResult = false;
             try
             {
                 //construct sql string here
@@ -117,14 +117,14 @@ namespace etier.business.bo{
                 {
                   	this.PROVINCEID=objResult[0].ToString();
                 	this.PROVINCENAME=objResult[1].ToString();
-					flag=true;
+					bResult=true;
                 }
             }
             catch (Exception e)
             {
                 this.ProcessException("检索单条记录失败",e.Message);
             }
-            return flag;
+            return bResult;
         }
 
 		public virtual int GetCountByCondition(string strWhere)
@@ -150,7 +150,7 @@ namespace etier.business.bo{
 		}
         public virtual bool Delete()
         {
-            bool flag=false;
+            bool bResult=false;
 			if(this.PROVINCEID!=null && this.PROVINCEID.Length!=0)
 			{
 				try
@@ -158,19 +158,19 @@ namespace etier.business.bo{
 					//construct sql string here
                 	string strSql = "DELETE FROM d_province WHERE provinceid='"+StringConvert.ToSqlString(this.PROVINCEID)+"'";
                 	DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
-					flag=true;
+					bResult=true;
 				}
 				catch (Exception e)
 				{
 					this.ProcessException("删除记录失败",e.Message);
 				}
 			}
-            return flag;
+            return bResult;
         }
 
 		public virtual bool DeleteByCondition(string strWhere)
 		{
-			bool flag=false;
+			bool bResult=false;
 			try
 			{
 				//construct sql string here
@@ -180,18 +180,18 @@ namespace etier.business.bo{
 					strSql = strSql +" WHERE "+strWhere;
 				}
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
-				flag=true;
+				bResult=true;
 			}
 			catch (Exception e)
 			{
 				this.ProcessException("根据条件删除记录失败",e.Message);
 			}
-			return flag;
+			return bResult;
 		}
 
         public virtual bool Update()
         {
-          	bool flag = false;
+          	bool bResult = false;
 			if (this.PROVINCEID!=null && this.PROVINCEID.Trim().Length!=0)
 			{
 				string sql="UPDATE d_province SET ";
@@ -208,7 +208,7 @@ namespace etier.business.bo{
 				try
 				{
 					DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
-					flag=true;
+					bResult=true;
 				}
 				catch (Exception e)
 				{
@@ -217,14 +217,14 @@ namespace etier.business.bo{
 			}
 			else
 			{
-				flag=this.Insert();
+				bResult=this.Insert();
 			}
-            return flag;
+            return bResult;
         }
 
 		public virtual bool UpdateRows(DataView dv)
 		{
-			bool flag = false;
+			bool bResult = false;
 			try
 			{
 				ArrayList alColName = new ArrayList();
@@ -307,7 +307,7 @@ namespace etier.business.bo{
 					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag=true;
+				bResult=true;
 			}
 			catch (Exception e)
 			{
@@ -315,12 +315,12 @@ namespace etier.business.bo{
 				this.ProcessException("更新多条记录失败",e.Message);
 			}
 			dv.RowStateFilter=DataViewRowState.CurrentRows;
-			return flag;
+			return bResult;
 		}
 
         public virtual bool Insert()
         {
-            bool flag = false;
+            bool bResult = false;
 			this.PROVINCEID=this.NewID;
             string sql1 = "INSERT INTO d_province(";
             string sql2=") VALUES (";
@@ -340,19 +340,19 @@ namespace etier.business.bo{
             try
             {
                 DBAccessFactory.GetDBAccess().ExecNonQuery(sql1);
-                flag=true;
+                bResult=true;
             }
             catch (Exception e)
             {
                 this.ProcessException("插入记录失败",e.Message);
             }
-            return flag;
+            return bResult;
         }
 
 		
 		public virtual bool InsertRows(DataView dv)
 		{
-			bool flag = false;
+			bool bResult = false;
 			try
 			{
 				ArrayList alColName = new ArrayList();
@@ -399,14 +399,14 @@ namespace etier.business.bo{
 					DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
-				flag=true;
+				bResult=true;
 			}
 			catch (Exception e)
 			{
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
 				this.ProcessException("新增多条记录失败",e.Message);
 			}
-			return flag;
+			return bResult;
 		}
 		
     }
