@@ -100,8 +100,8 @@ namespace etier.report
             {
                 DataTable dt = ExcelSheetQuery.Query(filepath, strSql, strName);
                 
-                DataView dataView = new DataView(dt);
-                return(dataView);
+                DataView dv = new DataView(dt);
+                return(dv);
             }
             catch (System.Exception e)
             {
@@ -145,19 +145,19 @@ namespace etier.report
 		/// </summary>
 		/// <returns>返回的DataView</returns>
 		public DataView QueryTables(){
-            DataView dataView = null;
+            DataView dv = null;
             try{
                 // One row per table or sheet; the name is in the TABLE_NAME column.
                 DataTable dtTables = ExcelSheetQuery.QueryTables(filepath);
 
                 if(dtTables != null){
-                    dataView = dtTables.DefaultView;
+                    dv = dtTables.DefaultView;
                 }
             }
             catch(System.Exception e){
                 throw(new DBException("取得Excel中的所有表单失败:" + e.Message));
             }
-            return(dataView);
+            return(dv);
         }
         
 		/// <summary>
@@ -174,17 +174,17 @@ namespace etier.report
             if(strTable == null || strTable.Length == 0){
                 throw(new DBException("表名不能为空！"));
             }
-            DataView dataView;
+            DataView dv;
             string strSql = "select * from [" + strTable + "]";
             try{
                 // One row per column (ColumnName), no data rows.
-                dataView = new DataView(ExcelSheetQuery.QuerySchema(filepath, strTable));
+                dv = new DataView(ExcelSheetQuery.QuerySchema(filepath, strTable));
             }
             catch{
                 // The original exception is dropped and only the failing SQL is reported.
                 throw(new DBException("访问SQL语句出错：" + strSql));
             }
-            return(dataView);
+            return(dv);
         }
         
 		/// <summary>
