@@ -17,7 +17,7 @@ public class ActivityBO: DefaultActivityBO, etier.business.bi.ActivityBI{
 				EscapeSqlValue(flowid)+"' and activityname='"+escapedName+"'";
 			object[] record;
 			record=DBAccessFactory.GetDBAccess().QueryOneRecord(strSel);
-			if(record!=(object)null) {
+			if(record!=null) {
 				this.ACTIVITYID=record[0].ToString();
 				this.FLOWID=record[1].ToString();
 				this.ACTIVITYNAME=record[2].ToString();

@@ -11,7 +11,7 @@ public class Activity_statusBO: DefaultActivity_statusBO, etier.business.bi.Acti
 		DataView dv=null;
 		try{
 			string strSel="SELECT activity_statusid,statusid,statusname FROM v_activity_status";
-			if(strWhere!=(string)null && strWhere.Length!=0) {
+			if(strWhere!=null && strWhere.Length!=0) {
 				strSel=strSel+ " WHERE "+ strWhere;
 			}
 			dv=DBAccessFactory.GetDBAccess().QueryDataView(strSel,"u_activity_status");
@@ -32,7 +32,7 @@ public class Activity_statusBO: DefaultActivity_statusBO, etier.business.bi.Acti
 		DataView dv=null;
 		try{
 			string strSel="SELECT activity_statusid,activityid,activityname FROM v_activity_status";
-			if(strWhere!=(string)null && strWhere.Length!=0) {
+			if(strWhere!=null && strWhere.Length!=0) {
 				strSel=strSel+ " WHERE "+ strWhere;
 			}
 			dv=DBAccessFactory.GetDBAccess().QueryDataView(strSel,"u_activity_status");

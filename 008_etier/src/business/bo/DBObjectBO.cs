@@ -52,7 +52,7 @@ public class DBObjectBO: DefaultDBObjectBO, etier.business.bi.DBObjectBI{
 			string strSel="SELECT dbobjectid,systemid,moduleid,dbobjectname,chinesename,dbobjecttype,description,builddate,changedate,manager FROM s_dbobject WHERE dbobjectname='" + escapedName + "'"; 
 			object[] record;
 			record=DBAccessFactory.GetDBAccess().QueryOneRecord(strSel);
-			if(record!=(object)null) {
+			if(record!=null) {
 				this.DBOBJECTID=record[0].ToString();
 				this.SYSTEMID=record[1].ToString();
 				this.MODULEID=record[2].ToString();

@@ -19,7 +19,7 @@ namespace etier.business.bo{
 		/// <param name="strWhere"></param>
 		/// <returns></returns>
 		public override DataView QueryByCondition(string strWhere) {
-			if(strWhere!=(string)null && strWhere.Length>0) {
+			if(strWhere!=null && strWhere.Length>0) {
 				strWhere+=" order by ordernumber";
 			} else {
 				strWhere=" 1=1 order by ordernumber";
@@ -27,7 +27,7 @@ namespace etier.business.bo{
 			return base.QueryByCondition(strWhere);
 		}
 		public override bool Update() {
-			if(IDValue==(string)null || IDValue.Length==0){
+			if(IDValue==null || IDValue.Length==0){
 				return Insert();
 			}
 			if(base.Update()){
@@ -39,13 +39,13 @@ namespace etier.business.bo{
 		public int GetNewOID(string deptid){
 			try {
 				string strSel="SELECT Max(ordernumber) FROM u_department";
-				if(deptid!=(string)null && deptid.Length!=0) {
+				if(deptid!=null && deptid.Length!=0) {
 					strSel=strSel+" WHERE parentdeptid='"+EscapeSqlValue(deptid)+"'";
 				}
 
 				object []record;
 				record=DBAccessFactory.GetDBAccess().QueryOneRecord(strSel);
-				if(record!=(object)null) {
+				if(record!=null) {
 					return System.Convert.ToInt32(record[0].ToString())+1;
 				}
 
@@ -54,11 +54,11 @@ namespace etier.business.bo{
 			return 0;
 		}
 		public override bool Insert() {
-			if(PARENTDEPTID==(string)null || PARENTDEPTID.Length==0){
+			if(PARENTDEPTID==null || PARENTDEPTID.Length==0){
 				ProcessException("插入部门失败","上级部门不能为空！");
 				return false;
 			}
-			if(ORDERNUMBER==(string)null || ORDERNUMBER.Length==0){
+			if(ORDERNUMBER==null || ORDERNUMBER.Length==0){
 				this.ORDERNUMBER=GetNewOID(PARENTDEPTID).ToString();
 			}
 			if(base.Insert()){
@@ -72,7 +72,7 @@ namespace etier.business.bo{
 			if(Retrieve()){
 				return DEPTNAME;
 			}
-			return (string)null;
+			return null;
 		}
 		public ArrayList GetParentDepts(string deptid){
 			DepartmentBO dept=new DepartmentBO();
@@ -89,8 +89,8 @@ namespace etier.business.bo{
 		}
 		public string GetParentDeptString(string deptid){
 			ArrayList AL=this.GetParentDepts(deptid);
-			string strResult=(string)null;
-			if(AL != (object)null && AL.Count>0){
+			string strResult=null;
+			if(AL != null && AL.Count>0){
 				strResult=AL[0].ToString();
 				for(int i=1;i<AL.Count;i++){
 					strResult+="-"+AL[i].ToString();
@@ -100,7 +100,7 @@ namespace etier.business.bo{
 		}
 		public bool UpdateParentDepts(string deptid) {
 			DataView dv = _parentdeptsbi.QueryByCondition("deptid='"+EscapeSqlValue(deptid)+"'");
-			if(dv==(object)null)  {
+			if(dv==null)  {
 				return false;
 			}
 			DataRowView drv;
@@ -137,7 +137,7 @@ namespace etier.business.bo{
 			DataView deptDV=QueryByCondition(null);
 			DataView dv=_parentdeptsbi.QueryByCondition(null);
 			
-			if(deptDV!=(object)null && dv!=(object)null) {
+			if(deptDV!=null && dv!=null) {
 				for(int j=0;j<deptDV.Count;j++)  {
 					string deptid=deptDV[j][0].ToString();
 
