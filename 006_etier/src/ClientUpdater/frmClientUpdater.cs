@@ -413,7 +413,7 @@ namespace ClientUpdater
 				lastLength = lastLength + (long)value;
 				if (fullLength > 0 && lastLength <= fullLength)
 				{
-					pgFiles.Value = (int)(100000 * lastLength / (long)fullLength);
+					pgFiles.Value = (int)(100000 * lastLength / fullLength);
 				}
 				lblFileName.Text = (pgFiles.Value/1000).ToString() + "%";
 			}
