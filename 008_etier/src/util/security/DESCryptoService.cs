@@ -41,7 +41,7 @@ namespace etier.util.security
 
 			// Read the contents of the raw file.
 			byte[] bin = new byte[fsInput.Length];
-			fsInput.Read(bin, 0, (int) bin.Length);
+			fsInput.Read(bin, 0, bin.Length);
 
 			// Write out encrypted content to the output file.
 			cryptostream.Write(bin, 0, bin.Length);
