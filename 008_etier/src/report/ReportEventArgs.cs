@@ -94,12 +94,12 @@ namespace etier.report
 		/// Only Sum and Count can change after construction. They start at zero, and a handler
 		/// returns its results through them. Count is a double, so it can carry fractional amounts.
 		/// </summary>
-		public UpdateMathEventArgs(DataRowView drv, object obj, string str)
+		public UpdateMathEventArgs(DataRowView drv, object value, string stringValue)
 		{
 			// The row, the value and its string are fixed here and exposed read-only.
-			originalValue = obj;
+			originalValue = value;
 			dataRowView = drv;
-			stringRepresentation = str;
+			stringRepresentation = stringValue;
 		}
 	}
 	
