@@ -231,7 +231,7 @@ namespace etier.util.tools
                 {
                     DateTime dtEnd = DateTime.Parse(vDate);
                     System.TimeSpan Ts = dtEnd - dtBegin;
-                    day = (int)(Ts.Days);
+                    day = Ts.Days;
                     if(day>=0)
                     {
                         break;

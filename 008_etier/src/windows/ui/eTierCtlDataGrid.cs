@@ -138,7 +138,7 @@ namespace etier.windows.ui
 				// The first key goes to the editor instead of the host. The editor's text becomes
 				// that character, with the caret placed after it.
 				e.Handled = true;
-				((Control)tb.Controls[0]).Focus();
+				tb.Controls[0].Focus();
 				tb.Controls[0].Text = e.KeyChar.ToString();
 				if(tb.Controls[0] is TextBox)
 				{
@@ -153,7 +153,7 @@ namespace etier.windows.ui
 			TextBox tb = (TextBox)sender;
 			if(tb != null && tb.Controls.Count > 0)
 			{
-				((Control)tb.Controls[0]).Focus();
+				tb.Controls[0].Focus();
 			}
 		}
 
