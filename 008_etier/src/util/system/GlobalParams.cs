@@ -14,7 +14,7 @@ namespace etier.util.system
 		/// String variable containing the connection string to the database.
 		/// </summary>
 		public static string dbConnectionString;
-		public static int dbType = 1;
+		public static int dbType = etier.db.DBAccessFactory.MSSQLServer;
 		public static string applicationName = null;
 		public static string versionno = null;
 		public static string smallversion = null;
