@@ -118,7 +118,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A7A8_WeekOfTwoEmployeesGivesTheHandCheckedDailyAndMonthFigures()
+		public void WeekOfTwoEmployeesGivesTheHandCheckedDailyAndMonthFigures()
 		{
 			string a = Employee("甲"), b = Employee("乙");
 			Punch(a, "2024-03-04", "07:55", "17:05"); Punch(a, "2024-03-05", "08:12", "17:00"); Punch(a, "2024-03-06", "07:58", "16:40");
@@ -160,7 +160,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A6A8_PunchesAtTheClockAreCollectedAndTheMonthReportScreenGivesTheMonthFigures()
+		public void PunchesAtTheClockAreCollectedAndTheMonthReportScreenGivesTheMonthFigures()
 		{
 			Assert.True(global::HumanResource.LoginForm.Login("admin", "admin"));
 			string a = Employee("甲"), b = Employee("乙");
@@ -255,7 +255,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A9_LeaveOvertimeShiftChangeAndMissedPunchBillsChangeTheDailyReport()
+		public void LeaveOvertimeShiftChangeAndMissedPunchBillsChangeTheDailyReport()
 		{
 			string emp = Employee("单据");
 			Punch(emp, "2024-03-05", "07:55");
@@ -299,7 +299,7 @@ namespace Tests.att
 
 		/// <summary>In 日报表管理 ctrl+click adds a day to the days chosen (a second one takes it out), and 当前选择的记录 recalculates just those.</summary>
 		[Fact]
-		public void A8_DaysChosenWithCtrlClickAreTheOnesRecalculated()
+		public void DaysChosenWithCtrlClickAreTheOnesRecalculated()
 		{
 			Assert.True(global::HumanResource.LoginForm.Login("admin", "admin"));
 			string emp = Employee("多选");
@@ -339,7 +339,7 @@ namespace Tests.att
 
 		/// <summary>The people picker of 登记用户 (AttUserInfoUploadForm) hands on every user ctrl+clicked on the name (a second ctrl+click takes one out).</summary>
 		[Fact]
-		public void A5_UsersCtrlClickedInThePickerAreTheOnesListedForUpload()
+		public void UsersCtrlClickedInThePickerAreTheOnesListedForUpload()
 		{
 			Assert.True(global::HumanResource.LoginForm.Login("admin", "admin"));
 			string[] emps = { Employee("张三"), Employee("李四"), Employee("赵二") };
@@ -368,7 +368,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A9_OvertimeBillEndTimeMovedWithThePickersUpButtonIsSavedWithItsMinutes()
+		public void OvertimeBillEndTimeMovedWithThePickersUpButtonIsSavedWithItsMinutes()
 		{
 			string emp = Employee("加班");
 			_db.ExecNonQuery("insert into t_overtimetype(overtimetypeid,overtimetype,timeratio) values('" + _id + "','平时" + _id + "','1.5')");
@@ -397,7 +397,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A4A6_GeneratedPunchesMakeAnOnTimeWeekAndImportedAndDeletedRecordsGoThroughTheRecordBO()
+		public void GeneratedPunchesMakeAnOnTimeWeekAndImportedAndDeletedRecordsGoThroughTheRecordBO()
 		{
 			string emp = Employee("产生");
 			_db.ExecNonQuery("insert into t_tempshift(tempshiftid,employeeid,startdate,enddate,attclassid,countovertime) values('" + emp + "','" + emp + "','2024-03-06','2024-03-06','-1',0)");
@@ -419,7 +419,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A4_PunchesGeneratedForOneDayWithALateArrivalAreLate()
+		public void PunchesGeneratedForOneDayWithALateArrivalAreLate()
 		{
 			string emp = Employee("一天");
 			AttRecordBI records = ABOFactory.BOFactory.GetAttRecordBI();
@@ -429,7 +429,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A4_PunchesGeneratedForAMonthlyShiftCountItsMonthsAcrossTheYearEnd()
+		public void PunchesGeneratedForAMonthlyShiftCountItsMonthsAcrossTheYearEnd()
 		{
 			string emp = Employee("月班");
 			ShiftBI shift = ABOFactory.BOFactory.GetShiftBI();
@@ -454,7 +454,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A1_RegisterCheckRefusesAWrongCodeForTheClocksSerial()
+		public void RegisterCheckRefusesAWrongCodeForTheClocksSerial()
 		{
 			IMachineControl clock = ABOFactory.BOFactory.GetMachineControl("", SDKType.ZKNEW, MachineConnType.TCPIP, "127.0.0.1", 1, "4370", "", "");
 			Assert.True(clock.Connect());
@@ -467,7 +467,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A5_UsersAndFingerprintsUploadedToTheClockComeBackAndAreDeleted()
+		public void UsersAndFingerprintsUploadedToTheClockComeBackAndAreDeleted()
 		{
 			string emp = Employee("指纹");
 			string enrollno = ABOFactory.BOFactory.GetAttUserInfoBI().QueryByCondition("employeeid='" + emp + "'")[0]["enrollno"].ToString();
@@ -493,7 +493,7 @@ namespace Tests.att
 		}
 
 		[Fact]
-		public void A11_LoginAndRegisterCompanyAreSentToTheUsageService()
+		public void LoginAndRegisterCompanyAreSentToTheUsageService()
 		{
 			Assert.True(global::att.web.WebService.Login("考勤测试公司" + _id, "代理", "010-7654321", "1.0", "HumanResource", "0", "登录"));
 			Assert.Equal(new[] { "Login", "考勤测试公司" + _id, "代理", "010-7654321", "1.0", "HumanResource", "0", "登录" }, LastReceived());

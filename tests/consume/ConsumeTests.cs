@@ -109,7 +109,7 @@ namespace Tests.consume
 		}
 
 		[Fact]
-		public void C1_DevicesConnectAtThisMachineAndTheRegisterCheckStays()
+		public void DevicesConnectAtThisMachineAndTheRegisterCheckStays()
 		{
 			IConsumeControl zk = ABOFactory.BOFactory.GetConsumeControl(_zk);
 			Assert.True(zk.Connect());
@@ -141,7 +141,7 @@ namespace Tests.consume
 		}
 
 		[Fact]
-		public void C1_TerminalsOpenedAgainAndSavedKeepTheirInterfaceAndPort()
+		public void TerminalsOpenedAgainAndSavedKeepTheirInterfaceAndPort()
 		{
 			_db.ExecNonQuery("update t_consumemachine set baudrate='19200',commpwd='12' where consumemachineid='" + _zk + "'");
 			_db.ExecNonQuery("update t_consumemachine set ipport='0',baudrate='38400',commpwd='34' where consumemachineid='" + _beldevia + "'");
@@ -163,7 +163,7 @@ namespace Tests.consume
 		}
 
 		[Fact]
-		public void C2_UsersUploadedToTheTerminalAreDownloadedBack()
+		public void UsersUploadedToTheTerminalAreDownloadedBack()
 		{
 			Employee("张食", 10); Employee("李食", 20);
 			IConsumeControl zk = ABOFactory.BOFactory.GetConsumeControl(_zk);
@@ -268,7 +268,7 @@ namespace Tests.consume
 		}
 
 		[Fact]
-		public void C3_TopUpAndRefundChangeTheCardBalance()
+		public void TopUpAndRefundChangeTheCardBalance()
 		{
 			string emp = Employee("王充", 0);
 			IssuedCard(emp, 0).Disconnect();
@@ -306,7 +306,7 @@ namespace Tests.consume
 		}
 
 		[Fact]
-		public void C3_ARefundBeyondTheCardBalanceIsRefused()
+		public void ARefundBeyondTheCardBalanceIsRefused()
 		{
 			string emp = Employee("郑退", 5);
 			IssuedCard(emp, 5).Disconnect();
@@ -319,7 +319,7 @@ namespace Tests.consume
 		}
 
 		[Fact]
-		public void C4_ALostCardIsRefusedAndWorksAgainWhenFound()
+		public void ALostCardIsRefusedAndWorksAgainWhenFound()
 		{
 			string emp = Employee("孙挂", 30);
 			IssuedCard(emp, 30).Disconnect();
@@ -444,7 +444,7 @@ namespace Tests.consume
 		}
 
 		[Fact]
-		public void C5_C6_RecordsCollectedSavedToXmlReadBackImportedFromExcelAndReported()
+		public void RecordsCollectedSavedToXmlReadBackImportedFromExcelAndReported()
 		{
 			string a = Employee("周餐", 40), b = Employee("吴餐", 20);
 			Paid(a, 40); Paid(b, 20);
@@ -517,7 +517,7 @@ namespace Tests.consume
 		}
 
 		[Fact]
-		public void C5_ARecordWithoutABalanceIsCollectedWithTheCardsNewAmount()
+		public void ARecordWithoutABalanceIsCollectedWithTheCardsNewAmount()
 		{
 			string a = Employee("郑餐", 30);
 			// a terminal's download as RetrieveDataToXml reads it: an amount, no balance
@@ -543,7 +543,7 @@ namespace Tests.consume
 		}
 
 		[Fact]
-		public void C7_NightShiftEmployeesAreUploadedToTheTerminal()
+		public void NightShiftEmployeesAreUploadedToTheTerminal()
 		{
 			string night = Employee("夜班", 10), day = Employee("白班", 10);
 			string cls = "N" + _id, shift = "S" + _id;

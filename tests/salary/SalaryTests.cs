@@ -94,7 +94,7 @@ namespace Tests.salaryjobs
 		static readonly string[,] Items = { { "基本工资", SalaryItemType.BASICTYPE, "" }, { "奖金", SalaryItemType.BASICTYPE, "" }, { "应发工资", SalaryItemType.CALCULATIONTYPE, "col00+col01" } };
 
 		[Fact]
-		public void P1_MonthIsOpenedCalculatedPaidBalancedAndReadFromHistory()
+		public void MonthIsOpenedCalculatedPaidBalancedAndReadFromHistory()
 		{
 			string month = "2097-01", e1 = Employee("工资甲"), e2 = Employee("工资乙");
 			string acc = Account(Items, e1, e2);
@@ -115,7 +115,7 @@ namespace Tests.salaryjobs
 		}
 
 		[Fact]
-		public void P2_FunctionFormulaIsFilledInAndKeptWhenItemsAreReordered()
+		public void FunctionFormulaIsFilledInAndKeptWhenItemsAreReordered()
 		{
 			FunctionBI function = W(ABOFactory.BOFactory.GetFunctionBI());
 			function.FUNCTIONNAME = "扣税(收入,起征)"; function.FUNCTIONFORMULA = "case when 收入>起征 then (收入-起征)*0.1 else 0 end";
@@ -142,7 +142,7 @@ namespace Tests.salaryjobs
 		}
 
 		[Fact]
-		public void P3_InsuranceRegistrationWithACustomColumnAndItsEffectAreReadBack()
+		public void InsuranceRegistrationWithACustomColumnAndItsEffectAreReadBack()
 		{
 			string emp = Employee("保险");
 			InsuranceBI insurance = W(ABOFactory.BOFactory.GetInsuranceBI());
@@ -178,7 +178,7 @@ namespace Tests.salaryjobs
 		}
 
 		[Fact]
-		public void P4_PiecePayCardTotalsItsDetails()
+		public void PiecePayCardTotalsItsDetails()
 		{
 			string emp = Employee("计件");
 			salary.business.bi.ProductProcedureBI procedure = W(ABOFactory.BOFactory.GetProductProcedureBI());
@@ -212,7 +212,7 @@ namespace Tests.salaryjobs
 		}
 
 		[Fact]
-		public void P5_PerformanceTotalFollowsTheItemFormula()
+		public void PerformanceTotalFollowsTheItemFormula()
 		{
 			string emp = Employee("考核"), month = "2097-01";
 			PEItemBI peitem = W(ABOFactory.BOFactory.GetPEItemBI());

@@ -153,7 +153,7 @@ namespace Tests.tools
 		}
 
 		[Fact]
-		public void A10_TheStartsCheckForASecondCopyOutlivesProcessesThatEndMeanwhile()
+		public void TheStartsCheckForASecondCopyOutlivesProcessesThatEndMeanwhile()
 		{
 			// Main asks ExistsProcesses first; processes that end while it looks must not make it throw.
 			MethodInfo exists = typeof(AttRetrieveForm).GetMethod("ExistsProcesses", BindingFlags.NonPublic | BindingFlags.Static);
