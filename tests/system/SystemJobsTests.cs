@@ -514,6 +514,20 @@ namespace Tests.system
 		}
 
 		[Fact]
+		public void DatabaseLogEntryNamesTheOperatingUser()
+		{
+			etier.business.Log.AddDBLog("admin", "删除", "t_employee", "logtest");
+			try
+			{
+				Assert.Equal("admin", DBAccessFactory.GetDBAccess().QueryOneRecord("select username from u_dblog where keyvalue='logtest'")[0].ToString());
+			}
+			finally
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from u_dblog where keyvalue='logtest'");
+			}
+		}
+
+		[Fact]
 		public void ReminderOfAStepNamesEitherTheUserOrThePortalEmployee()
 		{
 			global::hr.business.bi.RecruitAuditBI applybi = humanresource.business.ABusinessFactory.BusinessFactory.CreateRecruitAuditBI();

@@ -55,6 +55,7 @@ namespace etier.business
         static public void AddDBLog(string username, string operatetype, string tablename, string keyvalue)
         {
             s_dblogbi.KEYVALUE = keyvalue;
+            s_dblogbi.USERNAME = username;
             s_dblogbi.LOGTIME = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             s_dblogbi.OPERATETYPE = operatetype;
             s_dblogbi.TABLENAME = tablename;
