@@ -312,10 +312,19 @@ namespace etier.db
 			// throws.
 			if(this.bTransaction)
 				throw new DBException("异常：有事务没有正常退出！");
-			this.bTransaction = true;
 			OdbcConnection con = new OdbcConnection(connectionstring);
-			con.Open();
-			OdbcTransaction ots = con.BeginTransaction();
+			OdbcTransaction ots;
+			try
+			{
+				con.Open();
+				ots = con.BeginTransaction();
+			}
+			catch
+			{
+				con.Close();
+				throw;
+			}
+			this.bTransaction = true;
 			// The stored command carries the connection and the transaction, so every later call
 			// reuses both.
 			this.Command = new OdbcCommand();
