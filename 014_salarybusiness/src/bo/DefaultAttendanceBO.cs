@@ -966,6 +966,17 @@ namespace salary.business.bo {
         }
         
         /// <summary>
+        ///把字段值作为参数加入参数表，返回参数名
+        /// </summary>
+        private string AddParameter(System.Collections.ArrayList parameters, string name, string value) {
+            System.Data.IDataParameter param = etier.db.DBAccessFactory.GetDBAccess(null).CreateParameter(0);
+            param.ParameterName = ("@" + name);
+            param.Value = value;
+            parameters.Add(param);
+            return param.ParameterName;
+        }
+        
+        /// <summary>
         ///更新一条记录
         /// </summary>
         /// <returns>修改是否成功</returns>
@@ -974,6 +985,7 @@ namespace salary.business.bo {
             if ((ATTENDANCEID != null) 
                         && (ATTENDANCEID.Trim().Length != 0)) {
                 string fieldsSql = "UPDATE t_attendance SET ";
+                System.Collections.ArrayList parameters = new System.Collections.ArrayList();
                 if (ATTENDANCEID != null) {
                     fieldsSql = (fieldsSql 
                                 + ("attendanceid=\'" 
@@ -999,243 +1011,243 @@ namespace salary.business.bo {
                 }
                 if (ATT00 != null && ATT00.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att00=" + ATT00));
+                    fieldsSql = (fieldsSql + ("att00=" + AddParameter(parameters, "att00", ATT00)));
                 }
                 if (ATT01 != null && ATT01.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att01=" + ATT01));
+                    fieldsSql = (fieldsSql + ("att01=" + AddParameter(parameters, "att01", ATT01)));
                 }
                 if (ATT02 != null && ATT02.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att02=" + ATT02));
+                    fieldsSql = (fieldsSql + ("att02=" + AddParameter(parameters, "att02", ATT02)));
                 }
                 if (ATT03 != null && ATT03.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att03=" + ATT03));
+                    fieldsSql = (fieldsSql + ("att03=" + AddParameter(parameters, "att03", ATT03)));
                 }
                 if (ATT04 != null && ATT04.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att04=" + ATT04));
+                    fieldsSql = (fieldsSql + ("att04=" + AddParameter(parameters, "att04", ATT04)));
                 }
                 if (ATT05 != null && ATT05.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att05=" + ATT05));
+                    fieldsSql = (fieldsSql + ("att05=" + AddParameter(parameters, "att05", ATT05)));
                 }
                 if (ATT06 != null && ATT06.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att06=" + ATT06));
+                    fieldsSql = (fieldsSql + ("att06=" + AddParameter(parameters, "att06", ATT06)));
                 }
                 if (ATT07 != null && ATT07.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att07=" + ATT07));
+                    fieldsSql = (fieldsSql + ("att07=" + AddParameter(parameters, "att07", ATT07)));
                 }
                 if (ATT08 != null && ATT08.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att08=" + ATT08));
+                    fieldsSql = (fieldsSql + ("att08=" + AddParameter(parameters, "att08", ATT08)));
                 }
                 if (ATT09 != null && ATT09.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att09=" + ATT09));
+                    fieldsSql = (fieldsSql + ("att09=" + AddParameter(parameters, "att09", ATT09)));
                 }
                 if (ATT10 != null && ATT10.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att10=" + ATT10));
+                    fieldsSql = (fieldsSql + ("att10=" + AddParameter(parameters, "att10", ATT10)));
                 }
                 if (ATT11 != null && ATT11.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att11=" + ATT11));
+                    fieldsSql = (fieldsSql + ("att11=" + AddParameter(parameters, "att11", ATT11)));
                 }
                 if (ATT12 != null && ATT12.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att12=" + ATT12));
+                    fieldsSql = (fieldsSql + ("att12=" + AddParameter(parameters, "att12", ATT12)));
                 }
                 if (ATT13 != null && ATT13.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att13=" + ATT13));
+                    fieldsSql = (fieldsSql + ("att13=" + AddParameter(parameters, "att13", ATT13)));
                 }
                 if (ATT14 != null && ATT14.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att14=" + ATT14));
+                    fieldsSql = (fieldsSql + ("att14=" + AddParameter(parameters, "att14", ATT14)));
                 }
                 if (ATT15 != null && ATT15.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att15=" + ATT15));
+                    fieldsSql = (fieldsSql + ("att15=" + AddParameter(parameters, "att15", ATT15)));
                 }
                 if (ATT16 != null && ATT16.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att16=" + ATT16));
+                    fieldsSql = (fieldsSql + ("att16=" + AddParameter(parameters, "att16", ATT16)));
                 }
                 if (ATT17 != null && ATT17.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att17=" + ATT17));
+                    fieldsSql = (fieldsSql + ("att17=" + AddParameter(parameters, "att17", ATT17)));
                 }
                 if (ATT18 != null && ATT18.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att18=" + ATT18));
+                    fieldsSql = (fieldsSql + ("att18=" + AddParameter(parameters, "att18", ATT18)));
                 }
                 if (ATT19 != null && ATT19.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att19=" + ATT19));
+                    fieldsSql = (fieldsSql + ("att19=" + AddParameter(parameters, "att19", ATT19)));
                 }
                 if (ATT20 != null && ATT20.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att20=" + ATT20));
+                    fieldsSql = (fieldsSql + ("att20=" + AddParameter(parameters, "att20", ATT20)));
                 }
                 if (ATT21 != null && ATT21.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att21=" + ATT21));
+                    fieldsSql = (fieldsSql + ("att21=" + AddParameter(parameters, "att21", ATT21)));
                 }
                 if (ATT22 != null && ATT22.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att22=" + ATT22));
+                    fieldsSql = (fieldsSql + ("att22=" + AddParameter(parameters, "att22", ATT22)));
                 }
                 if (ATT23 != null && ATT23.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att23=" + ATT23));
+                    fieldsSql = (fieldsSql + ("att23=" + AddParameter(parameters, "att23", ATT23)));
                 }
                 if (ATT24 != null && ATT24.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att24=" + ATT24));
+                    fieldsSql = (fieldsSql + ("att24=" + AddParameter(parameters, "att24", ATT24)));
                 }
                 if (ATT25 != null && ATT25.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att25=" + ATT25));
+                    fieldsSql = (fieldsSql + ("att25=" + AddParameter(parameters, "att25", ATT25)));
                 }
                 if (ATT26 != null && ATT26.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att26=" + ATT26));
+                    fieldsSql = (fieldsSql + ("att26=" + AddParameter(parameters, "att26", ATT26)));
                 }
                 if (ATT27 != null && ATT27.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att27=" + ATT27));
+                    fieldsSql = (fieldsSql + ("att27=" + AddParameter(parameters, "att27", ATT27)));
                 }
                 if (ATT28 != null && ATT28.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att28=" + ATT28));
+                    fieldsSql = (fieldsSql + ("att28=" + AddParameter(parameters, "att28", ATT28)));
                 }
                 if (ATT29 != null && ATT29.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att29=" + ATT29));
+                    fieldsSql = (fieldsSql + ("att29=" + AddParameter(parameters, "att29", ATT29)));
                 }
                 if (ATT30 != null && ATT30.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att30=" + ATT30));
+                    fieldsSql = (fieldsSql + ("att30=" + AddParameter(parameters, "att30", ATT30)));
                 }
                 if (ATT31 != null && ATT31.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att31=" + ATT31));
+                    fieldsSql = (fieldsSql + ("att31=" + AddParameter(parameters, "att31", ATT31)));
                 }
                 if (ATT32 != null && ATT32.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att32=" + ATT32));
+                    fieldsSql = (fieldsSql + ("att32=" + AddParameter(parameters, "att32", ATT32)));
                 }
                 if (ATT33 != null && ATT33.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att33=" + ATT33));
+                    fieldsSql = (fieldsSql + ("att33=" + AddParameter(parameters, "att33", ATT33)));
                 }
                 if (ATT34 != null && ATT34.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att34=" + ATT34));
+                    fieldsSql = (fieldsSql + ("att34=" + AddParameter(parameters, "att34", ATT34)));
                 }
                 if (ATT35 != null && ATT35.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att35=" + ATT35));
+                    fieldsSql = (fieldsSql + ("att35=" + AddParameter(parameters, "att35", ATT35)));
                 }
                 if (ATT36 != null && ATT36.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att36=" + ATT36));
+                    fieldsSql = (fieldsSql + ("att36=" + AddParameter(parameters, "att36", ATT36)));
                 }
                 if (ATT37 != null && ATT37.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att37=" + ATT37));
+                    fieldsSql = (fieldsSql + ("att37=" + AddParameter(parameters, "att37", ATT37)));
                 }
                 if (ATT38 != null && ATT38.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att38=" + ATT38));
+                    fieldsSql = (fieldsSql + ("att38=" + AddParameter(parameters, "att38", ATT38)));
                 }
                 if (ATT39 != null && ATT39.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att39=" + ATT39));
+                    fieldsSql = (fieldsSql + ("att39=" + AddParameter(parameters, "att39", ATT39)));
                 }
                 if (ATT40 != null && ATT40.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att40=" + ATT40));
+                    fieldsSql = (fieldsSql + ("att40=" + AddParameter(parameters, "att40", ATT40)));
                 }
                 if (ATT41 != null && ATT41.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att41=" + ATT41));
+                    fieldsSql = (fieldsSql + ("att41=" + AddParameter(parameters, "att41", ATT41)));
                 }
                 if (ATT42 != null && ATT42.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att42=" + ATT42));
+                    fieldsSql = (fieldsSql + ("att42=" + AddParameter(parameters, "att42", ATT42)));
                 }
                 if (ATT43 != null && ATT43.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att43=" + ATT43));
+                    fieldsSql = (fieldsSql + ("att43=" + AddParameter(parameters, "att43", ATT43)));
                 }
                 if (ATT44 != null && ATT44.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att44=" + ATT44));
+                    fieldsSql = (fieldsSql + ("att44=" + AddParameter(parameters, "att44", ATT44)));
                 }
                 if (ATT45 != null && ATT45.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att45=" + ATT45));
+                    fieldsSql = (fieldsSql + ("att45=" + AddParameter(parameters, "att45", ATT45)));
                 }
                 if (ATT46 != null && ATT46.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att46=" + ATT46));
+                    fieldsSql = (fieldsSql + ("att46=" + AddParameter(parameters, "att46", ATT46)));
                 }
                 if (ATT47 != null && ATT47.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att47=" + ATT47));
+                    fieldsSql = (fieldsSql + ("att47=" + AddParameter(parameters, "att47", ATT47)));
                 }
                 if (ATT48 != null && ATT48.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att48=" + ATT48));
+                    fieldsSql = (fieldsSql + ("att48=" + AddParameter(parameters, "att48", ATT48)));
                 }
                 if (ATT49 != null && ATT49.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att49=" + ATT49));
+                    fieldsSql = (fieldsSql + ("att49=" + AddParameter(parameters, "att49", ATT49)));
                 }
                 if (ATT50 != null && ATT50.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att50=" + ATT50));
+                    fieldsSql = (fieldsSql + ("att50=" + AddParameter(parameters, "att50", ATT50)));
                 }
                 if (ATT51 != null && ATT51.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att51=" + ATT51));
+                    fieldsSql = (fieldsSql + ("att51=" + AddParameter(parameters, "att51", ATT51)));
                 }
                 if (ATT52 != null && ATT52.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att52=" + ATT52));
+                    fieldsSql = (fieldsSql + ("att52=" + AddParameter(parameters, "att52", ATT52)));
                 }
                 if (ATT53 != null && ATT53.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att53=" + ATT53));
+                    fieldsSql = (fieldsSql + ("att53=" + AddParameter(parameters, "att53", ATT53)));
                 }
                 if (ATT54 != null && ATT54.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att54=" + ATT54));
+                    fieldsSql = (fieldsSql + ("att54=" + AddParameter(parameters, "att54", ATT54)));
                 }
                 if (ATT55 != null && ATT55.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att55=" + ATT55));
+                    fieldsSql = (fieldsSql + ("att55=" + AddParameter(parameters, "att55", ATT55)));
                 }
                 if (ATT56 != null && ATT56.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att56=" + ATT56));
+                    fieldsSql = (fieldsSql + ("att56=" + AddParameter(parameters, "att56", ATT56)));
                 }
                 if (ATT57 != null && ATT57.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att57=" + ATT57));
+                    fieldsSql = (fieldsSql + ("att57=" + AddParameter(parameters, "att57", ATT57)));
                 }
                 if (ATT58 != null && ATT58.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att58=" + ATT58));
+                    fieldsSql = (fieldsSql + ("att58=" + AddParameter(parameters, "att58", ATT58)));
                 }
                 if (ATT59 != null && ATT59.Trim().Length != 0) {
                     fieldsSql = (fieldsSql + ",");
-                    fieldsSql = (fieldsSql + ("att59=" + ATT59));
+                    fieldsSql = (fieldsSql + ("att59=" + AddParameter(parameters, "att59", ATT59)));
                 }
                 if (DESCRIPTION != null) {
                     fieldsSql = (fieldsSql + ",");
@@ -1248,7 +1260,7 @@ namespace salary.business.bo {
                                 + (etier.util.StringConvert.ToSqlString(ATTENDANCEID) + "\'"));
                     string strSql = (fieldsSql + condition);
                     try {
-                        etier.db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
+                        etier.db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql, (System.Data.IDataParameter[])parameters.ToArray(typeof(System.Data.IDataParameter)));
                         rs = true;
                     }
                     catch (System.Exception ex) {
@@ -1357,6 +1369,7 @@ namespace salary.business.bo {
             ATTENDANCEID = NewID;
             string fieldsSql = "INSERT INTO t_attendance(";
             string valuesSql = ") VALUES (";
+            System.Collections.ArrayList parameters = new System.Collections.ArrayList();
             if (ATTENDANCEID != null) {
                 fieldsSql = (fieldsSql + "attendanceid");
                 valuesSql = (valuesSql 
@@ -1391,361 +1404,361 @@ namespace salary.business.bo {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att00");
-                valuesSql = (valuesSql + ATT00);
+                valuesSql = (valuesSql + AddParameter(parameters, "att00", ATT00));
             }
             if (ATT01 != null && ATT01.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att01");
-                valuesSql = (valuesSql + ATT01);
+                valuesSql = (valuesSql + AddParameter(parameters, "att01", ATT01));
             }
             if (ATT02 != null && ATT02.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att02");
-                valuesSql = (valuesSql + ATT02);
+                valuesSql = (valuesSql + AddParameter(parameters, "att02", ATT02));
             }
             if (ATT03 != null && ATT03.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att03");
-                valuesSql = (valuesSql + ATT03);
+                valuesSql = (valuesSql + AddParameter(parameters, "att03", ATT03));
             }
             if (ATT04 != null && ATT04.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att04");
-                valuesSql = (valuesSql + ATT04);
+                valuesSql = (valuesSql + AddParameter(parameters, "att04", ATT04));
             }
             if (ATT05 != null && ATT05.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att05");
-                valuesSql = (valuesSql + ATT05);
+                valuesSql = (valuesSql + AddParameter(parameters, "att05", ATT05));
             }
             if (ATT06 != null && ATT06.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att06");
-                valuesSql = (valuesSql + ATT06);
+                valuesSql = (valuesSql + AddParameter(parameters, "att06", ATT06));
             }
             if (ATT07 != null && ATT07.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att07");
-                valuesSql = (valuesSql + ATT07);
+                valuesSql = (valuesSql + AddParameter(parameters, "att07", ATT07));
             }
             if (ATT08 != null && ATT08.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att08");
-                valuesSql = (valuesSql + ATT08);
+                valuesSql = (valuesSql + AddParameter(parameters, "att08", ATT08));
             }
             if (ATT09 != null && ATT09.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att09");
-                valuesSql = (valuesSql + ATT09);
+                valuesSql = (valuesSql + AddParameter(parameters, "att09", ATT09));
             }
             if (ATT10 != null && ATT10.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att10");
-                valuesSql = (valuesSql + ATT10);
+                valuesSql = (valuesSql + AddParameter(parameters, "att10", ATT10));
             }
             if (ATT11 != null && ATT11.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att11");
-                valuesSql = (valuesSql + ATT11);
+                valuesSql = (valuesSql + AddParameter(parameters, "att11", ATT11));
             }
             if (ATT12 != null && ATT12.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att12");
-                valuesSql = (valuesSql + ATT12);
+                valuesSql = (valuesSql + AddParameter(parameters, "att12", ATT12));
             }
             if (ATT13 != null && ATT13.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att13");
-                valuesSql = (valuesSql + ATT13);
+                valuesSql = (valuesSql + AddParameter(parameters, "att13", ATT13));
             }
             if (ATT14 != null && ATT14.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att14");
-                valuesSql = (valuesSql + ATT14);
+                valuesSql = (valuesSql + AddParameter(parameters, "att14", ATT14));
             }
             if (ATT15 != null && ATT15.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att15");
-                valuesSql = (valuesSql + ATT15);
+                valuesSql = (valuesSql + AddParameter(parameters, "att15", ATT15));
             }
             if (ATT16 != null && ATT16.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att16");
-                valuesSql = (valuesSql + ATT16);
+                valuesSql = (valuesSql + AddParameter(parameters, "att16", ATT16));
             }
             if (ATT17 != null && ATT17.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att17");
-                valuesSql = (valuesSql + ATT17);
+                valuesSql = (valuesSql + AddParameter(parameters, "att17", ATT17));
             }
             if (ATT18 != null && ATT18.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att18");
-                valuesSql = (valuesSql + ATT18);
+                valuesSql = (valuesSql + AddParameter(parameters, "att18", ATT18));
             }
             if (ATT19 != null && ATT19.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att19");
-                valuesSql = (valuesSql + ATT19);
+                valuesSql = (valuesSql + AddParameter(parameters, "att19", ATT19));
             }
             if (ATT20 != null && ATT20.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att20");
-                valuesSql = (valuesSql + ATT20);
+                valuesSql = (valuesSql + AddParameter(parameters, "att20", ATT20));
             }
             if (ATT21 != null && ATT21.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att21");
-                valuesSql = (valuesSql + ATT21);
+                valuesSql = (valuesSql + AddParameter(parameters, "att21", ATT21));
             }
             if (ATT22 != null && ATT22.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att22");
-                valuesSql = (valuesSql + ATT22);
+                valuesSql = (valuesSql + AddParameter(parameters, "att22", ATT22));
             }
             if (ATT23 != null && ATT23.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att23");
-                valuesSql = (valuesSql + ATT23);
+                valuesSql = (valuesSql + AddParameter(parameters, "att23", ATT23));
             }
             if (ATT24 != null && ATT24.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att24");
-                valuesSql = (valuesSql + ATT24);
+                valuesSql = (valuesSql + AddParameter(parameters, "att24", ATT24));
             }
             if (ATT25 != null && ATT25.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att25");
-                valuesSql = (valuesSql + ATT25);
+                valuesSql = (valuesSql + AddParameter(parameters, "att25", ATT25));
             }
             if (ATT26 != null && ATT26.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att26");
-                valuesSql = (valuesSql + ATT26);
+                valuesSql = (valuesSql + AddParameter(parameters, "att26", ATT26));
             }
             if (ATT27 != null && ATT27.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att27");
-                valuesSql = (valuesSql + ATT27);
+                valuesSql = (valuesSql + AddParameter(parameters, "att27", ATT27));
             }
             if (ATT28 != null && ATT28.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att28");
-                valuesSql = (valuesSql + ATT28);
+                valuesSql = (valuesSql + AddParameter(parameters, "att28", ATT28));
             }
             if (ATT29 != null && ATT29.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att29");
-                valuesSql = (valuesSql + ATT29);
+                valuesSql = (valuesSql + AddParameter(parameters, "att29", ATT29));
             }
             if (ATT30 != null && ATT30.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att30");
-                valuesSql = (valuesSql + ATT30);
+                valuesSql = (valuesSql + AddParameter(parameters, "att30", ATT30));
             }
             if (ATT31 != null && ATT31.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att31");
-                valuesSql = (valuesSql + ATT31);
+                valuesSql = (valuesSql + AddParameter(parameters, "att31", ATT31));
             }
             if (ATT32 != null && ATT32.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att32");
-                valuesSql = (valuesSql + ATT32);
+                valuesSql = (valuesSql + AddParameter(parameters, "att32", ATT32));
             }
             if (ATT33 != null && ATT33.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att33");
-                valuesSql = (valuesSql + ATT33);
+                valuesSql = (valuesSql + AddParameter(parameters, "att33", ATT33));
             }
             if (ATT34 != null && ATT34.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att34");
-                valuesSql = (valuesSql + ATT34);
+                valuesSql = (valuesSql + AddParameter(parameters, "att34", ATT34));
             }
             if (ATT35 != null && ATT35.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att35");
-                valuesSql = (valuesSql + ATT35);
+                valuesSql = (valuesSql + AddParameter(parameters, "att35", ATT35));
             }
             if (ATT36 != null && ATT36.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att36");
-                valuesSql = (valuesSql + ATT36);
+                valuesSql = (valuesSql + AddParameter(parameters, "att36", ATT36));
             }
             if (ATT37 != null && ATT37.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att37");
-                valuesSql = (valuesSql + ATT37);
+                valuesSql = (valuesSql + AddParameter(parameters, "att37", ATT37));
             }
             if (ATT38 != null && ATT38.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att38");
-                valuesSql = (valuesSql + ATT38);
+                valuesSql = (valuesSql + AddParameter(parameters, "att38", ATT38));
             }
             if (ATT39 != null && ATT39.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att39");
-                valuesSql = (valuesSql + ATT39);
+                valuesSql = (valuesSql + AddParameter(parameters, "att39", ATT39));
             }
             if (ATT40 != null && ATT40.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att40");
-                valuesSql = (valuesSql + ATT40);
+                valuesSql = (valuesSql + AddParameter(parameters, "att40", ATT40));
             }
             if (ATT41 != null && ATT41.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att41");
-                valuesSql = (valuesSql + ATT41);
+                valuesSql = (valuesSql + AddParameter(parameters, "att41", ATT41));
             }
             if (ATT42 != null && ATT42.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att42");
-                valuesSql = (valuesSql + ATT42);
+                valuesSql = (valuesSql + AddParameter(parameters, "att42", ATT42));
             }
             if (ATT43 != null && ATT43.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att43");
-                valuesSql = (valuesSql + ATT43);
+                valuesSql = (valuesSql + AddParameter(parameters, "att43", ATT43));
             }
             if (ATT44 != null && ATT44.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att44");
-                valuesSql = (valuesSql + ATT44);
+                valuesSql = (valuesSql + AddParameter(parameters, "att44", ATT44));
             }
             if (ATT45 != null && ATT45.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att45");
-                valuesSql = (valuesSql + ATT45);
+                valuesSql = (valuesSql + AddParameter(parameters, "att45", ATT45));
             }
             if (ATT46 != null && ATT46.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att46");
-                valuesSql = (valuesSql + ATT46);
+                valuesSql = (valuesSql + AddParameter(parameters, "att46", ATT46));
             }
             if (ATT47 != null && ATT47.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att47");
-                valuesSql = (valuesSql + ATT47);
+                valuesSql = (valuesSql + AddParameter(parameters, "att47", ATT47));
             }
             if (ATT48 != null && ATT48.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att48");
-                valuesSql = (valuesSql + ATT48);
+                valuesSql = (valuesSql + AddParameter(parameters, "att48", ATT48));
             }
             if (ATT49 != null && ATT49.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att49");
-                valuesSql = (valuesSql + ATT49);
+                valuesSql = (valuesSql + AddParameter(parameters, "att49", ATT49));
             }
             if (ATT50 != null && ATT50.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att50");
-                valuesSql = (valuesSql + ATT50);
+                valuesSql = (valuesSql + AddParameter(parameters, "att50", ATT50));
             }
             if (ATT51 != null && ATT51.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att51");
-                valuesSql = (valuesSql + ATT51);
+                valuesSql = (valuesSql + AddParameter(parameters, "att51", ATT51));
             }
             if (ATT52 != null && ATT52.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att52");
-                valuesSql = (valuesSql + ATT52);
+                valuesSql = (valuesSql + AddParameter(parameters, "att52", ATT52));
             }
             if (ATT53 != null && ATT53.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att53");
-                valuesSql = (valuesSql + ATT53);
+                valuesSql = (valuesSql + AddParameter(parameters, "att53", ATT53));
             }
             if (ATT54 != null && ATT54.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att54");
-                valuesSql = (valuesSql + ATT54);
+                valuesSql = (valuesSql + AddParameter(parameters, "att54", ATT54));
             }
             if (ATT55 != null && ATT55.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att55");
-                valuesSql = (valuesSql + ATT55);
+                valuesSql = (valuesSql + AddParameter(parameters, "att55", ATT55));
             }
             if (ATT56 != null && ATT56.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att56");
-                valuesSql = (valuesSql + ATT56);
+                valuesSql = (valuesSql + AddParameter(parameters, "att56", ATT56));
             }
             if (ATT57 != null && ATT57.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att57");
-                valuesSql = (valuesSql + ATT57);
+                valuesSql = (valuesSql + AddParameter(parameters, "att57", ATT57));
             }
             if (ATT58 != null && ATT58.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att58");
-                valuesSql = (valuesSql + ATT58);
+                valuesSql = (valuesSql + AddParameter(parameters, "att58", ATT58));
             }
             if (ATT59 != null && ATT59.Trim().Length != 0) {
                 fieldsSql = (fieldsSql + ",");
                 valuesSql = (valuesSql + ",");
                 fieldsSql = (fieldsSql + "att59");
-                valuesSql = (valuesSql + ATT59);
+                valuesSql = (valuesSql + AddParameter(parameters, "att59", ATT59));
             }
             if (DESCRIPTION != null) {
                 fieldsSql = (fieldsSql + ",");
@@ -1758,7 +1771,7 @@ namespace salary.business.bo {
             {
                 string strSql = (fieldsSql + (valuesSql + ")"));
                 try {
-                    etier.db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql);
+                    etier.db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSql, (System.Data.IDataParameter[])parameters.ToArray(typeof(System.Data.IDataParameter)));
                     rs = true;
                 }
                 catch (System.Exception ex) {
