@@ -330,5 +330,23 @@ namespace Tests.salaryjobs
 			Assert.Equal("离职未发", row["description"].ToString());
 			Assert.Equal(200m, Convert.ToDecimal(row["col02"]));
 		}
+
+		[Fact]
+		public void AttendanceValuesAreSavedAsValuesNotAsSql()
+		{
+			AttendanceBI att = W(ABOFactory.BOFactory.GetAttendanceBI());
+			att.WORKMONTH = "2097-08"; att.EMPLOYEEID = Employee("考勤值"); att.ATT00 = "8'"; att.ATT01 = "2";
+			try
+			{
+				Assert.True(att.Update(), error);	// no id yet: inserted
+				att.ATT00 = "9'"; att.ATT01 = "3";
+				Assert.True(att.Update(), error);
+				Assert.Equal(3m, Convert.ToDecimal(db.QueryOneRecord("select att01 from t_attendance where attendanceid='" + att.ATTENDANCEID + "'")[0]));
+			}
+			finally
+			{
+				att.Delete();
+			}
+		}
 	}
 }
