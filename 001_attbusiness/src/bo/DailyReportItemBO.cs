@@ -33,11 +33,14 @@ namespace att.business.bo
 			{
 				if(dbformular.IndexOf(';')>=0||dbformular.IndexOf("--")>=0||dbformular.IndexOf("/*")>=0) throw new Exception("公式验证失败!");
 				string sql="update v_attdailyreport set att00=("+dbformular+") where 1=2";
+				DBAccessFactory.GetDBAccess().BeginTransaction();
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
 				return true;
 			}
 			catch(Exception e)
 			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
 				this.ProcessException("测试公式失败",e.Message);
 				return false;
 			}
