@@ -21,6 +21,10 @@ namespace att.business.function
 		/// Default 0 here, unlike the consumption terminal; Connect never calls a clock with it.
 		/// </summary>
 		private int _machinenumber = 0;
+		/// <summary>
+		/// The card number as ReadCard last read it, leading zeros kept; Charge writes it back.
+		/// </summary>
+		private string _iccardno = "";
 		#endregion
 		#region	Event
 		//错误
@@ -216,6 +220,7 @@ namespace att.business.function
 			int ver = 0;
 			if (ReadICCard(_hport,icCardno, cardName, ref money, ref times, ref ver))
 			{
+				_iccardno = icCardno.ToString();
 				// Parsing strips leading zeros and throws if the card number is not numeric or
 				// does not fit in an int.
 				if(icCardno.Length>0)
@@ -268,7 +273,7 @@ namespace att.business.function
 			{
 				amount = amount + readamount;
 				//写入金额			
-				return Issue(employeeno,cardno,employeename,amount);	
+				return Issue(employeeno,_iccardno,employeename,amount);	
 			}
 			else
 				return false;
