@@ -306,6 +306,24 @@ namespace Tests.consume
 		}
 
 		[Fact]
+		public void ATopUpKeepsTheLeadingZerosOfTheCardNumber()
+		{
+			string emp = Employee("钱零", 0);
+			_db.ExecNonQuery("update t_attuserinfo set cardno=concat('00',cardno) where employeeid='" + emp + "'");
+			IIssueControl issuer = IssuedCard(emp, 0);
+			Assert.True(issuer.Charge(5));
+			issuer.Disconnect();
+			// the card, under its own number, pays 4.0 at the terminal
+			IConsumeControl terminal = ABOFactory.BOFactory.GetConsumeControl(_beldevia);
+			Assert.True(terminal.Connect());
+			Assert.True(terminal.UploadUserInfo(Users(emp)));
+			bool paid = BeldeViaSwipe(6, Users(emp)[0]["cardno"].ToString(), "20260108120000", 40);
+			Assert.True(terminal.DeleteConsumeRecords());
+			terminal.Disconnect();
+			Assert.True(paid);
+		}
+
+		[Fact]
 		public void ARefundBeyondTheCardBalanceIsRefused()
 		{
 			string emp = Employee("郑退", 5);
