@@ -266,7 +266,13 @@ namespace att.consume
 			sqlemp = sqlemp.Remove(sqlemp.Length-1,1) + ")";		
 	
 			//已选中的人
-			this._attfingerprintbi.QueryByCondition(sqlemp);
+			// Without 上传指纹信息 ticked, null is passed to every terminal instead of the
+			// fingerprints.
+			System.Data.DataView dvfinger = null;
+			if(this.chbUploadFingerprint.Checked)
+			{
+				dvfinger = this._attfingerprintbi.QueryByCondition(sqlemp);
+			}
 			//上传用户信息到各个消费机
 			string machinenames="";
 			// Asked once, before any terminal is touched; answering anything but Yes uploads
@@ -289,7 +295,7 @@ namespace att.consume
 						machine.ClearAll();
 					}
 					
-					machine.UploadUserInfo(dv);
+					machine.UploadUserInfo(dv,dvfinger);
 					machine.Disconnect();
 				}
 				else
