@@ -966,31 +966,30 @@ namespace att.data
 
 			string strCon = "enrollno='" + txtenrollno.Text + "'";
 
-			// Only an edit runs these duplicate checks. "attuserinfoid<>" leaves out the record's
-			// own row, so saving an unchanged number or card passes.
+			// On an edit, "attuserinfoid<>" leaves out the record's own row, so saving an
+			// unchanged number or card passes. A new user is checked against every row.
 			if (IDValue != null && IDValue.Length > 0)
 			{
 				//修改用户
 				strCon = strCon + " and attuserinfoid<>" + this.IDValue;
+			}
+			if (_attuserinfobi.GetCountByCondition(strCon) > 0)
+			{
+				MessageBox.Show("登记号'" + txtenrollno.Text + "'已经存在！", "验证失败");
+				return false;
+			}
+			if (txtcardno.Text.Trim().Length > 0)
+			{
+				strCon = "cardno='" + txtcardno.Text.Replace("'", "''") + "'";
+				if (this.IDValue != null && this.IDValue.Length > 0)
+				{
+					strCon = strCon + " and attuserinfoid<>" + this.IDValue;
+				}
 				if (_attuserinfobi.GetCountByCondition(strCon) > 0)
 				{
-					MessageBox.Show("登记号'" + txtenrollno.Text + "'已经存在！", "验证失败");
+					MessageBox.Show("卡号'" + txtcardno.Text + "'已经存在！", "验证失败");
 					return false;
 				}
-				if (txtcardno.Text.Trim().Length > 0)
-				{
-					strCon = "cardno='" + txtcardno.Text.Replace("'", "''") + "'";
-					if (this.IDValue != null && this.IDValue.Length > 0)
-					{
-						strCon = strCon + " and attuserinfoid<>" + this.IDValue;
-					}
-					if (_attuserinfobi.GetCountByCondition(strCon) > 0)
-					{
-						MessageBox.Show("卡号'" + txtcardno.Text + "'已经存在！", "验证失败");
-						return false;
-					}
-				}
-
 			}
 			
 			return true;
