@@ -367,6 +367,32 @@ namespace Tests.att
 			Assert.Equal(new object[] { emps[0], emps[2] }, Array.ConvertAll(upload.Table.Select("", "employeeid"), r => r["employeeid"]));
 		}
 
+		/// <summary>新增 on 登记用户 (AttUserInfoModifyForm): a new employee given another user's registration number, then card number, is not saved.</summary>
+		[Fact]
+		public void ANewUserWithAnotherUsersRegistrationOrCardNumberIsRefused()
+		{
+			Assert.True(global::HumanResource.LoginForm.Login("admin", "admin"));
+			string emp = Employee("钱登");
+			_db.ExecNonQuery("update t_attuserinfo set cardno='C" + _id + "' where employeeid='" + emp + "'");
+			string enrollno = ABOFactory.BOFactory.GetAttUserInfoBI().QueryByCondition("employeeid='" + emp + "'")[0]["enrollno"].ToString();
+			global::att.data.AttUserInfoModifyForm form = new global::att.data.AttUserInfoModifyForm();
+			form.Show();
+			Field<TextBox>(form, "txtemployeeno").Text = "N" + _id;
+			Field<TextBox>(form, "txtemployeename").Text = "孙新";
+			Field<CheckBox>(form, "chbEqualCardno").Checked = false;
+			Field<TextBox>(form, "txtenrollno").Text = enrollno;
+			string[] first = Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray();
+			Field<TextBox>(form, "txtenrollno").Text = _id.Substring(1);
+			Field<TextBox>(form, "txtcardno").Text = "C" + _id;
+			string[] second = Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")).ToArray();
+			form.Close();
+			DataView saved = DBAccessFactory.GetDBAccess().QueryDataView("select employeeid from t_employee where employeeno='N" + _id + "'", "t");
+			foreach (DataRowView r in saved) _emps.Add(r["employeeid"].ToString());
+			Assert.Equal(new string[] { "登记号'" + enrollno + "'已经存在！" }, first);
+			Assert.Equal(new string[] { "卡号'C" + _id + "'已经存在！" }, second);
+			Assert.Equal(0, saved.Count);
+		}
+
 		[Fact]
 		public void OvertimeBillEndTimeMovedWithThePickersUpButtonIsSavedWithItsMinutes()
 		{

@@ -99,7 +99,7 @@ namespace Tests.consume
 		public void Dispose()
 		{
 			foreach (string emp in _emps)
-				foreach (string t in new string[] { "t_consumerecord", "t_chargerecord", "t_lostcard", "t_attuserinfo", "t_employeeshift", "t_employee" })
+				foreach (string t in new string[] { "t_consumerecord", "t_chargerecord", "t_lostcard", "t_attfingerprint", "t_attuserinfo", "t_employeeshift", "t_employee" })
 					_db.ExecNonQuery("delete from " + t + " where employeeid='" + emp + "'");
 			foreach (string m in _machines)
 				_db.ExecNonQuery("delete from t_consumemachine where consumemachineid='" + m + "'");
@@ -265,6 +265,27 @@ namespace Tests.consume
 		{
 			Field<TextBox>(form, "txtAmount").Text = amount;
 			return Answered(form, button, null, EventArgs.Empty);
+		}
+
+		[Fact]
+		public void FingerprintsGoToTheTerminalWhenTheirUploadIsTicked()
+		{
+			string emp = Employee("钱指", 10);
+			_db.ExecNonQuery("insert into t_attfingerprint(attfingerprintid,employeeid,fingerindex,textprint) values('" + emp + "','" + emp + "',3,'FINGER-" + emp + "')");
+			// 上传消费用户 (ConsumeUserInfoUploadForm): the user, the ZK terminal and 上传指纹信息 ticked, 保存
+			global::att.consume.ConsumeUserInfoUploadForm form = new global::att.consume.ConsumeUserInfoUploadForm();
+			form.UserInfoDataView = Users(emp);
+			form.Show();
+			CheckedListBox machines = Field<CheckedListBox>(form, "clbMachines");
+			for (int i = 0; i < machines.Items.Count; i++)
+				machines.SetItemChecked(i, ((DataRowView)machines.Items[i])["consumemachineid"].ToString() == _zk);
+			Field<CheckBox>(form, "chbUploadFingerprint").Checked = true;
+			Assert.Contains("所有消费机上传完成！", Answered(form, "btnSave_Click", null, EventArgs.Empty));
+			form.Close();
+			IConsumeControl zk = ABOFactory.BOFactory.GetConsumeControl(_zk);
+			DataView fingers = zk.DownloadFingerStr(Users(emp)[0]["enrollno"].ToString(), emp);
+			zk.Disconnect();
+			Assert.Equal("FINGER-" + emp, fingers[0]["textprint"].ToString());
 		}
 
 		[Fact]
