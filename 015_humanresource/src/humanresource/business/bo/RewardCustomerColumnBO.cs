@@ -118,7 +118,7 @@ namespace humanresource.business.bo
                 string strsql = string.Empty;
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    strsql = " alter table t_customercolumn_reward add " + QuoteName(colnames) + " " + datatype + " null DEFAULT " + defaultvalue;
+                    strsql = " alter table t_customercolumn_reward add " + QuoteName(colnames) + " " + datatype + " null DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "'";
                 }
                 else
                 {
@@ -311,7 +311,7 @@ namespace humanresource.business.bo
                         {
                             sValue = "'" + StringConvert.ToSqlString(dv[0][i].ToString()) + "'";
                         }
-                        sql = sql + dv.Table.Columns[i] + "=" + sValue + ",";
+                        sql = sql + QuoteName(dv.Table.Columns[i].ColumnName) + "=" + sValue + ",";
                     }
 
                     sql = sql.Remove(sql.Length - 1, 1);
@@ -325,7 +325,7 @@ namespace humanresource.business.bo
                     for (int i = 0; i < dv.Table.Columns.Count; i++)
                     {
                         if (i > 0) sql += ",";
-                        sql = sql + dv.Table.Columns[i];
+                        sql = sql + QuoteName(dv.Table.Columns[i].ColumnName);
                     }
                     sql += ") VALUES (";
 
@@ -444,7 +444,7 @@ namespace humanresource.business.bo
                     for (int j = 0; j < dbcolist.Count; j++)
                     {
                         if (j > 0) sql += ",";
-                        sql = sql + dbcolist[j];
+                        sql = sql + QuoteName(dbcolist[j].ToString());
                     }
                     sql += ") VALUES (";
                     if (dv[i]["customercolumn_rewardid"] == null || dv[i]["customercolumn_rewardid"].ToString().Length == 0)
@@ -522,11 +522,11 @@ namespace humanresource.business.bo
                         if (j > 0) sql += ",";
                         if (dv[i][dbcolist[j].ToString()].ToString().Trim().Length == 0)
                         {
-                            sql = sql + dbcolist[j] + "=null";
+                            sql = sql + QuoteName(dbcolist[j].ToString()) + "=null";
                         }
                         else
                         {
-                            sql = sql + dbcolist[j] + "='" + StringConvert.ToSqlString(dv[i][dbcolist[j].ToString()].ToString().Trim()) + "'";
+                            sql = sql + QuoteName(dbcolist[j].ToString()) + "='" + StringConvert.ToSqlString(dv[i][dbcolist[j].ToString()].ToString().Trim()) + "'";
                         }
                     }
 
@@ -606,7 +606,7 @@ namespace humanresource.business.bo
                     string defaultvalue = dv[i]["defaultvalue"].ToString();
                     if (defaultvalue.Length > 0)
                     {
-                        defaultvalue = "update t_customercolumn_reward set " + dv[i]["dbcolumnname"].ToString() + "=(" + defaultvalue + ")";
+                        defaultvalue = "update t_customercolumn_reward set " + QuoteName(dv[i]["dbcolumnname"].ToString()) + "=(" + defaultvalue + ")";
 
                         if (condition != null && condition.Length > 0)
                         {
