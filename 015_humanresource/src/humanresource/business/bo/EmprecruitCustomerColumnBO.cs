@@ -45,6 +45,11 @@ namespace humanresource.business.bo
             get{ return "t_customercolumn_emprecruit"; }
         }
 
+        private static string QuoteName(string name)
+        {
+            return "[" + name.Replace("]", "]]") + "]";
+        }
+
 		     #region "数据库结构增、删、改、查操作类"
         /// <summary>
         /// 添加字段（包括表字段ADD和ColumnDefinition更新）
@@ -87,11 +92,11 @@ namespace humanresource.business.bo
                 string strsql = string.Empty;
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    strsql = " alter table t_customercolumn_emprecruit add " + colnames + " " + strdatatype + " null DEFAULT " + defaultvalue;
+                    strsql = " alter table t_customercolumn_emprecruit add " + QuoteName(colnames) + " " + strdatatype + " null DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "'";
                 }
                 else
                 {
-                    strsql = "  alter table t_customercolumn_emprecruit add " + colnames + " " + strdatatype + " null ";
+                    strsql = "  alter table t_customercolumn_emprecruit add " + QuoteName(colnames) + " " + strdatatype + " null ";
                 }
                 DBAccessFactory.GetDBAccess().ExecNonQuery(strsql); 
               
@@ -129,7 +134,7 @@ namespace humanresource.business.bo
             bool bl = false;
             try
             {
-                string strsql = " alter table t_customercolumn_emprecruit drop column " + colnames;
+                string strsql = " alter table t_customercolumn_emprecruit drop column " + QuoteName(colnames);
                 DBAccessFactory.GetDBAccess().ExecNonQuery(strsql); 
                 bl = true;
             }
@@ -160,7 +165,7 @@ namespace humanresource.business.bo
                 }
 
                 string strsql = string.Empty;
-                strsql = "  alter table t_customercolumn_emprecruit modify column " + columnname + " " + strdatatype;
+                strsql = "  alter table t_customercolumn_emprecruit modify column " + QuoteName(columnname) + " " + strdatatype;
                 
                 DBAccessFactory.GetDBAccess().ExecNonQuery(strsql); 
               
@@ -255,7 +260,7 @@ namespace humanresource.business.bo
                         {
                             strfieldvalue = "'" + StringConvert.ToSqlString(dv[0][i].ToString()) + "'";
                         }
-                        strSql = strSql + dv.Table.Columns[i] +"=" + strfieldvalue +",";
+                        strSql = strSql + QuoteName(dv.Table.Columns[i].ColumnName) +"=" + strfieldvalue +",";
                     }
                     
                     strSql = strSql.Remove(strSql.Length-1,1);	
@@ -271,7 +276,7 @@ namespace humanresource.business.bo
                         {
                             strSql2 += ",";
                         }
-                        strSql2 = strSql2 + dv.Table.Columns[i];
+                        strSql2 = strSql2 + QuoteName(dv.Table.Columns[i].ColumnName);
 
                     }
                     strSql2 += ") VALUES (";	
@@ -372,7 +377,7 @@ namespace humanresource.business.bo
                         {
                             strSql2 += ",";
                         }
-                        strSql2 = strSql2 + arylist[i];
+                        strSql2 = strSql2 + QuoteName(arylist[i].ToString());
 
                     }
                     strSql2 += ") VALUES (";
@@ -441,11 +446,11 @@ namespace humanresource.business.bo
                             }
                             if (dv[ii][arylist[i].ToString()].ToString().Trim().Length==0)
                             {
-                                strSql2 += arylist[i] + "=null";
+                                strSql2 += QuoteName(arylist[i].ToString()) + "=null";
                             }
                             else
                             {
-                                strSql2 = strSql2 + arylist[i]  + "='"  + StringConvert.ToSqlString(dv[ii][arylist[i].ToString()].ToString().Trim()) + "'";
+                                strSql2 = strSql2 + QuoteName(arylist[i].ToString())  + "='"  + StringConvert.ToSqlString(dv[ii][arylist[i].ToString()].ToString().Trim()) + "'";
                         
                             }	
                         }
@@ -510,7 +515,7 @@ namespace humanresource.business.bo
 
                     if (strSql.Length>0)
                     {
-                        strSql = "update t_customercolumn_emprecruit set " + dv[i]["dbcolumnname"].ToString() + "=(" + strSql + ")";
+                        strSql = "update t_customercolumn_emprecruit set " + QuoteName(dv[i]["dbcolumnname"].ToString()) + "=(" + strSql + ")";
                         if (condition !=null && condition.Length>0 )
                         {
                             strSql = strSql + " where " + condition;
