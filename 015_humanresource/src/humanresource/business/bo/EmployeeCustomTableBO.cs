@@ -198,6 +198,14 @@ namespace humanresource.business.bo
 			
 			return myDataView;
 		}
+		/// <summary>
+		/// 将列名作为标识符引用
+		/// </summary>
+		private static string QuoteName(string name)
+		{
+			return "[" + name.Replace("]", "]]") + "]";
+		}
+
 		#region 添加删除列
 
 		/// <summary>
@@ -245,11 +253,11 @@ namespace humanresource.business.bo
 				string sql = string.Empty;
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    sql = " alter table " + TableName + " add " +  colnames + " " + datatype + " null DEFAULT " + defaultvalue;
+                    sql = " alter table " + TableName + " add " +  QuoteName(colnames) + " " + datatype + " null DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "'";
                 }
                 else
                 {
-                    sql = "  alter table " + TableName + " add " +colnames+" " + datatype + " null ";
+                    sql = "  alter table " + TableName + " add " +QuoteName(colnames)+" " + datatype + " null ";
                 }
 				
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
@@ -295,7 +303,7 @@ namespace humanresource.business.bo
 			bool del = false;
 			try
 			{
-				string sql = " alter table "+this.TableName+" drop column "+colnames;
+				string sql = " alter table "+this.TableName+" drop column "+QuoteName(colnames);
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				del = true;
 			}
@@ -338,7 +346,7 @@ namespace humanresource.business.bo
 
 				string sql=string.Empty;
 				
-				sql = "  alter table "+this.TableName+" modify column "+columnname+" " + datatype;
+				sql = "  alter table "+this.TableName+" modify column "+QuoteName(columnname)+" " + datatype;
 					
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				success =  true;
@@ -432,7 +440,7 @@ namespace humanresource.business.bo
 					{
 						if (j > 0)
 							sql += ",";
-						sql += tabcolarr[j];
+						sql += QuoteName(tabcolarr[j].ToString());
 					}
 					sql += ") VALUES (";
 					
@@ -509,7 +517,7 @@ namespace humanresource.business.bo
 						{
                             val = "'" + StringConvert.ToSqlString(dv[0][colindex].ToString()) + "'";
 						}
-						sql = sql + dv.Table.Columns[colindex] + "="+val+",";
+						sql = sql + QuoteName(dv.Table.Columns[colindex].ColumnName) + "="+val+",";
 					}
 					sql = sql.Remove(sql.Length -1, 1);
 					sql = sql + " where "+this.KeyName+"='"+StringConvert.ToSqlString(dv[0][this.KeyName].ToString())+"'";
@@ -529,7 +537,7 @@ namespace humanresource.business.bo
 					{
 						if (k > 0)
 							sql += ",";
-						sql += dv.Table.Columns[k];
+						sql += QuoteName(dv.Table.Columns[k].ColumnName);
 					}
 					sql += ") VALUES (";
 					for (int m = 0; m < dv.Table.Columns.Count; m++)
@@ -607,12 +615,12 @@ namespace humanresource.business.bo
 							sql += ",";
 						if(dv[i][tabcolarr[j].ToString()].ToString().Trim().Length==0)
 						{
-							sql += tabcolarr[j]+"=null";
+							sql += QuoteName(tabcolarr[j].ToString())+"=null";
 						}
 						else
 						{
 							//判断文本类型就加两个单号
-							sql = sql + tabcolarr[j] + "='" + StringConvert.ToSqlString(dv[i][tabcolarr[j].ToString()].ToString().Trim()) + "'";
+							sql = sql + QuoteName(tabcolarr[j].ToString()) + "='" + StringConvert.ToSqlString(dv[i][tabcolarr[j].ToString()].ToString().Trim()) + "'";
 						}
 						
 					}	
@@ -629,7 +637,7 @@ namespace humanresource.business.bo
 					{
 						if (j > 0)
 							sql += ",";
-						sql += tabcolarr[j];
+						sql += QuoteName(tabcolarr[j].ToString());
 					}
 					sql += ") VALUES (";
 					
@@ -766,7 +774,7 @@ namespace humanresource.business.bo
 					string filledvalue = dvstructure[row]["defaultvalue"].ToString();
 					if(filledvalue.Length>0)
 					{
-						filledvalue = "update "+this.TableName+" set "+dvstructure[row]["dbcolumnname"].ToString()+"=("+filledvalue+")";
+						filledvalue = "update "+this.TableName+" set "+QuoteName(dvstructure[row]["dbcolumnname"].ToString())+"=("+filledvalue+")";
 						if(condition!=null && condition.Length>0)
 						{
 							filledvalue = filledvalue +" where "+condition;
