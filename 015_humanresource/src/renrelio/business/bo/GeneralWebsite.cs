@@ -273,7 +273,7 @@ namespace renrelio.business.bo
         public string Register(string companyname, string username, string password)
         {
             string url = "{0}?companyname={1}&username={2}&password={3}";
-            url = string.Format(url, REGISTERURL, companyname, username, password);
+            url = string.Format(url, REGISTERURL, Uri.EscapeDataString(companyname ?? ""), Uri.EscapeDataString(username ?? ""), Uri.EscapeDataString(password ?? ""));
             return url;
         }
 
