@@ -551,6 +551,86 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// A resume's custom column (人才库 自定义列) whose name has a space keeps its value and is deleted again.
+		/// </summary>
+		[Fact]
+		public void ResumeCustomColumnWithASpaceInItsNameKeepsItsValueAndIsDeleted()
+		{
+			string name = "备 注" + DateTime.Now.Ticks.ToString().Substring(12);
+			string id = "R1" + DateTime.Now.Ticks.ToString().Substring(10);
+			EmprecruitCustomerColumnBO cust = new EmprecruitCustomerColumnBO();
+			try
+			{
+				Assert.True(cust.ADDColumn(name, null));
+				DataView values = cust.GetTableValue(id);
+				values[0][name] = "面试通过";
+				values[0].EndEdit();
+				Assert.True(cust.UpdateValue(values));
+				Assert.Equal("面试通过", Db.QueryOneRecord("select [" + name + "] from t_customercolumn_emprecruit where customercolumn_emprecruitid='" + id + "'")[0]);
+				Assert.True(cust.DeleteColumn(name));
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_customercolumn_emprecruit where customercolumn_emprecruitid='" + id + "'");
+			}
+		}
+
+		/// <summary>
+		/// A reward custom column added with a text default value gives that value to a new row.
+		/// </summary>
+		[Fact]
+		public void RewardCustomColumnAddedWithATextDefaultGivesItToNewRows()
+		{
+			string name = "等级" + DateTime.Now.Ticks.ToString().Substring(12);
+			string id = "RW" + DateTime.Now.Ticks.ToString().Substring(10);
+			RewardCustomerColumnBO cust = new RewardCustomerColumnBO();
+			try
+			{
+				Assert.True(cust.ADDColumn(name, "待定"));
+				Db.ExecNonQuery("insert into t_customercolumn_reward (customercolumn_rewardid) values ('" + id + "')");
+				Assert.Equal("待定", Db.QueryOneRecord("select [" + name + "] from t_customercolumn_reward where customercolumn_rewardid='" + id + "'")[0]);
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_customercolumn_reward where customercolumn_rewardid='" + id + "'");
+				cust.DeleteColumn(name);
+			}
+		}
+
+		/// <summary>
+		/// A column of a custom employee sub-table whose name has a space keeps the rows entered, changes its type
+		/// and is deleted.
+		/// </summary>
+		[Fact]
+		public void CustomSubTableColumnWithASpaceInItsNameIsKeptRetypedAndDeleted()
+		{
+			string table = "t_employeetable" + DateTime.Now.Ticks.ToString().Substring(11);
+			string name = "证 书";
+			EmployeeCustomTableBI bi = ABusinessFactory.BusinessFactory.CreateEmployeeCustomTableBI();
+			string error = null;
+			bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+			try
+			{
+				bi.TableName = table;
+				Assert.True(bi.ADDColumn(name, "字符串类型", null), error);
+				DataView rows = bi.QueryByCondition("1=2");
+				DataRowView r = rows.AddNew();
+				r["employeeid"] = "1";
+				r[name] = "电工证";
+				r.EndEdit();
+				Assert.True(bi.InsertRows(rows), error);
+				Assert.Equal("电工证", Db.QueryOneRecord("select [" + name + "] from " + table)[0]);
+				Assert.True(bi.ChangeColumnType(name, "长文本"), error);
+				Assert.Equal("5000", Db.QueryOneRecord("select character_maximum_length from information_schema.columns where table_schema=database() and table_name='" + table + "' and column_name='" + name + "'")[0].ToString());
+				Assert.True(bi.DeleteColumn(name), error);
+			}
+			finally
+			{
+				Db.ExecNonQuery("drop table if exists " + table);
+			}
+		}
+
+		/// <summary>
 		/// A custom employee sub-table (its table made when the name is set, a column added) keeps the rows
 		/// entered for an employee, and the employee screen's sub-table page (EmployeeCustomTableDetailUC) lists them.
 		/// </summary>

@@ -452,6 +452,16 @@ namespace Tests.logistics
 		}
 
 		/// <summary>
+		/// The recruitment site's register link carries a password with an ampersand whole.
+		/// </summary>
+		[Fact]
+		public void RegisterLinkCarriesAPasswordWithAnAmpersandWhole()
+		{
+			string url = new renrelio.business.bo.GeneralWebsite("jobtel").Register("甲乙公司", "hr", "a&b#1");
+			Assert.EndsWith("&password=a%26b%231", url);
+		}
+
+		/// <summary>
 		/// A recruitment list row written through UpdateRows (its column `character` is a reserved word) and queried;
 		/// a plan made in RecruitListModifyForm gets its department's position (refused without one), and an applicant who
 		/// is no employee is tied to it, typed in ResumeLibModifyForm or imported (ResumeLibImportForm).
