@@ -43,6 +43,10 @@ namespace salary.business.bo
 		{
 			get{return "t_customercolumn_piecepaydetail";}
 		}
+		private static string QuoteName(string name)
+		{
+			return "[" + name.Replace("]", "]]") + "]";
+		}
 		/// <summary>
 		/// 给表添加显示列，全部按字符型存储
 		/// 如果添加失败则抛出异常
@@ -89,11 +93,11 @@ namespace salary.business.bo
 				//用于解决自定义列不能空赋值的问题
 				if (defaultvalue!=null&&defaultvalue.Length>0)
 				{
-					strsql=" alter table "+this.TableName+" add "+colnames+" "+dbdatatype+ " null DEFAULT "+  defaultvalue ;   					
+					strsql=" alter table "+this.TableName+" add "+QuoteName(colnames)+" "+dbdatatype+ " null DEFAULT '"+  StringConvert.ToSqlString(defaultvalue) + "'";   					
 				}
 				else
 				{
-					strsql="  alter table "+this.TableName+" add "+colnames+" "+dbdatatype+ " null " ;
+					strsql="  alter table "+this.TableName+" add "+QuoteName(colnames)+" "+dbdatatype+ " null " ;
 				}
 				
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strsql);
@@ -142,7 +146,7 @@ namespace salary.business.bo
 			string strsql="";
 			try
 			{
-				strsql=" alter table "+this.TableName+" drop column "+colnames+"";
+				strsql=" alter table "+this.TableName+" drop column "+QuoteName(colnames)+"";
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strsql);
 				bl=true;
 			}
@@ -184,7 +188,7 @@ namespace salary.business.bo
 					dbdatatype="varchar(1000)";
 				}
 				
-				strsql="  alter table "+this.TableName+" modify column "+columnname+" "+dbdatatype+ "" ;
+				strsql="  alter table "+this.TableName+" modify column "+QuoteName(columnname)+" "+dbdatatype+ "" ;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strsql);
 				bl=true;
 			}
@@ -267,7 +271,7 @@ namespace salary.business.bo
 							//加‘’
 							tempvalue="'"+StringConvert.ToSqlString(dv[0][i].ToString())+"'";
 						}
-						strsql=strsql+dv.Table.Columns[i]+"="+tempvalue+",";
+						strsql=strsql+QuoteName(dv.Table.Columns[i].ColumnName)+"="+tempvalue+",";
 						
 					}
 					//删除最后一个逗号
@@ -282,7 +286,7 @@ namespace salary.business.bo
 					{
 						if(j>0)
 							strsql+=",";
-						strsql=strsql+dv.Table.Columns[j];
+						strsql=strsql+QuoteName(dv.Table.Columns[j].ColumnName);
 					}
 					strsql+=") VALUES (";
 					for(int j=0;j<dv.Table.Columns.Count;j++)
@@ -377,7 +381,7 @@ namespace salary.business.bo
 					{
 						if(j>0)
 							strsql+=",";
-						strsql=strsql+als[j];
+						strsql=strsql+QuoteName(als[j].ToString());
 					}
 					strsql+=") VALUES (";
 					if(dv[i]["customercolumn_piecepaydetailid"]==null||dv[i]["customercolumn_piecepaydetailid"].ToString().Length==0)
@@ -437,9 +441,9 @@ namespace salary.business.bo
 							if(j>0)
 								strsql+=",";
 							if(dv[i][als[j].ToString()].ToString().Trim().Length==0)
-								strsql=strsql+als[j]+"=null";
+								strsql=strsql+QuoteName(als[j].ToString())+"=null";
 							else
-								strsql=strsql+als[j]+"='"+StringConvert.ToSqlString(dv[i][als[j].ToString()].ToString().Trim())+"'";
+								strsql=strsql+QuoteName(als[j].ToString())+"='"+StringConvert.ToSqlString(dv[i][als[j].ToString()].ToString().Trim())+"'";
 						}
 						strsql=strsql+" WHERE customercolumn_piecepaydetailid='"+StringConvert.ToSqlString(dv[i]["customercolumn_piecepaydetailid"].ToString())+"'";
 						DBAccessFactory.GetDBAccess().ExecNonQuery(strsql);
@@ -508,7 +512,7 @@ namespace salary.business.bo
 					string strsql=dv[i]["defaultvalue"].ToString();
 					if(strsql.Length>0)
 					{
-						strsql="update "+this.TableName+" set "+dv[i]["dbcolumnname"].ToString()+"=("+strsql+")";   
+						strsql="update "+this.TableName+" set "+QuoteName(dv[i]["dbcolumnname"].ToString())+"=("+strsql+")";   
 						if(condition!=null&&condition.Length>0)
 							strsql=strsql+" where "+condition;
 						DBAccessFactory.GetDBAccess().ExecNonQuery(strsql);
