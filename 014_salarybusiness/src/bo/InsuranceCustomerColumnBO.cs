@@ -41,6 +41,10 @@ namespace salary.business.bo
 				return "t_customercolumn_insurance";
 			}
 		}
+		private static string QuoteName(string name)
+		{
+			return "[" + name.Replace("]", "]]") + "]";
+		}
 		public bool ADDColumn(string colnames, string defaultvalue)
 		{
 			return ADDColumn(colnames,null,defaultvalue);
@@ -67,11 +71,11 @@ namespace salary.business.bo
 				string strSql=string.Empty;
 				if(defaultvalue!=null && defaultvalue.Length>0)
 				{
-					strSql=" alter table t_customercolumn_insurance add "+colnames+" "+datatype+ " null DEFAULT "+defaultvalue;
+					strSql=" alter table t_customercolumn_insurance add "+QuoteName(colnames)+" "+datatype+ " null DEFAULT '"+StringConvert.ToSqlString(defaultvalue)+"'";
 				}
 				else
 				{
-					strSql="  alter table t_customercolumn_insurance add "+colnames+" "+datatype+ " null ";
+					strSql="  alter table t_customercolumn_insurance add "+QuoteName(colnames)+" "+datatype+ " null ";
 				}
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 				bln=true;
@@ -100,7 +104,7 @@ namespace salary.business.bo
 			bool bln=false;
 			try
 			{
-				string strSql=" alter table t_customercolumn_insurance drop column "+colnames; 
+				string strSql=" alter table t_customercolumn_insurance drop column "+QuoteName(colnames); 
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 				bln=true;
 			}
@@ -129,7 +133,7 @@ namespace salary.business.bo
 					datatype="varchar(5000)";
 				}
 				string strSql=string.Empty;
-				strSql="  alter table t_customercolumn_insurance modify column "+columnname +" "+datatype;
+				strSql="  alter table t_customercolumn_insurance modify column "+QuoteName(columnname) +" "+datatype;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
 				bln=true;
 			}
@@ -209,7 +213,7 @@ namespace salary.business.bo
 						{
 							colValue="'"+StringConvert.ToSqlString(dv[0][i].ToString())+"'";
 						}
-						strSql=strSql+dv.Table.Columns[i]+"="+colValue +",";
+						strSql=strSql+QuoteName(dv.Table.Columns[i].ColumnName)+"="+colValue +",";
 					}
 					strSql=strSql.Remove(strSql.Length-1,1);
 					strSql=strSql+" where customercolumn_insuranceid='"+StringConvert.ToSqlString(dv[0]["customercolumn_insuranceid"].ToString())+"'";
@@ -225,7 +229,7 @@ namespace salary.business.bo
 						{
 							strInsertSql+=",";
 						}
-						strInsertSql=strInsertSql+dv.Table.Columns[i];
+						strInsertSql=strInsertSql+QuoteName(dv.Table.Columns[i].ColumnName);
 					} 
 
 					strInsertSql+=") VALUES ("; 
@@ -340,7 +344,7 @@ namespace salary.business.bo
 						{
 							strInsertSql+=",";
 						}
-						strInsertSql=strInsertSql+arrList[j];
+						strInsertSql=strInsertSql+QuoteName(arrList[j].ToString());
 					} 
 
 					strInsertSql+=") VALUES ("; 
@@ -420,11 +424,11 @@ namespace salary.business.bo
 							}
 							if(dv[i][arrList[j].ToString()].ToString().Trim().Length==0)
 							{
-								strInsertSql=strInsertSql+arrList[j]+"=null";
+								strInsertSql=strInsertSql+QuoteName(arrList[j].ToString())+"=null";
 							}
 							else
 							{
-								strInsertSql=strInsertSql+arrList[j]+"='"+StringConvert.ToSqlString(dv[i][arrList[j].ToString()].ToString().Trim())+"'";
+								strInsertSql=strInsertSql+QuoteName(arrList[j].ToString())+"='"+StringConvert.ToSqlString(dv[i][arrList[j].ToString()].ToString().Trim())+"'";
 							}
 						} 
 
@@ -493,7 +497,7 @@ namespace salary.business.bo
 					string strValue=dv[i]["defaultvalue"].ToString();
 					if(strValue.Length>0)
 					{
-						strValue="update t_customercolumn_insurance set "+dv[i]["dbcolumnname"].ToString()+"=("+strValue+")";
+						strValue="update t_customercolumn_insurance set "+QuoteName(dv[i]["dbcolumnname"].ToString())+"=("+strValue+")";
 						if(condition!=null && condition.Length>0)
 						{
 							strValue=strValue+" where " + condition;
