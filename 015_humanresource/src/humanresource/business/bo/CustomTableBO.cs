@@ -44,6 +44,9 @@ namespace humanresource.business.bo {
 				return _tablename;
 			}
 		}
+		private static string QuoteName(string name) {
+			return "[" + name.Replace("]", "]]") + "]";
+		}
 		/// <summary>
 		/// 自定义表主键名
 		/// </summary>
@@ -160,11 +163,11 @@ namespace humanresource.business.bo {
 					type = "varchar(5000)";
 				string sql = string.Empty;
 				if (defaultvalue != null && defaultvalue.Length > 0){
-					sql = " alter table " + TableName + " add " + colnames + " " +
-						type + " null DEFAULT " +
-						defaultvalue;
+					sql = " alter table " + TableName + " add " + QuoteName(colnames) + " " +
+						type + " null DEFAULT '" +
+						StringConvert.ToSqlString(defaultvalue) + "'";
 				} else {
-					sql = "  alter table " + TableName + " add " + colnames + " " +
+					sql = "  alter table " + TableName + " add " + QuoteName(colnames) + " " +
 						type + " null ";
 				}
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
@@ -198,7 +201,7 @@ namespace humanresource.business.bo {
 		public bool DeleteColumn(string colnames) {
 			bool ok = false;
 			try {
-				string sql=" alter table "+TableName+" drop column "+colnames;
+				string sql=" alter table "+TableName+" drop column "+QuoteName(colnames);
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				ok = true;
 			} catch (Exception ex) {
@@ -223,7 +226,7 @@ namespace humanresource.business.bo {
 				else if(etierdatatype == "长文本")
 					type = "varchar(5000)";
 				string sql = string.Empty;
-				sql = "  alter table " + TableName + " modify column " + columnname + " " +
+				sql = "  alter table " + TableName + " modify column " + QuoteName(columnname) + " " +
 					type;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				ok = true;
@@ -287,7 +290,7 @@ namespace humanresource.business.bo {
 						} else {
 							val = "'"+StringConvert.ToSqlString(dv[0][i].ToString())+"'";
 						}
-						sql= sql + dv.Table.Columns[i]+ "=" + val + ","; 
+						sql= sql + QuoteName(dv.Table.Columns[i].ColumnName)+ "=" + val + ","; 
 					}
 					sql = sql.Remove(sql.Length-1,1);
 					sql = sql + " where "+ KeyName +"='" + dv[0][KeyName].ToString().Replace("'", "''")+"'";
@@ -300,7 +303,7 @@ namespace humanresource.business.bo {
 					for(int i=0;i<dv.Table.Columns.Count;i++) {
 						if (i > 0)
 							sql = sql + ",";
-						sql = sql + dv.Table.Columns[i];
+						sql = sql + QuoteName(dv.Table.Columns[i].ColumnName);
 					}
 					sql = sql + ") VALUES (";
 					for (int i=0;i<dv.Table.Columns.Count; i++) {
@@ -375,7 +378,7 @@ namespace humanresource.business.bo {
 					for (int j = 0; j < list.Count; j++) {
 						if (j > 0)
 							sql = sql + ",";
-						sql = sql + list[j];
+						sql = sql + QuoteName(list[j].ToString());
 					}
 					sql = sql + ") VALUES (";
 					if (dv[i][KeyName]==null || dv[i][KeyName].ToString().Length==0){
@@ -429,9 +432,9 @@ namespace humanresource.business.bo {
 							if (j > 0)
 								sql = sql + ",";
 							if(dv[i][list[j].ToString()].ToString().Trim().Length==0){
-								sql = sql + list[j] + "=null";
+								sql = sql + QuoteName(list[j].ToString()) + "=null";
 							} else {
-								sql = sql + list[j] + "='" + StringConvert.ToSqlString(dv[i][list[j].ToString()].ToString().Trim()) + "'";
+								sql = sql + QuoteName(list[j].ToString()) + "='" + StringConvert.ToSqlString(dv[i][list[j].ToString()].ToString().Trim()) + "'";
 							}
 						}
 						sql = sql + " WHERE " + KeyName + "='" + dv[i][KeyName].ToString().Replace("'", "''") + "'";
@@ -445,7 +448,7 @@ namespace humanresource.business.bo {
 					for (int j = 0; j < list.Count; j++) {
 						if (j > 0)
 							sql = sql + ",";
-						sql = sql + list[j];
+						sql = sql + QuoteName(list[j].ToString());
 					}
 					sql = sql + ") VALUES (";
 					if (dv[i][KeyName].ToString().Length == 0){
@@ -507,7 +510,7 @@ namespace humanresource.business.bo {
 				for(int i=0;i<dvcolumn.Count;i++){
 					string sql=dvcolumn[i]["defaultvalue"].ToString();
 					if(sql.Length>0){
-						sql = "update "+TableName+" set "+dvcolumn[i]["dbcolumnname"].ToString()+"=("+sql+")";
+						sql = "update "+TableName+" set "+QuoteName(dvcolumn[i]["dbcolumnname"].ToString())+"=("+sql+")";
 						if(condition!=null && condition.Length>0){
 							sql=sql+" where "+condition;
 						}
