@@ -92,7 +92,7 @@ namespace salary.business.bo
                 string sql = string.Empty;
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    sql = " alter table t_customercolumn_insuranceeffect add " + QuoteColumnName(colnames) + " " + dbdatatype + "" + " null DEFAULT " + defaultvalue;
+                    sql = " alter table t_customercolumn_insuranceeffect add " + QuoteColumnName(colnames) + " " + dbdatatype + "" + " null DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "'";
                 }
                 else
                 {
@@ -255,7 +255,7 @@ namespace salary.business.bo
                         {
                             value = "'" + StringConvert.ToSqlString(dv[0][j].ToString()) + "'";
                         }
-                        sql = sql + dv.Table.Columns[j] + "=" + value + "" + ",";
+                        sql = sql + QuoteColumnName(dv.Table.Columns[j].ColumnName) + "=" + value + "" + ",";
                     }
                     sql = sql.Remove(sql.Length - 1, 1);
                     sql = sql + " where customercolumn_insuranceeffectid='" + StringConvert.ToSqlString(dv[0]["customercolumn_insuranceeffectid"].ToString()) + "'";
@@ -270,7 +270,7 @@ namespace salary.business.bo
                         {
                             sql += ",";
                         }
-                        sql = sql + dv.Table.Columns[j];
+                        sql = sql + QuoteColumnName(dv.Table.Columns[j].ColumnName);
                     }
                     sql = sql + ") VALUES (";
                     for (int j = 0; j < dv.Table.Columns.Count; j++)
@@ -383,7 +383,7 @@ namespace salary.business.bo
                         {
                             insertsql += ",";
                         }
-                        insertsql += columnlist[j];//添加
+                        insertsql += QuoteColumnName(columnlist[j].ToString());//添加
                     }
                     insertsql += ") VALUES (";
                     if (dv[iError]["customercolumn_insuranceeffectid"] == null || dv[iError]["customercolumn_insuranceeffectid"].ToString().Length == 0)
@@ -461,11 +461,11 @@ namespace salary.business.bo
                             }
                             if (dv[iError][columnlist[j].ToString()].ToString().Trim().Length == 0)
                             {
-                                updatesql = updatesql + columnlist[j] + "=null";
+                                updatesql = updatesql + QuoteColumnName(columnlist[j].ToString()) + "=null";
                             }
                             else
                             {
-                                updatesql = updatesql + columnlist[j] + "='" + StringConvert.ToSqlString(dv[iError][columnlist[j].ToString()].ToString().Trim()) + "'";
+                                updatesql = updatesql + QuoteColumnName(columnlist[j].ToString()) + "='" + StringConvert.ToSqlString(dv[iError][columnlist[j].ToString()].ToString().Trim()) + "'";
                             }
                         }
                         updatesql = updatesql + " WHERE customercolumn_insuranceeffectid='" + StringConvert.ToSqlString(dv[iError]["customercolumn_insuranceeffectid"].ToString()) + "'";
@@ -537,7 +537,7 @@ namespace salary.business.bo
                     string defaultvalue = dv[i]["defaultvalue"].ToString();
                     if (defaultvalue.Length > 0)
                     {
-                        defaultvalue = "update t_customercolumn_insuranceeffect set " + dv[i]["dbcolumnname"].ToString() + "=(" + defaultvalue + ")";
+                        defaultvalue = "update t_customercolumn_insuranceeffect set " + QuoteColumnName(dv[i]["dbcolumnname"].ToString()) + "=(" + defaultvalue + ")";
                         if (condition != null && condition.Length > 0)
                         {
                             defaultvalue = defaultvalue + " where " + condition;
