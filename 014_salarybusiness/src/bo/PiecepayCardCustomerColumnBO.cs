@@ -77,8 +77,8 @@ namespace salary.business.bo
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
                     strSQL = " alter table t_customercolumn_piecepaycard add " +
-                        QuoteName(colnames) + " " + realetierdatatype + " null DEFAULT " +
-                        defaultvalue;
+                        QuoteName(colnames) + " " + realetierdatatype + " null DEFAULT '" +
+                        StringConvert.ToSqlString(defaultvalue) + "'";
                 }
                 else
                 {
@@ -225,7 +225,7 @@ namespace salary.business.bo
 						else {
 							tempvalue = "'" + StringConvert.ToSqlString(dv[0][k].ToString()) + "'";
 						}
-						strSQL = strSQL + dv.Table.Columns[k] + "=" + tempvalue + ",";
+						strSQL = strSQL + QuoteName(dv.Table.Columns[k].ColumnName) + "=" + tempvalue + ",";
 					}
 					strSQL = strSQL.Remove(strSQL.Length - 1, 1);
 					strSQL = strSQL + " where customercolumn_piecepaycardid='" + StringConvert.ToSqlString(dv[0]["customercolumn_piecepaycardid"].ToString()) + "'";
@@ -237,7 +237,7 @@ namespace salary.business.bo
 						if (l > 0) {
 							strSQL2 += ",";
 						}
-						strSQL2 += dv.Table.Columns[l];
+						strSQL2 += QuoteName(dv.Table.Columns[l].ColumnName);
 					}
 					strSQL2 += ") VALUES (";
 					for (int m = 0; m < dv.Table.Columns.Count; m++) {
@@ -319,7 +319,7 @@ namespace salary.business.bo
 						if (j > 0) {
 							strSQL += ",";
 						}
-						strSQL += als[j];
+						strSQL += QuoteName(als[j].ToString());
 					}
 					strSQL += ") VALUES (";
 					
@@ -381,11 +381,11 @@ namespace salary.business.bo
 							}
 							if (dv[rowIndex][als[j].ToString()].ToString().Trim().Length == 0) 
 							{
-								strSQL = strSQL + als[j] + "=null";
+								strSQL = strSQL + QuoteName(als[j].ToString()) + "=null";
 							}
 							else 
 							{
-								strSQL = strSQL + als[j] + "='" + StringConvert.ToSqlString(dv[rowIndex][als[j].ToString()].ToString().Trim()) + "'";
+								strSQL = strSQL + QuoteName(als[j].ToString()) + "='" + StringConvert.ToSqlString(dv[rowIndex][als[j].ToString()].ToString().Trim()) + "'";
 							}
 						}
 						strSQL = strSQL + " WHERE customercolumn_piecepaycardid='" + StringConvert.ToSqlString(dv[rowIndex]["customercolumn_piecepaycardid"].ToString()) + "'";
@@ -454,7 +454,7 @@ namespace salary.business.bo
                     string strSQL = dv[i]["defaultvalue"].ToString();
                     if (strSQL.Length > 0)
                     {
-                        strSQL = "update t_customercolumn_piecepaycard set " + dv[i]["dbcolumnname"].ToString() + "=(" + strSQL + ")";
+                        strSQL = "update t_customercolumn_piecepaycard set " + QuoteName(dv[i]["dbcolumnname"].ToString()) + "=(" + strSQL + ")";
                         if (condition != null && condition.Length > 0)
                         {
                             strSQL = strSQL + " where " + condition;
