@@ -72,7 +72,7 @@ namespace humanresource.business.bo
 				string sql=string.Empty;
 				if(defaultvalue!=null&&defaultvalue.Length>0)
 				{
-					sql=" alter table t_customercolumn_training add "+QuoteName(colnames)+" " + strDBDatatype + " null DEFAULT "+defaultvalue;
+					sql=" alter table t_customercolumn_training add "+QuoteName(colnames)+" " + strDBDatatype + " null DEFAULT '"+StringConvert.ToSqlString(defaultvalue)+"'";
 				}
 				else
 				{
@@ -222,7 +222,7 @@ namespace humanresource.business.bo
 						{
 							sqlvalue="'"+StringConvert.ToSqlString(dv[0][i].ToString())+"'";
 						}
-						sql=sql+dv.Table.Columns[i]+"="+sqlvalue+",";
+						sql=sql+QuoteName(dv.Table.Columns[i].ColumnName)+"="+sqlvalue+",";
 					}
 					sql=sql.Remove(sql.Length-1,1);
 					sql=sql+	" where customercolumn_trainingid='"+StringConvert.ToSqlString(dv[0]["customercolumn_trainingid"].ToString())+"'";
@@ -238,7 +238,7 @@ namespace humanresource.business.bo
 						{
 							sql+=",";
 						}
-						sql=sql+dv.Table.Columns[i];
+						sql=sql+QuoteName(dv.Table.Columns[i].ColumnName);
 					}
 					sql+=") VALUES (";
 					for(int i=0;i<dv.Table.Columns.Count;i++)
@@ -338,7 +338,7 @@ namespace humanresource.business.bo
 						{
 							sql+=",";
 						}
-						sql=sql+list[k];
+						sql=sql+QuoteName(list[k].ToString());
 					}
 					sql+=") VALUES (";
 					if(dv[count]["customercolumn_trainingid"]==null||dv[count]["customercolumn_trainingid"].ToString().Length==0)
@@ -410,11 +410,11 @@ namespace humanresource.business.bo
 							}
 							if (dv[count][list[k].ToString()].ToString().Trim().Length == 0)
 							{
-								sql = sql + list[k] + "=null";
+								sql = sql + QuoteName(list[k].ToString()) + "=null";
 							}
 						    else
 							{
-								sql = sql + list[k] + "='" + StringConvert.ToSqlString(dv[count][list[k].ToString()].ToString().Trim()) + "'";
+								sql = sql + QuoteName(list[k].ToString()) + "='" + StringConvert.ToSqlString(dv[count][list[k].ToString()].ToString().Trim()) + "'";
 							}
 						}
 						sql = sql + " WHERE customercolumn_trainingid='" + StringConvert.ToSqlString(dv[count]["customercolumn_trainingid"].ToString()) + "'";
@@ -489,7 +489,7 @@ namespace humanresource.business.bo
                     string sql=dcdv[i]["defaultvalue"].ToString();
                     if(sql.Length>0)
                     {
-                        sql="update t_customercolumn_training set "+dcdv[i]["dbcolumnname"].ToString()+"=("+sql+")";
+                        sql="update t_customercolumn_training set "+QuoteName(dcdv[i]["dbcolumnname"].ToString())+"=("+sql+")";
                         if(condition!=null&&condition.Length>0)
                         {
                             sql=sql+" where "+condition;
