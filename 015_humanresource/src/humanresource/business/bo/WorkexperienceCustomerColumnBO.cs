@@ -85,7 +85,7 @@ namespace humanresource.business.bo
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
                     addcolumnsql = " alter table t_customercolumn_workexperience add " + QuoteName(colnames) + " " + dataType +
-                              " null DEFAULT " + defaultvalue;
+                              " null DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "'";
                 }
                 else
                 {
@@ -261,7 +261,7 @@ namespace humanresource.business.bo
 						{
 							temp="'"+StringConvert.ToSqlString(dv[0][i].ToString())+"'";
 						}
-						updatestr=updatestr+dv.Table.Columns[i]+"="+temp+",";
+						updatestr=updatestr+QuoteName(dv.Table.Columns[i].ColumnName)+"="+temp+",";
 					}
 					updatestr=updatestr.Remove(updatestr.Length-1,1);
 					updatestr=updatestr+" where customercolumn_workexperienceid='"+EscapeSql(dv[0]["customercolumn_workexperienceid"].ToString())+"'";
@@ -277,7 +277,7 @@ namespace humanresource.business.bo
 						{
 							insertstr=insertstr+",";
 						}
-						insertstr=insertstr+dv.Table.Columns[i];
+						insertstr=insertstr+QuoteName(dv.Table.Columns[i].ColumnName);
 					}
 					insertstr=insertstr+") VALUES (";
 					for(int i=0;i<dv.Table.Columns.Count;i++)
@@ -388,7 +388,7 @@ namespace humanresource.business.bo
                             sqlstr = sqlstr + ",";
                         }
                        
-                            sqlstr = sqlstr + arrytemp[j];
+                            sqlstr = sqlstr + QuoteName(arrytemp[j].ToString());
                     }
                     sqlstr = sqlstr + ") VALUES (";
                     if (dv[i]["customercolumn_workexperienceid"] == null || dv[i]["customercolumn_workexperienceid"].ToString().Length==0)
@@ -460,11 +460,11 @@ namespace humanresource.business.bo
                             }
                             if (dv[i][arrytemp[j].ToString()].ToString().Trim().Length == 0)
                             {
-                                sqlstr = sqlstr + arrytemp[j] + "=null";
+                                sqlstr = sqlstr + QuoteName(arrytemp[j].ToString()) + "=null";
                             }
                             else
                             {
-                                sqlstr = sqlstr + arrytemp[j] + "='" + StringConvert.ToSqlString(dv[i][arrytemp[j].ToString()].ToString().Trim()) + "'";
+                                sqlstr = sqlstr + QuoteName(arrytemp[j].ToString()) + "='" + StringConvert.ToSqlString(dv[i][arrytemp[j].ToString()].ToString().Trim()) + "'";
                             }
                         }
                         sqlstr = sqlstr + " WHERE customercolumn_workexperienceid='" + EscapeSql(dv[i]["customercolumn_workexperienceid"].ToString()) + "'";
@@ -537,7 +537,7 @@ namespace humanresource.business.bo
                     string strsql = dv[i]["defaultvalue"].ToString();
                     if (strsql.Length > 0)
                     {
-                        strsql = "update t_customercolumn_workexperience set " + dv[i]["dbcolumnname"].ToString() + "=(" + strsql + ")";
+                        strsql = "update t_customercolumn_workexperience set " + QuoteName(dv[i]["dbcolumnname"].ToString()) + "=(" + strsql + ")";
                         if (condition != null && condition.Length > 0)
                         {
                             strsql = strsql + " where " + condition;
