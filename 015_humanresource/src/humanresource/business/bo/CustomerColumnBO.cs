@@ -47,6 +47,11 @@ namespace humanresource.business.bo
                 return "t_customercolumn";
             }
         }
+
+        private static string QuoteName(string name)
+        {
+            return "[" + name.Replace("]", "]]") + "]";
+        }
         #region 无实体对象操作，供更灵活的数据修改调用，以及
 
         public bool ADDColumn(string colnames, string defaultvalue)
@@ -79,7 +84,7 @@ namespace humanresource.business.bo
                 
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    sqlstring = " alter table t_customercolumn add [" + safename + "] " + datatype + " null DEFAULT " + defaultvalue;
+                    sqlstring = " alter table t_customercolumn add [" + safename + "] " + datatype + " null DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "'";
                 }
                 else
                 {
@@ -232,7 +237,7 @@ namespace humanresource.business.bo
                         {
                             value = "'" + StringConvert.ToSqlString(dv[0][i].ToString()) + "'";
                         }
-                        sqlstring = sqlstring + dv.Table.Columns[i] + "=" + value + ",";
+                        sqlstring = sqlstring + QuoteName(dv.Table.Columns[i].ColumnName) + "=" + value + ",";
                     }
                     sqlstring = sqlstring.Remove(sqlstring.Length - 1, 1);
                     sqlstring += " where empid='" + StringConvert.ToSqlString(dv[0]["empid"].ToString()) + "'";
@@ -247,7 +252,7 @@ namespace humanresource.business.bo
                         {
                             sqlstring += ",";
                         }
-                        sqlstring += dv.Table.Columns[i];
+                        sqlstring += QuoteName(dv.Table.Columns[i].ColumnName);
                     }
 
                     sqlstring += ") VALUES (";
@@ -349,7 +354,7 @@ namespace humanresource.business.bo
                         {
                             sqlstring += ",";
                         }
-                        sqlstring += fieldlist[i];
+                        sqlstring += QuoteName(fieldlist[i].ToString());
                     }
 
                     sqlstring += ") VALUES (";
@@ -420,11 +425,11 @@ namespace humanresource.business.bo
                             }
                             if (dv[index][fieldlist[i].ToString()].ToString().Trim().Length == 0)
                             {
-                                sqlstring += fieldlist[i] + "=null";
+                                sqlstring += QuoteName(fieldlist[i].ToString()) + "=null";
                             }
                             else
                             {
-                                sqlstring = sqlstring + fieldlist[i] + "='" + StringConvert.ToSqlString(dv[index][fieldlist[i].ToString()].ToString().Trim()) + "'";
+                                sqlstring = sqlstring + QuoteName(fieldlist[i].ToString()) + "='" + StringConvert.ToSqlString(dv[index][fieldlist[i].ToString()].ToString().Trim()) + "'";
                             }
                         }
                         sqlstring += " WHERE empid='" + StringConvert.ToSqlString(dv[index]["empid"].ToString()) + "'";
@@ -497,7 +502,7 @@ namespace humanresource.business.bo
                     string sqlstring = dv[i]["defaultvalue"].ToString();
                     if (sqlstring.Length > 0)
                     {
-                        string tempsql = "update t_customercolumn set "+dv[i]["dbcolumnname"].ToString()+"=("+sqlstring+")";
+                        string tempsql = "update t_customercolumn set "+QuoteName(dv[i]["dbcolumnname"].ToString())+"=("+sqlstring+")";
                         if (condition != null && condition.Length > 0)
                         {
                             tempsql += " where " + condition;
