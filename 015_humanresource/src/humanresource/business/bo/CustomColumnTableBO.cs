@@ -131,7 +131,7 @@ namespace humanresource.business.bo
 				string str=string.Empty;
 				if(defaultvalue!=null&&defaultvalue.Length>0)
 				{
-					str=" alter table " + TableName + " add " + QuoteIdentifier(colnames) +" "+datatype+" null DEFAULT "+ defaultvalue;
+					str=" alter table " + TableName + " add " + QuoteIdentifier(colnames) +" "+datatype+" null DEFAULT '"+ etier.util.StringConvert.ToSqlString(defaultvalue)+"'";
 				}
 				else
 				{
@@ -300,7 +300,7 @@ namespace humanresource.business.bo
 						{
 							svalue="'" + etier.util.StringConvert.ToSqlString(dv[0][i].ToString()) +"'";
 						}
-							str=str + dv.Table.Columns[i]+"=" + svalue+",";	
+							str=str + QuoteIdentifier(dv.Table.Columns[i].ColumnName)+"=" + svalue+",";	
 					}
 
 					str=str.Remove(str.Length-1,1);
@@ -319,7 +319,7 @@ namespace humanresource.business.bo
 						{
 							str=str+",";
 						}
-						str=str +dv.Table.Columns[i];
+						str=str +QuoteIdentifier(dv.Table.Columns[i].ColumnName);
 					}
 					str=str+") VALUES (";
 
@@ -434,7 +434,7 @@ namespace humanresource.business.bo
 						{
 							str=str+",";
 						}
-						str=str+fieldlist[j];
+						str=str+QuoteIdentifier(fieldlist[j].ToString());
 					}
 					str=str+") VALUES (";
 
@@ -511,11 +511,11 @@ namespace humanresource.business.bo
 
 						if(dv[i][fieldlist[j].ToString()].ToString().Trim().Length==0)
 						{
-							str=str+fieldlist[j]+"=null";
+							str=str+QuoteIdentifier(fieldlist[j].ToString())+"=null";
 						}
 						else
 						{
-							str=str + fieldlist[j] +"='" + etier.util.StringConvert.ToSqlString(dv[i][fieldlist[j].ToString()].ToString().Trim())+"'";
+							str=str + QuoteIdentifier(fieldlist[j].ToString()) +"='" + etier.util.StringConvert.ToSqlString(dv[i][fieldlist[j].ToString()].ToString().Trim())+"'";
 						}
 						
 					}
@@ -595,7 +595,7 @@ namespace humanresource.business.bo
 					string str=dv[i]["defaultvalue"].ToString();
 					if(str.Length>0)
 					{
-						str="update "+this.TableName+" set "+dv[i]["dbcolumnname"].ToString()+"=("+str+")";
+						str="update "+this.TableName+" set "+QuoteIdentifier(dv[i]["dbcolumnname"].ToString())+"=("+str+")";
 						if(condition!=null&&condition.Length>0)
 						{
 							str=str+" where " + condition;
