@@ -82,7 +82,7 @@ namespace humanresource.business.bo
 				string strSql=string.Empty;
 				if (defaultvalue!=null&&defaultvalue.Length>0)
 				{
-					strSql=" alter table t_customercolumn_education add "+QuoteIdentifier(colnames) + " "+datatype +" null DEFAULT "+defaultvalue;
+					strSql=" alter table t_customercolumn_education add "+QuoteIdentifier(colnames) + " "+datatype +" null DEFAULT '"+StringConvert.ToSqlString(defaultvalue)+"'";
 				}
 				else
 				{
