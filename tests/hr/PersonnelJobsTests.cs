@@ -551,49 +551,107 @@ namespace Tests.hr
 		}
 
 		/// <summary>
-		/// A resume's custom column (人才库 自定义列) whose name has a space keeps its value and is deleted again.
+		/// A custom column (自定义属性配置) whose name has a space, added with a text default value, gives that
+		/// default to a new row, keeps the value written (UpdateValue) and is deleted, for each kind of record.
 		/// </summary>
-		[Fact]
-		public void ResumeCustomColumnWithASpaceInItsNameKeepsItsValueAndIsDeleted()
+		[Theory]
+		[InlineData(typeof(CustomerColumnBO), "t_customercolumn", "empid")]
+		[InlineData(typeof(EmprecruitCustomerColumnBO), "t_customercolumn_emprecruit", "customercolumn_emprecruitid")]
+		[InlineData(typeof(RewardCustomerColumnBO), "t_customercolumn_reward", "customercolumn_rewardid")]
+		[InlineData(typeof(TrainingCustomerColumnBO), "t_customercolumn_training", "customercolumn_trainingid")]
+		[InlineData(typeof(WorkexperienceCustomerColumnBO), "t_customercolumn_workexperience", "customercolumn_workexperienceid")]
+		[InlineData(typeof(EducationCustomerColumnBO), "t_customercolumn_education", "customercolumn_educationid")]
+		[InlineData(typeof(salary.business.bo.InsuranceCustomerColumnBO), "t_customercolumn_insurance", "customercolumn_insuranceid")]
+		[InlineData(typeof(salary.business.bo.InsuranceEffectCustomerColumnBO), "t_customercolumn_insuranceeffect", "customercolumn_insuranceeffectid")]
+		[InlineData(typeof(salary.business.bo.PiecepayCardCustomerColumnBO), "t_customercolumn_piecepaycard", "customercolumn_piecepaycardid")]
+		[InlineData(typeof(salary.business.bo.PiecepayDetailCustomerColumnBO), "t_customercolumn_piecepaydetail", "customercolumn_piecepaydetailid")]
+		public void CustomColumnWithASpaceAndATextDefaultKeepsItsValuesAndIsDeleted(Type type, string table, string key)
 		{
 			string name = "备 注" + DateTime.Now.Ticks.ToString().Substring(12);
-			string id = "R1" + DateTime.Now.Ticks.ToString().Substring(10);
-			EmprecruitCustomerColumnBO cust = new EmprecruitCustomerColumnBO();
+			string id = "C" + DateTime.Now.Ticks.ToString().Substring(10);
+			string read = "select [" + name + "] from " + table + " where " + key + "='" + id + "'";
+			CustomerColumnBI cust = (CustomerColumnBI)Activator.CreateInstance(type);
 			try
 			{
-				Assert.True(cust.ADDColumn(name, null));
+				Assert.True(cust.ADDColumn(name, "待定"));
+				Db.ExecNonQuery("insert into " + table + " (" + key + ") values ('" + id + "')");
+				Assert.Equal("待定", Db.QueryOneRecord(read)[0]);
 				DataView values = cust.GetTableValue(id);
 				values[0][name] = "面试通过";
 				values[0].EndEdit();
 				Assert.True(cust.UpdateValue(values));
-				Assert.Equal("面试通过", Db.QueryOneRecord("select [" + name + "] from t_customercolumn_emprecruit where customercolumn_emprecruitid='" + id + "'")[0]);
+				Assert.Equal("面试通过", Db.QueryOneRecord(read)[0]);
 				Assert.True(cust.DeleteColumn(name));
 			}
 			finally
 			{
-				Db.ExecNonQuery("delete from t_customercolumn_emprecruit where customercolumn_emprecruitid='" + id + "'");
+				Db.ExecNonQuery("delete from " + table + " where " + key + "='" + id + "'");
+				cust.DeleteColumn(name);
 			}
 		}
 
 		/// <summary>
-		/// A reward custom column added with a text default value gives that value to a new row.
+		/// A recruitment plan's custom column (CustomerColumnTableConfigForm) whose name has a space, added with a text
+		/// default value, gives that default to a new row, keeps the value written and is deleted.
 		/// </summary>
 		[Fact]
-		public void RewardCustomColumnAddedWithATextDefaultGivesItToNewRows()
+		public void PlanCustomColumnWithASpaceAndATextDefaultKeepsItsValuesAndIsDeleted()
 		{
-			string name = "等级" + DateTime.Now.Ticks.ToString().Substring(12);
-			string id = "RW" + DateTime.Now.Ticks.ToString().Substring(10);
-			RewardCustomerColumnBO cust = new RewardCustomerColumnBO();
+			string name = "备 注" + DateTime.Now.Ticks.ToString().Substring(12);
+			string id = "C" + DateTime.Now.Ticks.ToString().Substring(10);
+			string read = "select [" + name + "] from t_customercolumn_recruitlist where customercolumn_recruitlistid='" + id + "'";
+			CustomColumnTableBO cust = new CustomColumnTableBO("recruitlist");
 			try
 			{
-				Assert.True(cust.ADDColumn(name, "待定"));
-				Db.ExecNonQuery("insert into t_customercolumn_reward (customercolumn_rewardid) values ('" + id + "')");
-				Assert.Equal("待定", Db.QueryOneRecord("select [" + name + "] from t_customercolumn_reward where customercolumn_rewardid='" + id + "'")[0]);
+				Assert.True(cust.AddColumn(name, "待定"));
+				Db.ExecNonQuery("insert into t_customercolumn_recruitlist (customercolumn_recruitlistid) values ('" + id + "')");
+				Assert.Equal("待定", Db.QueryOneRecord(read)[0]);
+				DataView values = cust.GetTableValue(id);
+				values[0][name] = "面试通过";
+				values[0].EndEdit();
+				Assert.True(cust.UpdateValue(values));
+				Assert.Equal("面试通过", Db.QueryOneRecord(read)[0]);
+				Assert.True(cust.DeleteColumn(name));
 			}
 			finally
 			{
-				Db.ExecNonQuery("delete from t_customercolumn_reward where customercolumn_rewardid='" + id + "'");
+				Db.ExecNonQuery("delete from t_customercolumn_recruitlist where customercolumn_recruitlistid='" + id + "'");
 				cust.DeleteColumn(name);
+			}
+		}
+
+		/// <summary>
+		/// A column of 自定义功能2 (CustomTableBO) whose name has a space, added with a text default value, keeps the
+		/// rows saved (UpdateRows), gives the default to a row saved without it, and is deleted.
+		/// </summary>
+		[Fact]
+		public void CustomFunctionTableColumnWithASpaceKeepsTheRowsSavedAndIsDeleted()
+		{
+			string column = "H10 项" + DateTime.Now.Ticks.ToString().Substring(12);
+			CustomTableBI bi = ABusinessFactory.BusinessFactory.CreateCustomTableBI();
+			string error = null;
+			bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+			bi.TableName = HumanResource.Util.ParamName.CUSTOMTABLE2;
+			string ids = "";
+			try
+			{
+				Assert.True(bi.ADDColumn(column, "字符串类型", "待定"), error);
+				DataView dv = bi.QueryByCondition("1=2");
+				DataRowView row = dv.AddNew();
+				row[column] = "甲";
+				row.EndEdit();
+				Assert.True(bi.UpdateRows(dv), error);
+				ids = "'" + row[bi.KeyName] + "'";
+				Db.ExecNonQuery("insert into t_custometable2 (" + bi.KeyName + ") values ('-" + row[bi.KeyName] + "')");
+				ids += ",'-" + row[bi.KeyName] + "'";
+				DataView saved = Db.QueryDataView("select [" + column + "] from t_custometable2 where " + bi.KeyName + " in (" + ids + ") order by 1", "t");
+				Assert.Equal(new object[] { "待定", "甲" }, new[] { saved[0][0], saved[1][0] });
+				Assert.True(bi.DeleteColumn(column), error);
+			}
+			finally
+			{
+				if (ids.Length > 0) Db.ExecNonQuery("delete from t_custometable2 where " + bi.KeyName + " in (" + ids + ")");
+				bi.DeleteColumn(column);
 			}
 		}
 
