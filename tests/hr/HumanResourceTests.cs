@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using etier.db;
 using etier.util.system;
 using humanresource.business;
@@ -72,6 +73,41 @@ namespace Tests.hr
 			{
 				db.ExecNonQuery("drop table t_seedtest");
 				db.ExecNonQuery("delete from s_idgenerator where tablename='t_seedtest'");
+			}
+		}
+
+		[Fact]
+		public void TwoProgramsAskingForIdsOfOneTableAtOnceGetDifferentIds()
+		{
+			IDBAccess db = DBAccessFactory.GetDBAccess();
+			db.ExecNonQuery("insert into s_idgenerator (tablename,shortname,length,currentcount,memo) values ('t_idracetest','',0,1,'0')");
+			try
+			{
+				// each caller has its own access object and connection, as two users' programs on one database
+				string[][] ids = { new string[40], new string[40] };
+				Exception[] errors = new Exception[2];
+				System.Threading.Thread[] callers = new System.Threading.Thread[2];
+				for (int t = 0; t < 2; t++)
+				{
+					int n = t;
+					MySqlAccess access = new MySqlAccess();
+					access.ConnectionString = GlobalParams.dbConnectionString;
+					callers[n] = new System.Threading.Thread(() =>
+					{
+						try { for (int i = 0; i < ids[n].Length; i++) ids[n][i] = access.GetNewId("t_idracetest"); }
+						catch (Exception e) { errors[n] = e; }
+					});
+					callers[n].Start();
+				}
+				foreach (System.Threading.Thread c in callers) c.Join();
+				Assert.Null(errors[0]);
+				Assert.Null(errors[1]);
+				Assert.Equal(80, new System.Collections.Generic.HashSet<string>(ids[0].Concat(ids[1])).Count);
+				Assert.Equal(81, Convert.ToInt32(IdGenerator("t_idracetest")[2]));
+			}
+			finally
+			{
+				db.ExecNonQuery("delete from s_idgenerator where tablename='t_idracetest'");
 			}
 		}
 
