@@ -158,23 +158,48 @@ namespace etier.db
 				objInfo = QueryOneRecord(sql.ToString());
 			}
 			
-			// The row is flagged as busy before the new count is written, and is cleared back to
-			// "0" by the update below.
-			ExecNonQuery("update s_idgenerator set memo='1' where tablename='" + strTableValue + "'");
+			// The row is flagged as busy before the new count is read and written, and is cleared
+			// back to "0" by the update below. Inside a transaction the flag locks the row until
+			// the transaction ends, so another caller waits at its own flag and then reads the
+			// new count.
+			bool bOwnTransaction = !HasTransaction;
+			if(bOwnTransaction)
+			{
+				BeginTransaction();
+			}
+			string strShortName;
+			int nZeroNum, nCurrentCount;
+			try
+			{
+				ExecNonQuery("update s_idgenerator set memo='1' where tablename='" + strTableValue + "'");
+				objInfo = QueryOneRecord("select shortname,length,currentcount,memo from s_idgenerator where tablename='" + strTableValue + "'");
 			
-			string strShortName = objInfo[0].ToString();
-			int nZeroNum = int.Parse(objInfo[1].ToString());
-			int nCurrentCount = int.Parse(objInfo[2].ToString());
+				strShortName = objInfo[0].ToString();
+				nZeroNum = int.Parse(objInfo[1].ToString());
+				nCurrentCount = int.Parse(objInfo[2].ToString());
 				
-			// With currentcount 42 and nNum 3, the stored count becomes 45 and the codes use 42,
-			// 43 and 44.
-			int countData = nCurrentCount + nNum; //最终的计数结果
+				// With currentcount 42 and nNum 3, the stored count becomes 45 and the codes use 42,
+				// 43 and 44.
+				int countData = nCurrentCount + nNum; //最终的计数结果
 			
-			//得到Update的SQL
-			sql = new StringBuilder("update s_idgenerator set currentcount={0},memo='0' where tablename='{1}'");
-			sql.Replace("{0}",countData.ToString());
-			sql.Replace("{1}",strTableValue);
-			ExecNonQuery(sql.ToString());
+				//得到Update的SQL
+				sql = new StringBuilder("update s_idgenerator set currentcount={0},memo='0' where tablename='{1}'");
+				sql.Replace("{0}",countData.ToString());
+				sql.Replace("{1}",strTableValue);
+				ExecNonQuery(sql.ToString());
+				if(bOwnTransaction)
+				{
+					EndTransaction(true);
+				}
+			}
+			catch
+			{
+				if(bOwnTransaction)
+				{
+					EndTransaction(false);
+				}
+				throw;
+			}
 			
 			//字符转换
 			string strFormat="";
