@@ -149,17 +149,33 @@ namespace etier.db
 				nTrys++;
 				objs=QueryOneRecord(strSql.ToString(), TableNameParameters(strTable));
 				}
-			// Marks the row busy until the counter update at 802 sets memo back to '0'.
-			ExecNonQuery("update s_idgenerator set memo='1' where tablename=?", TableNameParameters(strTable));
+			// Marks the row busy until the counter update below sets memo back to '0'. Inside a
+			// transaction the mark locks the row until the transaction ends, so another caller
+			// waits at its own mark and then reads the new counter.
+			bool bOwnTransaction = !HasTransaction;
+			if (bOwnTransaction) BeginTransaction();
+			string strShortName;
+			int nLength, nOldCnt;
+			try
+				{
+				ExecNonQuery("update s_idgenerator set memo='1' where tablename=?", TableNameParameters(strTable));
+				objs = QueryOneRecord("select shortname,length,currentcount,memo from s_idgenerator where tablename=?", TableNameParameters(strTable));
 
-			string strShortName = (objs[0].ToString());
-			int nLength = int.Parse(objs[1].ToString());
-			int nOldCnt = int.Parse(objs[2].ToString());
-			// Example: counter 12 and nNum 3 store 15 and issue 12, 13 and 14.
-			int nNewCnt2 = nOldCnt+nNum;
-			strSql = new StringBuilder("update s_idgenerator set currentcount={0},memo='0' where tablename=?");
-            strSql.Replace("{0}", nNewCnt2.ToString());
-            ExecNonQuery(strSql.ToString(), TableNameParameters(strTable));
+				strShortName = (objs[0].ToString());
+				nLength = int.Parse(objs[1].ToString());
+				nOldCnt = int.Parse(objs[2].ToString());
+				// Example: counter 12 and nNum 3 store 15 and issue 12, 13 and 14.
+				int nNewCnt2 = nOldCnt+nNum;
+				strSql = new StringBuilder("update s_idgenerator set currentcount={0},memo='0' where tablename=?");
+				strSql.Replace("{0}", nNewCnt2.ToString());
+				ExecNonQuery(strSql.ToString(), TableNameParameters(strTable));
+				if (bOwnTransaction) EndTransaction(true);
+				}
+			catch
+				{
+				if (bOwnTransaction) EndTransaction(false);
+				throw;
+				}
 
 			string strFormat = "";
 			int i;
