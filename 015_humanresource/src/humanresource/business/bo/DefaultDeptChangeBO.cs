@@ -353,8 +353,20 @@ namespace humanresource.business.bo
 				//执行SQL
 				try
 				{
-					DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
-					bReturn = true;
+					IDataParameter id = DBAccessFactory.GetDBAccess().CreateParameter(0);
+					id.ParameterName = "@deptchangeid";
+					id.Value = DEPTCHANGEID;
+					if(DBAccessFactory.GetDBAccess().QueryOneRecord("SELECT deptchangeid FROM t_deptchange WHERE deptchangeid=@deptchangeid", new IDataParameter[]{id}) == null)
+					{
+						//数据库不存在该纪录，以该编号插入新纪录
+						NewID = DEPTCHANGEID;
+						bReturn = Insert();
+					}
+					else
+					{
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql);
+						bReturn = true;
+					}
 				}
 				catch(Exception ex)
 				{
