@@ -66,15 +66,15 @@ namespace humanresource.business.bo
                         {
                             if (ISLUNARDATE == "是")
                             {
-                                //首先将相应日期转换为公历
-                                reminderdate = DateTime.Parse(DateChange.GetCalendarDate(REMINDERDATE, DateChange.转换方式.阴历转阳历));
-                                enddate = DateTime.Parse(DateChange.GetCalendarDate(ENDDATE, DateChange.转换方式.阴历转阳历));
-                                alertdate = DateTime.Parse(DateChange.GetCalendarDate(ALERTDATE, DateChange.转换方式.阴历转阳历));
+                                //首先将相应日期转换为农历
+                                string[] lunarreminder = DateChange.GetCalendarDate(REMINDERDATE, DateChange.转换方式.阳历转阴历).Split('-');
+                                string[] lunarend = DateChange.GetCalendarDate(ENDDATE, DateChange.转换方式.阳历转阴历).Split('-');
+                                string[] lunaralert = DateChange.GetCalendarDate(ALERTDATE, DateChange.转换方式.阳历转阴历).Split('-');
 
-                                //然后在农历上加1年
-                                REMINDERDATE = DateChange.GetCalendarDate(reminderdate.AddYears(1).ToString("yyyy-MM-dd"), DateChange.转换方式.阳历转阴历);
-                                ENDDATE = DateChange.GetCalendarDate(enddate.AddYears(1).ToString("yyyy-MM-dd"), DateChange.转换方式.阳历转阴历);
-                                ALERTDATE = DateChange.GetCalendarDate(alertdate.AddYears(1).ToString("yyyy-MM-dd"), DateChange.转换方式.阳历转阴历);
+                                //然后在农历上加1年，再转换为公历
+                                REMINDERDATE = DateChange.GetCalendarDate((int.Parse(lunarreminder[0]) + 1) + "-" + lunarreminder[1] + "-" + lunarreminder[2], DateChange.转换方式.阴历转阳历);
+                                ENDDATE = DateChange.GetCalendarDate((int.Parse(lunarend[0]) + 1) + "-" + lunarend[1] + "-" + lunarend[2], DateChange.转换方式.阴历转阳历);
+                                ALERTDATE = DateChange.GetCalendarDate((int.Parse(lunaralert[0]) + 1) + "-" + lunaralert[1] + "-" + lunaralert[2], DateChange.转换方式.阴历转阳历);
                             }
                             else
                             {
