@@ -64,6 +64,22 @@ namespace Tests.tools
 		}
 
 		[Fact]
+		public void NewestVersionIsTheHighestSmallVersionNumberOfItsOwnVersion()
+		{
+			// TOOLSTEST.<id>.10 is newer than .9; TOOLSTEST.<id>0.20 belongs to another version
+			try
+			{
+				_db.ExecNonQuery("insert into s_version(versionid,softid,versionno) values('" + _id + "a','TOOLSTEST','TOOLSTEST." + _id + ".9'),('" + _id + "b','TOOLSTEST','TOOLSTEST." + _id + ".10'),('" + _id + "c','TOOLSTEST','TOOLSTEST." + _id + "0.20')");
+				Assert.Equal("TOOLSTEST." + _id + ".10", new VersionBO().GetMaxVersionNO("TOOLSTEST", _id));
+				Assert.Equal("TOOLSTEST." + _id + ".10", new VersionBO().GetNewVersion("TOOLSTEST", _id, "9"));
+			}
+			finally
+			{
+				_db.ExecNonQuery("delete from s_version where versionid like '" + _id + "%'");
+			}
+		}
+
+		[Fact]
 		public void ClientUpdaterRunsTheNewScriptsAndOffersTheNewerVersion()
 		{
 			// The client is at hr.<id>.9, the server holds hr.<id>.10; dbupdate.xml brings a script (GO on its own line,
