@@ -35,9 +35,12 @@ namespace etier.business.bo
         {
             try
             {
-                string strPrev = soft + "." + versionno;
+                // Small versions are numbers, so the highest is the greatest of the longest ones
+                // under "soft.versionno.".
+                string strPrev = soft + "." + versionno + ".";
                 string strSql = "SELECT max(versionno) FROM s_version WHERE versionno like '"
-                                    + StringConvert.ToSqlString(strPrev) + "%'";
+                                    + StringConvert.ToSqlString(strPrev) + "%' and len(versionno)=(SELECT max(len(versionno)) FROM s_version WHERE versionno like '"
+                                    + StringConvert.ToSqlString(strPrev) + "%')";
 				object[] itemvalue = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql);
               
                 if (itemvalue != null)
@@ -59,7 +62,9 @@ namespace etier.business.bo
             string strSQL = GetMaxVersionNO(soft, versionno);
             if (strSQL != null)
             {
-                int nCpm = strSQL.CompareTo(soft + "." + versionno + "." + smallversion);
+                // Both share the prefix, so the longer small version is the higher number.
+                string strCur = soft + "." + versionno + "." + smallversion;
+                int nCpm = strSQL.Length == strCur.Length ? strSQL.CompareTo(strCur) : strSQL.Length.CompareTo(strCur.Length);
                 if (nCpm > 0)
                     return strSQL;
                 if (nCpm < 0)
