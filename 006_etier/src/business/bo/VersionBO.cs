@@ -38,8 +38,10 @@ namespace etier.business.bo
 		{
 			try
 			{
-				string id = soft +"."+versionno;
-				string strSql = "SELECT max(versionno) FROM s_version WHERE versionno like '" + id.Replace("'","''")+ "%'";
+				// Small versions are numbers, so the highest is the greatest of the longest ones
+				// under "soft.versionno.".
+				string id = soft +"."+versionno+".";
+				string strSql = "SELECT max(versionno) FROM s_version WHERE versionno like '" + id.Replace("'","''")+ "%' and len(versionno)=(SELECT max(len(versionno)) FROM s_version WHERE versionno like '" + id.Replace("'","''")+ "%')";
 				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql);
 				if(objs != null)
 				{
@@ -63,7 +65,9 @@ namespace etier.business.bo
 		   if(newVersion!=null)
 		   {
 				string maxserver=newVersion;
-				if(maxserver.CompareTo(soft+"."+versionno+"."+smallversion)>0)
+				// Both share the prefix, so the longer small version is the higher number.
+				string current=soft+"."+versionno+"."+smallversion;
+				if(maxserver.Length>current.Length||(maxserver.Length==current.Length&&maxserver.CompareTo(current)>0))
 				{
 					return newVersion;
 				}
