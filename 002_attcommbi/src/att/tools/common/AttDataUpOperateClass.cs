@@ -364,13 +364,18 @@ namespace att.tools.common
                 DataView dvAttParam = ds.Tables[0].DefaultView;
                 DataView dvDailyReport = ds.Tables[1].DefaultView;
                 DataView dvMonthReport = ds.Tables[2].DefaultView;
-                _attparambi.DeleteByCondition(null);
-                _dailyreportitembi.DeleteByCondition(null);
-                _monthreportitembi.DeleteByCondition(null);
-                _attparambi.InsertRows(dvAttParam);
-                _dailyreportitembi.InsertRows(dvDailyReport);
-                _monthreportitembi.InsertRows(dvMonthReport);
-                return true;
+                // The deletes and inserts run in one transaction: a failed call rolls back the
+                // deletes as well, so the stored items stay.
+                DBAccessFactory.GetDBAccess().BeginTransaction();
+                if (_attparambi.DeleteByCondition(null) && _dailyreportitembi.DeleteByCondition(null)
+                    && _monthreportitembi.DeleteByCondition(null) && _attparambi.InsertRows(dvAttParam)
+                    && _dailyreportitembi.InsertRows(dvDailyReport) && _monthreportitembi.InsertRows(dvMonthReport))
+                {
+                    DBAccessFactory.GetDBAccess().EndTransaction(true);
+                    return true;
+                }
+                DBAccessFactory.GetDBAccess().EndTransaction(false);
+                return false;
             }
             catch
             {
