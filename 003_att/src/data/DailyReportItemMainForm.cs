@@ -459,11 +459,17 @@ namespace att.data
 					//从文件载入数据
 					ds.ReadXml(filepath);
                     //如果导入了参数
-                    if (_attparambi.DeleteByCondition(null))
+                    // Parameters are replaced before items, in their own transaction. If their
+                    // delete or insert fails, the existing parameters stay and the item import
+                    // still runs.
+                    etier.db.DBAccessFactory.GetDBAccess().BeginTransaction();
+                    if (_attparambi.DeleteByCondition(null) && _attparambi.InsertRows(dvparam))
                     {
-                        // Parameters are replaced before items. If their delete fails, the
-                        // existing parameters stay and the item import still runs.
-                        _attparambi.InsertRows(dvparam);
+                        etier.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
+                    }
+                    else
+                    {
+                        etier.db.DBAccessFactory.GetDBAccess().EndTransaction(false);
                     }
                     // The parameters are replaced first: the structure query above has already stored
                     // the missing system parameters blank. The items stay when the file holds none.
