@@ -12,7 +12,8 @@ namespace att.business.bi
 		/// </summary>
 		/// <param name="startdate"></param>
 		/// <param name="enddate"></param>
+		/// <param name="strWhere">过滤条件(部门)</param>
 		/// <returns></returns>
-		DataView QueryConsumeReport(string startdate, string enddate);
+		DataView QueryConsumeReport(string startdate, string enddate, string strWhere);
 	}
 }
