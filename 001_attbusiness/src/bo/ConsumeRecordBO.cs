@@ -53,15 +53,17 @@ namespace att.business.bo
 		/// </summary>
 		/// <param name="startdate"></param>
 		/// <param name="enddate"></param>
+		/// <param name="strWhere">过滤条件(部门)，为空时不过滤</param>
 		/// <returns></returns>
-		public DataView QueryConsumeReport(string startdate,string enddate)
+		public DataView QueryConsumeReport(string startdate,string enddate,string strWhere)
 		{
 			DataView dv=null;
 			try
 			{
-				string sql=@"select 员工编号,工号,姓名,卡号, 日期,count(*) as 消费次数,sum(消费金额) as 消费金额,sum(充值金额) as 充值金额 from ((select employeeid as 员工编号,employeeno as 工号,employeename as 姓名,cardno as 卡号,consumedate as 日期, consumeamount as 消费金额, 0 as 充值金额 from v_consumerecord where consumedate>='{0}' and consumedate<='{1}') union all (select employeeid as 员工编号,employeeno as 工号,employeename as 姓名,cardno as 卡号,chargedate as 日期, 0 as 消费金额, chargeamount  as 充值金额 from v_chargerecord where chargedate>='{0}' and chargedate<='{1}')) a group by 员工编号,工号,姓名,卡号, 日期";
+				string sql=@"select 员工编号,工号,姓名,卡号, 日期,count(*) as 消费次数,sum(消费金额) as 消费金额,sum(充值金额) as 充值金额 from ((select employeeid as 员工编号,employeeno as 工号,employeename as 姓名,cardno as 卡号,consumedate as 日期, consumeamount as 消费金额, 0 as 充值金额 from v_consumerecord where consumedate>='{0}' and consumedate<='{1}'{2}) union all (select employeeid as 员工编号,employeeno as 工号,employeename as 姓名,cardno as 卡号,chargedate as 日期, 0 as 消费金额, chargeamount  as 充值金额 from v_chargerecord where chargedate>='{0}' and chargedate<='{1}'{2})) a group by 员工编号,工号,姓名,卡号, 日期";
 				sql=sql.Replace("{0}",EscapeSql(startdate));
 				sql=sql.Replace("{1}",EscapeSql(enddate));
+				sql=sql.Replace("{2}",strWhere!=null&&strWhere.Length>0?" and "+strWhere:"");
 				dv=DBAccessFactory.GetDBAccess().QueryDataView(sql,"v_consumereport");
 			}
 			catch(Exception e)
