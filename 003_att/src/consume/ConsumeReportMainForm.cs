@@ -39,8 +39,9 @@ namespace att.consume
 		private void InitDataGrid()
 		{
 			// The pickers use the "yyyy-MM-dd" format, so their Text passes dates such as
-			// 2024-03-01. RetrieveStructure rebuilds the columns from each new result.
-			this.dgMain.DataSource = this._consumerecordbi.QueryConsumeReport(this.dtpstartdate.Text,this.dtpenddate.Text);
+			// 2024-03-01. The checked departments of tvDept limit the records. RetrieveStructure
+			// rebuilds the columns from each new result.
+			this.dgMain.DataSource = this._consumerecordbi.QueryConsumeReport(this.dtpstartdate.Text,this.dtpenddate.Text,this.tvDept.QueryString);
 			this.dgMain.RetrieveStructure();
 
 		}
