@@ -453,7 +453,9 @@ namespace att.consume
                     if ( rows.Length==0 ) {
                         return;
                     }
-                    string empcolumn = rows[0][0].ToString();
+                    // Bracketed, with \ and ] escaped, so a header with a space or another special
+                    // character stays one column name in the row filters below.
+                    string empcolumn = "[" + rows[0][0].ToString().Replace("\\", "\\\\").Replace("]", "\\]") + "]";
                     rows = _importFieldDV.Table.Select("对应的系统属性='consumedate'");
                     if ( rows.Length==0 ) {
                         return;
