@@ -816,12 +816,20 @@ namespace att.data
                        
                         // The ZKNEW SDK hands enrollno back only as a string, so it is matched as
                         // text. Other SDKs compare numerically when the value parses, so "0012" on
-                        // the device matches a stored "12". Values that do not parse fall back to
-                        // a text match.
+                        // the device matches a stored "12": the stored values holding the digits
+                        // are read and compared here as numbers, as a cast in the query fails (or
+                        // reads "12A" as 12) on a stored value that is no number. Values that do
+                        // not parse fall back to a text match.
                         if(_machinecontrol.MachineControlType==att.business.function.SDKType.ZKNEW)//定制版SDK只支持字符串，兼容
                             dv= _attuserinfobi.QueryByCondition("enrollno='" + SqlText(dvusers[i]["enrollno"]) + "'");
                         else if (long.TryParse(Convert.ToString(dvusers[i]["enrollno"]).Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out enrollnum))
-                          dv  = _attuserinfobi.QueryByCondition("cast(enrollno as int)=" + enrollnum.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        {
+                          dv  = _attuserinfobi.QueryByCondition("enrollno like '%" + enrollnum.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%'");
+                          long stored;
+                          for (int k = dv == null ? -1 : dv.Count - 1; k >= 0; k--)
+                              if (!long.TryParse(Convert.ToString(dv[k]["enrollno"]).Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out stored) || stored != enrollnum)
+                                  dv.Delete(k);
+                        }
                         else
                           dv  = _attuserinfobi.QueryByCondition("enrollno='" + SqlText(dvusers[i]["enrollno"]) + "'");
                         if (dv != null && dv.Count > 0)
