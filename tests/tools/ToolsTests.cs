@@ -203,6 +203,27 @@ namespace Tests.tools
 		}
 
 		[Fact]
+		public void ReportItemsFromTheServerThatFailToInsertLeaveTheLocalItems()
+		{
+			// 匹配报表项: the server's parameters and items as they arrive (AttendanceService.GetReportItem), its last
+			// month item held twice, so that insert fails after the local items were deleted
+			DataSet server = new DataSet("DSReportItem");
+			server.Tables.Add(_db.QueryDataView("select * from t_attparam", "attparam").Table);
+			server.Tables.Add(_db.QueryDataView("select * from t_dailyreportitem", "dailyreportitem").Table);
+			DataTable month = _db.QueryDataView("select * from t_monthreportitem", "monthreportitem").Table;
+			month.ImportRow(month.Rows[month.Rows.Count - 1]);
+			server.Tables.Add(month);
+			global::att.tools.common.BinaryFormatterClass bfc = new global::att.tools.common.BinaryFormatterClass();
+			Func<int[]> counts = () => new int[] { Convert.ToInt32(_db.QueryOneRecord("select count(*) from t_attparam")[0]),
+				Convert.ToInt32(_db.QueryOneRecord("select count(*) from t_dailyreportitem")[0]), Convert.ToInt32(_db.QueryOneRecord("select count(*) from t_monthreportitem")[0]) };
+			int[] before = counts();
+
+			Assert.False(new global::att.tools.common.AttDataUpOperateClass().UpdataReportItem(bfc.QueryDataSetByArrayByte(bfc.QueryArrayByteByDataSet(server))));
+
+			Assert.Equal(before, counts());
+		}
+
+		[Fact]
 		public void AttRetrieveReportItemsWithTheServerTickedBeforeAnyUploadAskTheServer()
 		{
 			// a fresh setup: the server address ticked and typed, then 匹配报表项 before any upload
