@@ -544,7 +544,7 @@ namespace Tests.consume
 			Assert.Equal(22.5m, Users(a)[0]["amount"]);
 			Assert.Equal(22.5m, ((DataView)ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("cardno='" + Card(0) + "'"))[1]["balance"]);
 			// ConsumeReportMainForm: sums by employee and day
-			DataView report = ABOFactory.BOFactory.GetConsumeRecordBI().QueryConsumeReport("2026-01-05", "2026-01-06");
+			DataView report = ABOFactory.BOFactory.GetConsumeRecordBI().QueryConsumeReport("2026-01-05", "2026-01-06", null);
 			// (grouped also by card: the Excel rows carry none, so 周餐 has two rows on 2026-01-05)
 			Assert.Equal(3m, Convert.ToDecimal(report.Table.Compute("sum(消费次数)", "员工编号='" + a + "'")));
 			Assert.Equal(25.5m, Convert.ToDecimal(report.Table.Compute("sum(消费金额)", "员工编号='" + a + "'")));
@@ -553,6 +553,62 @@ namespace Tests.consume
 			Assert.Equal(2, report.Count);
 			Assert.Equal(10m, Convert.ToDecimal(report[0]["消费金额"]));
 			Assert.Equal(9.5m, Convert.ToDecimal(report[1]["消费金额"]));
+		}
+
+		[Fact]
+		public void AnExcelImportMatchesTheEmployeeColumnWhoseHeaderHasASpace()
+		{
+			string a = Employee("空格", 30);
+			string path = Path.Combine(Path.GetTempPath(), _id + "s.xls");
+			HSSFWorkbook wb = new HSSFWorkbook();
+			ISheet sheet = wb.CreateSheet("Sheet1");
+			string[][] cells = { new string[] { "员工 工号", "消费日期", "消费时间", "消费金额" }, new string[] { a, "2026-01-08", "12:10", "7" } };
+			for (int i = 0; i < cells.Length; i++)
+			{
+				IRow row = sheet.CreateRow(i);
+				for (int j = 0; j < 4; j++)
+					row.CreateCell(j).SetCellValue(cells[i][j]);
+			}
+			using (FileStream fs = File.Create(path)) wb.Write(fs);
+			global::att.consume.ConsumeRecordImportForm import = new global::att.consume.ConsumeRecordImportForm();
+			import.Show();
+			Field<TextBox>(import, "txtReportPath").Text = path;
+			ComboBox sheets = Field<ComboBox>(import, "cmbTable");
+			sheets.Items.Add("Sheet1$");
+			Assert.Equal("", Answered(delegate { sheets.SelectedIndex = 0; }));
+			// 员工 工号 mapped to the employee by hand, 员工对应列: 工号
+			DataView mapping = Field<DataView>(import, "_importFieldDV");
+			mapping.RowFilter = "导入的Excel属性='员工 工号'";
+			mapping[0]["对应的系统属性"] = "employeeid";
+			mapping[0].EndEdit();
+			mapping.RowFilter = "";
+			Field<RadioButton>(import, "rbnumber").Checked = true;
+			Assert.Contains("导入成功", Answered(import, "btnOK_Click", null, EventArgs.Empty));
+			import.Close();
+			File.Delete(path);
+			Assert.Equal(7m, ABOFactory.BOFactory.GetConsumeRecordBI().QueryByCondition("employeeid='" + a + "'")[0]["consumeamount"]);
+		}
+
+		[Fact]
+		public void TheConsumeReportListsTheCheckedDepartmentsOnly()
+		{
+			string a = Employee("部内", 10), other = _id + "X";
+			_db.ExecNonQuery("insert into t_employee(employeeid,employeeno,employeename,deptid,startdate) values('" + other + "','" + other + "','部外','1','2020-01-01')");
+			_emps.Add(other);
+			foreach (string emp in new string[] { a, other })
+				_db.ExecNonQuery("insert into t_consumerecord(consumerecordid,employeeid,consumedate,consumetime,consumeamount) values('" + emp + "','" + emp + "','2026-01-09','12:00',5)");
+			// ConsumeReportMainForm: the day chosen, the test's department checked in the tree
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			global::att.consume.ConsumeReportMainForm form = new global::att.consume.ConsumeReportMainForm();
+			form.Show();
+			Field<DateTimePicker>(form, "dtpstartdate").Value = new DateTime(2026, 1, 9);
+			Field<DateTimePicker>(form, "dtpenddate").Value = new DateTime(2026, 1, 9);
+			foreach (TreeNode n in Nodes(Field<TreeView>(form, "tvDept").Nodes))
+				n.Checked = ((etier.windows.ui.DBTreeNode)n).IDValue == _id;
+			DataView shown = (DataView)Field<Janus.Windows.GridEX.GridEX>(form, "dgMain").DataSource;
+			form.Close();
+			Assert.Equal(1, shown.Count);
+			Assert.Equal(a, shown[0]["员工编号"]);
 		}
 
 		[Fact]
