@@ -493,6 +493,48 @@ namespace Tests.att
 		}
 
 		[Fact]
+		public void AClockUserIsNewWhenOnlyAStoredEnrollnoWithALetterHoldsItsDigits()
+		{
+			// a stored enrollno with a letter after the clock user's digits (12345A against 12345)
+			string emp = Employee("登记号");
+			string digits = (700000 + DateTime.Now.Ticks / 10000 % 100000).ToString();
+			_db.ExecNonQuery("update t_attuserinfo set enrollno='" + digits + "A' where employeeid='" + emp + "'");
+			_db.ExecNonQuery("insert into t_attmachine(attmachineid,attmachineno,machinename,connecttype,ipaddress,ipport,sdktype) values('" + _id + "','1','登记号机" + _id + "','TCP/IP','127.0.0.1','14384','" + SDKType.ZKOLD + "')");
+			IMachineControl clock = ABOFactory.BOFactory.GetMachineControl(_id);
+			try
+			{
+				DataView users = new global::att.business.dataset.DSAttUserInfo().t_attuserinfo.DefaultView;
+				DataRowView user = users.AddNew();
+				user["enrollno"] = digits; user["employeename"] = "新机"; user["privilege"] = "普通用户";
+				user.EndEdit();
+				Assert.True(clock.Connect());
+				Assert.True(clock.UploadUserInfo(users));
+				clock.Disconnect();
+				// AttUserInfoDownloadForm: the clock chosen, 下载
+				Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+				global::att.data.AttUserInfoDownloadForm form = new global::att.data.AttUserInfoDownloadForm();
+				form.Show();
+				Janus.Windows.GridEX.GridEX machines = Field<Janus.Windows.GridEX.GridEX>(form, "dgMachine");
+				for (int i = 0; i < machines.RowCount; i++)
+					if (_id.Equals(machines.GetRow(i).Cells["attmachineid"].Value))
+						machines.Row = i;
+				Answered(form, "btndownload_Click", null, EventArgs.Empty);
+				DataView fresh = (DataView)Field<Janus.Windows.GridEX.GridEX>(form, "dgNewUserinfo").DataSource;
+				form.Close();
+				Assert.Single(fresh.Table.Select("enrollno='" + digits + "'", "", DataViewRowState.CurrentRows));
+			}
+			finally
+			{
+				if (clock.Connect())
+				{
+					clock.DeleteUserInfo(digits);
+					clock.Disconnect();
+				}
+				_db.ExecNonQuery("delete from t_attmachine where attmachineid='" + _id + "'");
+			}
+		}
+
+		[Fact]
 		public void UsersAndFingerprintsUploadedToTheClockComeBackAndAreDeleted()
 		{
 			string emp = Employee("指纹");
