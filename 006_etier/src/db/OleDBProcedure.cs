@@ -51,7 +51,10 @@ namespace etier.db
 			// Fill opens a closed connection and closes it again afterwards. Each result set
 			// becomes one table, so named results are read as dataset.Tables[name].
 			OleDbDataAdapter da = new OleDbDataAdapter(this.Command);
+			da.SelectCommand.CommandText = strProcedure;
 			da.SelectCommand.CommandType = CommandType.StoredProcedure;
+			// The command is reused, so the parameters of an earlier call are cleared first.
+			da.SelectCommand.Parameters.Clear();
 			for(int i=0;parameters!=null && i<parameters.Length;i++)
 			{
 				// Exceptions other than this one pass through unwrapped, because this method has
