@@ -1254,5 +1254,69 @@ namespace Tests.hr
 				Db.ExecNonQuery("delete from u_parentdepts where deptid='" + dept.DEPTID + "'");
 			}
 		}
+
+		/// <summary>
+		/// A department change (t_deptchange, read by the 历史分析 screen) saved through Update under a number that has
+		/// no row yet is inserted under that number.
+		/// </summary>
+		[Fact]
+		public void DeptChangeUpdatedUnderANumberNotYetSavedIsInserted()
+		{
+			string id = "H3D" + DateTime.Now.Ticks.ToString().Substring(10);
+			DeptChangeBI bi = ABusinessFactory.BusinessFactory.CreateDeptChangeBI();
+			string error = null;
+			bi.FireBusinessError += (s, e) => error = e.ErrMsg;
+			bi.DEPTCHANGEID = id;
+			bi.CHANGEDATE = "2026-12-01";
+			bi.CHANGETYPE = "撤销";
+			bi.DEPTNAME = "H3部门";
+			try
+			{
+				Assert.True(bi.Update(), error);
+				object[] row = Db.QueryOneRecord("select changetype,deptname from t_deptchange where deptchangeid='" + id + "'");
+				Assert.Equal(new object[] { "撤销", "H3部门" }, row);
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_deptchange where deptchangeid='" + id + "'");
+			}
+		}
+
+		/// <summary>
+		/// A yearly reminder on a lunar date (阴历生日, dates kept in the solar calendar) dismissed with CancelAlert comes
+		/// again on the same lunar day of the next year: 2010-03-05 is 正月二十, which in 2011 is 2011-02-22.
+		/// </summary>
+		[Fact]
+		public void CancelledYearlyLunarReminderComesAgainOnTheSameLunarDayNextYear()
+		{
+			string no = "H3R" + DateTime.Now.Ticks.ToString().Substring(10);
+			ReminderBO bo = new ReminderBO();
+			string error = null;
+			bo.FireBusinessError += (s, e) => error = e.ErrMsg;
+			bo.REMINDERNAME = "职员阴历生日";
+			bo.REMINDERTYPE = "员工生日提醒";
+			bo.ASSOCIATEDID = no;
+			bo.USERID = "admin";
+			bo.REMINDERDATE = "2010-03-05";
+			bo.ENDDATE = "2010-03-06";
+			bo.ALERTDATE = "2010-03-02";
+			bo.REPEATTYPE = "每年";
+			bo.ISALERT = "是";
+			bo.ISLUNARDATE = "是";
+			try
+			{
+				Assert.True(bo.Insert(), error);
+				ReminderBO cancel = new ReminderBO();
+				cancel.FireBusinessError += (s, e) => error = e.ErrMsg;
+				cancel.REMINDERID = bo.REMINDERID;
+				Assert.True(cancel.CancelAlert(), error);
+				object[] next = Db.QueryOneRecord("select reminderdate,enddate,alertdate from t_reminder where associatedid='" + no + "' and isalert='是'");
+				Assert.Equal(new object[] { "2011-02-22", "2011-02-23", "2011-02-19" }, next);
+			}
+			finally
+			{
+				Db.ExecNonQuery("delete from t_reminder where associatedid='" + no + "'");
+			}
+		}
 	}
 }
