@@ -754,8 +754,19 @@ namespace att.consume
 						else
 						{
 							// Other SDK types compare the number, not the text. For example, a
-							// stored "0012" casts to 12 and matches a terminal value of "12".
-							dvT = this._attuserinfobi.QueryByCondition("cast(enrollno as int)='" + SqlText(dv[i]["enrollno"]) + "'");
+							// stored "0012" matches a terminal value of "12": the stored values
+							// holding the digits are read and compared here as numbers, as a cast
+							// in the query fails (or reads "12A" as 12) on a stored value that is
+							// no number.
+							long enrollnum, stored;
+							dvT = null;
+							if (long.TryParse(Convert.ToString(dv[i]["enrollno"]).Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out enrollnum))
+							{
+								dvT = this._attuserinfobi.QueryByCondition("enrollno like '%" + enrollnum.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%'");
+								for (int k = dvT == null ? -1 : dvT.Count - 1; k >= 0; k--)
+									if (!long.TryParse(Convert.ToString(dvT[k]["enrollno"]).Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out stored) || stored != enrollnum)
+										dvT.Delete(k);
+							}
 						}
 						//已经存在用户
 						if (dvT != null && dvT.Count > 0)
