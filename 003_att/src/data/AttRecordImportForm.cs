@@ -250,7 +250,9 @@ namespace att.data
                         {
                             string datecolumn;
                             string timecolumn;
-                            string columnName = rows[0][0].ToString();
+                            // Bracketed, with \ and ] escaped, so a header with a space or another special
+                            // character stays one column name in the row filters below.
+                            string columnName = "[" + rows[0][0].ToString().Replace("\\", "\\\\").Replace("]", "\\]") + "]";
                             rows = this._importFieldDV.Table.Select("对应的系统属性='checkdate'");
                             if (rows.Length != 0)
                             {
