@@ -1880,8 +1880,10 @@ namespace att.tools
 					{
 					
 
-						this._attdataupoperateclass.UpdataReportItem(ds);
-						MessageBox.Show("匹配成功!");
+						if (this._attdataupoperateclass.UpdataReportItem(ds))
+							MessageBox.Show("匹配成功!");
+						else
+							MessageBox.Show("匹配失败!");
 					}
 				}
 				catch (Exception ex)
