@@ -445,6 +445,43 @@ namespace Tests.att
 		}
 
 		[Fact]
+		public void AnExcelImportOfPunchesMatchesTheEmployeeColumnWhoseHeaderHasASpace()
+		{
+			string emp = Employee("导入");
+			string path = Path.Combine(Path.GetTempPath(), _id + "p.xls");
+			NPOI.HSSF.UserModel.HSSFWorkbook wb = new NPOI.HSSF.UserModel.HSSFWorkbook();
+			NPOI.SS.UserModel.ISheet sheet = wb.CreateSheet("Sheet1");
+			string[][] cells = { new string[] { "员工 工号", "日期", "时间" }, new string[] { emp, "2024-03-11", "07:58" } };
+			for (int i = 0; i < cells.Length; i++)
+			{
+				NPOI.SS.UserModel.IRow row = sheet.CreateRow(i);
+				for (int j = 0; j < 3; j++)
+					row.CreateCell(j).SetCellValue(cells[i][j]);
+			}
+			using (FileStream fs = File.Create(path)) wb.Write(fs);
+			// 导入考勤记录: the file and its sheet chosen, the columns mapped by hand, 员工对应列: 工号
+			global::att.data.AttRecordImportForm import = new global::att.data.AttRecordImportForm();
+			import.Show();
+			Field<TextBox>(import, "txtReportPath").Text = path;
+			ComboBox sheets = Field<ComboBox>(import, "cmbTable");
+			sheets.Items.Add("Sheet1$");
+			Assert.Equal("", string.Join(" ", Tests.system.Dialogs.Answer(() => sheets.SelectedIndex = 0, f => { }, DialogResult.Yes)));
+			DataView mapping = Field<DataView>(import, "_importFieldDV");
+			foreach (string[] map in new string[][] { new string[] { "员工 工号", "employeeid" }, new string[] { "日期", "checkdate" }, new string[] { "时间", "checktime" } })
+			{
+				mapping.RowFilter = "导入的Excel属性='" + map[0] + "'";
+				mapping[0]["对应的系统属性"] = map[1];
+				mapping[0].EndEdit();
+			}
+			mapping.RowFilter = "";
+			Field<RadioButton>(import, "rbnumber").Checked = true;
+			Assert.Contains("导入成功", string.Join(" ", Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(import, "btnOK_Click"), f => f.DialogResult = DialogResult.OK, DialogResult.Yes)));
+			import.Close();
+			File.Delete(path);
+			Assert.Equal(1, ABOFactory.BOFactory.GetAttRecordBI().GetCountByCondition("employeeid='" + emp + "' and checkdate='2024-03-11' and checktime='07:58'"));
+		}
+
+		[Fact]
 		public void PunchesGeneratedForOneDayWithALateArrivalAreLate()
 		{
 			string emp = Employee("一天");

@@ -165,7 +165,7 @@ namespace Tests.consume
 		[Fact]
 		public void UsersUploadedToTheTerminalAreDownloadedBack()
 		{
-			Employee("张食", 10); Employee("李食", 20);
+			string zhang = Employee("张食", 10); Employee("李食", 20);
 			IConsumeControl zk = ABOFactory.BOFactory.GetConsumeControl(_zk);
 			Assert.True(zk.Connect());
 			Assert.True(zk.UploadUserInfo(Users(null)));
@@ -187,6 +187,8 @@ namespace Tests.consume
 			Assert.True(zk.DeleteUserInfo(li["enrollno"].ToString(), li["cardno"].ToString()));
 			Assert.True(zk.UploadUserInfo(ds.t_attuserinfo.DefaultView));
 			zk.Disconnect();
+			// 张食 stored under the stranger's number with a letter after it, which is not the stranger's number
+			_db.ExecNonQuery("update t_attuserinfo set enrollno='" + stranger["enrollno"] + "A' where employeeid='" + zhang + "'");
 			// ConsumeUserInfoDownloadForm: the terminal chosen, 连接设备
 			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
 			global::att.consume.ConsumeUserInfoDownloadForm form = new global::att.consume.ConsumeUserInfoDownloadForm();
