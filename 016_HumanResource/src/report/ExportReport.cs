@@ -164,7 +164,7 @@ namespace HumanResource.report
                             //甲方地址
                             excel.Cells[4, 4] = systembi.QueryValueByName("联系地址");
                             //甲方代表
-                            excel.Cells[5, 4] = systembi.QueryValueByName("联系地址");
+                            excel.Cells[5, 4] = systembi.QueryValueByName("法人代表");
                                 //乙方姓名
                             excel.Cells[7, 6] = empbi.EMPLOYEENAME;
                             //性别
