@@ -346,6 +346,11 @@ namespace HumanResource
                 DBAccessFactory.GetDBAccess().EndTransaction(false);
                 return false;
             }
+            finally
+            {
+                // All rows are shown again, so after a failed save the user sees every row to correct.
+                if (mDataView != null) mDataView.RowStateFilter = DataViewRowState.CurrentRows;
+            }
         }
         #endregion
 
