@@ -343,6 +343,11 @@ namespace HumanResource
                 etier.db.DBAccessFactory.GetDBAccess().EndTransaction(false);
                 return false;
             }
+            finally
+            {
+                // All rows are shown again, so after a failed save the user sees every row to correct.
+                if (dv != null) dv.RowStateFilter = System.Data.DataViewRowState.CurrentRows;
+            }
         }
 
 
