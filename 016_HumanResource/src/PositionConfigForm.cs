@@ -552,8 +552,8 @@ namespace HumanResource
 			}
 
 			// The edits are copied into the current row before the duplicate check, so
-			// Table.Select counts that row too. A count above 1 therefore means some other row
-			// already has the same name.
+			// Table.Select counts that row too, unless it is a new row not yet in the table.
+			// A count above that therefore means some other row already has the same name.
 			_dvMain[dgDetails.CurrentRowIndex]["attr1"] = cmbPositionLevel.Text;
 			_dvMain[dgDetails.CurrentRowIndex]["typename"] = txtTypeName.Text;
 			_dvMain[dgDetails.CurrentRowIndex]["attr2"] = cmbPositionLevel.SelectedValue;
@@ -561,7 +561,7 @@ namespace HumanResource
 
 			// Single quotes are doubled so a name such as O'Neil stays inside the quoted Select
 			// expression.
-			if(_dvMain.Table.Select("typename='"+txtTypeName.Text.Replace("'","''")+"'").Length>1)
+			if(_dvMain.Table.Select("typename='"+txtTypeName.Text.Replace("'","''")+"'").Length>(_dvMain[dgDetails.CurrentRowIndex].IsNew?0:1))
 			{
 				MessageBox.Show("职务名称["+txtTypeName.Text+"]已存在,请确认!","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				txtTypeName.Focus();
