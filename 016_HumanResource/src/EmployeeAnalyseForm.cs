@@ -576,7 +576,7 @@ namespace HumanResource
 		private void cmbItem1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Clears the grid so the next linked query starts a fresh result, since appended
-			// columns are matched to rows by position.
+			// columns are matched to rows by the group of this item.
 			this.dgMain.DataSource=null;
 			this.dgMain.RootTable=null;
 		}
@@ -646,11 +646,14 @@ namespace HumanResource
 						//把统计计算出来的数据添加到行中。
 						for(int k=0;k<dvStat.Count;k++)
 						{
-							// Rows are matched by index, so both results must list the same groups
-							// in the same order, and the new result must not have more rows than
-							// the shown one.
-							dvTable[k][col.ColumnName]=dvStat[k][col.ColumnName];
-							dvTable[k].EndEdit();
+							// Rows are matched by their row group (the first column of both results);
+							// a group the shown result does not list gets no row.
+							for(int r=0;r<dvTable.Count;r++)
+							{
+								if(!dvTable[r][0].Equals(dvStat[k][0])) continue;
+								dvTable[r][col.ColumnName]=dvStat[k][col.ColumnName];
+								dvTable[r].EndEdit();
+							}
 						}
 					}
 				}
