@@ -1016,6 +1016,51 @@ namespace Tests.system
 				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_employee where employeeid='" + emp.EMPLOYEEID + "'");
 			}
 		}
+
+		/// <summary>
+		/// Template two (report/合同模版二.xls) gets the company's 法人代表 as 甲方代表 (row 5), its 联系地址 as 甲方地址 (row 4).
+		/// </summary>
+		[Fact]
+		public void SecondContractTemplateNamesTheRepresentativeOfPartyA()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			humanresource.business.bi.EmployeeBI emp = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
+			emp.DEPTID = "1";
+			emp.EMPLOYEENO = "S8" + tag;
+			emp.EMPLOYEENAME = "赵六" + tag;
+			Assert.True(emp.Insert());
+			humanresource.business.bi.ContractBI contract = humanresource.business.ABusinessFactory.BusinessFactory.ContractBI;
+			contract.EMPLOYEEID = emp.EMPLOYEEID;
+			contract.CONTRACTNAME = "劳动合同";
+			contract.STARTDATE = "2026-01-01";
+			contract.ENDDATE = "2028-12-31";
+			contract.SIGNDATE = "2025-12-20";
+			Assert.True(contract.Insert());
+			object[] kept = { DBAccessFactory.GetDBAccess().QueryOneRecord("select paramvalue from u_systemparam where paramname='法人代表'")[0],
+				DBAccessFactory.GetDBAccess().QueryOneRecord("select paramvalue from u_systemparam where paramname='联系地址'")[0] };
+			DBAccessFactory.GetDBAccess().ExecNonQuery("update u_systemparam set paramvalue=case paramname when '法人代表' then '张总' else '工业路1号' end where paramname in ('法人代表','联系地址')");
+			string output = Path.Combine(Directory.GetCurrentDirectory(), "劳动合同2.xls");
+			try
+			{
+				File.Delete(output);
+				HumanResource.report.ExportReport.GeneratorContractReport2(contract.IDValue);
+
+				NPOI.SS.UserModel.ISheet sheet;
+				using (FileStream fs = File.OpenRead(output))
+					sheet = NPOI.SS.UserModel.WorkbookFactory.Create(fs).GetSheetAt(0);
+				Assert.Equal("工业路1号", sheet.GetRow(3).GetCell(3).StringCellValue);
+				Assert.Equal("张总", sheet.GetRow(4).GetCell(3).StringCellValue);
+				Assert.Equal("赵六" + tag, sheet.GetRow(6).GetCell(5).StringCellValue);
+			}
+			finally
+			{
+				File.Delete(output);
+				DBAccessFactory.GetDBAccess().ExecNonQuery("update u_systemparam set paramvalue='" + kept[0] + "' where paramname='法人代表'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("update u_systemparam set paramvalue='" + kept[1] + "' where paramname='联系地址'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_contract where employeeid='" + emp.EMPLOYEEID + "'");
+				DBAccessFactory.GetDBAccess().ExecNonQuery("delete from t_employee where employeeid='" + emp.EMPLOYEEID + "'");
+			}
+		}
 	}
 	/// <summary>
 	/// DBLoginFrm backs up and restores through etier.db.DBOperation only on SQL Server (dbtype 1); on this program's
