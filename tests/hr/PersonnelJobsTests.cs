@@ -152,6 +152,32 @@ namespace Tests.hr
 		}
 
 		/// <summary>
+		/// 企业职务管理: a new position named as one in the list is refused by the screen's own check; one stays saved.
+		/// </summary>
+		[Fact]
+		public void NewPositionNamedAsOneListedIsRefused()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			HumanResource.PositionConfigForm form = new HumanResource.PositionConfigForm();
+			form.Show();
+			try
+			{
+				Tests.system.Dialogs.Click(form, "butnewadd_Click");
+				form.Controls.Find("txtTypeName", true)[0].Text = "h13a" + tag;
+				Assert.Empty(Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")));
+				Tests.system.Dialogs.Click(form, "butnewadd_Click");
+				form.Controls.Find("txtTypeName", true)[0].Text = "h13a" + tag;
+				Assert.Equal(new string[] { "职务名称[h13a" + tag + "]已存在,请确认!" }, Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "butSave_Click")).ToArray());
+				Assert.Equal(1L, Convert.ToInt64(Db.QueryOneRecord("select count(*) from u_type where typename='h13a" + tag + "'")[0]));
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from u_type where typename like 'h13_" + tag + "'");
+			}
+		}
+
+		/// <summary>
 		/// 部门结构信息 (DeptPositionModifyForm): two positions added to a department without any are listed as chosen.
 		/// </summary>
 		[Fact]
@@ -521,6 +547,38 @@ namespace Tests.hr
 				form.Close();
 				cust.DeleteColumn("KindA" + tag);
 				cust.DeleteColumn("KindB" + tag);
+				Db.ExecNonQuery("delete from t_columndefinition where dbobjectname='t_customercolumn_contract' and dbcolumnname like 'Kind_" + tag + "'");
+			}
+		}
+
+		/// <summary>
+		/// 自定义属性配置: a save that fails (a new column named as one there) leaves every row shown, to be corrected.
+		/// </summary>
+		[Fact]
+		public void FailedSaveOnTheConfigScreenShowsEveryRow()
+		{
+			string tag = DateTime.Now.Ticks.ToString().Substring(12);
+			ContractCustomerColumnBO cust = new ContractCustomerColumnBO();
+			HumanResource.CustomerColumnConfigForm form = new HumanResource.CustomerColumnConfigForm();
+			try
+			{
+				Assert.True(cust.ADDColumn("KindA" + tag, "字符串类型", null));
+				form.CustomerColumnBI = cust;
+				form.Show();
+				DataView shown = (DataView)((System.Windows.Forms.DataGridView)form.Controls.Find("dgMain", true)[0]).DataSource;
+				int rows = shown.Count;
+				DataRowView added = shown.AddNew();
+				added["chinesename"] = "KindA" + tag;
+				added["datatype"] = "字符串类型";
+				added.EndEdit();
+				Assert.NotEmpty(Tests.system.Dialogs.Answer(() => Tests.system.Dialogs.Click(form, "btnSave_Click")));
+				Assert.True(form.Visible);
+				Assert.Equal(rows + 1, shown.Count);
+			}
+			finally
+			{
+				form.Close();
+				cust.DeleteColumn("KindA" + tag);
 				Db.ExecNonQuery("delete from t_columndefinition where dbobjectname='t_customercolumn_contract' and dbcolumnname like 'Kind_" + tag + "'");
 			}
 		}
@@ -1005,6 +1063,63 @@ namespace Tests.hr
 			finally
 			{
 				form.Close();
+			}
+		}
+
+		/// <summary>
+		/// 人事统计分析: 联合查询 after a second department is checked and 分组二 (性别) too puts the counts on the rows of
+		/// their own department.
+		/// </summary>
+		[Fact]
+		public void LinkedQueryPutsCountsOnTheRowsOfTheirDepartment()
+		{
+			Assert.True(HumanResource.LoginForm.Login("admin", "admin"));
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			string[] deptids = new string[2];
+			for (int i = 0; i < 2; i++)
+			{
+				etier.business.bi.DepartmentBI dept = ABusinessFactory.BusinessFactory.DepartmentBI;
+				dept.DEPTNAME = "H43" + "BA"[i] + tag;
+				dept.PARENTDEPTID = "1";
+				Assert.True(dept.Insert());
+				deptids[i] = dept.DEPTID;
+				Db.ExecNonQuery("insert into t_privilege(privilegeid,deptpositionid,deptid) values ('H43" + i + tag + "','ra1','" + deptids[i] + "')");
+			}
+			NewEmployee("H43" + tag + "a", deptids[0]);
+			NewEmployee("H43" + tag + "b", deptids[1]);
+			NewEmployee("H43" + tag + "c", deptids[1]);
+			HumanResource.EmployeeAnalyseForm form = new HumanResource.EmployeeAnalyseForm();
+			form.StaticsticsName = "员工信息统计";
+			form.Show();
+			try
+			{
+				HumanResource.common.PrivilegeDeptTreeView tree = (HumanResource.common.PrivilegeDeptTreeView)form.Controls.Find("treeDept", true)[0];
+				System.Collections.Generic.Dictionary<string, System.Windows.Forms.TreeNode> nodes = new System.Collections.Generic.Dictionary<string, System.Windows.Forms.TreeNode>();
+				Action<System.Windows.Forms.TreeNodeCollection> walk = null;
+				walk = delegate (System.Windows.Forms.TreeNodeCollection list) { foreach (etier.windows.ui.DBTreeNode n in list) { nodes[n.IDValue] = n; walk(n.Nodes); } };
+				walk(tree.Nodes);
+				// the first query counts department H43B (the second one made) alone, by 部门
+				nodes[deptids[0]].Checked = true;
+				Tests.system.Dialogs.Click(form, "btnQuery_Click");
+				DataView shown = (DataView)((etier.windows.ui.janus.JanusDataGrid)form.Controls.Find("dgMain", true)[0]).DataSource;
+				Assert.Equal(1, shown.Count);
+				nodes[deptids[1]].Checked = true;
+				((System.Windows.Forms.CheckBox)form.Controls.Find("chbItem2", true)[0]).Checked = true;
+				System.Windows.Forms.ComboBox item2 = (System.Windows.Forms.ComboBox)form.Controls.Find("cmbItem2", true)[0];
+				for (int i = 0; i < item2.Items.Count; i++)
+					if (item2.GetItemText(item2.Items[i]) == "性别") item2.SelectedIndex = i;
+				Tests.system.Dialogs.Click(form, "btnLinkQuery_Click");
+				Assert.Equal(1, shown.Count);
+				Assert.Equal("H43B" + tag, shown[0][0]);
+				Assert.Equal(1, shown[0]["总计"]);
+			}
+			finally
+			{
+				form.Close();
+				Db.ExecNonQuery("delete from t_employee where employeeno like 'H43" + tag + "%'");
+				Db.ExecNonQuery("delete from t_privilege where privilegeid like 'H43_" + tag + "'");
+				Db.ExecNonQuery("delete from u_department where deptid in ('" + deptids[0] + "','" + deptids[1] + "')");
+				Db.ExecNonQuery("delete from u_parentdepts where deptid in ('" + deptids[0] + "','" + deptids[1] + "')");
 			}
 		}
 
