@@ -442,6 +442,20 @@ namespace Tests.consume
 			}
 		}
 
+		/// <summary>Writes the rows to Sheet1 of a new .xls at path.</summary>
+		private static void WriteSheet(string path, string[][] cells)
+		{
+			HSSFWorkbook wb = new HSSFWorkbook();
+			ISheet sheet = wb.CreateSheet("Sheet1");
+			for (int i = 0; i < cells.Length; i++)
+			{
+				IRow row = sheet.CreateRow(i);
+				for (int j = 0; j < cells[i].Length; j++)
+					row.CreateCell(j).SetCellValue(cells[i][j]);
+			}
+			using (FileStream fs = File.Create(path)) wb.Write(fs);
+		}
+
 		private static T Field<T>(Form form, string name)
 		{
 			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -514,16 +528,7 @@ namespace Tests.consume
 			form.Close();
 			// Excel报表导入 (ConsumeRecordImportForm): three swipes, 员工 / 消费日期 / 消费时间 / 消费金额 mapped by their names
 			string path = Path.Combine(Path.GetTempPath(), _id + ".xls");
-			HSSFWorkbook wb = new HSSFWorkbook();
-			ISheet sheet = wb.CreateSheet("Sheet1");
-			string[][] cells = { new string[] { "员工", "消费日期", "消费时间", "消费金额" }, new string[] { a, "2026-01-05", "18:10", "8" }, new string[] { b, "2026-01-06", "07:20", "3.5" }, new string[] { b, "2026-01-06", "11:50", "6" } };
-			for (int i = 0; i < cells.Length; i++)
-			{
-				IRow row = sheet.CreateRow(i);
-				for (int j = 0; j < 4; j++)
-					row.CreateCell(j).SetCellValue(cells[i][j]);
-			}
-			using (FileStream fs = File.Create(path)) wb.Write(fs);
+			WriteSheet(path, new string[][] { new string[] { "员工", "消费日期", "消费时间", "消费金额" }, new string[] { a, "2026-01-05", "18:10", "8" }, new string[] { b, "2026-01-06", "07:20", "3.5" }, new string[] { b, "2026-01-06", "11:50", "6" } });
 			global::att.consume.ConsumeRecordImportForm import = new global::att.consume.ConsumeRecordImportForm();
 			import.Show();
 			Field<TextBox>(import, "txtReportPath").Text = path;
@@ -562,16 +567,7 @@ namespace Tests.consume
 		{
 			string a = Employee("空格", 30);
 			string path = Path.Combine(Path.GetTempPath(), _id + "s.xls");
-			HSSFWorkbook wb = new HSSFWorkbook();
-			ISheet sheet = wb.CreateSheet("Sheet1");
-			string[][] cells = { new string[] { "员工 工号", "消费日期", "消费时间", "消费金额" }, new string[] { a, "2026-01-08", "12:10", "7" } };
-			for (int i = 0; i < cells.Length; i++)
-			{
-				IRow row = sheet.CreateRow(i);
-				for (int j = 0; j < 4; j++)
-					row.CreateCell(j).SetCellValue(cells[i][j]);
-			}
-			using (FileStream fs = File.Create(path)) wb.Write(fs);
+			WriteSheet(path, new string[][] { new string[] { "员工 工号", "消费日期", "消费时间", "消费金额" }, new string[] { a, "2026-01-08", "12:10", "7" } });
 			global::att.consume.ConsumeRecordImportForm import = new global::att.consume.ConsumeRecordImportForm();
 			import.Show();
 			Field<TextBox>(import, "txtReportPath").Text = path;
